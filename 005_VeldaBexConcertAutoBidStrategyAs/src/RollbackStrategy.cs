@@ -1,0 +1,27 @@
+using VeldaBex.Concert.AutoBidStrategyBase;
+using VeldaBex.Concert.AutoPosition.Model;
+using System;
+
+namespace VeldaBex.Concert.AutoBidStrategy.Assemble
+{
+    [Serializable]
+    public class RollbackStrategy : PhoenixStrategy
+    {
+        /// <summary>
+        /// Restores the original bid, keeps the previous error and marks the result Run before the
+        /// price is updated.
+        /// </summary>
+        public override void AutoBid(IKeywordModel keywordModel, object refence)
+        {
+            var keyword = (AutoPositionKeyword)keywordModel;
+            keyword.NewBid = keyword.OriginalBid;
+            keyword.LastFindResult = new FindResult()
+            {
+                Type = ResultType.Run,
+                Error = keyword.LastFindResult.Error
+            };
+            //更新价格
+            this.UpdatePrice(keyword, (System.Collections.Generic.List<IKeywordModel>[])refence);
+        }
+    }
+}

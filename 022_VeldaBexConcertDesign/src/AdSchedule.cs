@@ -1,0 +1,20 @@
+namespace VeldaBex.Concert.Design {
+	/// <summary>
+	/// Step size of schedule time slots.
+	/// </summary>
+	public enum ScheduleGranularity {
+		FifteenMinutes,
+		OneHour
+	}
+
+	public enum ScheduleStatus {
+		Enabled,
+		Disabled,
+		/// <summary>
+		/// Set when the schedule is neither wholly enabled nor wholly disabled.
+		/// </summary>
+		Customed
+	}
+
+	public delegate void CustomDateRangeEventHandler(object sender, CustomDateRangeEventArgs e);
+}

@@ -1,0 +1,14 @@
+using System.ComponentModel;
+
+namespace VeldaBex.Concert.Handlers
+{
+    /// <summary>
+    /// Carries only the Cancel flag inherited from CancelEventArgs.
+    /// </summary>
+    public class CancelActionEventArgs : CancelEventArgs
+    {
+        public CancelActionEventArgs()
+        {
+        }
+    }
+}

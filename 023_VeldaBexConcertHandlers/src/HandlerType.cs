@@ -1,0 +1,29 @@
+using System;
+
+namespace VeldaBex.Concert.Handlers
+{
+    /// <summary>
+    /// Bit flags; All is 31, the union of the five operations.
+    /// </summary>
+    [Flags]
+    public enum HandlerType:byte
+    {
+        /// <summary>
+        /// Declared before its members but still evaluated as 1|2|4|8|16.
+        /// </summary>
+        All = Query | Create | Update | Delete | Select,
+        Query = 1,
+        Create = 2,
+        Update = 4,
+        Delete = 8,
+        Select = 16
+    }
+
+    [Flags]
+    public enum UpdatingFromType : int
+    {
+        Default = 1,        
+        HostingSync = 2,
+        Migration = 4
+    }
+}

@@ -1,0 +1,8 @@
+namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
+{
+    enum PhoenixPerfDownloadType
+    {
+        Ad,
+        Kw
+    }
+}

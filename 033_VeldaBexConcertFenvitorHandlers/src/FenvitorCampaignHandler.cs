@@ -1,0 +1,18 @@
+using VeldaBex.Concert.Handlers;
+using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
+using VeldaBex.Concert.Connector.Providers;
+
+namespace VeldaBex.Concert.Fenvitor.Handlers
+{
+    /// <summary>
+    /// Binds CampaignBaseHandler to FenvitorCampaign; all behaviour comes from the base, which gets the
+    /// providers unchanged.
+    /// </summary>
+    public class FenvitorCampaignHandler : CampaignBaseHandler<FenvitorCampaign>
+    {
+        public FenvitorCampaignHandler(ISEMObjectsProvider semObjectsProvider, IValidationProvider validationProvider, IReportsProvider reportingProvider)
+            : base(semObjectsProvider, validationProvider, reportingProvider)
+         { 
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
+{
+    /// <summary>
+    /// Values are pinned explicitly; keep existing numbers unchanged when adding states.
+    /// </summary>
+    public enum FenvitorKeywordStatus
+    {
+        Eligible = 0,
+        Paused = 1,
+        UnderReview = 2,
+        Reviewing = 3,
+        Reject = 4,
+        InvalidSearch = 5
+    }
+}

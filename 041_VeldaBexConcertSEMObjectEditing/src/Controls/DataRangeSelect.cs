@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using VeldaBex.Search.Presentation.Controls;
+
+
+
+namespace VeldaBex.Concert.SEMObjectEditing.Controls
+{
+    /// <summary>
+    /// 时间范围显示窗口
+    /// </summary>
+    public partial class DataRangeSelect : SageForm
+    {
+
+        //委托绑定保存时间范围的处理函数
+        SetDateRange<DateRange> cr;
+
+        /// <summary>
+        /// 重载的构造函数
+        /// </summary>
+        /// <param name="type">时间选择的类型</param>
+        /// <param name="startDate">开始日期</param>
+        /// <param name="endDate">结束日期</param>
+        public DataRangeSelect(DateRangeType? type, DateTime? startDate, DateTime? endDate)
+        {
+            InitializeComponent();
+            // Dates before 2000-01-01 or after today cannot be chosen.
+            dateRangePicker.SetLimitedDate(new DateTime(2000, 01, 01), DateTime.Today);
+            // A preset ignores the given dates; Custom needs both dates, and a missing type or
+            // date falls back to LastWeek.
+            if (type.HasValue && type != DateRangeType.Custom)
+            {
+                dateRangePicker.SelectedDateRange = new DateRange(type.Value);
+            }
+            else if (type.HasValue && startDate.HasValue && endDate.HasValue)
+            {
+                dateRangePicker.SetDateRange(startDate.Value, endDate.Value);
+            }
+            else
+            {
+                dateRangePicker.SelectedDateRange = new DateRange(DateRangeType.LastWeek);
+            }
+        }
+
+        /// <summary>
+        /// 无参构造函数
+        /// </summary>
+        public DataRangeSelect()
+        {
+            InitializeComponent();
+            @dateRangePicker.SetLimitedDate(new DateTime(2000, 01, 01), DateTime.Today);
+            @dateRangePicker.SetDateRange(DateTime.Now, DateTime.Now);
+        }
+
+        private bool isExport;
+
+        /// <summary>
+        /// 时间编辑窗口关闭事件
+        /// </summary>
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            // Only closing with OK is validated; Cancel or the close box closes without calling
+            // subscribers.
+            if (base.DialogResult == DialogResult.OK)
+            {
+
+                // A multicast delegate returns only the last handler's result, so with several
+                // subscribers only the last one decides whether the dialog stays open.
+                if (cr != null && !cr(dateRangePicker.SelectedDateRange))
+                {
+                    e.Cancel = true;
+                }
+            }
+            // Called after e.Cancel is set so that Closing subscribers see the cancel.
+            base.OnClosing(e);
+        }
+
+        /// <summary>
+        /// 保存选中时间范围的委托
+        /// </summary>
+        public event SetDateRange<DateRange> SetDateRanged
+        {
+            add
+            {
+                // Lock-free add: the loop retries whenever another thread changed cr between the
+                // read and the CompareExchange.
+                SetDateRange<DateRange> sdr = cr;
+                SetDateRange<DateRange> sdr2;
+                do
+                {
+                    sdr2 = sdr;
+                    SetDateRange<DateRange> value2 = (SetDateRange<DateRange>)Delegate.Combine(sdr2, value);
+                    sdr = System.Threading.Interlocked.CompareExchange(ref cr, value2, sdr2);
+                }
+                while (sdr != sdr2);
+            }
+            remove
+            {
+                SetDateRange<DateRange> sdr = cr;
+                SetDateRange<DateRange> sdr2;
+                do
+                {
+                    sdr2 = sdr;
+                    SetDateRange<DateRange> value2 =(SetDateRange<DateRange>)Delegate.Remove(sdr2, value);
+                    sdr = System.Threading.Interlocked.CompareExchange(ref cr, value2, sdr2);
+                }
+                while (sdr != sdr2);
+            }
+        }
+
+        /// <summary>
+        /// 日期类型
+        /// </summary>
+        public DateRangeType? DateType
+        {
+            get
+            {
+                // Reads the picker's DefaultValue, which the designer sets to Custom, not the
+                // current selection.
+                return dateRangePicker.DefaultValue;
+            }
+        }
+
+        /// <summary>
+        /// 选中的时间范围的日期
+        /// </summary>
+        public DateRange SelectedDateRange
+        {
+            get
+            {
+                return this.dateRangePicker.SelectedDateRange;
+            }
+        }
+
+        /// <summary>
+        /// 是否是导出TAG
+        /// </summary>
+        public bool IsExportTag
+        {
+            get { return isExport; }
+            set { isExport = value; }
+        }
+
+        /// <summary>
+        /// 是否是显示性能的
+        /// </summary>
+        public bool IsShowPerf { get; set; }
+    }
+}

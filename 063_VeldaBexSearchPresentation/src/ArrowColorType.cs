@@ -1,0 +1,17 @@
+namespace VeldaBex.Search.Presentation
+{
+    /// <summary>
+    /// Determines the color style of the arrow
+    /// </summary>
+    public enum ArrowColorType
+    {
+        /// <summary>
+        /// Meaning solid colors
+        /// </summary>
+        Solid,
+        /// <summary>
+        /// Meaning gradient colors
+        /// </summary>
+        Gradient
+    }
+}

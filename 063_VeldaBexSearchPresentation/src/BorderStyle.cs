@@ -1,0 +1,21 @@
+namespace VeldaBex.Search.Presentation
+{
+    /// <summary>
+    /// Determines the border style
+    /// </summary>
+    public enum BorderStyle
+    {
+        /// <summary>
+        /// No border
+        /// </summary>
+        None,
+        /// <summary>
+        /// A wireframe line border
+        /// </summary>
+        Single,
+        /// <summary>
+        /// A chiseled border
+        /// </summary>
+        Double
+    }
+}

@@ -1,0 +1,26 @@
+namespace VeldaBex.Search.Presentation.Controls
+{
+    /// <summary>
+    /// Custom is zero and the default; adding new ranges at the end keeps the values already in
+    /// use.
+    /// </summary>
+    public enum DateRangeType
+    {
+        Custom,
+        Yesterday,
+        Today,
+        LastThreeDays,
+        LastSevenDays,
+        LastThirtyDays,
+        ThisWeek,
+        LastWeek,
+        LastBusinessWeek,
+        ThisMonth,
+        LastMonth,
+        ThisQuarter,
+        LastQuarter,
+        ThisYear,
+        LastYear,
+        AllTime
+    }
+}

@@ -1,0 +1,11 @@
+namespace VeldaBex.Concert
+{
+	public interface IBisearchStringItem
+	{
+		/// <summary>
+		/// The sort and lookup key. It must stay unchanged while the item is in a collection except
+		/// through Rename.
+		/// </summary>
+		string Key { get; }
+	}
+}

@@ -1,0 +1,11 @@
+namespace VeldaBex.Concert
+{
+	public interface ISectionOwner
+	{
+		/// <summary>
+		/// Shared by the manager and by sections so that path lookup can descend without caring
+		/// which one it is.
+		/// </summary>
+		StringSectionCollection Sections { get; }
+	}
+}

@@ -1,0 +1,26 @@
+namespace VeldaBex.Hosting.DateRange
+{
+    /// <summary>
+    /// Members take implicit values in order from 0, and CUSTOM_DATE is 15. Appending new members
+    /// keeps the existing values intact.
+    /// </summary>
+    public enum DateRangeInfoType
+    {
+        TODAY = 0,
+        YESTERDAY,
+        LAST_7_DAYS,
+        TITH_WEEK,
+        LAST_WEEK,
+        LAST_14_DAYS,
+        LAST_30_DAYS,
+        LAST_BUSINESS_WEEK,
+        THIS_MONTH,
+        LAST_MONTH,
+        THIS_QUARTER,
+        LAST_QUARTER,
+        THIS_YEAR,
+        LAST_YEAR,
+        ALL_TIME,
+        CUSTOM_DATE
+    }
+}

@@ -1,0 +1,12 @@
+namespace VeldaBex.Hosting.JobModel
+{
+    /// <summary>
+    /// The kind of a single line in the job details log.
+    /// </summary>
+    public enum JobDetailLineType
+    {
+        Information = 0,
+        Progress = 1,
+        Error = 2
+    }
+}

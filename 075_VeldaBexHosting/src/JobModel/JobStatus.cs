@@ -1,0 +1,16 @@
+namespace VeldaBex.Hosting.JobModel
+{
+    /// <summary>
+    /// Waiting is 6, added after Failed, so the values are not in lifecycle order.
+    /// </summary>
+    public enum JobStatus
+    {
+        Ready = 0,
+        Paused = 1,
+        Running = 2,
+        Cancelled = 3,
+        Success = 4,
+        Failed = 5,
+        Waiting=6
+    }
+}

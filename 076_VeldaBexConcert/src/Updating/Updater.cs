@@ -1,0 +1,1078 @@
+using VeldaBex.Concert.StringProxy;
+using ICSharpCode.SharpZipLib.Zip;
+using Microsoft.VisualBasic.Devices;
+using ServiceStack.Text;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace VeldaBex.Concert.Updating
+{
+	public class Updater
+	{
+		internal const string upgradeDirectory = "Upgrade";
+		private const string packagesFile = "packages.data";
+		private const string upgradeStateFile = "Upgrade.state";
+		private const string Backup_FolderName = "bak";
+		private const string DB_FolderName = "db";
+		private static readonly Uri updatingUri;
+		private bool downloading;
+		private object downloadingLock;
+		private UpdateDetailDictionary histroy;
+		private static readonly object HistroyLocker;
+		private static readonly string agreement;
+		private static readonly string notifier;
+		private static readonly string newVersionDetail;
+		private static readonly string applicationInfo;
+		private static bool LogEnable;
+		private static string LogName;
+		public event Action<int, int> DownloadCountProgressChanged;
+		public event Action<string, long, long, int> DownloadProgressChanged;
+		public event Action<string> DownloadMessageChanged;
+		public event Func<string, bool> OnShowAgreement;
+		public event Action<string> OnShowNotifier;
+		public event Action UpdatingFinished;
+		private static readonly string IgnoreFacebookAdImages;
+        public event Func<string, string, string, bool> OnShowNewVersionDetail;
+		static Updater()
+		{
+			Updater.HistroyLocker = new object();
+			Updater.agreement = "Agreement";
+			Updater.notifier = "Notifier";
+			Updater.newVersionDetail = "NewVersionDetail";
+			Updater.applicationInfo = "ApplicationInfo";
+			Updater.LogEnable = true;
+			Updater.LogName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log\\360AutobidUpdater" + DateTime.Now.ToString("yyyyMM") + ".log");
+            IgnoreFacebookAdImages = GetPath(@"Facebook\AdImages");
+            string url = null;
+            try
+            {
+                string configName = GetPath("Upgrade.config");
+                if (File.Exists(configName))
+                {
+                    var config = GetConfiguration(configName);
+                    url = config.AppSettings.Settings["UpdatingUrl"].Value.ToString();
+                }
+            }
+            catch (Exception)
+            {
+                Updater.updatingUri = null;
+            }
+            if (string.IsNullOrEmpty(url))
+            {
+                url = ConfigurationManager.AppSettings["UpdatingUrl"];
+            }
+            Updater.WriteLog(url);
+            try
+            {
+                Updater.updatingUri = new Uri(url);
+            }
+            catch
+            {
+                Updater.updatingUri = null;
+            }
+		}
+		private string dot = ".";
+		private string backup = StringContainer.GetString("Backup");
+		private int dotCount;
+        public Updater()
+		{
+			lock (Updater.HistroyLocker)
+			{
+				this.histroy = UpdateDetailDictionary.GetDefault();
+			}
+		}
+		private void ExcludeHistroy(List<Package> lstPackage)
+		{
+			lock (Updater.HistroyLocker)
+			{
+				if (this.histroy != null && this.histroy.Count > 0)
+				{
+					for (int i = 0; i < lstPackage.Count; i++)
+					{
+						Package package = lstPackage[i];
+						if (this.histroy.ContainsKey(package.Name))
+						{
+							UpdateDetail updateDetail = this.histroy[package.Name];
+							if (updateDetail.TargetVersion == package.Version && updateDetail.Position >= updateDetail.Length)
+							{
+								lstPackage.RemoveAt(i);
+								i--;
+							}
+						}
+					}
+				}
+			}
+		}
+		public void Execute()
+		{
+			try
+			{
+				Dictionary<string, Package> remotePackages = null;
+				List<Package> packagesForUpgrade = new List<Package>(0);
+				if (updatingUri == null || !updatingUri.AbsoluteUri.ToLower().Contains("donotupgradeplease"))
+				{
+					remotePackages = this.CheckUpdating();
+					packagesForUpgrade = this.FindTheUpdatingPackages(remotePackages);
+				}
+				if (packagesForUpgrade.Count > 0)
+				{
+					bool flag = this.ShowNewVersionDetail(remotePackages);
+					if (!flag)
+					{
+						Environment.Exit(1);
+					}
+					Updater.LogEnable = false;
+					Updater.LogEnable = true;
+					this.SaveUpgradeState(false);
+					if (flag)
+					{
+						this.ExcludeHistroy(packagesForUpgrade);
+						Updater.WriteLog("befroe DownloadFileAsync()" + packagesForUpgrade.Count<Package>().ToString());
+						bool flag2 = this.DownloadFileAsync(packagesForUpgrade, true, true);
+						Updater.WriteLog("after DownloadFileAsync() " + flag2.ToString());
+						if (flag2)
+						{
+							this.OnDownloadMessageChanged(StringContainer.GetString("CopyFiles"));
+							string directoryPath = Updater.GetDirectoryPath("Upgrade");
+							Updater.WriteLog(directoryPath);
+							Updater.WriteLog("before CopyAllInDirectory");
+							this.CopyAllInDirectory(directoryPath, ConcertApplicationContext.ApplicationBase, null);
+                            Updater.WriteLog("after CopyAllInDirectory");
+							StringContainer.SaveCurrent();
+							this.SavePackagesVersion(remotePackages);
+							this.ShowNotifier();
+							this.SaveUpgradeState(true);
+							UpdateDetailDictionary.DeleteDefault();
+							if (Directory.Exists(directoryPath))
+							{
+								Updater.WriteLog("before delete " + directoryPath);
+								this.DeleteNotEmptyFolder(directoryPath);
+								Updater.WriteLog("after delete " + directoryPath);
+							}
+						}
+						else
+						{
+							this.histroy.SaveDefault();
+						}
+					}
+					else
+					{
+						string text = Path.Combine(ConcertApplicationContext.ApplicationBase, "packages.data");
+						if (!File.Exists(text))
+						{
+							Environment.Exit(1);
+						}
+					}
+				}
+				if (remotePackages != null)
+				{
+					Package package = null;
+					if (remotePackages.TryGetValue(Updater.applicationInfo, out package))
+					{
+						this.HandleApplicationInformation(true, package);
+					}
+				}
+				if (this.UpdatingFinished != null)
+				{
+					if (packagesForUpgrade.Count > 0)
+					{
+						Updater.WriteLog(packagesForUpgrade.Count.ToString() + " packages update");
+						Updater.Restart();
+						try
+						{
+							Environment.Exit(1);
+						}
+						catch (Exception ex)
+						{
+							Updater.WriteLog(ex.StackTrace);
+						}
+					}
+					else
+					{
+						Updater.WriteLog("UpdatingFinished()");
+						this.UpdatingFinished();
+					}
+				}
+			}
+			catch (Exception ex2)
+			{
+				Updater.WriteLog(ex2.Message);
+				Updater.WriteLog(ex2.StackTrace);
+				if (ex2 is WebException || ex2 is SocketException || ex2 is CommunicationException || ex2 is EndpointNotFoundException)
+				{
+					string text2 = "无法连接到远程服务器，请检查网络连接后重试。";
+					MessageBox.Show(text2, StringContainer.GetString("Error"), MessageBoxButtons.OK);
+				}
+				else
+				{
+					MessageBox.Show(ex2.Message, StringContainer.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				}
+				Application.Exit();
+			}
+		}
+		private static void Restart()
+		{
+			try
+			{
+				Updater.WriteLog("Restart() start");
+				Process[] processesByName = Process.GetProcessesByName("Veldabex.Concert.Restarter.exe");
+				Process[] array = processesByName;
+				for (int i = 0; i < array.Length; i++)
+				{
+					Process process = array[i];
+					process.Kill();
+				}
+				string text = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Veldabex.Concert.Restarter.exe");
+				Updater.WriteLog(text + " start");
+				Process.Start(text);
+			}
+			catch (Exception ex)
+			{
+				Updater.WriteLog(ex.StackTrace);
+			}
+			Updater.WriteLog("Restart() end");
+		}
+		public static System.Configuration.Configuration GetConfiguration(string configFile)
+		{
+			if (!string.IsNullOrEmpty(configFile))
+			{
+				if (!Path.IsPathRooted(configFile))
+				{
+					configFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, configFile);
+				}
+				if (File.Exists(configFile))
+				{
+					ExeConfigurationFileMap fileMap = new ExeConfigurationFileMap
+					{
+						ExeConfigFilename = configFile
+					};
+
+					return ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
+				}
+			}
+			return null;
+		}
+		private static string GetPath(string fileName)
+		{
+			return Path.Combine(ConcertApplicationContext.ApplicationBase, fileName);
+		}
+		private static string GetDirectoryPath(string folderName)
+		{
+			string text = Path.Combine(ConcertApplicationContext.ApplicationBase, folderName);
+			if (!Directory.Exists(text))
+			{
+				Directory.CreateDirectory(text);
+			}
+			return text;
+		}
+		private void ShowNotifier()
+		{
+			string text = Updater.GetPath(Updater.notifier + ".rtf");
+			if (this.OnShowNotifier != null)
+			{
+				this.OnShowNotifier(text);
+			}
+		}
+		private bool ShowAgreement()
+		{
+			bool result = true;
+			string text = Updater.GetDirectoryPath("Upgrade");
+			text = Path.Combine(text, Updater.agreement + ".rtf");
+			if (!File.Exists(text))
+			{
+				text = Updater.GetPath(Updater.agreement + ".rtf");
+			}
+			if (File.Exists(text) && this.OnShowAgreement != null)
+			{
+				result = this.OnShowAgreement(text);
+				if (result)
+				{
+					File.Delete(text);
+				}
+			}
+			return result;
+		}
+		private bool ShowNewVersionDetail(Dictionary<string, Package> remotePackages)
+		{
+			bool result = true;
+			string empty = string.Empty;
+			string empty2 = string.Empty;
+			string text = string.Empty;
+			try
+			{
+				Package package = remotePackages[Updater.applicationInfo];
+				Dictionary<string, string> dictionary = null;
+				using (WebClient webClient = new WebClient())
+				{
+					using (Stream stream = webClient.OpenRead(new Uri(Updater.updatingUri, string.Concat(new object[]
+				{
+					Path.Combine(package.Path ?? string.Empty, package.Name + ".data"),
+					"?Guid=",
+					Guid.NewGuid()
+				}))))
+					{
+                        dictionary = TypeSerializer.DeserializeFromStream<Dictionary<string, string>>(stream);
+					}
+				}
+				empty = dictionary["CurrentVersion"];
+				string path = Updater.GetPath(Updater.applicationInfo);
+				Dictionary<string, string> dictionary2 = null;
+				if (File.Exists(path))
+				{
+					using (FileStream fileStream = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+					{
+                        dictionary2 = TypeSerializer.DeserializeFromStream<Dictionary<string, string>>(fileStream);
+					}
+				}
+				if (dictionary2 != null)
+				{
+					dictionary2.TryGetValue("CurrentVersion", out empty2);
+				}
+				using (WebClient webClient2 = new WebClient())
+				{
+					Uri address = new Uri(Updater.updatingUri, string.Concat(new object[]
+				{
+					Updater.newVersionDetail,
+					".txt?Guid=",
+					Guid.NewGuid()
+				}));
+					using (Stream stream2 = webClient2.OpenRead(address))
+					{
+						using (StreamReader streamReader = new StreamReader(stream2, Encoding.GetEncoding("GB2312")))
+						{
+							text = streamReader.ReadToEnd();
+						}
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				Updater.WriteLog(ex.Message + Environment.NewLine + ex.StackTrace);
+				return true;
+			}
+			if (this.OnShowNewVersionDetail != null)
+			{
+				if (string.IsNullOrEmpty(text))
+				{
+					return true;
+				}
+				result = this.OnShowNewVersionDetail(this.GetDisplayedAppVersion(empty2), this.GetDisplayedAppVersion(empty), text);
+			}
+			return result;
+		}
+		private string GetDisplayedAppVersion(string version)
+		{
+			if (string.IsNullOrEmpty(version))
+			{
+				return "1.0.0";
+			}
+			string[] array = version.Split(new char[]{'.'});
+			if (array.Length > 3)
+			{
+				int num = array[0].Length + array[1].Length + array[2].Length + 2;
+				if (version.Length > num)
+				{
+					version = version.Remove(num);
+				}
+			}
+			return version;
+		}
+		private void HandleApplicationInformation(bool needSave, Package infoPackage)
+		{
+			string path = Updater.GetPath(infoPackage.Name);
+			Dictionary<string, string> dictionary = null;
+			Dictionary<string, string> dictionary2 = null;
+			using (WebClient webClient = new WebClient())
+			{
+				using (Stream stream = webClient.OpenRead(new Uri(Updater.updatingUri, string.Concat(new object[]
+				{
+					Path.Combine(infoPackage.Path ?? string.Empty, infoPackage.Name + ".data"),
+					"?Guid=",
+					Guid.NewGuid()
+				}))))
+				{
+                    dictionary2 = TypeSerializer.DeserializeFromStream<Dictionary<string, string>>(stream);
+				}
+			}
+			if (File.Exists(path))
+			{
+				using (FileStream fileStream = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+				{
+                    dictionary = TypeSerializer.DeserializeFromStream<Dictionary<string, string>>(fileStream);
+				}
+			}
+			if (!needSave)
+			{
+				if (dictionary != null)
+				{
+					string value = "1.0.0.0";
+					Version version = new Version("1.0.0.0");
+					Version version2 = new Version("1.0.0.0");
+					if (dictionary.TryGetValue("CurrentVersion", out value))
+					{
+						version = new Version(value);
+						string value2;
+						if (dictionary2.TryGetValue("MinSupportVersion", out value2))
+						{
+							version2 = new Version(value2);
+						}
+						if (version < version2)
+						{
+							Environment.Exit(1);
+							return;
+						}
+					}
+				}
+				else
+				{
+					Environment.Exit(1);
+					return;
+				}
+			}
+			else
+			{
+				using (FileStream fileStream2 = File.Open(path, FileMode.Create))
+				{
+                    TypeSerializer.SerializeToStream<Dictionary<string, string>>(dictionary2, fileStream2);
+				}
+			}
+		}
+		private string GetNewVersion(Dictionary<string, Package> remotePackages)
+		{
+			try
+			{
+				Package package = remotePackages[Updater.applicationInfo];
+				using (WebClient webClient = new WebClient())
+				{
+					Uri uri = new Uri(Updater.updatingUri, string.Concat(new object[]
+					{
+						Path.Combine(package.Path ?? string.Empty, package.Name + ".data"),
+						"?Guid=",
+						Guid.NewGuid()
+					}));
+					Updater.WriteLog(uri.ToString());
+					using (Stream stream = webClient.OpenRead(uri))
+					{
+                        Dictionary<string, string> dictionary = TypeSerializer.DeserializeFromStream<Dictionary<string, string>>(stream);
+						return dictionary["CurrentVersion"];
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				Updater.WriteLog("GetNewVersion:" + ex.Message);
+			}
+			return string.Empty;
+		}
+		private bool DownloadFileAsync(List<Package> packages, bool showProgress, bool checkOSBit)
+		{
+			bool result = true;
+			int num = packages.Count<Package>();
+			int num2 = 0;
+			int num3 = 180;
+			bool flag = false;
+			if (num > 0)
+			{
+				DateTime startTime;
+				string upgradePackagesPath = Updater.GetDirectoryPath("Upgrade");
+				this.downloading = false;
+				this.downloadingLock = new object();
+                for (int i = 0; i < num; i++)
+				{
+					lock (this.downloadingLock)
+					{
+						while (this.downloading)
+						{
+							Monitor.Wait(this.downloadingLock);
+						}
+						this.downloading = true;
+					}
+					if (flag)
+					{
+						lock (Updater.HistroyLocker)
+						{
+							this.histroy.SaveDefault();
+						}
+						MessageBox.Show(StringContainer.GetString("UpgradeTimeout"), StringContainer.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        Application.Exit();
+					}
+					if (!result)
+					{
+						num2++;
+						if (num2 > 5)
+						{
+							lock (Updater.HistroyLocker)
+							{
+								this.histroy.SaveDefault();
+							}
+							MessageBox.Show(StringContainer.GetString("UpgradeFailed"), StringContainer.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+							Application.Exit();
+						}
+						Thread.Sleep(3000);
+						result = true;
+					}
+					else
+					{
+						num2 = 0;
+					}
+					Package package = packages[i];
+					if (this.DownloadCountProgressChanged != null)
+					{
+						this.DownloadCountProgressChanged(i + 1, num);
+					}
+					WebClient webClient = new WebClient();
+					Package currentPackage = package;
+					string downloadedZipFile = Path.Combine(upgradePackagesPath, package.Name + ".zip");
+					if (showProgress)
+					{
+						webClient.DownloadProgressChanged += delegate(object obj, DownloadProgressChangedEventArgs e)
+						{
+							startTime = DateTime.Now;
+							if (this.DownloadProgressChanged != null)
+							{
+								this.DownloadProgressChanged(package.Name, e.BytesReceived, e.TotalBytesToReceive, e.ProgressPercentage);
+							}
+						};
+					}
+					webClient.DownloadFileCompleted += delegate(object obj, AsyncCompletedEventArgs e)
+					{
+						if (!e.Cancelled && e.Error == null)
+						{
+							if (Updater.UnZipFile(downloadedZipFile))
+							{
+								File.Delete(downloadedZipFile);
+								result = true;
+								lock (Updater.HistroyLocker)
+								{
+                                    Package package2 = currentPackage;
+									if (this.histroy == null)
+									{
+										this.histroy = new UpdateDetailDictionary();
+									}
+									if (this.histroy.ContainsKey(package2.Name))
+									{
+										this.histroy.Remove(package2.Name);
+									}
+									this.histroy.Add(package2.Name, new UpdateDetail
+									{
+										PackageName = package2.Name,
+										Length = 1L,
+										Position = 1L,
+                                        TargetVersion = package2.Version
+									});
+								}
+							}
+							else
+							{
+								result = false;
+							}
+							Updater.WriteLog(downloadedZipFile + " done");
+						}
+						else
+						{
+							result = false;
+							if (e.Error != null)
+							{
+								Updater.WriteLog(e.Error.Message);
+								Updater.WriteLog(e.Error.StackTrace);
+							}
+						}
+						lock (this.downloadingLock)
+						{
+							this.downloading = false;
+							Monitor.PulseAll(this.downloadingLock);
+						}
+						WebClient webClient2 = obj as WebClient;
+						if (webClient2 != null)
+						{
+							webClient2.Dispose();
+						}
+					};
+					startTime = DateTime.Now;
+                    Updater.WriteLog(updatingUri.ToString());
+                    Updater.WriteLog(currentPackage.Path);
+					Updater.WriteLog(downloadedZipFile);
+					if (File.Exists(downloadedZipFile))
+					{
+						Updater.WriteLog("File.Delete(downloadedZipFile)");
+						File.Delete(downloadedZipFile);
+                    }
+                    if (checkOSBit)
+					{
+                        var uri = new Uri(updatingUri, GetOsBit() + "/" + currentPackage.Path + "?Guid=" + Guid.NewGuid());
+                        Updater.WriteLog(uri.ToString());
+                        webClient.DownloadFileAsync(uri, downloadedZipFile);
+					}
+					else
+					{
+						webClient.DownloadFileAsync(new Uri(Updater.updatingUri, currentPackage.Path + "?Guid=" + Guid.NewGuid()), downloadedZipFile);
+					}
+					lock (this.downloadingLock)
+					{
+						while (this.downloading)
+						{
+							Monitor.Wait(this.downloadingLock, num3 * 1000);
+							if ((DateTime.Now - startTime).TotalSeconds >= num3)
+							{
+								flag = true;
+								webClient.CancelAsync();
+                                Updater.WriteLog(webClient.ToString() + " CancelAsync");
+							}
+						}
+					}
+					if (!result || flag)
+					{
+						i--;
+					}
+				}
+			}
+			return result;
+		}
+        private string GetOsBit()
+        {
+            return (IntPtr.Size * 8).ToString();
+        }
+		private Package HandleSinglePackage(List<Package> packages, string name)
+		{
+			Package package = packages.FirstOrDefault((Package p) => string.Compare(p.Name, name, StringComparison.InvariantCultureIgnoreCase) == 0);
+			if (package != null)
+			{				
+                DownloadFileAsync(new List<Package>
+				{
+					package
+				}, false, false);
+				packages.Remove(package);
+			}
+			return package;
+		}
+		private Dictionary<string, Package> CheckUpdating()
+        {
+            if (updatingUri == null)
+            {
+                return null;
+            }
+
+            string text = Path.Combine(ConcertApplicationContext.ApplicationBase, "packages.data");
+			File.Exists(text);
+            Stream stream;
+			Dictionary<string, Package> result;
+			try
+			{
+				using (WebClient webClient = new WebClient())
+				{
+					stream = webClient.OpenRead(new Uri(Updater.updatingUri, "packages.data?Guid=" + Guid.NewGuid().ToString()));
+				}
+                Dictionary<string, Package> dictionary = TypeSerializer.DeserializeFromStream<Dictionary<string, Package>>(stream);
+				stream.Close();
+				result = dictionary;
+			}
+			catch (Exception ex)
+			{
+				Updater.WriteLog(ex.Message + Environment.NewLine + ex.StackTrace);
+				if (ex is WebException || ex is SocketException || ex is CommunicationException || ex is EndpointNotFoundException)
+				{
+					string text2 = "无法连接到远程服务器，请检查网络连接后重试。";
+					MessageBox.Show(text2, StringContainer.GetString("Error"), MessageBoxButtons.OK);
+				}
+				else
+				{
+					MessageBox.Show(StringContainer.GetString("UpgradeServerMaintained"), StringContainer.GetString("Error"), MessageBoxButtons.OK);
+				}
+				Environment.Exit(1);
+				result = null;
+			}
+			return result;
+		}
+		private List<Package> FindTheUpdatingPackages(Dictionary<string, Package> remotePackages)
+		{
+			List<Package> list = new List<Package>();
+			try
+			{
+				if (remotePackages != null)
+				{
+					string path = Path.Combine(ConcertApplicationContext.ApplicationBase, "packages.data");
+					if (!File.Exists(path))
+					{
+						return (from rp in remotePackages
+						where rp.Key != Updater.applicationInfo && rp.Key != Updater.newVersionDetail
+						select rp.Value).ToList<Package>();
+					}
+					try
+					{
+						Dictionary<string, Package> dictionary;
+						using (Stream stream = File.OpenRead(path))
+						{
+                            dictionary = TypeSerializer.DeserializeFromStream<Dictionary<string, Package>>(stream);
+						}
+						foreach (string key in remotePackages.Keys)
+						{
+							Package package = remotePackages[key];
+							if (string.Compare(package.Name, Updater.applicationInfo, StringComparison.InvariantCultureIgnoreCase) != 0 && string.Compare(package.Name, Updater.newVersionDetail, StringComparison.InvariantCultureIgnoreCase) != 0)
+							{
+								Package package2;
+								if (!dictionary.TryGetValue(key, out package2) || package.Version > package2.Version)
+								{
+									list.Add(package);
+								}
+							}
+						}
+					}
+					catch
+					{
+                        return remotePackages.Values.ToList<Package>();
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				Updater.WriteLog(ex.Message + Environment.NewLine + ex.StackTrace);
+			}
+			return list;
+		}
+		private void SavePackagesVersion(Dictionary<string, Package> remotePackages)
+		{
+			if (remotePackages != null)
+			{
+				string path = Path.Combine(ConcertApplicationContext.ApplicationBase, "packages.data");
+				using (FileStream fileStream = File.Open(path, FileMode.Create))
+				{
+                    TypeSerializer.SerializeToStream<Dictionary<string, Package>>(remotePackages, fileStream);
+				}
+			}
+		}
+		private static bool UnZipFile(string inputPathOfZipFile)
+		{
+			bool result = true;
+			try
+			{
+				Updater.WriteLog(inputPathOfZipFile);
+				if (File.Exists(inputPathOfZipFile))
+				{
+					using (ZipInputStream zipInputStream = new ZipInputStream(File.OpenRead(inputPathOfZipFile)))
+					{
+						ZipEntry nextEntry;
+						while ((nextEntry = zipInputStream.GetNextEntry()) != null)
+						{
+							Updater.WriteLog("ZipInputStream:" + nextEntry.Name);
+							if (nextEntry.IsFile)
+							{
+								if (!(nextEntry.Name == ""))
+								{
+									string upgradeFolder = Updater.GetDirectoryPath("Upgrade");
+									string text = Path.Combine(upgradeFolder, nextEntry.Name);
+									if (!Updater.IsInsideFolder(upgradeFolder, text))
+									{
+										Updater.WriteLog("Skip:" + nextEntry.Name);
+										continue;
+									}
+									string directoryName = Path.GetDirectoryName(text);
+									if (!Directory.Exists(directoryName))
+									{
+										Directory.CreateDirectory(directoryName);
+									}
+									Updater.WriteLog(directoryName);
+									Updater.WriteLog("Create:" + text);
+									using (FileStream fileStream = File.Create(text))
+									{
+										int num = 2048;
+										byte[] buffer = new byte[2048];
+										while (true)
+										{
+											num = zipInputStream.Read(buffer, 0, buffer.Length);
+											if (num <= 0)
+											{
+												break;
+											}
+											fileStream.Write(buffer, 0, num);
+										}
+										fileStream.Close();
+									}
+								}
+							}
+							else if (nextEntry.IsDirectory)
+							{
+								string directoryPath = Path.Combine(ConcertApplicationContext.ApplicationBase, nextEntry.Name);
+								if (!Updater.IsInsideFolder(ConcertApplicationContext.ApplicationBase, directoryPath))
+								{
+									Updater.WriteLog("Skip:" + nextEntry.Name);
+									continue;
+								}
+								Updater.WriteLog("theEntry.IsDirectory:" + directoryPath);
+								if (!Directory.Exists(directoryPath))
+								{
+									Directory.CreateDirectory(directoryPath);
+								}
+							}
+						}
+						zipInputStream.Close();
+					}
+					Updater.WriteLog("unzip done");
+				}
+			}
+			catch (Exception ex)
+			{
+				Updater.WriteLog(ex.Message);
+				Updater.WriteLog(ex.StackTrace);
+				result = false;
+			}
+			return result;
+		}
+		private static bool IsInsideFolder(string baseFolder, string path)
+		{
+			string root = Path.GetFullPath(string.IsNullOrEmpty(baseFolder) ? "." : baseFolder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+			string full = Path.GetFullPath(string.IsNullOrEmpty(path) ? "." : path);
+			return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
+		}
+		private static void WriteLog(string message)
+		{
+			if (!Updater.LogEnable)
+			{
+				return;
+			}
+			try
+			{
+				string text = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log\\360AutobidUpdater" + DateTime.Now.AddMonths(-1).ToString("yyyyMM") + ".log");
+				string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log");
+				if (!Directory.Exists(path))
+				{
+					Directory.CreateDirectory(path);
+				}
+				if (File.Exists(text))
+				{
+					File.Delete(text);
+				}
+				if (!File.Exists(Updater.LogName))
+				{
+					File.Create(Updater.LogName).Close();
+				}
+				using (StreamWriter streamWriter = new StreamWriter(Updater.LogName, true, Encoding.GetEncoding("GB2312")))
+				{
+					streamWriter.WriteLine(string.Format("[{0}]{1}", DateTime.Now, message));
+				}
+			}
+			catch
+			{
+			}
+		}
+		public static string GetMD5HashFromFile(string fileName)
+		{
+			return string.Empty;
+		}
+		private void SaveUpgradeState(bool isFinish)
+		{
+			string path = Updater.GetPath("Upgrade.state");
+			File.WriteAllText(path, isFinish ? "Finished" : "Upgrading");
+		}
+		private bool IsLastUpgradeSucceed()
+		{
+			string path = Updater.GetPath("Upgrade.state");
+			bool result = true;
+			if (File.Exists(path))
+			{
+				string text = File.ReadAllText(path).Trim();
+				if (string.Compare(text, "Upgrading", StringComparison.InvariantCultureIgnoreCase) == 0)
+				{
+					result = false;
+				}
+			}
+			return result;
+		}
+		private string GetDotString()
+		{
+			string text = string.Empty;
+			for (int i = 0; i < this.dotCount; i++)
+			{
+				text += this.dot;
+			}
+			return text;
+		}
+		private void TimerTick(object state)
+		{
+			string message = string.Empty;
+			if (this.dotCount == 3)
+			{
+				this.dotCount = 0;
+			}
+			this.dotCount++;
+			message = this.backup + this.GetDotString();
+			this.OnDownloadMessageChanged(message);
+		}
+		private void CleanBackUp()
+		{
+            Thread thread = new Thread(delegate()
+			{
+				string path = Updater.GetPath("bak");
+				if (Directory.Exists(path))
+				{
+					this.DeleteNotEmptyFolder(path);
+				}
+			});
+			thread.Start();
+		}
+		private void BackUp()
+		{
+			using (new System.Threading.Timer(new TimerCallback(this.TimerTick), null, 0, 1000))
+			{
+				if (this.IsLastUpgradeSucceed())
+				{
+					string path = Updater.GetPath("bak");
+					if (Directory.Exists(path))
+					{
+						this.DeleteNotEmptyFolder(path);
+					}
+					path = Updater.GetDirectoryPath("bak");
+					string path2 = Updater.GetPath("db");
+					if (Directory.Exists(path))
+					{
+						this.CopyAllInDirectory(ConcertApplicationContext.ApplicationBase, path, new string[] { path, path2 });
+					}
+				}
+			}
+		}
+		private void DeepDeleteFolder(string dir)
+		{
+			try
+			{
+				if (Directory.Exists(dir))
+				{
+					string[] directories = Directory.GetDirectories(dir);
+					string[] files = Directory.GetFiles(dir);
+					if (files != null && files.Length > 0)
+					{
+						string[] array = files;
+						for (int i = 0; i < array.Length; i++)
+						{
+							string file = array[i];
+							this.DeleteFile(file);
+						}
+					}
+					if (directories != null && directories.Length > 0)
+					{
+						string[] array2 = directories;
+						for (int j = 0; j < array2.Length; j++)
+						{
+							string dir2 = array2[j];
+							this.DeepDeleteFolder(dir2);
+						}
+					}
+					this.DeleteEmptyFolder(dir);
+				}
+			}
+			catch (Exception ex)
+			{
+				Updater.WriteLog(ex.Message + Environment.NewLine + ex.StackTrace);
+			}
+		}
+		private void DeleteFile(string file)
+		{
+			try
+			{
+				File.Delete(file);
+			}
+			catch (Exception)
+			{
+			}
+		}
+		private void DeleteEmptyFolder(string dir)
+		{
+			try
+			{
+				Directory.Delete(dir);
+			}
+			catch (Exception)
+			{
+			}
+		}
+		private void DeleteNotEmptyFolder(string dir)
+		{
+			try
+			{
+				if (Directory.Exists(dir))
+				{
+					DirectoryInfo directoryInfo = new DirectoryInfo(dir);
+					directoryInfo.Delete(true);
+				}
+			}
+			catch (Exception ex)
+			{
+				Updater.WriteLog(ex.Message + Environment.NewLine + ex.StackTrace);
+				this.DeepDeleteFolder(dir);
+			}
+		}
+		private void OnDownloadMessageChanged(string message)
+		{
+			if (this.DownloadMessageChanged != null)
+			{
+				this.DownloadMessageChanged(message);
+			}
+		}
+        private Computer c;
+		private void CopyAllInDirectory(string sPath, string dPath, IEnumerable<string> excludedPaths)
+        {
+            if (new DirectoryInfo(IgnoreFacebookAdImages).FullName.Equals(new DirectoryInfo(sPath).FullName))
+                return;
+			Updater.WriteLog(sPath);
+			Updater.WriteLog(dPath);
+			if (!Directory.Exists(dPath))
+			{
+				Directory.CreateDirectory(dPath);
+			}
+			string[] files = Directory.GetFiles(sPath);
+			string[] array = files;
+            for (int i = 0; i < array.Length; i++)
+			{
+				string text = array[i];
+				if (!string.Equals(Path.GetFileName(text), "Upgrade.trbp"))
+				{
+					if (this.c == null)
+					{
+						this.c = new Computer();
+					}
+					try
+					{
+                        if (text.EndsWith(".dll"))
+						{			
+							string mD5HashFromFile = Updater.GetMD5HashFromFile(text);
+							Updater.WriteLog("Copy:" + text + ":" + mD5HashFromFile);
+						}
+                        string text2 = Path.Combine(dPath, Path.GetFileName(text));
+						this.c.FileSystem.CopyFile(text, text2, true);
+                        if (text.EndsWith(".dll"))
+						{
+							Updater.WriteLog("To:" + text2 + ":" + Updater.GetMD5HashFromFile(text2));
+						}
+					}
+					catch (Exception ex)
+					{
+						Updater.WriteLog(ex.Message);
+						Updater.WriteLog(ex.StackTrace);
+						throw ex;
+					}
+				}
+			}
+			string[] directories = Directory.GetDirectories(sPath);
+			string[] array2 = directories;
+            for (int i = 0; i < array2.Length; i++)
+			{
+				string text3 = array2[i];
+                if (excludedPaths != null && excludedPaths.Any((string path) => string.Compare(path, text3, StringComparison.InvariantCultureIgnoreCase) == 0))
+                {
+                    continue;
+                }
+				string destinationPath = Path.Combine(dPath, Path.GetFileName(text3));
+				this.CopyAllInDirectory(text3, destinationPath, excludedPaths);
+			}
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace VeldaBex.SEMObjects.Design
+{
+    /// <summary>
+    /// None is 0, so it is the default value of an unset field.
+    /// </summary>
+    public enum SourceMode
+    {
+        None,
+        Single,
+        Multiple,
+        All
+    }
+}
