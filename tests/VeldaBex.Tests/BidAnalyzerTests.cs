@@ -1,0 +1,12 @@
+using Xunit;
+
+namespace VeldaBex.Tests
+{
+    public class BidAnalyzerTests
+    {
+        [Fact]
+        public void Placeholder()
+        {
+        }
+    }
+}
