@@ -73,5 +73,10 @@ namespace Veldabex.Crawler.ParseEngine
         /// 搜狗底部自然
         /// </summary>
         Bottom=10,
+
+        /// <summary>
+        /// 显示网址（解析规则中的字段名）
+        /// </summary>
+        DisplayURL = 11,
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Veldabex.Image;
+using P = Veldabex.Image.Coordinate;
 
 namespace Veldabex.ImageVector
 {

@@ -47,7 +47,7 @@ namespace VeldaBex.LocationManagement
             // Under ClickOnce the deployment data folder holds the shipped data; otherwise the
             // executable folder is used. The trailing backslash is trimmed so every path built
             // from it has one separator form.
-            PathDataFile = ApplicationDeployment.IsNetworkDeployed ? ApplicationDeployment.CurrentDeployment.DataDirectory.TrimEnd('\\') : AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\');
+            PathDataFile = DeploymentDataDirectory() ?? AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\');
            
             //DB Update Folder under Data Folder.
             PathDBUpdate =  Path.Combine(PathDataFile, FolderNameDBUpdate);
@@ -62,6 +62,27 @@ namespace VeldaBex.LocationManagement
             //Original BaiduSEM.s3db inside DBUpdate folder
             FullNameStandardDB = Path.Combine(PathDBUpdate, FileNameStandardDB);
             
+        }
+
+        /// <summary>
+        /// The ClickOnce data folder, or null when not network-deployed. A runtime without
+        /// ClickOnce (Mono) cannot compile ClickOnceDataDirectory, which counts as not deployed.
+        /// </summary>
+        private static string DeploymentDataDirectory()
+        {
+            try
+            {
+                return ClickOnceDataDirectory();
+            }
+            catch (TypeLoadException)
+            {
+                return null;
+            }
+        }
+
+        private static string ClickOnceDataDirectory()
+        {
+            return ApplicationDeployment.IsNetworkDeployed ? ApplicationDeployment.CurrentDeployment.DataDirectory.TrimEnd('\\') : null;
         }
 
         //folder name : Sub folder
