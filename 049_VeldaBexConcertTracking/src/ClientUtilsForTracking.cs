@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Text;
-using VeldaBex.Hosting.DataEntity;
 using VeldaBex.Hosting.Services;
 using VeldaBex.Hosting.ErrorHandling;
 using System.ServiceModel;
-using VeldaBex.Hosting.Core;
 using VeldaBex.Hosting;
 
 using System.Data;

@@ -1,7 +1,7 @@
 using System.Text;
 using System.Globalization;
 using VeldaBex.Hosting;
-using VeldaBex.Hosting.Messager.AFSMessage;
+using VeldaBex.Hosting.Messager;
 
 namespace VeldaBex.Hosting
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using VeldaBex.Common;
 
 namespace VeldaBex.Hosting.ACIModel
 {

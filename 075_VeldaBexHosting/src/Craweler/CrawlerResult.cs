@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using System.ComponentModel;
 using VeldaBex.Hosting.JobModel;
-using VeldaBex.Common;
 
 namespace VeldaBex.Hosting.Craweler
 {

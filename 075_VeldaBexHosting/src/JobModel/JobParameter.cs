@@ -4,7 +4,6 @@ using System.Text;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Xml.Serialization;
-using VeldaBex.Common;
 using System.Linq.Expressions;
 
 namespace VeldaBex.Hosting.JobModel

@@ -1,4 +1,3 @@
-using Erp.i18n.Object;
 
 
 namespace VeldaBex.Hosting.Messager

@@ -1,7 +1,6 @@
 using System;
 using System.ServiceModel;
 using System.Runtime.Serialization;
-using VeldaBex.Persistence;
 
 namespace VeldaBex.Hosting.RuleModel
 {

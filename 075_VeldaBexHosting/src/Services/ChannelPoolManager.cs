@@ -5,6 +5,7 @@ using System.ServiceModel.Channels;
 
 using VeldaBex.Hosting.Configuration;
 using VeldaBex.Hosting.Privilege;
+using ChannelPoolSettings = VeldaBex.Hosting.Configuration.ChannelPoolSettings;
 
 namespace VeldaBex.Hosting.Services
 {

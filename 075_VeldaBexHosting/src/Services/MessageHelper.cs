@@ -27,6 +27,7 @@ namespace VeldaBex.Hosting.Services
             }
 
             XmlDictionaryReader reader = message.GetReaderAtBodyContents();
+            reader.MoveToContent();
             var readerStr = reader.ReadOuterXml();
 
             var sw = new StringBuilder();
@@ -102,6 +103,7 @@ namespace VeldaBex.Hosting.Services
 
 
             XmlReader reader = message.GetReaderAtBodyContents();
+            reader.MoveToContent();
             var readerStr = reader.ReadInnerXml();
 
             var bytes = Convert.FromBase64String(readerStr);

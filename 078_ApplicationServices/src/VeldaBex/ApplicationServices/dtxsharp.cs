@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VeldaBex.Common;
 using System.Security.AccessControl;
 
 namespace VeldaBex.ApplicationServices

@@ -1,0 +1,29 @@
+using System;
+using VeldaBex.Hosting;
+using VeldaBex.Hosting.DateModel;
+using Xunit;
+
+namespace VeldaBex.Tests.Hosting
+{
+    public class HostingRulesTests
+    {
+        [Fact]
+        public void DayIds_CountFrom1996AndMapBack()
+        {
+            Assert.Equal(1, DateHelper.GetDayId(new DateTime(1996, 1, 1)));
+            Assert.Equal(-1, DateHelper.GetDayId(new DateTime(1995, 12, 31)));
+            Assert.Equal(new DateTime(2000, 1, 3), DateHelper.GetDateByDayId(DateHelper.GetDayId(new DateTime(2000, 1, 3))));
+            Assert.Throws<Exception>(() => DateHelper.GetDateByDayId(0));
+        }
+
+        [Fact]
+        public void TranslateMessage_FallsBackToTheUnknownErrorText()
+        {
+            string unknown = MessageTranslator.TranslateMessage(20000002);
+
+            Assert.Equal("DBODBC_ERROR", MessageTranslator.TranslateMessage(15000146));
+            Assert.Equal(unknown, MessageTranslator.TranslateMessage(99999999));
+            Assert.Equal(unknown, MessageTranslator.TranslateMessage(1001, 7));
+        }
+    }
+}
