@@ -80,8 +80,9 @@ namespace VeldaBex.Concert.StringManagement
             {
 
                 // The key is the scope path joined with the name. For example, scope "Base" and
-                // name "Error" give "Base\Error".
-                string r = StringManager.StringManager.GetString(Path.Combine(GetPath(), name));
+                // name "Error" give "Base\Error" ("Base/Error" off Windows), split on the same
+                // separator that Path.Combine used.
+                string r = StringManager.StringManager.GetString(Path.Combine(GetPath(), name), Path.DirectorySeparatorChar);
 
                 return r;
             }

@@ -200,17 +200,17 @@ namespace VeldaBex.Concert.StringManagement
             try
             {
                 this.isLoading = true;
-                StringManager.Current.LoadProgressChanged += Current_LoadProgressChanged;
-                StringManager.Current.Load(ResourcePath);
+                StringManager.StringManager.Current.LoadProgressChanged += Current_LoadProgressChanged;
+                StringManager.StringManager.Current.Load(ResourcePath);
             }
             finally
             {
-                StringManager.Current.LoadProgressChanged -= Current_LoadProgressChanged;
+                StringManager.StringManager.Current.LoadProgressChanged -= Current_LoadProgressChanged;
                 this.isLoading = false;
             }
         }
 
-        private void Current_LoadProgressChanged(object sender, SRProgressChangedEventArgs e)
+        private void Current_LoadProgressChanged(object sender, StringManager.SRProgressChangedEventArgs e)
         {
             // Turns the count into a percentage, for example Current 3 of Total 12 gives 25. A
             // Total of zero gives infinity or NaN, and the int cast of that yields no meaningful

@@ -12,6 +12,11 @@ namespace VeldaBex.Search.Presentation
         /// <summary>
         /// Meaning gradient colors
         /// </summary>
-        Gradient
+        Gradient,
+        /// <summary>
+        /// The names the shell's theme uses for Solid and Gradient.
+        /// </summary>
+        Single = Solid,
+        Linear = Gradient
     }
 }

@@ -16,6 +16,11 @@ namespace VeldaBex.Search.Presentation
         /// <summary>
         /// A chiseled border
         /// </summary>
-        Double
+        Double,
+        /// <summary>
+        /// The names the shell's theme uses for a one-line border; drawn as Single.
+        /// </summary>
+        SingleBorder = Single,
+        LinedBorder = Single
     }
 }

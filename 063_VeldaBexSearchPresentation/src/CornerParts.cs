@@ -13,6 +13,13 @@ namespace VeldaBex.Search.Presentation
         Left = 0x11,
         LeftBottom = 0x10,
         LeftTop = 1,
+        /// <summary>
+        /// The corner names the shell's theme uses.
+        /// </summary>
+        TopLeft = LeftTop,
+        TopRight = RightTop,
+        BottomLeft = LeftBottom,
+        BottomRight = RightBottom,
         None = 0,
         Right = 0x1100,
         RightBottom = 0x1000,

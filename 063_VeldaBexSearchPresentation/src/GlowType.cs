@@ -6,5 +6,9 @@ namespace VeldaBex.Search.Presentation {
         NoBright,
         Glossy,
         Shiny,
+        /// <summary>
+        /// The name the shell's theme uses for the top-to-bottom highlight; drawn as Glossy.
+        /// </summary>
+        NorthSouth = Glossy,
     }
 }

@@ -704,7 +704,7 @@ namespace VeldaBex.Search.Presentation
 
         #region Border Methods
 
-        public static void RenderRectangleBorder(Graphics g, Rectangle rect, BandColor bandColor)
+        public static void RenderRectangleBorder(this Graphics g, Rectangle rect, BandColor bandColor)
         {
             if (bandColor.BorderStyle != BorderStyle.None)
             {
@@ -827,7 +827,7 @@ namespace VeldaBex.Search.Presentation
         /// <param name="g">A <see cref="Graphics"/> object used to paint the arrow.</param>
         /// <param name="rect">A <see cref="Rectangle"/> representing the bounds of the arrow.</param>
         /// <param name="arrowColor">A <see cref="ArrowColor"/> object representing the colors used to paint the arrow.</param>
-        public static void RenderLeftArrow(Graphics g, Rectangle rect, ArrowColor arrowColor)
+        public static void RenderLeftArrow(this Graphics g, Rectangle rect, ArrowColor arrowColor)
         {
             if (rect.Width <= 0 || rect.Height <= 0)
                 return;
@@ -843,7 +843,7 @@ namespace VeldaBex.Search.Presentation
         /// <param name="g">A <see cref="Graphics"/> object used to paint the arrow.</param>
         /// <param name="rect">A <see cref="Rectangle"/> representing the bounds of the arrow.</param>
         /// <param name="arrowColor">A <see cref="ArrowColor"/> object representing the colors used to paint the arrow.</param>
-        public static void RenderUpArrow(Graphics g, Rectangle rect, ArrowColor arrowColor)
+        public static void RenderUpArrow(this Graphics g, Rectangle rect, ArrowColor arrowColor)
         {
             if (rect.Width <= 0 || rect.Height <= 0)
                 return;
@@ -859,7 +859,7 @@ namespace VeldaBex.Search.Presentation
         /// <param name="g">A <see cref="Graphics"/> object used to paint the arrow.</param>
         /// <param name="rect">A <see cref="Rectangle"/> representing the bounds of the arrow.</param>
         /// <param name="arrowColor">A <see cref="ArrowColor"/> object representing the colors used to paint the arrow.</param>
-        public static void RenderRightArrow(Graphics g, Rectangle rect, ArrowColor arrowColor)
+        public static void RenderRightArrow(this Graphics g, Rectangle rect, ArrowColor arrowColor)
         {
             if (rect.Width <= 0 || rect.Height <= 0)
                 return;
@@ -875,7 +875,7 @@ namespace VeldaBex.Search.Presentation
         /// <param name="g">A <see cref="Graphics"/> object used to paint the arrow.</param>
         /// <param name="rect">A <see cref="Rectangle"/> representing the bounds of the arrow.</param>
         /// <param name="arrowColor">A <see cref="ArrowColor"/> object representing the colors used to paint the arrow.</param>
-        public static void RenderDownArrow(Graphics g, Rectangle rect, ArrowColor arrowColor)
+        public static void RenderDownArrow(this Graphics g, Rectangle rect, ArrowColor arrowColor)
         {
             if (rect.Width <= 0 || rect.Height <= 0)
                 return;
@@ -892,7 +892,7 @@ namespace VeldaBex.Search.Presentation
         /// <summary>
         /// Uses vertical orientation without flip, through the overloads below.
         /// </summary>
-        public static void RenderStyledRectangle(Graphics g, Rectangle rect, RoundStyleColor roundStyle)
+        public static void RenderStyledRectangle(this Graphics g, Rectangle rect, RoundStyleColor roundStyle)
         {
             if (rect.Width <= 0 || rect.Height <= 0)
                 return;
@@ -907,7 +907,7 @@ namespace VeldaBex.Search.Presentation
         /// <param name="rect">A <see cref="Rectangle"/> representing the bounds of the rectangular background.</param>
         /// <param name="styleColor">A <see cref="StyleColor"/> object representing the color used to paint the rectangular background.</param>
         /// <param name="cornerStyle">A <see cref="CornerStyle"/> object representing the corner style used to paint the rectangular background.</param>
-        public static void RenderStyledRectangle(Graphics g, Rectangle rect, StyleColor styleColor, CornerStyle cornerStyle)
+        public static void RenderStyledRectangle(this Graphics g, Rectangle rect, StyleColor styleColor, CornerStyle cornerStyle)
         {
             RenderStyledRectangle(g, rect, styleColor, cornerStyle, Orientation.Vertical, false);
         }
@@ -920,7 +920,7 @@ namespace VeldaBex.Search.Presentation
         /// <param name="styleColor">A <see cref="StyleColor"/> object representing the color used to paint the rectangular background.</param>
         /// <param name="cornerStyle">A <see cref="CornerStyle"/> object representing the corner style used to paint the rectangular background.</param>
         /// <param name="orientation">A <see cref="Orientation"/> value representing the orientation of the rectangle to be painted.</param>
-        public static void RenderStyledRectangle(Graphics g, Rectangle rect, StyleColor styleColor, CornerStyle cornerStyle, Orientation orientation, bool flip)
+        public static void RenderStyledRectangle(this Graphics g, Rectangle rect, StyleColor styleColor, CornerStyle cornerStyle, Orientation orientation, bool flip)
         {
             if (rect.Width <= 0 || rect.Height <= 0)
                 return;
@@ -1010,7 +1010,7 @@ namespace VeldaBex.Search.Presentation
             }
         }
 
-        public static void FillBackground(Graphics g, Rectangle rect, Color color)
+        public static void FillBackground(this Graphics g, Rectangle rect, Color color)
         {
             if (rect.Width <= 0 || rect.Height <= 0)
                 return;
@@ -1021,7 +1021,7 @@ namespace VeldaBex.Search.Presentation
         /// <summary>
         /// Fills with anti-aliasing and then restores the caller's smoothing mode.
         /// </summary>
-        public static void FillBackground(Graphics g, GraphicsPath path, Color color)
+        public static void FillBackground(this Graphics g, GraphicsPath path, Color color)
         {
             SmoothingMode oldMode = g.SmoothingMode;
             g.SmoothingMode = SmoothingMode.AntiAlias;
@@ -1033,7 +1033,7 @@ namespace VeldaBex.Search.Presentation
 
         #region Separator Rendering
 
-        public static void RenderHorizontalSeparator(Graphics g, int left, int right, int top, SeparatorColor sepratorColor)
+        public static void RenderHorizontalSeparator(this Graphics g, int left, int right, int top, SeparatorColor sepratorColor)
         {
             Pen pen = GetCachedPen(sepratorColor.DarkColor);
 
@@ -1060,7 +1060,7 @@ namespace VeldaBex.Search.Presentation
             }
         }
 
-        public static void RenderVerticalSeparator(Graphics g, int left, int top, int bottom, SeparatorColor sepratorColor)
+        public static void RenderVerticalSeparator(this Graphics g, int left, int top, int bottom, SeparatorColor sepratorColor)
         {
             Pen pen = GetCachedPen(sepratorColor.DarkColor);
 
@@ -1090,12 +1090,12 @@ namespace VeldaBex.Search.Presentation
 
         #region Text Rendering
 
-        public static void DrawStringDisabled(Graphics g, string text, Font font, Color color, RectangleF rect, StringFormat format)
+        public static void DrawStringDisabled(this Graphics g, string text, Font font, Color color, RectangleF rect, StringFormat format)
         {
             DrawString(g, text, font, color, rect, format, true);
         }
 
-        public static void DrawString(Graphics g, string text, Font font, Color color, RectangleF rect, StringFormat format)
+        public static void DrawString(this Graphics g, string text, Font font, Color color, RectangleF rect, StringFormat format)
         {
             DrawString(g, text, font, color, rect, format, false);
         }
@@ -1105,7 +1105,7 @@ namespace VeldaBex.Search.Presentation
         /// lower, with the coloured text drawn over it, which leaves a white edge under each glyph.
         /// This overload draws the white copy even when the colour is white.
         /// </summary>
-        public static void DrawString(Graphics g, string text, Font font, Color color, RectangleF rect, StringFormat format, bool disabled)
+        public static void DrawString(this Graphics g, string text, Font font, Color color, RectangleF rect, StringFormat format, bool disabled)
         {
             if (rect.Width <= 0 || rect.Height <= 0)
                 return;
@@ -1130,17 +1130,17 @@ namespace VeldaBex.Search.Presentation
             g.TextRenderingHint = hintOld;
         }
 
-        public static void DrawStringDisabled(Graphics g, string text, Font font, Color color, Rectangle rect, StringFormat format)
+        public static void DrawStringDisabled(this Graphics g, string text, Font font, Color color, Rectangle rect, StringFormat format)
         {            
             DrawString(g, text, font, color, rect, format, true);
         }
 
-        public static void DrawString(Graphics g, string text, Font font, Color color, Rectangle rect, StringFormat format)
+        public static void DrawString(this Graphics g, string text, Font font, Color color, Rectangle rect, StringFormat format)
         {
             DrawString(g, text, font, color, rect, format, false);
         }
 
-        public static void DrawString(Graphics g, string text, Font font, Color color, Rectangle rect, StringFormat format, bool disabled)
+        public static void DrawString(this Graphics g, string text, Font font, Color color, Rectangle rect, StringFormat format, bool disabled)
         {
             if (rect.Width <= 0 || rect.Height <= 0)
                 return;
@@ -1165,17 +1165,17 @@ namespace VeldaBex.Search.Presentation
             g.TextRenderingHint = hintOld;
         }
 
-        public static void DrawStringDisabled(Graphics g, string text, Font font, Color color, float x, float y)
+        public static void DrawStringDisabled(this Graphics g, string text, Font font, Color color, float x, float y)
         {
             DrawString(g, text, font, color, x, y, true);            
         }
 
-        public static void DrawString(Graphics g, string text, Font font, Color color, float x, float y)
+        public static void DrawString(this Graphics g, string text, Font font, Color color, float x, float y)
         {
             DrawString(g, text, font, color, x, y, false);            
         }
 
-        public static void DrawString(Graphics g, string text, Font font, Color color, float x, float y, bool disabled)
+        public static void DrawString(this Graphics g, string text, Font font, Color color, float x, float y, bool disabled)
         {
             TextRenderingHint hintOld = g.TextRenderingHint;
             g.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;

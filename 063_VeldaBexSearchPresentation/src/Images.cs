@@ -53,21 +53,21 @@ namespace VeldaBex.Search.Presentation
             Pixel16ImageList = new ImageList
             {
                 ImageSize = new Size(16, 16),
-                ColorDepth = ColorDepth.Depth32Bit,
+                ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit,
                 TransparentColor = Color.Transparent
             };
 
             Pixel24ImageList = new ImageList
             {
                 ImageSize = new Size(24, 24),
-                ColorDepth = ColorDepth.Depth32Bit,
+                ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit,
                 TransparentColor = Color.Transparent
             };
 
             Pixel32ImageList = new ImageList
             {
                 ImageSize = new Size(32, 32),
-                ColorDepth = ColorDepth.Depth32Bit,
+                ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit,
                 TransparentColor = Color.Transparent
             };
 
@@ -251,6 +251,13 @@ namespace VeldaBex.Search.Presentation
 
         void AddBitMap(ImageList imageList, Bitmap bitmap)
         {
+            // comctl32 and its DIB calls exist only on Windows; elsewhere the list takes a copy,
+            // since the caller disposes the bitmap.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                imageList.Images.Add(new Bitmap(bitmap));
+                return;
+            }
             BITMAPINFO info = new BITMAPINFO();
             info.biSize = 40;
             info.biBitCount = 32;

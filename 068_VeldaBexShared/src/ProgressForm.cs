@@ -55,9 +55,9 @@ namespace VeldaBex.Shared
 
         private void ApplyStringForm()
         {
-            this.Text = SR.GetString("ProgressForm_Waiting");
-            this.lblProcessMessage.Text = SR.GetString("ProgressForm_Waiting");
-            this.btnCancel.Text = SR.GetString("CancelButtonText");
+            this.Text = Concert.StringManagement.Common.SR.GetString("ProgressForm_Waiting");
+            this.lblProcessMessage.Text = Concert.StringManagement.Common.SR.GetString("ProgressForm_Waiting");
+            this.btnCancel.Text = Concert.StringManagement.Common.SR.GetString("CancelButtonText");
         }
 
         #endregion
@@ -184,7 +184,7 @@ namespace VeldaBex.Shared
         {
             // Disabled first so repeated clicks do not request cancellation again.
             this.btnCancel.Enabled = false;
-            TaskRunner.TaskRunnerInstance.ReportMessage(null, SR.GetString("ProgressForm_Canceling"));
+            TaskRunner.TaskRunnerInstance.ReportMessage(null, Concert.StringManagement.Common.SR.GetString("ProgressForm_Canceling"));
             TaskRunner.TaskRunnerInstance.CancelTask();
         }
 

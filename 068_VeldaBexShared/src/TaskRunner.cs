@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using VeldaBex.Concert.StringManagement.ErrorMessage;
 using VeldaBex.Shared.MessageManage;
-using VeldaBex.Shared.Registrar;
 using System.Threading;
 
 namespace VeldaBex.Shared

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-namespace VeldaBex.Concert
+namespace VeldaBex.Concert.StringManager
 {
 	/// <summary>
 	/// Keeps items sorted by ordinal Key in `list` for binary search, while `lstKey` holds the keys

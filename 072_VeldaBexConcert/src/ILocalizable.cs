@@ -1,6 +1,6 @@
 using System.IO;
 
-namespace VeldaBex.Concert
+namespace VeldaBex.Concert.StringManager
 {
 	public interface ILocalizable
 	{

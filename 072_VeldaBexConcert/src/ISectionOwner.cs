@@ -1,4 +1,4 @@
-namespace VeldaBex.Concert
+namespace VeldaBex.Concert.StringManager
 {
 	public interface ISectionOwner
 	{

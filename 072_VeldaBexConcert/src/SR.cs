@@ -3,7 +3,7 @@ using System.Resources;
 using System.Threading;
 using System.Globalization;
 
-namespace VeldaBex.Concert
+namespace VeldaBex.Concert.StringManager
 {
 	/// <summary>
 	/// Loads this library's own error texts from the embedded resource whose name ends in

@@ -1,6 +1,6 @@
 using System;
 
-namespace VeldaBex.Concert
+namespace VeldaBex.Concert.StringManager
 {
 	public class SRProgressChangedEventArgs : EventArgs
 	{

@@ -1,4 +1,4 @@
-namespace VeldaBex.Concert
+namespace VeldaBex.Concert.StringManager
 {
 	/// <summary>
 	/// Carries the current and total stream positions during a load.

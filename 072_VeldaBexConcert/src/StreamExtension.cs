@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.IO;
 
-namespace VeldaBex.Concert
+namespace VeldaBex.Concert.StringManager
 {
 	/// <summary>
 	/// Binary helpers for the file format, with big-endian 32-bit integers and length-prefixed

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace VeldaBex.Concert
+namespace VeldaBex.Concert.StringManager
 {
 	/// <summary>
 	/// A name/value pair. The name is its sort key within the section, and null values are stored

@@ -1,7 +1,7 @@
 using System;
 
 
-namespace VeldaBex.Concert
+namespace VeldaBex.Concert.StringManager
 {
 	/// <summary>
 	/// The items of one section. It sets and clears each item's back-reference as the item is added

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace VeldaBex.Concert
+namespace VeldaBex.Concert.StringManager
 {
 	/// <summary>
 	/// A named section that holds items and child sections. Its name is its sort key within the

@@ -1,6 +1,6 @@
 using System;
 
-namespace VeldaBex.Concert
+namespace VeldaBex.Concert.StringManager
 {
 	/// <summary>
 	/// A section list owned either by the manager (top level) or by a parent section. An item may

@@ -8,7 +8,7 @@ namespace VeldaBex.Concert.StringManagement.Crossover
     /// time. Changing a value therefore needs both the resource entry and all calling assemblies
     /// rebuilt, or they keep asking for the old key.
     /// </summary>
-    public class SR : VeldaBex.Concert.StringManager.BusinessSR
+    public class SR : VeldaBex.Concert.StringManagement.BusinessSR
     {
         public static class AccountManagement
         {

@@ -42,7 +42,7 @@ namespace VeldaBex.Search.Presentation.Controls
         /// </summary>
         public static DateTime GetDateBefore(DateTime refDate, int days)
         {
-            return refDate.Subtract(new TimeSpan(days, refDate.Hour, refDate.Minute, refDate.Second, refDate.Millisecond));
+            return refDate.Date.Subtract(new TimeSpan(days, 0, 0, 0));
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Linq;
 using System.ComponentModel;
-using VeldaBex.Search.Presentation.Helpers;
 using System.Diagnostics.CodeAnalysis;
 
 namespace VeldaBex.Search.Presentation.Controls

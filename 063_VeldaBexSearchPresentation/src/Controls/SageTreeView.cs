@@ -70,7 +70,7 @@ namespace VeldaBex.Search.Presentation.Controls
             base.DrawMode = TreeViewDrawMode.OwnerDrawAll;
             base.HideSelection = false;
             base.ItemHeight = nodeHeight;
-            BorderStyle = BorderStyle.None;
+            BorderStyle = System.Windows.Forms.BorderStyle.None;
 
             base.ShowLines = false;
             this.ShowRootPlusMinus = true;

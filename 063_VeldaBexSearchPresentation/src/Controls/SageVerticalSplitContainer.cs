@@ -130,7 +130,7 @@ namespace VeldaBex.Search.Presentation.Controls
             base.Orientation = Orientation.Vertical;       //always vertical
             base.SplitterWidth = splitterWidth;
             base.SplitterIncrement = 1;
-            base.BorderStyle = BorderStyle.None;
+            base.BorderStyle = System.Windows.Forms.BorderStyle.None;
 
             base.SplitterDistance = this.splitterDistance;
         }

@@ -210,7 +210,7 @@ namespace VeldaBex.Search.Presentation.Controls
             this.dropDownList.GroupFont = this.GroupFont;
             this.dropDownList.ItemFont = this.ItemFont;
             this.dropDownList.SubIndent = this.SubIndent;
-            this.dropDownList.BorderStyle = BorderStyle.None;
+            this.dropDownList.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.dropDownList.Margin = new Padding(0);
             this.dropDownList.Width = this.Width - 2;
 

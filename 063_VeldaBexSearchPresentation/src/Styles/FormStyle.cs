@@ -2,8 +2,6 @@ using System;
 using System.Xml;
 using System.Drawing;
 using System.Windows.Forms;
-using VeldaBex.Common;
-using VeldaBex.Common.Win32;
 
 namespace VeldaBex.Search.Presentation.Styles
 {

@@ -4,7 +4,7 @@ namespace VeldaBex.Shared.MessageTranslator
     using System.Text;
     using System.Resources;
     using System.Windows.Forms;
-    using veldaBex.Search.Presentation;
+    using VeldaBex.Search.Presentation;
 	
     #endregion
 	

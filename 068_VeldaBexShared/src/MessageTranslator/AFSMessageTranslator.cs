@@ -1,5 +1,6 @@
 namespace VeldaBex.Shared.MessageTranslator
 {
+    using VeldaBex.Common;
     using VeldaBex.Hosting;
     using VeldaBex.Concert.StringManagement.ErrorMessage;
     using VeldaBex.Shared.MessageTranslator;

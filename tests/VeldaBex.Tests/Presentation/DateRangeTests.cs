@@ -1,0 +1,40 @@
+using System;
+using VeldaBex.Search.Presentation.Controls;
+using Xunit;
+
+namespace VeldaBex.Tests.Presentation
+{
+    public class DateRangeTests
+    {
+        [Fact]
+        public void LastWeekRunsMondayToSundayOfThePreviousWeek()
+        {
+            var range = new DateRange(DateRangeType.LastWeek);
+
+            Assert.Equal(DayOfWeek.Monday, range.StartDate.DayOfWeek);
+            Assert.Equal(range.StartDate.AddDays(6), range.EndDate);
+            Assert.InRange((DateTime.Today - range.EndDate).TotalDays, 1, 7);
+        }
+
+        [Fact]
+        public void LastMonthCoversTheWholePreviousMonth()
+        {
+            var range = new DateRange(DateRangeType.LastMonth);
+            DateTime firstOfThisMonth = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+
+            Assert.Equal(firstOfThisMonth.AddMonths(-1), range.StartDate);
+            Assert.Equal(firstOfThisMonth.AddDays(-1), range.EndDate);
+        }
+
+        [Fact]
+        public void ResetKeepsTheDatesOfACustomRange()
+        {
+            var range = new DateRange(new DateTime(2020, 2, 3), new DateTime(2020, 2, 9));
+
+            range.Reset();
+
+            Assert.Equal(new DateTime(2020, 2, 3), range.StartDate);
+            Assert.Equal(new DateTime(2020, 2, 9), range.EndDate);
+        }
+    }
+}
