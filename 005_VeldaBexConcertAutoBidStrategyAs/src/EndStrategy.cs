@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.AutoBidStrategyBase;
+using BidAnalyzer;
 namespace VeldaBex.Concert.AutoBidStrategy.Assemble
 {
     /// <summary>

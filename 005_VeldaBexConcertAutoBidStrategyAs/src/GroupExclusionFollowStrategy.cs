@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using VeldaBex.Concert.AutoBidStrategyBase;
+using BidAnalyzer;
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.CrawlEngine.Parser;
 

@@ -1,4 +1,5 @@
 using VeldaBex.Concert.AutoBidStrategyBase;
+using BidAnalyzer;
 using VeldaBex.Concert.AutoPosition.Model;
 using System;
 using System.Collections.Generic;
@@ -12,6 +13,11 @@ namespace VeldaBex.Concert.AutoBidStrategy.Assemble
     [Serializable]
     public class KeepStrategy : PhoenixStrategy
     {
+        public override FindTask? GetFindTask(BaseKeyword keywordModel, out StrategyResult strategyResult)
+        {
+            throw new NotSupportedException("KeepStrategy does not create find tasks");
+        }
+
         public override void AutoBid(IKeywordModel keywordModel, object refence)
         {
             var keyword = (BaseKeyword)keywordModel;

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 
 using VeldaBex.Concert.AutoBidStrategyBase;
+using BidAnalyzer;
 using VeldaBex.Concert.AutoPosition.Model;
 
 namespace VeldaBex.Concert.AutoBidStrategy.Assemble

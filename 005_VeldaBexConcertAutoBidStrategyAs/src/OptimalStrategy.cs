@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using VeldaBex.Concert.AutoBidStrategyBase;
+using BidAnalyzer;
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.Configuration;
 

@@ -1,4 +1,5 @@
 using VeldaBex.Concert.AutoBidStrategyBase;
+using BidAnalyzer;
 using VeldaBex.Concert.AutoPosition.Model;
 using System;
 

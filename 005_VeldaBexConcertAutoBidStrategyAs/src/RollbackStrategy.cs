@@ -1,4 +1,5 @@
 using VeldaBex.Concert.AutoBidStrategyBase;
+using BidAnalyzer;
 using VeldaBex.Concert.AutoPosition.Model;
 using System;
 
@@ -7,6 +8,11 @@ namespace VeldaBex.Concert.AutoBidStrategy.Assemble
     [Serializable]
     public class RollbackStrategy : PhoenixStrategy
     {
+        public override FindTask? GetFindTask(BaseKeyword keywordModel, out StrategyResult strategyResult)
+        {
+            throw new NotSupportedException("RollbackStrategy does not create find tasks");
+        }
+
         /// <summary>
         /// Restores the original bid, keeps the previous error and marks the result Run before the
         /// price is updated.

@@ -104,5 +104,35 @@ namespace VeldaBex.Concert.AutoPosition.Model
         /// 第三轮，延时时间变量和
         /// </summary>
         public static int CPCDelayedSecondsVariable2 { get; set; }
+
+        /// <summary>
+        /// Steps of the dynamic bid precision when the original rank reached the target.
+        /// </summary>
+        public static int TheOriginalIsTargetSteps { get; set; }
+
+        /// <summary>
+        /// Steps of the dynamic bid precision when the original rank missed the target.
+        /// </summary>
+        public static int TheOriginalNotToTargetSteps { get; set; }
+
+        /// <summary>
+        /// Upper bound of the dynamic bid precision.
+        /// </summary>
+        public static decimal MaxDynamicAccuracy { get; set; }
+
+        /// <summary>
+        /// 1 turns the dynamic bid precision on.
+        /// </summary>
+        public static int SwitchDynamicAccuracy { get; set; }
+
+        /// <summary>
+        /// 1 turns the reverse step on.
+        /// </summary>
+        public static int TheReverse { get; set; }
+
+        /// <summary>
+        /// 1 makes the first step bid the highest price.
+        /// </summary>
+        public static int SwichTheHighestPriceStep { get; set; }
     }
 }

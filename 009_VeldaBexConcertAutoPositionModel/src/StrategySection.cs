@@ -27,6 +27,9 @@ namespace VeldaBex.Concert.AutoPosition.Model
         /// Zero is the default, so an unset value means a task without the regional dimension.
         /// </summary>
         NoAll = 0,
-        All = 1
+        All = 1,
+        // Values the task runner passes for an automatic or a manual run.
+        Auto = 2,
+        Manual = 3
     }
 }

@@ -30,7 +30,7 @@ using DevExpress.Utils;
 using System.Diagnostics;
 using DevExpress.XtraTab;
 
-using veldaBex.Search.Presentation;
+using VeldaBex.Search.Presentation;
 using veldaBex.UsageTracking;
 using VeldaBex.Concert.Fenvitor.EvriTo;
 

@@ -9,7 +9,7 @@ using VeldaBex.Concert.Data;
 using VeldaBex.Concert.Static;
 using VeldaBex.Concert.SQLiteManager;
 
-namespace VeldaBex.Concert.DbUpgradeManager
+namespace VeldaBex.Concert.SQLiteManager
 {
     /// <summary>
     /// Builds paths and connection strings for the per-task files under the tasks folder beside the
@@ -91,6 +91,24 @@ namespace VeldaBex.Concert.DbUpgradeManager
                 return GetConnectionString(path);
             }
         }
+
+        /// <summary>
+        /// Reads the version on every call but never lets the cached value go down: a lower version
+        /// read later is ignored and the highest one seen is returned.
+        /// </summary>
+        public static int CurrentVersion
+        {
+            get
+            {
+                var version = SQLiteHelper.GetVersion(commonDbConnectionString);
+                if (currentVersion == null || version > currentVersion.Value)
+                {
+                    currentVersion = version;
+                }
+                return currentVersion.Value;
+            }
+        }
+        private static int? currentVersion;
 
         public static string CommonDbDataSource
         {

@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 
 
-using VeldaBex.Concert.Container;
 
 using VeldaBex.Concert.Data;
 

@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using VeldaBex.Concert.SQLiteManager;
 using VeldaBex.Concert.Static;
+using TargetNetwork = VeldaBex.Concert.SEMObjects.SearchEngineType;
+using SearchEngineConsts = VeldaBex.Concert.SEMObjects.SearchEngineType;
 
 namespace VeldaBex.Concert.DbUpgradeManager
 {

@@ -1,6 +1,6 @@
-using VeldaBex.Concert.Container;
 
 using VeldaBex.Concert.Data;
+using VeldaBex.Concert.SQLiteManager;
 
 
 

@@ -1,4 +1,5 @@
 using VeldaBex.Concert.Data;
+using VeldaBex.Concert.SQLiteManager;
 namespace VeldaBex.Concert.DbUpgradeManager
 {
     public sealed class TaskDbUpgrader : DbUpgraderBase

@@ -1,9 +1,9 @@
 using System.Data;
 using VeldaBex.Concert.Data;
 
-namespace VeldaBex.Concert.DbUpgradeManager
+namespace VeldaBex.Concert.SQLiteManager
 {
-    internal static class UpgradeHelper
+    internal static partial class UpgradeHelper
     {
         /// <summary>
         /// Adds the column only when it is missing, so running the same upgrade step twice does no

@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 
 namespace VeldaBex.Concert.SEMObjects {
+	public delegate void CollectionBatchChangeEventHandler(object sender, CollectionBatchChangeEventArgs e);
+
 	#region class CollectionBatchChangeEventArgs
 
 	/// <summary>

@@ -5,9 +5,7 @@ namespace VeldaBex.Concert.SEMObjects
     using System.ComponentModel;
     using System.Collections.Generic;
 
-    using VeldaBex.Concert.SEMObjects.Descriptors;
-    using VeldaBex.Concert.SEMObjects.Serializers;
-    using veldaBex.Search.Presentation;
+    using VeldaBex.Search.Presentation;
     using System.Linq;
     using System.Collections;
 

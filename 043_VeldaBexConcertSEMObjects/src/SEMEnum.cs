@@ -38,7 +38,77 @@ namespace VeldaBex.Concert.SEMObjects
         /// Unknown is set to 9, not the next value, which leaves 5 to 8 unused, so a stored byte of
         /// 5 to 8 casts to no named member.
         /// </summary>
-        Unknown = 9
+        Unknown = 9,
+        Active = 10,
+        Added = 11,
+        ChangedNew = 12,
+        Copied = 13,
+        Create = 14,
+        Created = 15,
+        DELETE = 16,
+        Default = 17,
+        Delete = DELETE,
+        DeletedLocal = 18,
+        Deliverable = 19,
+        Discarded = 20,
+        Draft = 21,
+        ENABLE = 22,
+        E_LOCAL_DELETED = 23,
+        E_LOCAL_NEW = 24,
+        Editing = 25,
+        Enabled = 26,
+        FailedCommit = 27,
+        FocDeleted = 28,
+        ForDeleting = 29,
+        Freezed = 30,
+        Inserted = 31,
+        Invalid = 32,
+        IsPendingLocalDeletion = 33,
+        Local = 34,
+        LocalModified = 35,
+        LocalNew = 36,
+        Locally = 37,
+        MarkForDelete = 38,
+        Modified = 39,
+        NEW = New,
+        NoChange = 40,
+        NoDefinition = 41,
+        Nodelivery = 42,
+        None = 43,
+        Normal = 44,
+        NotAuthorized = 45,
+        Null = 46,
+        OnLine = 47,
+        PAUSE_NOTREADY = 48,
+        Paused = 49,
+        PermissionDenied = 50,
+        PhoenixNew = 51,
+        REMOTE_DELETED = 52,
+        RemoteObject = 53,
+        Remove = 54,
+        Same = 55,
+        Sent = 56,
+        Submitted = 57,
+        Submitting = 58,
+        Synced = 59,
+        Synchronized = 60,
+        ToBeDeletedOnServer = 61,
+        ToOnlyLocalRemove = 62,
+        ToRemove = 63,
+        UnProcessed = 64,
+        Unsubmitted = 65,
+        Untouch = 66,
+        UntouchedOnline = 67,
+        UpToDate = 68,
+        Update = 69,
+        Updated = 70,
+        UploadSucceeded = 71,
+        Valid = 72,
+        ValidAndNoChange = 73,
+        VeldaBexUpdated = 74,
+        VirtualParent = 75,
+        Void = 76,
+
     }
 
     #endregion
@@ -64,7 +134,17 @@ namespace VeldaBex.Concert.SEMObjects
         /// <summary>
         /// Need to Delete from Server
         /// </summary>
-        Deleted = Modified + 1
+        Deleted = Modified + 1,
+        Conflict = 4,
+        Default = 5,
+        Delete = 6,
+        E_SERVER_DELETED = 7,
+        None = 8,
+        Normal = 9,
+        RefuseValidation = 10,
+        Unknown = 11,
+        Update = 12,
+
 
     }
 
@@ -110,7 +190,39 @@ namespace VeldaBex.Concert.SEMObjects
         /// <summary>
         /// Facebook
         /// </summary>
-        Facebook = 5
+        Facebook = 5,
+        Adcenter = AdCenter,
+        Baidu = 6,
+        BaiduApi = 7,
+        Baidu_Search = 8,
+        Baiduv3 = 9,
+        Bing = 10,
+        BingAdCenter = 11,
+        Both = 12,
+        FACEBOOK = Facebook,
+        FENVITOR = 13,
+        Fenvitor = FENVITOR,
+        FenvitorNative = 14,
+        FenvitorOnline = 15,
+        FenvitorParser = 16,
+        FenvitorSearch = 17,
+        GoogleAdWords = 18,
+        GoogleAdwords = GoogleAdWords,
+        GoogleContentNetwork = 19,
+        HaoSouKeyword = 20,
+        MSN = 21,
+        MicroSoft = 22,
+        Microsoft = MicroSoft,
+        Offline360 = 23,
+        P360 = 24,
+        PhoenixV1 = 25,
+        SFN = 26,
+        Sogou = 27,
+        VeldaBexServer = 28,
+        YahooSponsor = 29,
+        Yandex = 30,
+        _360 = 31,
+
     }
 
     #endregion

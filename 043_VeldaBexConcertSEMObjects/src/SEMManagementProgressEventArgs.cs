@@ -44,6 +44,10 @@ namespace VeldaBex.Concert.SEMObjects
 
         public string Message { get; private set; }
 
+        public int CompletedKeywords { get; set; }
+
+        public int CompletedAds { get; set; }
+
         #endregion
     }
 }

@@ -10,7 +10,6 @@ using System.Text;
 using System.Xml.Serialization;
 
 using VeldaBex.Concert.Common.Static;
-using VeldaBex.Search.Presentation.Engine;
 
 namespace VeldaBex.Concert.SEMObjects
 {
@@ -189,6 +188,13 @@ namespace VeldaBex.Concert.SEMObjects
 			// Null and 0 both mean not tracking.
 			get { return this.trackingId != null && this.trackingId != 0; }
 		}
+
+		[Browsable(false)]
+		[XmlIgnore]
+		public virtual bool HasChangedChild { get; set; }
+
+		[Browsable(false)]
+		public virtual SEMObjectServerStatus ServerStatus { get; set; }
 
 		[XmlArrayItem(typeof(SEMObjectBase), ElementName = "Child")]
 		[Browsable(false)]

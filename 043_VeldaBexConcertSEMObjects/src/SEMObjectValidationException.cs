@@ -41,6 +41,11 @@ namespace VeldaBex.Concert.SEMObjects
 		/// Initializes a new instance of the <see cref="SEMObjectValidationException"/> class from
 		/// a specified inner exception
 		/// </summary>
+		public SEMObjectValidationException(IEnumerable<SEMObjectValidationResult> validationErrors, string message)
+			: this(validationErrors, message, null)
+		{
+		}
+
 		public SEMObjectValidationException(IEnumerable<SEMObjectValidationResult> validationErrors, string message, Exception inner)
 			: base(message, inner)
 		{

@@ -5,9 +5,7 @@ namespace VeldaBex.Concert.SEMObjects
     using System.ComponentModel;
     using System.Collections.Generic;
 
-    using veldaBex.Search.Presentation;
-    using VeldaBex.Concert.SEMObjects.Descriptors;
-    using VeldaBex.Concert.SEMObjects.Serializers;
+    using VeldaBex.Search.Presentation;
 
     public abstract class SEMOrderItemBase : SEMObjectBase, ITrackingEnable
     {

@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using VeldaBex.Hosting;
-using VeldaBex.Concert.Common.Model;
 
 namespace VeldaBex.Concert.SEMObjects
 {

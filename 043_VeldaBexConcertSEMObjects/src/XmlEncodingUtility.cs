@@ -4,6 +4,7 @@ using System.Web;
 using System.Xml.Serialization;
 using System.IO;
 using ServiceStack.Text;
+using XmlSerializer = System.Xml.Serialization.XmlSerializer;
 
 namespace VeldaBex.Concert.SEMObjects
 {

@@ -10,6 +10,8 @@ namespace VeldaBex.Concert.SQLiteManager
     {
         private const string dbNotOpenError = "database is not open";
         private const string operationInvalidError = "operation is not valid due to the current state of the object.";
+        // The same closed-connection failure as System.Data.SQLite 2.x words it.
+        private const string connectionNotOpenError = "The connection is not open.";
 
         private static Dictionary<string, bool> retriableConnectionErrors;
 
@@ -22,6 +24,7 @@ namespace VeldaBex.Concert.SQLiteManager
             retriableConnectionErrors = new Dictionary<string, bool>(10);
             retriableConnectionErrors.Add(dbNotOpenError, true);
             retriableConnectionErrors.Add(operationInvalidError, true);
+            retriableConnectionErrors.Add(connectionNotOpenError, true);
         }
 
         /// <summary>

@@ -6,9 +6,8 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Text;
-using VeldaBex.Concert.SEMObjects.Database;
+using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.Static;
-using VeldaBex.Concert.ApplicationStaticData;
 
 namespace VeldaBex.Concert.SQLiteManager
 {
@@ -152,7 +151,7 @@ namespace VeldaBex.Concert.SQLiteManager
         /// </summary>
         private static bool IsTaskDb(string connectionString)
         {
-            return connectionString.Contains(@"db\tasks\task_");
+            return connectionString.Contains(Path.Combine(Path.Combine("db", "tasks"), "task_"));
         }
 
         /// <summary>
@@ -1082,7 +1081,7 @@ namespace VeldaBex.Concert.SQLiteManager
         {
             SQLiteHelper.ExecuteNonQueries(connectionString, DbConstants.TaskDdl);
 
-            var logConnectionString = connectionString.Replace(@"tasks\task_", @"tasks\log_");
+            var logConnectionString = connectionString.Replace(Path.Combine("tasks", "task_"), Path.Combine("tasks", "log_"));
             SQLiteHelper.ExecuteNonQueries(logConnectionString, DbConstants.TaskLogDdl);
 
             SQLiteHelper.SetVersion(connectionString, 43);

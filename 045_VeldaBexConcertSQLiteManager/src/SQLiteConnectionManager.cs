@@ -44,11 +44,11 @@ namespace VeldaBex.Concert.SQLiteManager
             {
                 // Only CantOpen and Busy are rewrapped, keeping the original as inner exception;
                 // all other SQLite errors are rethrown unchanged.
-                if (ex.ErrorCode == SQLiteErrorCode.CantOpen)
+                if (ex.ResultCode == SQLiteErrorCode.CantOpen)
                 {
                     throw new ApplicationException(ex.Message + ".\nPlease make sure that you have configured the database file path correctly.", ex);
                 }
-                if (ex.ErrorCode == SQLiteErrorCode.Busy)
+                if (ex.ResultCode == SQLiteErrorCode.Busy)
                 {
                     throw new ApplicationException(ex.Message + ".\nThere may exist concurrent writes to the database.", ex);
                 }

@@ -39,7 +39,7 @@ namespace VeldaBex.Concert.SQLiteManager
         {
             // Only task databases, whose path holds db\tasks\task_, are handled; any other
             // connection string is ignored.
-            if (!connectionString.Contains("db\\tasks\\task_")) return;
+            if (!connectionString.Contains(Path.Combine(Path.Combine("db", "tasks"), "task_"))) return;
             int version = CheckVersion(connectionString);
             if (version != newVersion)
             {
@@ -99,7 +99,7 @@ namespace VeldaBex.Concert.SQLiteManager
         {
             SQLiteHelper.ExecuteNonQueries(connectionString, DbConstants.TaskDdl);
             //创建日志库
-            string logconn = connectionString.Replace("tasks\\task_", "tasks\\log_");
+            string logconn = connectionString.Replace(Path.Combine("tasks", "task_"), Path.Combine("tasks", "log_"));
             SQLiteHelper.ExecuteNonQueries(logconn, DbConstants.TaskLogDdl);
             // Both databases start at version 1; only the task database's version is raised later.
             SQLiteHelper.SetVersion(connectionString, 1);

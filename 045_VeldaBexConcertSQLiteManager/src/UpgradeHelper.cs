@@ -25,7 +25,7 @@ namespace VeldaBex.Concert.SQLiteManager
         public string ColumnName { get; private set; }
         public string ColumnType { get; private set; }
     }
-    internal static class UpgradeHelper
+    internal static partial class UpgradeHelper
     {
 
         public static void AddColumn(string connectionString, ColumnInfo column)

@@ -16,6 +16,18 @@ namespace BidAnalyzer
         /// <summary>
         /// 进行中
         /// </summary>
-        Doing
+        Doing,
+        // Results of the strategy chain and the bid upload.
+        Search,
+        Set,
+        Empty,
+        Retry,
+        Run,
+        Finish,
+        TaskSucceed,
+        Success,
+        Error,
+        ExpectSuccessed,
+        OptimalSuccessed
     }
 }

@@ -40,10 +40,19 @@ namespace VeldaBex.Concert
             // UI context captured in ShowSplashScreen.
             context.Post(new SendOrPostCallback((object obj) =>
             {
+                // Mono drops exceptions thrown in posted callbacks; this hands them to the
+                // handler .NET would use (a dialog there, the console under Mono).
+                try
+                {
                 splashScreen.TopMost = true;
                 splashScreen.ShowInTaskbar = false;
                 splashScreen.ShowLoadingApps();
                 this.LoadConcert();
+                }
+                catch (Exception ex)
+                {
+                    Application.OnThreadException(ex);
+                }
             }), null);
         }
 

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 
+using VeldaBex.Concert.SEMObjects;
+
 namespace VeldaBex.SEMObjects
 {
     /// <summary>

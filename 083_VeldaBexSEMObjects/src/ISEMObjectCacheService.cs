@@ -1,6 +1,8 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 
+using VeldaBex.Concert.SEMObjects;
+
 namespace VeldaBex.SEMObjects
 {
     /// <summary>

@@ -4,7 +4,7 @@ using System.ComponentModel.Design;
 using System.Collections.Generic;
 using System.ComponentModel.Design.Serialization;
 
-namespace VeldaBex.SEMObjects
+namespace VeldaBex.Concert.SEMObjects
 {
     public delegate void ComponentsChangeEventHandler(object sender, ComponentsChangeEventArgs e);
     public delegate void ComponentsEventHandler(object sender, ComponentsEventArgs e);

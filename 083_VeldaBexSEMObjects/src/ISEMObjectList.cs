@@ -1,9 +1,9 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel.Design.Serialization;
-using VeldaBex.SEMObjects;
+using VeldaBex.Concert.SEMObjects;
 
-namespace VeldaBex.SEMObjects
+namespace VeldaBex.Concert.SEMObjects
 {
     /// <summary>
     /// Same contract as the component list, for SEMObjectBase items with a SEMObjectBase parent.

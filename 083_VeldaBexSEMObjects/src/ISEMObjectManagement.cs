@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace VeldaBex.SEMObjects
+namespace VeldaBex.Concert.SEMObjects
 {
     /// <summary>
     /// Data access over stored objects. Paged reads return chunks that the caller must dispose.
@@ -38,5 +38,13 @@ namespace VeldaBex.SEMObjects
         void DeleteObjects(SEMObjectBase semObject, string filter, SEMObjectDetailType objectType);
 
         void DeleteObjects(IEnumerable<SEMObjectBase> semObjects);
+
+        SEMObjectResultChunk<SEMObjectBase> GetChildren(long accountId, SEMObjectBase parent, SEMObjectDetailType childrenType);
+
+        Dictionary<SEMObjectDetailType, int> GetSummary(SEMObjectBase semObject, bool includeDescendants);
+
+        SEMObjectPerformance GetPerformance(SEMObjectBase semObject);
+
+        long[] GetSEMObjectTags(SEMObjectBase semObject);
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace VeldaBex.SEMObjects
+namespace VeldaBex.Concert.SEMObjects
 {
     /// <summary>
     /// Rule-based validation. The Validate forms raise ValidationError, and the TryValidate forms

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace VeldaBex.SEMObjects
+namespace VeldaBex.Concert.SEMObjects
 {
     /// <summary>
     /// Holds rules per component type and runs them together; failures go to ValidationError or the

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-namespace VeldaBex.SEMObjects
+namespace VeldaBex.Concert.SEMObjects
 {
     public interface ISEMOnlineService
     {

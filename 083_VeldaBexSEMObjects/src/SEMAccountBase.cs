@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 
-namespace VeldaBex.SEMObjects
+namespace VeldaBex.Concert.SEMObjects
 {
     public abstract class SEMAccountBase : SEMObjectBase
     {
@@ -48,6 +48,14 @@ namespace VeldaBex.SEMObjects
         public virtual Currency Currency
         {
             get { return Currency.CNY; }
+        }
+
+        /// <summary>
+        /// The domains the account may advertise; null unless a subclass knows them.
+        /// </summary>
+        public virtual string[] GetDomains()
+        {
+            return null;
         }
     }
 }

@@ -6,6 +6,8 @@ using System.Collections;
 using System.Linq;
 using System.Threading;
 
+using VeldaBex.Concert.SEMObjects;
+
 namespace VeldaBex.SEMObjects
 {
     /// <summary>

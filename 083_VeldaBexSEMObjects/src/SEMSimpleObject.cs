@@ -1,3 +1,5 @@
+using VeldaBex.Concert.SEMObjects;
+
 namespace VeldaBex.SEMObjects
 {
     /// <summary>

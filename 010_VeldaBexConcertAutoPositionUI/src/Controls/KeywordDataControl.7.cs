@@ -6,7 +6,7 @@ using VeldaBex.Concert.Container;
 using VeldaBex.Concert.Eventing;
 using VeldaBex.Concert.Service.Business.Model;
 using VeldaBex.Concert.StringManagement;
-using veldaBex.Search.Presentation;
+using VeldaBex.Search.Presentation;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;

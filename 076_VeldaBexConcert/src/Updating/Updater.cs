@@ -47,6 +47,9 @@ namespace VeldaBex.Concert.Updating
 		static Updater()
 		{
 			Updater.HistroyLocker = new object();
+			// packages.data and Upgrade.trbp hold versions as text such as 1.0.0.1.
+			JsConfig<Version>.SerializeFn = (Version v) => v.ToString();
+			JsConfig<Version>.DeSerializeFn = (string s) => new Version(s);
 			Updater.agreement = "Agreement";
 			Updater.notifier = "Notifier";
 			Updater.newVersionDetail = "NewVersionDetail";

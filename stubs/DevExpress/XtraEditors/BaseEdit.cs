@@ -38,7 +38,7 @@ namespace DevExpress.XtraEditors
     {
         public BaseStyleControl() { Appearance = new AppearanceObject(); }
         public AppearanceObject Appearance { get; private set; }
-        public BorderStyles BorderStyle { get; set; }
+        public new BorderStyles BorderStyle { get; set; }
     }
 
     public partial class BaseEdit : BaseControl
@@ -144,7 +144,7 @@ namespace DevExpress.XtraEditors
 
         public bool ReadOnly { get { return properties.ReadOnly; } set { properties.ReadOnly = value; } }
         public string ErrorText { get; set; }
-        public BorderStyles BorderStyle { get { return properties.BorderStyle; } set { properties.BorderStyle = value; } }
+        public new BorderStyles BorderStyle { get { return properties.BorderStyle; } set { properties.BorderStyle = value; } }
 
         protected override void OnValidating(CancelEventArgs e)
         {

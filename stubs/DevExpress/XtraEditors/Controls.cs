@@ -122,7 +122,7 @@ namespace DevExpress.XtraEditors
         public SplitGroupPanel Panel2 { get; private set; }
         public AppearanceObject Appearance { get; private set; }
         public UserLookAndFeel LookAndFeel { get; private set; }
-        public Controls.BorderStyles BorderStyle { get; set; }
+        public new Controls.BorderStyles BorderStyle { get; set; }
 
         public bool Horizontal
         {

@@ -48,7 +48,7 @@ namespace DevExpress.XtraGrid
             get { return dataSource; }
             set
             {
-                if (dataSource == value) return;
+                if (dataSource == value) { RefreshDataSource(); return; }
                 dataSource = value;
                 OnDataSourceChanged();
             }
@@ -101,13 +101,15 @@ namespace DevExpress.XtraGrid
 
         public void RefreshDataSource()
         {
-            if (mainView != null) mainView.SetDataSource(dataSource, dataMember);
+            ColumnView view = mainView as ColumnView;
+            if (view != null && view.DataSource == dataSource && ListBindingHelper.GetList(dataSource, string.IsNullOrEmpty(dataMember) ? null : dataMember) is IList) view.RefreshData();
+            else if (mainView != null) mainView.SetDataSource(dataSource, dataMember);
         }
 
         public void BeginUpdate() { if (mainView != null) mainView.BeginUpdate(); }
         public void EndUpdate() { if (mainView != null) mainView.EndUpdate(); }
         public void BeginInit() { }
-        public void EndInit() { if (mainView != null) mainView.SetDataSource(dataSource, dataMember); }
+        public void EndInit() { if (mainView != null) mainView.SetDataSource(dataSource, dataMember); Grid.Rebuild(); }
 
         public void ShowPrintPreview() { }
         public void Print() { }

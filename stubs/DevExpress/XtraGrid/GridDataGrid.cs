@@ -109,6 +109,11 @@ namespace DevExpress.XtraGrid
                 : view.VertScrollVisibility == ScrollVisibility.Never ? ScrollBars.Horizontal : ScrollBars.Both;
             if (!view.Appearance.Empty.BackColor.IsEmpty) BackgroundColor = view.Appearance.Empty.BackColor;
             owner.Footer.Visible = view.OptionsView.ShowFooter;
+            foreach (DataGridViewColumn col in Columns)
+            {
+                GridColumn c = col.Tag as GridColumn;
+                if (c != null) col.ReadOnly = !view.CanEditColumn(c);
+            }
         }
 
         public void OnDataChanged()
@@ -126,6 +131,7 @@ namespace DevExpress.XtraGrid
                 }
             }
             finally { syncing = false; }
+            ApplyViewOptions();
             SyncCurrentCell();
             Invalidate();
             owner.Footer.Invalidate();

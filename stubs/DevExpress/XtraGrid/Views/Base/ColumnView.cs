@@ -56,7 +56,25 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual int GroupCount { get; set; }
         public virtual bool IsMultiSelect { get { return false; } }
         public bool IsEditing { get { return GridControl != null && GridControl.Grid.IsCurrentCellInEditMode; } }
-        public BaseEdit ActiveEditor { get { return null; } }
+        private TextEdit activeEditor;
+        private bool syncingEditor;
+
+        public BaseEdit ActiveEditor
+        {
+            get
+            {
+                if (!IsEditing || GridControl.Grid.EditingControl == null) return null;
+                if (activeEditor == null)
+                {
+                    activeEditor = new TextEdit();
+                    activeEditor.EditValueChanged += (s, e) => { if (!syncingEditor && IsEditing && GridControl.Grid.EditingControl != null) GridControl.Grid.EditingControl.Text = Convert.ToString(activeEditor.EditValue); };
+                }
+                syncingEditor = true;
+                try { activeEditor.EditValue = GridControl.Grid.EditingControl.Text; }
+                finally { syncingEditor = false; }
+                return activeEditor;
+            }
+        }
 
         public event CellValueChangedEventHandler CellValueChanged;
         public event CellValueChangedEventHandler CellValueChanging;
@@ -97,6 +115,11 @@ namespace DevExpress.XtraGrid.Views.Base
             else OnColumnLayoutChanged();
             RaiseDataSourceChanged();
             RefreshData();
+        }
+
+        public override void EndInit()
+        {
+            if (GridControl != null && GridControl.MainView == this) GridControl.Grid.Rebuild();
         }
 
         internal override void DetachData()
@@ -884,8 +907,13 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void RestoreLayoutFromStream(Stream stream)
         {
+            var buffer = new MemoryStream();
+            stream.CopyTo(buffer);
+            byte[] bytes = buffer.ToArray();
+            int length = bytes.Length;
+            while (length > 0 && bytes[length - 1] == 0) length--;
             var doc = new XmlDocument();
-            try { doc.Load(stream); } catch (XmlException) { return; }
+            try { doc.Load(new MemoryStream(bytes, 0, length)); } catch (XmlException) { return; }
             if (doc.DocumentElement == null) return;
             BeginColumnsUpdate();
             BeginSort();

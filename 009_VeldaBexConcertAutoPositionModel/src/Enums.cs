@@ -1,0 +1,257 @@
+namespace VeldaBex.Concert.AutoPosition.Model
+{
+    /// <summary>
+    /// 任务运行状态
+    /// </summary>
+    public enum TaskRunStatus
+    {
+        Ready = 0,
+        Running,
+        Waiting,
+        Starting,
+        Stopped,
+        Stoped,
+        Completed,
+        Finished,
+        FinishedWithException,
+        Aborted,
+        Paused,
+        Pausing,
+        Syncing,
+        SyncNow,
+        Refreshing,
+        Editing,
+        Busy,
+        Maintance,
+        Auto,
+        OneClickTask,
+        RemovingDuplicateKeywords,
+        IsStartingRunning,
+        IsStartingDelete,
+        Initializing,
+        Sleep,
+        Unknow,
+        NotStart,
+        Ctrl_Ready,
+        Crawling,
+        ExcuteBid,
+        TaskFinish,
+        FAILED,
+        FINISHED,
+        SEARCHING,
+        SCHEDULED,
+        FINDING,
+        正在获取排名,
+        正常
+    }
+
+    /// <summary>
+    /// 关键词竞价状态
+    /// </summary>
+    public enum AutoPositionStatus
+    {
+        None = 0,
+        Create,
+        Pending,
+        Runing,
+        Running,
+        Wait,
+        Crawling,
+        NotStartd,
+        NotGetResultYet,
+        NeedAdjust,
+        NoNeedAdjust,
+        NeedBid,
+        NeedLog,
+        NeedWatcher,
+        FinishAdjust,
+        FinishAdjustError,
+        ErrorFinish,
+        Completed,
+        Success,
+        Failed,
+        Error,
+        Skipped,
+        Paused,
+        Active,
+        InValid,
+        Set,
+        Update,
+        ReachedUpperLimit,
+        ReachedLowerLimit,
+        ReachCost,
+        CrawlingDataError,
+        NoHaveTakePosition,
+        UnAutoposition,
+        UnavailableWord,
+        SuggestBid,
+        SuggestRank,
+        NoOptimization,
+        AdCreate,
+        Published,
+        Sending,
+        WaitForPublish,
+        WaitForEffectiveBid,
+        SyncPosition,
+        IndexUpdate,
+        PositonFail,
+        SetMobileBidRatioFailed,
+        Moved2BlackListKeyword,
+        Moved2TargetUrlKeyword,
+        Moved2AdPageKeyword,
+        ModifyKeywordStatus,
+        RefreshingDefaultPrice
+    }
+
+    /// <summary>
+    /// 竞价设备
+    /// </summary>
+    public enum BidDevice
+    {
+        None = 0,
+        All = 1,
+        PC = 2,
+        Mobile = 3,
+        Pc,
+        Computer,
+        Phone,
+        App,
+        Both,
+        BothBidDevice,
+        PCBidDevice,
+        PC_LEFT,
+        PC_TOP,
+        BidAll,
+        BidPC,
+        BidPCOnly,
+        BidMobileOnly,
+        Search,
+        MSearch,
+        BaiduMobile
+    }
+
+    /// <summary>
+    /// 任务触发方式
+    /// </summary>
+    public enum TiggerType
+    {
+        Auto = 0,
+        Manual = 1,
+        ManualTrigger,
+        Schedule,
+        Default,
+        HandleRun
+    }
+
+    /// <summary>
+    /// 任务运行结果
+    /// </summary>
+    public enum TaskRunResult
+    {
+        Success = 0,
+        Failed,
+        Canceled,
+        CookieInvalid,
+        SyncCanceled,
+        SyncFailed
+    }
+
+    /// <summary>
+    /// 高于限价时的处理方式
+    /// </summary>
+    public enum SpillModel
+    {
+        NoSpill = 0,
+        Maximum = 1,
+        Optimal = 2,
+        RankBased,
+        CareCost,
+        SideTaskFirst,
+        InParallel,
+        DontSpill,
+        Adapter,
+        BidRollBack,
+        OptimalBid,
+        OutputPrice,
+        BestPrice,
+        RollbackPrice
+    }
+
+    /// <summary>
+    /// 到达目标排名时的处理方式
+    /// </summary>
+    public enum ReachedPositionHandleType
+    {
+        /// <summary>
+        /// 不跳过
+        /// </summary>
+        NoSkip = 0,
+        /// <summary>
+        /// 当前排名==目标排名
+        /// </summary>
+        EqualRank = 1,
+        /// <summary>
+        /// 当前排名>目标排名
+        /// </summary>
+        GreaterRank = 2,
+        /// <summary>
+        /// 当前排名>=目标排名
+        /// </summary>
+        GreaterAndEqualRank = 3,
+        GreaterEqualRank,
+        InnerFolder,
+        第一步不出价,
+        第一步或第二步不出价,
+        不限制,
+        到达目标位置
+    }
+
+    public enum MobileOSType
+    {
+        IPhone = 1,
+        Android = 2,
+        Symbian = 3
+    }
+
+    public enum DisplayDevice
+    {
+        PC = 0,
+        Mobile = 1
+    }
+
+    /// <summary>
+    /// 网页请求结果
+    /// </summary>
+    public enum AjaxError
+    {
+        Success = 0,
+        Successful,
+        Failed,
+        InvalidCookie,
+        InvalidUserPassword
+    }
+
+    /// <summary>
+    /// 竞价模式
+    /// </summary>
+    public enum AutoBidModel
+    {
+        AutoBid = 0,
+        AdjustmentAndReview = 1
+    }
+
+    /// <summary>
+    /// 任务状态
+    /// </summary>
+    public enum TaskStatus
+    {
+        Pause = 0,
+        Active = 1,
+        Running,
+        Normal,
+        Enable,
+        Disable,
+        Inactived,
+        SchedualEnd
+    }
+}
