@@ -29,6 +29,7 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
         private string updateExcludeIp;
         private string clientLogin;
         private string managerLogin; 
+        private string activationCode;
         #endregion
 
         #region 构造函数
@@ -43,9 +44,9 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
             updateExcludeIp = baseUrl.AbsoluteUri + @"1.0/account/updateExcludeIp";
             getAllObjects = baseUrl.AbsoluteUri + @"1.0/account/getAllObjects";
             getFileState = baseUrl.AbsoluteUri + @"1.0/account/getFileState";
-            // The login endpoints are fixed hosts and do not depend on apiUrl.
-            clientLogin = @"https://api.e.360.cn/account/clientLogin";
-            managerLogin = @"https://api.e.360.cn/account/managerLogin";
+            clientLogin = baseUrl.AbsoluteUri + @"account/clientLogin";
+            managerLogin = baseUrl.AbsoluteUri + @"account/managerLogin";
+            activationCode = baseUrl.AbsoluteUri + @"1.0/account/activationCode";
         }
         #endregion
 
@@ -86,6 +87,19 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
                          true))
             {
                 return ProcessMultiValueResponse<NativeAccountToken>(response);
+            }
+        }
+
+        /// <summary>
+        /// 验证账户激活码，返回激活有效期；失败时返回null，Failures记录原因
+        /// </summary>
+        public TimeReflect ActivationCode(string code)
+        {
+            using (var response = HttpWebUtility.CreatePostResponse(AccessKey, activationCode, new[] {
+                    new KeyValuePair<string, object>("activationCode", HttpUtility.UrlEncode(code))
+            }, true))
+            {
+                return ProcessSingleObjectResponse<TimeReflect>(response);
             }
         }
 
@@ -180,7 +194,7 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
             if (campaignIds != null && campaignIds.Length > 0)
             {
                 arguments = new[]{
-                                            new KeyValuePair<string, object>("idList", campaignIds.ToJsonArrayString(false))
+                                            new KeyValuePair<string, object>("idList", BaseNative.ToJsonArrayString(campaignIds, false))
                                         };
             }
 

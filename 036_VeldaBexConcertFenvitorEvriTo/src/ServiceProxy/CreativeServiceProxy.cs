@@ -94,7 +94,7 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
 			                                                                                         new KeyValuePair<string
                                                                                                          , object>(
 			                                                                                             "idList",
-			                                                                                             ids.ToJsonArrayString(false))
+			                                                                                             BaseNative.ToJsonArrayString(ids, false))
 			                                                                                     }
                                                                      , true)
                    )
@@ -127,7 +127,7 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
                                   string displayUrl)
         {
             var postParams = new List<KeyValuePair<string, object>>();
-            postParams.Add(new KeyValuePair<string, object>("idList", ids.ToJsonArrayString(false)));
+            postParams.Add(new KeyValuePair<string, object>("idList", BaseNative.ToJsonArrayString(ids, false)));
             if (!String.IsNullOrEmpty(status))
                 postParams.Add(new KeyValuePair<string, object>("status", status));
             if (!String.IsNullOrEmpty(title))
@@ -168,7 +168,7 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
         public ICollection<NativeCreative> GetInfoByIdList(IEnumerable<long> ids)
         {
             using (var response = HttpWebUtility.CreatePostResponse
-                (AccessKey, getInfoByIdListRequestUrl, new[] {new KeyValuePair<string, object>("idList", ids.ToJsonArrayString(false))}
+                (AccessKey, getInfoByIdListRequestUrl, new[] {new KeyValuePair<string, object>("idList", BaseNative.ToJsonArrayString(ids, false))}
                  , true
                 )
                   )

@@ -79,7 +79,7 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
             }
         }
 
-        public ICollection<NativeKeywordReport> GetKeywordReport(DateTime startDate, FenvitorReportLevel level, IEnumerable<long> ids, int page)
+        public ICollection<NativeKeywordReport> GetKeywordReport(DateTime startDate, FenvitorReportLevel level, IEnumerable<long> ids, int page, int pageSize = 0)
         {
             List<KeyValuePair<string, object>> arguments = new List<KeyValuePair<string, object>>();
 
@@ -92,6 +92,10 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
             // page chooses which slice of rows to return. Use the matching count call to find how
             // many pages there are.
             arguments.Add(new KeyValuePair<string, object>("page", page));
+            if (pageSize > 0)
+            {
+                arguments.Add(new KeyValuePair<string, object>("pageSize", pageSize));
+            }
 
             using (HttpWebResponse response = HttpWebUtility.CreatePostResponse
                 (this.AccessKey,
@@ -102,7 +106,7 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
             }
         }
 
-        public ICollection<NativeCreativeReport> GetCreativeReport(DateTime startDate, FenvitorReportLevel level, IEnumerable<long> ids, int page)
+        public ICollection<NativeCreativeReport> GetCreativeReport(DateTime startDate, FenvitorReportLevel level, IEnumerable<long> ids, int page, int pageSize = 0)
         {
             List<KeyValuePair<string, object>> arguments = new List<KeyValuePair<string, object>>();
 
@@ -113,6 +117,10 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
                 arguments.Add(new KeyValuePair<string, object>("idList", ids));
             }
             arguments.Add(new KeyValuePair<string, object>("page", page));
+            if (pageSize > 0)
+            {
+                arguments.Add(new KeyValuePair<string, object>("pageSize", pageSize));
+            }
 
             using (HttpWebResponse response = HttpWebUtility.CreatePostResponse
                 (this.AccessKey,

@@ -88,6 +88,16 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
             }
             return ret;
         }
+
+        /// <summary>
+        /// 获取绑定到指定账户Token的关键词服务；该账户尚无Token时使用当前AccessKey
+        /// </summary>
+        /// <param name="accountId">账户uid</param>
+        public static KeywordServiceProxy GetKeywordService(long accountId)
+        {
+            var token = GetAccountToken(accountId);
+            return new KeywordServiceProxy(token != null ? token.accessToken : AccessKey, latestApiUrl);
+        }
         #endregion
         #region public properties
 
