@@ -14,6 +14,5 @@ namespace DevExpress.LookAndFeel
         public LookAndFeelStyle Style { get; set; }
         public bool UseDefaultLookAndFeel { get; set; }
         public bool UseWindowsXPTheme { get; set; }
-        public void SetSkinStyle(string skinName) { SkinName = skinName; Style = LookAndFeelStyle.Skin; }
     }
 }

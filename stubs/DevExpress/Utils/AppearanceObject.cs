@@ -21,16 +21,14 @@ namespace DevExpress.Utils
         public TextOptions TextOptions { get; private set; }
         private static Font Control_DefaultFont { get { return System.Windows.Forms.Control.DefaultFont; } }
         public Font GetFont() { return Font; }
-        public Color GetForeColor() { return ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor; }
         public Brush GetBackBrush(GraphicsCache cache) { return cache.GetSolidBrush(BackColor.IsEmpty ? SystemColors.Window : BackColor); }
-        public Brush GetForeBrush(GraphicsCache cache) { return cache.GetSolidBrush(GetForeColor()); }
         public void DrawString(GraphicsCache cache, string text, Rectangle bounds)
         {
             using (var format = new StringFormat())
             {
                 format.Alignment = TextOptions.HAlignment == HorzAlignment.Far ? StringAlignment.Far : TextOptions.HAlignment == HorzAlignment.Center ? StringAlignment.Center : StringAlignment.Near;
                 format.LineAlignment = TextOptions.VAlignment == VertAlignment.Top ? StringAlignment.Near : TextOptions.VAlignment == VertAlignment.Bottom ? StringAlignment.Far : StringAlignment.Center;
-                cache.Graphics.DrawString(text, GetFont(), GetForeBrush(cache), bounds, format);
+                cache.Graphics.DrawString(text, GetFont(), cache.GetSolidBrush(ForeColor.IsEmpty ? SystemColors.ControlText : ForeColor), bounds, format);
             }
         }
     }

@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.Utils helper namespaces and the splash-screen/look-and-feel design namespaces (commercial, not available): the code imports them; these small types give them a home.
+// Stand-in for DevExpress.Utils helper namespaces (commercial, not available): the code imports them; these small types give them a home.
 namespace DevExpress.Utils.Text
 {
     public partial class StringPainter { }
@@ -7,14 +7,4 @@ namespace DevExpress.Utils.Text
 namespace DevExpress.Utils.Serializing.Helpers
 {
     public partial class XtraPropertyInfo { }
-}
-
-namespace DevExpress.LookAndFeel.Design
-{
-    public partial class UserLookAndFeelDefault { }
-}
-
-namespace DevExpress.XtraSplashScreen
-{
-    public partial class SplashScreenManager { }
 }

@@ -19,7 +19,6 @@ namespace DevExpress.Utils
 
         public bool AllowHtmlText { get; set; }
         public int AutoPopDelay { get { return toolTip.AutoPopDelay; } set { toolTip.AutoPopDelay = value; } }
-        public int InitialDelay { get { return toolTip.InitialDelay; } set { toolTip.InitialDelay = value; } }
         public DefaultBoolean CloseOnClick { get; set; }
         public bool Rounded { get; set; }
         public bool ShowBeak { get; set; }
@@ -51,7 +50,7 @@ namespace DevExpress.Utils
         }
         public void HideHint() { if (shownOn != null && !shownOn.IsDisposed) toolTip.Hide(shownOn); shownOn = null; }
 
-        public void AttachControl(Control control)
+        internal void AttachControl(Control control)
         {
             control.MouseMove += (s, e) =>
             {

@@ -82,7 +82,6 @@ namespace DevExpress.XtraCharts
         public string PaletteName { get; set; }
         public string AppearanceName { get; set; }
         public object DataSource { get; set; }
-        public bool RuntimeHitTesting { get; set; }
 
         public Series[] SeriesSerializable
         {
@@ -108,7 +107,6 @@ namespace DevExpress.XtraCharts
         public void BeginInit() { }
         public void EndInit() { Invalidate(); }
         public void RefreshData() { Invalidate(); }
-        public void ClearCache() { }
 
         public ChartHitInfo CalcHitInfo(Point point)
         {
@@ -301,7 +299,6 @@ namespace DevExpress.XtraCharts
             Func<double, float> px = x => (float)(plot.Left + (x - xMin) / (xMax - xMin) * plot.Width);
             Func<double, float> py = y => (float)(plot.Bottom - (y - yMin) / (yMax - yMin) * plot.Height);
             xy.mapper = (arg, val) => { double x = argToX(arg); if (double.IsNaN(x) || x < -0.5 && qualitative) return null; return new Point((int)px(x), (int)py(val)); };
-            xy.inverse = p => new DiagramCoordinates { NumericalArgument = xMin + (p.X - plot.Left) * (xMax - xMin) / plot.Width, NumericalValue = yMin + (plot.Bottom - p.Y) * (yMax - yMin) / plot.Height, IsEmpty = !plot.Contains(p) };
 
             if (xy.DefaultPane.BorderVisible) g.DrawRectangle(Pens.LightGray, plot);
             using (var gridPen = new Pen(Color.FromArgb(225, 225, 225)))

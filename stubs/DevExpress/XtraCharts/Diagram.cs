@@ -25,18 +25,9 @@ namespace DevExpress.XtraCharts
 
     public enum ControlCoordinatesVisibility { Visible, Hidden, Undefined }
 
-    public partial class DiagramCoordinates
-    {
-        public object Argument { get; internal set; }
-        public double NumericalArgument { get; internal set; }
-        public double NumericalValue { get; internal set; }
-        public bool IsEmpty { get; internal set; }
-    }
-
     public partial class XYDiagram : Diagram
     {
         internal Func<object, double, Point?> mapper;
-        internal Func<Point, DiagramCoordinates> inverse;
 
         public XYDiagram()
         {
@@ -62,7 +53,6 @@ namespace DevExpress.XtraCharts
 
         public ControlCoordinates DiagramToPoint(double argument, double value) { return DiagramToPoint((object)argument, value); }
         public ControlCoordinates DiagramToPoint(DateTime argument, double value) { return DiagramToPoint((object)argument, value); }
-        public DiagramCoordinates PointToDiagram(Point p) { return inverse == null ? new DiagramCoordinates { IsEmpty = true } : inverse(p); }
     }
 
     public partial class SecondaryAxisYCollection : List<SecondaryAxisY>

@@ -47,8 +47,12 @@ namespace DevExpress.XtraEditors
         private object editValue;
         private bool updatingInner;
 
+        private Control inner;
+
         public BaseEdit()
         {
+            SetStyle(ControlStyles.Selectable, true);
+            TabStop = true;
             SetProperties(CreateRepositoryItem());
         }
 
@@ -58,7 +62,6 @@ namespace DevExpress.XtraEditors
         {
             if (properties != null) properties.PropertiesChanged -= OnPropertiesChanged;
             properties = item;
-            properties.OwnerEdit = this;
             properties.PropertiesChanged += OnPropertiesChanged;
             OnPropertiesChanged(item, EventArgs.Empty);
         }
@@ -71,6 +74,7 @@ namespace DevExpress.XtraEditors
 
         protected void HostInner(Control inner)
         {
+            this.inner = inner;
             inner.Dock = DockStyle.Fill;
             inner.KeyDown += (s, e) => OnKeyDown(e);
             inner.KeyUp += (s, e) => OnKeyUp(e);
@@ -84,7 +88,6 @@ namespace DevExpress.XtraEditors
         }
 
         public object OldEditValue { get; private set; }
-        public bool IsModified { get; set; }
 
         public virtual object EditValue
         {
@@ -105,7 +108,6 @@ namespace DevExpress.XtraEditors
         internal void SetEditValueFromInner(object value)
         {
             if (updatingInner) return;
-            IsModified = true;
             EditValue = value;
         }
 
@@ -126,6 +128,7 @@ namespace DevExpress.XtraEditors
 
         public event ChangingEventHandler EditValueChanging;
         public event EventHandler EditValueChanged;
+        public event CustomDisplayTextEventHandler CustomDisplayText { add { properties.CustomDisplayText += value; } remove { properties.CustomDisplayText -= value; } }
 
         protected virtual void OnEditValueChanging(ChangingEventArgs e)
         {
@@ -159,6 +162,12 @@ namespace DevExpress.XtraEditors
         }
 
         public virtual void SelectAll() { }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            if (inner != null && inner.CanFocus) inner.Focus();
+        }
     }
 
     public partial class TextBoxMaskBox : TextBox { }

@@ -26,10 +26,7 @@ namespace DevExpress.XtraEditors
         private void Toggle()
         {
             if (Properties.RadioGroupIndex >= 0) { if (!Checked) Checked = true; return; }
-            if (Properties.AllowGrayed)
-                CheckState = CheckState == CheckState.Unchecked ? CheckState.Checked : CheckState == CheckState.Checked ? CheckState.Indeterminate : CheckState.Unchecked;
-            else
-                Checked = !Checked;
+            Checked = !Checked;
         }
 
         public bool Checked { get { return CheckState == CheckState.Checked; } set { EditValue = value; } }

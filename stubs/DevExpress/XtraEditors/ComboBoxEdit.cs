@@ -21,8 +21,6 @@ namespace DevExpress.XtraEditors
             if (h != null) h(this, e);
             Properties.RaiseCloseUp(this, e);
         }
-        public virtual void ShowPopup() { }
-        public virtual void ClosePopup() { }
     }
 
     public partial class ComboBoxEdit : PopupBaseEdit
@@ -113,8 +111,6 @@ namespace DevExpress.XtraEditors
         }
 
         public override string Text { get { return Combo == null ? base.Text : Combo.Text; } set { EditValue = value; } }
-        public override void ShowPopup() { Combo.DroppedDown = true; }
-        public override void ClosePopup() { Combo.DroppedDown = false; }
 
         protected virtual void OnComboDrawItem(object sender, DrawItemEventArgs e) { }
     }

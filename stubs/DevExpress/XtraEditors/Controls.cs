@@ -14,7 +14,7 @@ namespace DevExpress.XtraEditors
     public enum SplitCollapsePanel { None, Panel1, Panel2 }
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
 
-    internal static class ToolTipHelper
+    internal static partial class ToolTipHelper
     {
         private static readonly ToolTip toolTip = new ToolTip();
         public static void Set(Control control, string text) { toolTip.SetToolTip(control, text); }
@@ -102,7 +102,7 @@ namespace DevExpress.XtraEditors
 
     public partial class SplitContainerControl : Panel, ISupportInitialize
     {
-        private readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
+        private readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, Panel1MinSize = 0, Panel2MinSize = 0 };
         private bool collapsed;
         private SplitCollapsePanel collapsePanel;
 
@@ -130,10 +130,27 @@ namespace DevExpress.XtraEditors
             set { split.Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
         }
 
+        private int pendingPosition = -1;
+
         public int SplitterPosition
         {
-            get { return split.SplitterDistance; }
-            set { try { split.SplitterDistance = value; } catch (ArgumentException) { } catch (InvalidOperationException) { } }
+            get { return pendingPosition >= 0 ? pendingPosition : split.SplitterDistance; }
+            set { pendingPosition = value; ApplySplitterPosition(); }
+        }
+
+        private void ApplySplitterPosition()
+        {
+            if (pendingPosition < 0) return;
+            int size = Horizontal ? split.Width : split.Height;
+            if (pendingPosition + split.SplitterWidth >= size) return;
+            split.SplitterDistance = pendingPosition;
+            pendingPosition = -1;
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            ApplySplitterPosition();
         }
 
         public SplitCollapsePanel CollapsePanel { get { return collapsePanel; } set { collapsePanel = value; ApplyCollapse(); } }

@@ -53,7 +53,7 @@ namespace DevExpress.XtraEditors
                 Picker.CustomFormat = "'" + (Properties.NullText ?? string.Empty).Replace("'", "") + "'";
                 return;
             }
-            string format = Properties.DisplayFormat.FormatString;
+            string format = string.IsNullOrEmpty(Properties.DisplayFormat.FormatString) ? Properties.Mask.EditMask : Properties.DisplayFormat.FormatString;
             Picker.CustomFormat = string.IsNullOrEmpty(format) || format.Length == 1 ? CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern : format;
             DateTime date = Convert.ToDateTime(value);
             if (date < DateTimePicker.MinimumDateTime) date = DateTimePicker.MinimumDateTime;
@@ -62,7 +62,6 @@ namespace DevExpress.XtraEditors
         }
 
         public override string Text { get { return IsNull(EditValue) ? (Properties.NullText ?? string.Empty) : Properties.GetDisplayText(EditValue); } set { EditValue = value; } }
-        public override void ShowPopup() { Picker.Focus(); SendKeys.Send("%{DOWN}"); }
     }
 
     public partial class BaseSpinEdit : ButtonEdit
@@ -83,8 +82,6 @@ namespace DevExpress.XtraEditors
 
         protected override RepositoryItem CreateRepositoryItem() { return new RepositoryItemTimeEdit(); }
         public new RepositoryItemTimeEdit Properties { get { return (RepositoryItemTimeEdit)base.Properties; } }
-
-        public DateTime Time { get { return EditValue is DateTime ? (DateTime)EditValue : DateTime.MinValue; } set { EditValue = value; } }
 
         protected override void UpdateInnerCore()
         {

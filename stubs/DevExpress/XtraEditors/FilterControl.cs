@@ -26,6 +26,7 @@ namespace DevExpress.XtraEditors
         private readonly Button groupButton = new Button { AutoSize = true };
         private readonly Button addButton = new Button { Text = "+", Width = 24 };
         private FilterColumnCollection filterColumns = new FilterColumnCollection();
+        private CriteriaOperator loadedCriteria;
 
         public FilterControl()
         {
@@ -49,18 +50,18 @@ namespace DevExpress.XtraEditors
 
         public void SetFilterColumnsCollection(FilterColumnCollection columns)
         {
+            CriteriaOperator current = BuildCriteria() ?? loadedCriteria;
             filterColumns = columns ?? new FilterColumnCollection();
-            root.SubNodes.RemoveAll(n => !(n is ClauseNode) || !filterColumns.Contains(((ClauseNode)n).Column));
+            LoadCriteria(current);
             RefreshRows();
         }
 
         public string FilterString
         {
             get { return CriteriaOperator.ToString(BuildCriteria()); }
-            set { LoadCriteria(CriteriaOperator.Parse(value)); RefreshRows(); OnFilterChanged(FilterChangedAction.RebuildWholeTree, null); }
+            set { loadedCriteria = CriteriaOperator.Parse(value); LoadCriteria(loadedCriteria); RefreshRows(); OnFilterChanged(FilterChangedAction.RebuildWholeTree, null); }
         }
 
-        public CriteriaOperator FilterCriteria { get { return BuildCriteria(); } set { LoadCriteria(value); RefreshRows(); } }
 
         protected virtual void RaisePopupMenuShowing(Filtering.PopupMenuShowingEventArgs e) { var h = PopupMenuShowing; if (h != null) h(this, e); }
         protected virtual void RaiseBeforeShowValueEditor(ShowValueEditorEventArgs e) { var h = BeforeShowValueEditor; if (h != null) h(this, e); }
@@ -118,7 +119,7 @@ namespace DevExpress.XtraEditors
         {
             BaseEdit editor = node.Column != null && node.Column.ColumnEditor != null ? node.Column.ColumnEditor.CreateEditor() : new TextEdit();
             editor.EditValue = node.AdditionalOperands[index];
-            var args = new ShowValueEditorEventArgs(editor, node, index);
+            var args = new ShowValueEditorEventArgs(editor, node);
             RaiseBeforeShowValueEditor(args);
             if (args.CustomRepositoryItem != null)
             {
@@ -129,8 +130,18 @@ namespace DevExpress.XtraEditors
                 editor.Enabled = enabled;
             }
             editor.Width = 120;
-            editor.EditValueChanged += (s, e) => { node.AdditionalOperands[index] = ((BaseEdit)s).EditValue; OnFilterChanged(FilterChangedAction.ValueChanged, node); };
+            editor.EditValueChanged += (s, e) => { node.AdditionalOperands[index] = ToColumnType(node.Column, ((BaseEdit)s).EditValue); OnFilterChanged(FilterChangedAction.ValueChanged, node); };
             return editor;
+        }
+
+        private static object ToColumnType(FilterColumn column, object value)
+        {
+            Type type = column == null || column.ColumnType == null ? null : Nullable.GetUnderlyingType(column.ColumnType) ?? column.ColumnType;
+            if (type == null || value == null || type.IsInstanceOfType(value) || type.IsEnum || !(value is IConvertible)) return value;
+            try { return Convert.ChangeType(value, type, System.Globalization.CultureInfo.CurrentCulture); }
+            catch (FormatException) { return value; }
+            catch (InvalidCastException) { return value; }
+            catch (OverflowException) { return value; }
         }
 
         private string ClauseCaption(ClauseType type)

@@ -66,13 +66,6 @@ namespace DevExpress.XtraEditors
         public string SelectedText { get { return MaskBox.SelectedText; } set { MaskBox.SelectedText = value; } }
         public override void SelectAll() { MaskBox.SelectAll(); }
         public void Undo() { MaskBox.Undo(); }
-        public void Copy() { MaskBox.Copy(); }
-        public void Cut() { MaskBox.Cut(); }
-        public void Paste() { MaskBox.Paste(); }
-        public bool CanUndo { get { return MaskBox.CanUndo; } }
-        public void DeselectAll() { MaskBox.DeselectAll(); }
-        public void ScrollToCaret() { MaskBox.ScrollToCaret(); }
-        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); MaskBox.Focus(); }
     }
 
     public partial class ButtonEdit : TextEdit

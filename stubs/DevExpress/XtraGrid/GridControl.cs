@@ -86,17 +86,13 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        public BaseView DefaultView { get { return mainView; } }
-        public BaseView FocusedView { get { return mainView; } set { } }
         public ViewRepositoryCollection ViewCollection { get; private set; }
         public RepositoryItemCollection RepositoryItems { get; private set; }
         public GridLevelTree LevelTree { get; private set; }
         public GridEmbeddedNavigator EmbeddedNavigator { get; private set; }
-        public bool UseEmbeddedNavigator { get; set; }
         public GridEditorHelper EditorHelper { get; private set; }
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; private set; }
         public ToolTipController ToolTipController { get; set; }
-        public bool ShowOnlyPredefinedDetails { get; set; }
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
 
         public void RefreshDataSource()
@@ -110,35 +106,6 @@ namespace DevExpress.XtraGrid
         public void EndUpdate() { if (mainView != null) mainView.EndUpdate(); }
         public void BeginInit() { }
         public void EndInit() { if (mainView != null) mainView.SetDataSource(dataSource, dataMember); Grid.Rebuild(); }
-
-        public void ShowPrintPreview() { }
-        public void Print() { }
-        public bool IsPrintingAvailable { get { return false; } }
-
-        public void ExportToXls(string filePath) { ExportText(filePath, "\t"); }
-        public void ExportToXlsx(string filePath) { ExportText(filePath, "\t"); }
-        public void ExportToCsv(string filePath) { ExportText(filePath, ","); }
-        public void ExportToText(string filePath) { ExportText(filePath, "\t"); }
-
-        private void ExportText(string filePath, string separator)
-        {
-            ColumnView view = mainView as ColumnView;
-            if (view == null) return;
-            using (var writer = new System.IO.StreamWriter(filePath, false, System.Text.Encoding.UTF8))
-            {
-                var columns = new List<DevExpress.XtraGrid.Columns.GridColumn>();
-                foreach (DevExpress.XtraGrid.Columns.GridColumn c in view.VisibleColumns) columns.Add(c);
-                writer.WriteLine(string.Join(separator, columns.ConvertAll(c => Escape(c.GetCaption(), separator))));
-                for (int h = 0; h < view.RowCount; h++)
-                    writer.WriteLine(string.Join(separator, columns.ConvertAll(c => Escape(view.GetRowCellDisplayText(h, c), separator))));
-            }
-        }
-
-        private static string Escape(string text, string separator)
-        {
-            text = text ?? string.Empty;
-            return text.Contains(separator) || text.Contains("\"") || text.Contains("\n") ? "\"" + text.Replace("\"", "\"\"") + "\"" : text;
-        }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData) { return base.ProcessCmdKey(ref msg, keyData); }
 

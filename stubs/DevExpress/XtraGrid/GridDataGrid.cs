@@ -62,6 +62,7 @@ namespace DevExpress.XtraGrid
                     DataGridViewColumn col;
                     if (IsCheckColumn(view, c)) col = new DataGridViewCheckBoxColumn { ThreeState = false };
                     else if (c.ColumnEdit is RepositoryItemPictureEdit) col = new DataGridViewImageColumn { ImageLayout = DataGridViewImageCellLayout.Zoom };
+                    else if (c.ColumnEdit is RepositoryItemComboBox && view.CanEditColumn(c) && ((RepositoryItemComboBox)c.ColumnEdit).TextEditStyle != DevExpress.XtraEditors.Controls.TextEditStyles.Standard) col = CreateComboColumn((RepositoryItemComboBox)c.ColumnEdit);
                     else col = new DataGridViewTextBoxColumn();
                     col.Name = c.Name;
                     col.HeaderText = c.OptionsColumn.ShowCaption ? c.GetCaption() : string.Empty;
@@ -71,7 +72,7 @@ namespace DevExpress.XtraGrid
                     col.ReadOnly = !view.CanEditColumn(c);
                     col.MinimumWidth = Math.Max(2, c.MinWidth);
                     col.Width = Math.Max(col.MinimumWidth, c.Width);
-                    col.FillWeight = Math.Max(1, c.Width);
+                    col.FillWeight = Math.Max(1, Math.Min(c.Width, 1000));
                     col.Resizable = c.OptionsColumn.AllowSize && !c.OptionsColumn.FixedWidth ? DataGridViewTriState.True : DataGridViewTriState.False;
                     frozen = frozen && c.Fixed == FixedStyle.Left;
                     Columns.Add(col);
@@ -82,6 +83,17 @@ namespace DevExpress.XtraGrid
             finally { syncing = false; }
             OnDataChanged();
             UpdateSortGlyphs();
+        }
+
+        private static DataGridViewComboBoxColumn CreateComboColumn(RepositoryItemComboBox item)
+        {
+            var col = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing, DisplayMember = "Value", ValueMember = "Key" };
+            var items = new List<KeyValuePair<object, string>>();
+            RepositoryItemImageComboBox imageCombo = item as RepositoryItemImageComboBox;
+            if (imageCombo != null) foreach (var ci in imageCombo.Items) items.Add(new KeyValuePair<object, string>(ci.Value, ci.Description));
+            else foreach (object o in item.Items) items.Add(new KeyValuePair<object, string>(o, Convert.ToString(o)));
+            col.DataSource = items;
+            return col;
         }
 
         private static bool IsCheckColumn(GridView view, GridColumn c)
@@ -170,7 +182,7 @@ namespace DevExpress.XtraGrid
             int i = shown.IndexOf(column);
             if (i < 0 || syncing) return;
             syncing = true;
-            try { Columns[i].Width = Math.Max(Columns[i].MinimumWidth, column.Width); Columns[i].FillWeight = Math.Max(1, column.Width); }
+            try { Columns[i].Width = Math.Max(Columns[i].MinimumWidth, column.Width); Columns[i].FillWeight = Math.Max(1, Math.Min(column.Width, 1000)); }
             finally { syncing = false; }
         }
 
@@ -218,6 +230,7 @@ namespace DevExpress.XtraGrid
             object value = view.GetRowCellValue(e.RowIndex, c);
             if (Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) e.Value = value is bool ? value : (object)(value != null && value != DBNull.Value && Convert.ToBoolean(value));
             else if (Columns[e.ColumnIndex] is DataGridViewImageColumn) e.Value = value as Image;
+            else if (Columns[e.ColumnIndex] is DataGridViewComboBoxColumn) e.Value = c.ColumnEdit is RepositoryItemImageComboBox ? value : view.GetRowCellDisplayText(e.RowIndex, c);
             else e.Value = view.GetRowCellDisplayText(e.RowIndex, c);
         }
 
@@ -230,7 +243,19 @@ namespace DevExpress.XtraGrid
             object value = e.Value;
             string error;
             if (!view.RaiseValidatingEditor(ref value, out error)) return;
-            try { view.SetRowCellValue(e.RowIndex, c, value); }
+            if (c.ColumnEdit != null)
+            {
+                var validating = new System.ComponentModel.CancelEventArgs();
+                c.ColumnEdit.RaiseValidating((object)view.ActiveEditor ?? c.ColumnEdit, validating);
+                if (validating.Cancel) return;
+            }
+            try
+            {
+                view.SetRowCellValue(e.RowIndex, c, value);
+                RepositoryItemCheckEdit check = c.ColumnEdit as RepositoryItemCheckEdit;
+                if (check != null) { check.RaiseCheckedChanged(check, EventArgs.Empty); check.RaiseCheckStateChanged(check, EventArgs.Empty); }
+                else if (c.ColumnEdit != null) c.ColumnEdit.RaiseEditValueChanged(c.ColumnEdit, EventArgs.Empty);
+            }
             catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is ArgumentException || ex is OverflowException || ex is NotSupportedException)
             {
                 MessageBox.Show(this, ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -256,13 +281,6 @@ namespace DevExpress.XtraGrid
                 if (raw != null && raw != DBNull.Value && !(c.ColumnEdit is RepositoryItemImageComboBox)) e.Control.Text = Convert.ToString(raw);
             }
             view.RaiseShownEditor();
-        }
-
-        protected override void OnCellEndEdit(DataGridViewCellEventArgs e)
-        {
-            base.OnCellEndEdit(e);
-            GridView view = View;
-            if (view != null) view.RaiseHiddenEditor();
         }
 
         protected override void OnCurrentCellDirtyStateChanged(EventArgs e)
@@ -315,19 +333,7 @@ namespace DevExpress.XtraGrid
                 e.Handled = true;
                 return;
             }
-            if (e.RowIndex < 0 || e.ColumnIndex < 0)
-            {
-                if (!view.HasCustomDrawRowIndicator || e.ColumnIndex >= 0) return;
-                using (var cache = new GraphicsCache(e.Graphics))
-                {
-                    var args = new RowIndicatorCustomDrawEventArgs(cache, e.CellBounds, new AppearanceObject(), e.RowIndex < 0 ? GridControl.InvalidRowHandle : e.RowIndex, e.RowIndex < 0 ? IndicatorKind.Header : IndicatorKind.Row);
-                    e.PaintBackground(e.ClipBounds, false);
-                    e.PaintContent(e.ClipBounds);
-                    view.DoCustomDrawRowIndicator(args);
-                    e.Handled = true;
-                }
-                return;
-            }
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
             GridColumn c = ColumnAt(e.ColumnIndex);
             if (!view.HasCustomDrawCell || c == null || !view.IsValidRowHandle(e.RowIndex)) return;
             using (var cache = new GraphicsCache(e.Graphics))
@@ -471,21 +477,21 @@ namespace DevExpress.XtraGrid
         }
 
         protected override void OnMouseMove(MouseEventArgs e) { base.OnMouseMove(e); if (View != null) View.RaiseMouseMove(ToOwner(e)); }
-        protected override void OnMouseWheel(MouseEventArgs e) { base.OnMouseWheel(e); if (View != null) View.RaiseMouseWheel(ToOwner(e)); }
-        protected override void OnMouseEnter(EventArgs e) { base.OnMouseEnter(e); if (View != null) View.RaiseMouseEnter(e); }
         protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); if (View != null) View.RaiseMouseLeave(e); }
         protected override void OnClick(EventArgs e) { base.OnClick(e); if (View != null) View.RaiseClick(e); }
         protected override void OnDoubleClick(EventArgs e) { base.OnDoubleClick(e); if (View != null) View.RaiseDoubleClick(e is MouseEventArgs ? ToOwner((MouseEventArgs)e) : e); }
         protected override void OnKeyDown(KeyEventArgs e) { if (View != null) View.RaiseKeyDown(e); if (!e.Handled) base.OnKeyDown(e); }
         protected override void OnKeyUp(KeyEventArgs e) { if (View != null) View.RaiseKeyUp(e); if (!e.Handled) base.OnKeyUp(e); }
         protected override void OnKeyPress(KeyPressEventArgs e) { if (View != null) View.RaiseKeyPress(e); if (!e.Handled) base.OnKeyPress(e); }
-        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (View != null) View.RaiseGotFocus(e); }
         protected override void OnLostFocus(EventArgs e) { base.OnLostFocus(e); if (View != null) View.RaiseLostFocus(e); }
 
         protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
         {
             base.OnCellMouseClick(e);
             RaiseCellClick(e, 1);
+            GridColumn c = ColumnAt(e.ColumnIndex);
+            if (e.Button == MouseButtons.Left && e.RowIndex >= 0 && c != null && c.ColumnEdit != null && !(c.ColumnEdit is RepositoryItemCheckEdit))
+                c.ColumnEdit.RaiseClick(c.ColumnEdit, EventArgs.Empty);
         }
 
         protected override void OnCellMouseDoubleClick(DataGridViewCellMouseEventArgs e)
@@ -510,7 +516,6 @@ namespace DevExpress.XtraGrid
         {
             base.OnScroll(e);
             owner.Footer.Invalidate();
-            if (e.ScrollOrientation == ScrollOrientation.VerticalScroll && View != null) View.DoTopRowChanged();
         }
 
         protected override void OnPaint(PaintEventArgs e)

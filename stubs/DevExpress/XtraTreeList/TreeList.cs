@@ -452,8 +452,6 @@ namespace DevExpress.XtraTreeList
         public void RefreshNode(TreeListNode node) { if (node != null) UpdateViewNode(node); }
         public void BeginInit() { }
         public void EndInit() { RebuildView(); }
-        public void BestFitColumns() { }
-        public void LayoutChanged() { RebuildView(); }
 
         internal void OnColumnsChanged() { RefreshView(); }
         internal void RefreshView() { if (updateCount > 0) rebuildPending = true; else RebuildView(); }
@@ -539,7 +537,7 @@ namespace DevExpress.XtraTreeList
             return new MouseEventArgs(e.Button, e.Clicks, p.X, p.Y, e.Delta);
         }
 
-        private sealed class CriteriaComparer : IComparer<object>
+        private sealed partial class CriteriaComparer : IComparer<object>
         {
             public static readonly CriteriaComparer Instance = new CriteriaComparer();
             public int Compare(object x, object y) { return CriteriaOperator.Compare(x, y); }

@@ -187,7 +187,9 @@ namespace DevExpress.Data.Filtering
             switch (OperatorType)
             {
                 case UnaryOperatorType.IsNull: return Wrap(Operand) + " Is Null";
-                case UnaryOperatorType.Not: return "Not " + Wrap(Operand);
+                case UnaryOperatorType.Not:
+                    UnaryOperator inner = Operand as UnaryOperator;
+                    return inner != null && inner.OperatorType == UnaryOperatorType.IsNull ? Wrap(inner.Operand) + " Is Not Null" : "Not " + Wrap(Operand);
                 case UnaryOperatorType.BitwiseNot: return "~" + Wrap(Operand);
                 case UnaryOperatorType.Minus: return "-" + Wrap(Operand);
                 default: return "+" + Wrap(Operand);

@@ -47,8 +47,6 @@ namespace DevExpress.XtraEditors.Controls
         public new void Remove(object item) { base.Remove(item); OnChanged(); }
         public new void RemoveAt(int index) { base.RemoveAt(index); OnChanged(); }
         public new void Insert(int index, object item) { base.Insert(index, item); OnChanged(); }
-        public void BeginUpdate() { }
-        public void EndUpdate() { OnChanged(); }
     }
 
     public partial class ImageComboBoxItemCollection : List<ImageComboBoxItem>
@@ -62,8 +60,6 @@ namespace DevExpress.XtraEditors.Controls
         public new void Clear() { base.Clear(); OnChanged(); }
         public new void Remove(ImageComboBoxItem item) { base.Remove(item); OnChanged(); }
         public new void RemoveAt(int index) { base.RemoveAt(index); OnChanged(); }
-        public void BeginUpdate() { }
-        public void EndUpdate() { OnChanged(); }
-        public ImageComboBoxItem GetItem(object value) { return this.FirstOrDefault(i => Equals(i.Value, value)); }
+        internal ImageComboBoxItem GetItem(object value) { return this.FirstOrDefault(i => Equals(i.Value, value)); }
     }
 }

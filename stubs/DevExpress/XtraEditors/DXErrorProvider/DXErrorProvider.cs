@@ -40,7 +40,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             }
             provider.SetError(control, errorText);
         }
-        public string GetError(Control control) { return provider.GetError(control); }
         public void SetIconAlignment(Control control, ErrorIconAlignment alignment) { provider.SetIconAlignment(control, alignment); }
         public void ClearErrors() { provider.Clear(); }
         public void BeginInit() { }

@@ -55,14 +55,14 @@ namespace DevExpress.XtraEditors.Filtering
 
     public partial class Node
     {
-        public GroupNode ParentNode { get; internal set; }
+        internal GroupNode ParentNode { get; set; }
     }
 
     public partial class GroupNode : Node
     {
         public GroupNode() { SubNodes = new List<Node>(); }
-        public Data.Filtering.GroupOperatorType NodeType { get; set; }
-        public List<Node> SubNodes { get; private set; }
+        internal Data.Filtering.GroupOperatorType NodeType { get; set; }
+        internal List<Node> SubNodes { get; private set; }
     }
 
     public partial class ClauseNode : Node
@@ -70,7 +70,7 @@ namespace DevExpress.XtraEditors.Filtering
         public ClauseNode(FilterColumn column, ClauseType operation) { Column = column; Operation = operation; AdditionalOperands = new List<object>(); }
         public FilterColumn Column { get; internal set; }
         public ClauseType Operation { get; internal set; }
-        public List<object> AdditionalOperands { get; private set; }
+        internal List<object> AdditionalOperands { get; private set; }
         internal event EventHandler Changed;
 
         internal static int OperandCount(ClauseType operation)
@@ -114,10 +114,9 @@ namespace DevExpress.XtraEditors.Filtering
 
     public partial class ShowValueEditorEventArgs : EventArgs
     {
-        public ShowValueEditorEventArgs(BaseEdit editor, ClauseNode currentNode, int elementIndex) { Editor = editor; CurrentNode = currentNode; ElementIndex = elementIndex; }
+        public ShowValueEditorEventArgs(BaseEdit editor, ClauseNode currentNode) { Editor = editor; CurrentNode = currentNode; }
         public BaseEdit Editor { get; private set; }
         public ClauseNode CurrentNode { get; private set; }
-        public int ElementIndex { get; private set; }
         public RepositoryItem CustomRepositoryItem { get; set; }
     }
     public delegate void ShowValueEditorEventHandler(object sender, ShowValueEditorEventArgs e);

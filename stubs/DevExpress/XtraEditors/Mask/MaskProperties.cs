@@ -8,6 +8,5 @@ namespace DevExpress.XtraEditors.Mask
         public string EditMask { get; set; }
         public MaskType MaskType { get; set; }
         public bool BeepOnError { get; set; }
-        public bool UseMaskAsDisplayFormat { get; set; }
     }
 }

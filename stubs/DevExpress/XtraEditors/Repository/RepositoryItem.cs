@@ -35,8 +35,6 @@ namespace DevExpress.XtraEditors.Repository
         public AppearanceObject AppearanceReadOnly { get; private set; }
         public FormatInfo DisplayFormat { get; private set; }
         public FormatInfo EditFormat { get; private set; }
-        public LookAndFeel.UserLookAndFeel LookAndFeel { get { return DevExpress.LookAndFeel.UserLookAndFeel.Default; } }
-        public BaseEdit OwnerEdit { get; internal set; }
 
         private bool readOnly;
         public bool ReadOnly { get { return readOnly; } set { readOnly = value; OnPropertiesChanged(); } }
@@ -82,12 +80,5 @@ namespace DevExpress.XtraEditors.Repository
     public partial class RepositoryItemCollection : List<RepositoryItem>
     {
         public void AddRange(RepositoryItem[] items) { base.AddRange(items); }
-    }
-
-    public partial class PersistentRepository : Component
-    {
-        public PersistentRepository() { Items = new RepositoryItemCollection(); }
-        public PersistentRepository(IContainer container) : this() { if (container != null) container.Add(this); }
-        public RepositoryItemCollection Items { get; private set; }
     }
 }

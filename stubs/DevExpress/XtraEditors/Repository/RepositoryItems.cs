@@ -20,7 +20,6 @@ namespace DevExpress.XtraEditors.Repository
         private int maxLength;
         public int MaxLength { get { return maxLength; } set { maxLength = value; OnPropertiesChanged(); } }
         public int EditValueChangedDelay { get; set; }
-        public CharacterCasing CharacterCasing { get; set; }
         public bool HideSelection { get; set; }
         protected override BaseEdit CreateEditorInstance() { return new TextEdit(); }
     }
@@ -52,7 +51,6 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemComboBox() { Items = new ComboBoxItemCollection(); Items.Changed += (s, e) => OnPropertiesChanged(); }
         public ComboBoxItemCollection Items { get; private set; }
         public bool Sorted { get; set; }
-        public int DropDownRows { get; set; }
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
         public event ListBoxDrawItemEventHandler DrawItem;
@@ -67,7 +65,6 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemImageComboBox() { Items = new ImageComboBoxItemCollection(this); Items.Changed += (s, e) => OnPropertiesChanged(); TextEditStyle = TextEditStyles.DisableTextEditor; }
         public new ImageComboBoxItemCollection Items { get; private set; }
         public object SmallImages { get; set; }
-        public object LargeImages { get; set; }
         public HorzAlignment GlyphAlignment { get; set; }
         public override string GetDisplayText(object editValue)
         {
@@ -89,8 +86,6 @@ namespace DevExpress.XtraEditors.Repository
         public DateTime NullDate { get; set; }
         public bool ShowClear { get; set; }
         public RepositoryItemTimeEdit VistaTimeProperties { get; private set; }
-        public DateTime MaxValue { get; set; }
-        public DateTime MinValue { get; set; }
         protected override BaseEdit CreateEditorInstance() { return new DateEdit(); }
     }
 
@@ -142,7 +137,6 @@ namespace DevExpress.XtraEditors.Repository
         public int RadioGroupIndex { get; set; }
         public HorzAlignment GlyphAlignment { get; set; }
         public bool AutoWidth { get; set; }
-        public bool AllowGrayed { get; set; }
         public event EventHandler CheckStateChanged;
         public event EventHandler CheckedChanged;
         internal void RaiseCheckStateChanged(object sender, EventArgs e) { var h = CheckStateChanged; if (h != null) h(sender, e); }

@@ -38,7 +38,6 @@ namespace DevExpress.XtraGrid.Columns
             DisplayFormat = new FormatInfo();
             Summary = new GridColumnSummaryItemCollection(this);
             SortIndex = -1;
-            GroupIndex = -1;
             AbsoluteIndex = -1;
             MinWidth = 20;
         }
@@ -47,7 +46,6 @@ namespace DevExpress.XtraGrid.Columns
         public string FieldName { get; set; }
         public string FieldNameSortGroup { get; set; }
         public string Caption { get { return caption ?? string.Empty; } set { caption = value; Invalidate(); } }
-        public string CustomizationCaption { get; set; }
         public string ToolTip { get; set; }
         public object Tag { get; set; }
         public int AbsoluteIndex { get; internal set; }
@@ -60,14 +58,18 @@ namespace DevExpress.XtraGrid.Columns
         public FormatInfo DisplayFormat { get; private set; }
         public RepositoryItem ColumnEdit { get; set; }
         public UnboundColumnType UnboundType { get; set; }
-        public string UnboundExpression { get; set; }
         public ColumnSortMode SortMode { get; set; }
         public ColumnFilterMode FilterMode { get; set; }
         public StringAlignment ImageAlignment { get; set; }
         public int ImageIndex { get; set; }
         public int MinWidth { get; set; }
         public int MaxWidth { get; set; }
-        public int GroupIndex { get; set; }
+        private int groupIndex = -1;
+        public int GroupIndex
+        {
+            get { return groupIndex; }
+            set { if (groupIndex == value) return; groupIndex = value; if (view != null) view.OnColumnSortChanged(this); }
+        }
         public int SortIndex { get; set; }
         public GridColumnSummaryItemCollection Summary { get; private set; }
         public GridColumnSummaryItem SummaryItem { get { if (Summary.Count == 0) Summary.Add(new GridColumnSummaryItem()); return Summary[0]; } }
@@ -199,9 +201,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public GridColumn Add() { var column = new GridColumn(); Add(column); return column; }
         public void Add(GridColumn column) { if (!List.Contains(column)) List.Add(column); }
-        public GridColumn AddField(string fieldName) { var column = new GridColumn { FieldName = fieldName, Name = "col" + fieldName }; Add(column); return column; }
-        public GridColumn AddVisible(string fieldName) { var column = AddField(fieldName); column.Visible = true; return column; }
-        public GridColumn AddVisible(string fieldName, string caption) { var column = AddVisible(fieldName); column.Caption = caption; return column; }
         public void AddRange(GridColumn[] columns) { view.BeginColumnsUpdate(); foreach (GridColumn c in columns) Add(c); view.EndColumnsUpdate(); }
         public void Remove(GridColumn column) { if (List.Contains(column)) List.Remove(column); }
         public bool Contains(GridColumn column) { return List.Contains(column); }

@@ -13,7 +13,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public string Name { get; set; }
         public object Tag { get; set; }
-        public string ViewCaption { get; set; }
         public DevExpress.XtraEditors.Controls.BorderStyles BorderStyle { get; set; }
         public string PaintStyleName { get; set; }
 
@@ -29,20 +28,16 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public bool IsFocusedView { get { return gridControl != null && gridControl.MainView == this; } }
-        public bool IsLoading { get { return false; } }
 
         public event MouseEventHandler MouseDown;
         public event MouseEventHandler MouseUp;
         public event MouseEventHandler MouseMove;
-        public event MouseEventHandler MouseWheel;
-        public event EventHandler MouseEnter;
         public event EventHandler MouseLeave;
         public event EventHandler Click;
         public event EventHandler DoubleClick;
         public event KeyEventHandler KeyDown;
         public event KeyEventHandler KeyUp;
         public event KeyPressEventHandler KeyPress;
-        public event EventHandler GotFocus;
         public event EventHandler LostFocus;
         public event EventHandler Layout;
         public event EventHandler DataSourceChanged;
@@ -50,15 +45,12 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void RaiseMouseDown(MouseEventArgs e) { if (MouseDown != null) MouseDown(this, e); }
         internal void RaiseMouseUp(MouseEventArgs e) { if (MouseUp != null) MouseUp(this, e); }
         internal void RaiseMouseMove(MouseEventArgs e) { if (MouseMove != null) MouseMove(this, e); }
-        internal void RaiseMouseWheel(MouseEventArgs e) { if (MouseWheel != null) MouseWheel(this, e); }
-        internal void RaiseMouseEnter(EventArgs e) { if (MouseEnter != null) MouseEnter(this, e); }
         internal void RaiseMouseLeave(EventArgs e) { if (MouseLeave != null) MouseLeave(this, e); }
         internal void RaiseClick(EventArgs e) { if (Click != null) Click(this, e); }
         internal void RaiseDoubleClick(EventArgs e) { if (DoubleClick != null) DoubleClick(this, e); }
         internal void RaiseKeyDown(KeyEventArgs e) { if (KeyDown != null) KeyDown(this, e); }
         internal void RaiseKeyUp(KeyEventArgs e) { if (KeyUp != null) KeyUp(this, e); }
         internal void RaiseKeyPress(KeyPressEventArgs e) { if (KeyPress != null) KeyPress(this, e); }
-        internal void RaiseGotFocus(EventArgs e) { if (GotFocus != null) GotFocus(this, e); }
         internal void RaiseLostFocus(EventArgs e) { if (LostFocus != null) LostFocus(this, e); }
         protected void RaiseDataSourceChanged() { if (DataSourceChanged != null) DataSourceChanged(this, EventArgs.Empty); }
         protected void RaiseLayout() { if (Layout != null) Layout(this, EventArgs.Empty); }
@@ -68,8 +60,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public virtual void BeginUpdate() { updateCount++; }
         public virtual void EndUpdate() { if (updateCount > 0) updateCount--; if (updateCount == 0) LayoutChanged(); }
-        public virtual void CancelUpdate() { if (updateCount > 0) updateCount--; }
-        public bool IsLockUpdate { get { return updateCount > 0; } }
 
         public virtual void LayoutChanged() { Invalidate(); }
         public virtual void Invalidate() { if (gridControl != null && updateCount == 0) gridControl.Grid.Invalidate(); }

@@ -77,21 +77,17 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public event CellValueChangedEventHandler CellValueChanged;
-        public event CellValueChangedEventHandler CellValueChanging;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event CustomColumnSortEventHandler CustomColumnSort;
         public event FocusedRowChangedEventHandler FocusedRowChanged;
-        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
         public event SelectionChangedEventHandler SelectionChanged;
         public event EventHandler RowCountChanged;
         public event EventHandler EndSorting;
-        public event EventHandler StartSorting;
         public event EventHandler ColumnFilterChanged;
         public event EventHandler ColumnChanged;
         public event CancelEventHandler ShowingEditor;
         public event EventHandler ShownEditor;
-        public event EventHandler HiddenEditor;
         public event ValidateRowEventHandler ValidateRow;
         public event InvalidRowExceptionEventHandler InvalidRowException;
         public event BaseContainerValidateEditorEventHandler ValidatingEditor;
@@ -248,10 +244,8 @@ namespace DevExpress.XtraGrid.Views.Base
             set
             {
                 if (focusedColumn == value) return;
-                GridColumn prev = focusedColumn;
                 focusedColumn = value;
                 if (GridControl != null && GridControl.MainView == this) GridControl.Grid.SyncCurrentCell();
-                if (FocusedColumnChanged != null) FocusedColumnChanged(this, new FocusedColumnChangedEventArgs(prev, value));
             }
         }
 
@@ -260,18 +254,12 @@ namespace DevExpress.XtraGrid.Views.Base
         #region Rows and values
 
         public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < rows.Count; }
-        public bool IsDataRow(int rowHandle) { return IsValidRowHandle(rowHandle); }
-        public bool IsGroupRow(int rowHandle) { return false; }
-        public bool IsNewItemRow(int rowHandle) { return rowHandle == GridControl.NewItemRowHandle; }
         public int GetVisibleRowHandle(int rowVisibleIndex) { return IsValidRowHandle(rowVisibleIndex) ? rowVisibleIndex : GridControl.InvalidRowHandle; }
-        public int GetVisibleIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? rowHandle : -1; }
         public int GetDataSourceRowIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? rows[rowHandle] : GridControl.InvalidRowHandle; }
         public int GetRowHandle(int dataSourceRowIndex) { int h = rows.IndexOf(dataSourceRowIndex); return h < 0 ? GridControl.InvalidRowHandle : h; }
         public object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) ? list[rows[rowHandle]] : null; }
         public DataRow GetDataRow(int rowHandle) { DataRowView v = GetRow(rowHandle) as DataRowView; return v == null ? null : v.Row; }
         public object GetFocusedRow() { return GetRow(focusedRowHandle); }
-        public DataRow GetFocusedDataRow() { return GetDataRow(focusedRowHandle); }
-        public int GetFocusedDataSourceRowIndex() { return GetDataSourceRowIndex(focusedRowHandle); }
         public object GetGroupRowValue(int rowHandle) { return null; }
         public object GetGroupRowValue(int rowHandle, GridColumn column) { return null; }
 
@@ -303,13 +291,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public object GetRowCellValue(int rowHandle, GridColumn column) { return IsValidRowHandle(rowHandle) && column != null ? GetListSourceValue(rows[rowHandle], column) : null; }
         public object GetRowCellValue(int rowHandle, string fieldName) { return IsValidRowHandle(rowHandle) ? GetListSourceValue(rows[rowHandle], fieldName) : null; }
-        public object GetListSourceRowCellValue(int listSourceRowIndex, string fieldName) { return list != null && listSourceRowIndex >= 0 && listSourceRowIndex < list.Count ? GetListSourceValue(listSourceRowIndex, fieldName) : null; }
         public object GetFocusedRowCellValue(GridColumn column) { return GetRowCellValue(focusedRowHandle, column); }
         public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(focusedRowHandle, fieldName); }
-        public string GetFocusedRowCellDisplayText(GridColumn column) { return GetRowCellDisplayText(focusedRowHandle, column); }
         public object FocusedValue { get { return GetRowCellValue(focusedRowHandle, focusedColumn); } }
         public object GetFocusedValue() { return FocusedValue; }
-        public string GetFocusedDisplayText() { return GetRowCellDisplayText(focusedRowHandle, focusedColumn); }
 
         public void SetRowCellValue(int rowHandle, string fieldName, object value)
         {
@@ -323,7 +308,6 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (!IsValidRowHandle(rowHandle) || column == null) return;
             int src = rows[rowHandle];
-            if (CellValueChanging != null) CellValueChanging(this, new CellValueChangedEventArgs(rowHandle, column, value));
             if (column.UnboundType != UnboundColumnType.Bound)
             {
                 unboundValues[new KeyValuePair<int, GridColumn>(src, column)] = value;
@@ -341,9 +325,6 @@ namespace DevExpress.XtraGrid.Views.Base
             Invalidate();
         }
 
-        public void SetFocusedRowCellValue(GridColumn column, object value) { SetRowCellValue(focusedRowHandle, column, value); }
-        public void SetFocusedRowCellValue(string fieldName, object value) { SetRowCellValue(focusedRowHandle, fieldName, value); }
-        public void SetFocusedValue(object value) { SetRowCellValue(focusedRowHandle, focusedColumn, value); }
 
         internal static object ConvertValue(object value, Type type)
         {
@@ -421,9 +402,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void MoveBy(int delta) { if (rows.Count > 0) FocusedRowHandle = Math.Max(0, Math.Min(rows.Count - 1, (IsValidRowHandle(focusedRowHandle) ? focusedRowHandle : 0) + delta)); }
         public void MoveFirst() { if (rows.Count > 0) FocusedRowHandle = 0; }
-        public void MoveLast() { if (rows.Count > 0) FocusedRowHandle = rows.Count - 1; }
         public void MoveNext() { MoveBy(1); }
-        public void MovePrev() { MoveBy(-1); }
 
         private bool CheckValidateRow(int rowHandle)
         {
@@ -464,7 +443,6 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         internal void RaiseShownEditor() { if (ShownEditor != null) ShownEditor(this, EventArgs.Empty); }
-        internal void RaiseHiddenEditor() { if (HiddenEditor != null) HiddenEditor(this, EventArgs.Empty); }
 
         internal bool RaiseValidatingEditor(ref object value, out string errorText)
         {
@@ -490,7 +468,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void SetColumnError(GridColumn column, string errorText, DevExpress.XtraEditors.DXErrorProvider.ErrorType errorType) { SetColumnError(column, errorText); }
         public string GetColumnError(GridColumn column) { string text; return column != null && columnErrors.TryGetValue(column, out text) ? text : string.Empty; }
-        public bool HasColumnErrors { get { return columnErrors.Count > 0; } }
         public void ClearColumnErrors() { columnErrors.Clear(); Invalidate(); }
 
         public virtual void DeleteSelectedRows()
@@ -500,13 +477,6 @@ namespace DevExpress.XtraGrid.Views.Base
             BeginDataUpdate();
             try { foreach (int i in sources) list.RemoveAt(i); selection.Clear(); unboundValues.Clear(); }
             finally { EndDataUpdate(); }
-        }
-
-        public void DeleteRow(int rowHandle)
-        {
-            if (list == null || list.IsReadOnly || list.IsFixedSize || !IsValidRowHandle(rowHandle)) return;
-            list.RemoveAt(rows[rowHandle]);
-            if (boundList == null) RefreshData();
         }
 
         public virtual void AddNewRow()
@@ -628,7 +598,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal List<GridColumn> GetSortedColumns()
         {
-            return Columns.Cast<GridColumn>().Where(c => c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex < 0 ? int.MaxValue : c.SortIndex).ToList();
+            var grouped = Columns.Cast<GridColumn>().Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex);
+            return grouped.Concat(Columns.Cast<GridColumn>().Where(c => c.GroupIndex < 0 && c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex < 0 ? int.MaxValue : c.SortIndex)).ToList();
         }
 
         internal void AddSort(GridColumn column, ColumnSortOrder order)
@@ -657,7 +628,6 @@ namespace DevExpress.XtraGrid.Views.Base
         private void OnSortChanged()
         {
             if (sortCount > 0) return;
-            if (StartSorting != null) StartSorting(this, EventArgs.Empty);
             RefreshData();
             if (GridControl != null && GridControl.MainView == this) GridControl.Grid.UpdateSortGlyphs();
         }
@@ -722,7 +692,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public void RefreshRow(int rowHandle) { Invalidate(); }
         public void InvalidateRow(int rowHandle) { if (GridControl != null && GridControl.MainView == this && IsValidRowHandle(rowHandle) && rowHandle < GridControl.Grid.RowCount) GridControl.Grid.InvalidateRow(rowHandle); }
         public void InvalidateRows() { Invalidate(); }
-        public void InvalidateRowCell(int rowHandle, GridColumn column) { InvalidateRow(rowHandle); }
 
         protected virtual void RaiseRowCountChanged() { if (RowCountChanged != null) RowCountChanged(this, EventArgs.Empty); }
 
@@ -934,8 +903,6 @@ namespace DevExpress.XtraGrid.Views.Base
             ActiveFilterString = filter;
         }
 
-        public void SaveLayoutToXml(string fileName) { using (var s = File.Create(fileName)) SaveLayoutToStream(s); }
-        public void RestoreLayoutFromXml(string fileName) { using (var s = File.OpenRead(fileName)) RestoreLayoutFromStream(s); }
 
         #endregion
     }

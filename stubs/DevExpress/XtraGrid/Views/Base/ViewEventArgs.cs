@@ -115,14 +115,6 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
-    public partial class FocusedColumnChangedEventArgs : EventArgs
-    {
-        public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn) { PrevFocusedColumn = prevFocusedColumn; FocusedColumn = focusedColumn; }
-        public GridColumn PrevFocusedColumn { get; private set; }
-        public GridColumn FocusedColumn { get; private set; }
-    }
-    public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
-
     public partial class GridCell
     {
         public GridCell(int rowHandle, GridColumn column) { RowHandle = rowHandle; Column = column; }

@@ -88,11 +88,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event CustomDrawEventHandler CustomDrawEmptyForeground;
         public event FooterCellCustomDrawEventHandler CustomDrawFooterCell;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
-        public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator;
-        public event CustomRowCellEditEventHandler CustomRowCellEdit;
         public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
         public event RowAllowEventHandler GroupRowCollapsing;
-        public event RowAllowEventHandler GroupRowExpanding;
         public event PopupMenuShowingEventHandler PopupMenuShowing;
         public event RowCellClickEventHandler RowCellClick;
         public event RowClickEventHandler RowClick;
@@ -101,7 +98,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event FilterPopupListBoxEventHandler ShowFilterPopupListBox;
         public event FilterPopupCheckedListBoxEventHandler ShowFilterPopupCheckedListBox;
         public event DragObjectOverEventHandler DragObjectOver;
-        public event EventHandler TopRowChanged;
 
         public GridHitInfo CalcHitInfo(Point pt)
         {
@@ -157,14 +153,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public Rectangle GetCellDisplayRectangle(int rowHandle, GridColumn column) { return GridControl == null ? Rectangle.Empty : GridControl.Grid.GetCellBounds(rowHandle, column); }
 
         public void ExpandAllGroups() { }
-        public void CollapseAllGroups() { }
         public void ClearGrouping() { foreach (GridColumn c in Columns) c.GroupIndex = -1; }
-        public void BestFitColumns() { foreach (GridColumn c in VisibleColumns) c.BestFit(); }
-        public void ShowCustomization() { }
-        public void HideCustomization() { }
-        public void ShowFilterEditor(GridColumn defaultColumn) { }
-        public void ShowFindPanel() { }
-        public void HideFindPanel() { ApplyFindFilter(string.Empty); }
 
         public virtual void SelectCell(int rowHandle, GridColumn column)
         {
@@ -208,7 +197,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void DoPopupMenuShowing(PopupMenuShowingEventArgs e) { RaisePopupMenuShowing(e); }
         internal void DoRowCellClick(RowCellClickEventArgs e) { RaiseRowCellClick(e); }
         internal void DoRowClick(RowClickEventArgs e) { RaiseRowClick(e); }
-        internal void DoTopRowChanged() { if (TopRowChanged != null) TopRowChanged(this, EventArgs.Empty); }
 
         internal void DoShowFilterPopupListBox(FilterPopupListBoxEventArgs e) { if (ShowFilterPopupListBox != null) ShowFilterPopupListBox(this, e); }
         internal void DoShowFilterPopupCheckedListBox(FilterPopupCheckedListBoxEventArgs e) { if (ShowFilterPopupCheckedListBox != null) ShowFilterPopupCheckedListBox(this, e); }
@@ -218,8 +206,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void DoCustomDrawEmptyForeground(CustomDrawEventArgs e) { if (CustomDrawEmptyForeground != null) CustomDrawEmptyForeground(this, e); }
         internal bool HasCustomDrawEmptyForeground { get { return CustomDrawEmptyForeground != null; } }
         internal void DoCustomDrawFooterCell(FooterCellCustomDrawEventArgs e) { if (CustomDrawFooterCell != null) CustomDrawFooterCell(this, e); }
-        internal void DoCustomDrawRowIndicator(RowIndicatorCustomDrawEventArgs e) { if (CustomDrawRowIndicator != null) CustomDrawRowIndicator(this, e); }
-        internal bool HasCustomDrawRowIndicator { get { return CustomDrawRowIndicator != null; } }
         internal void DoRowCellStyle(RowCellStyleEventArgs e) { if (RowCellStyle != null) RowCellStyle(this, e); }
         internal void DoRowStyle(RowStyleEventArgs e) { if (RowStyle != null) RowStyle(this, e); }
         internal bool HasRowStyles { get { return RowCellStyle != null || RowStyle != null; } }
