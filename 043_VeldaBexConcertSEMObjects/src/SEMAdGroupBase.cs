@@ -9,7 +9,7 @@ namespace VeldaBex.Concert.SEMObjects
     using System.Linq;
     using System.Collections;
 
-    public abstract class SEMAdGroupBase : SEMObjectBase
+    public abstract partial class SEMAdGroupBase : SEMObjectBase
     {
         /// <summary>
         /// This stays null until the collection is first read or assigned, so IsKeywordsPopulated

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace VeldaBex.Concert.SEMObjects
 {
-    public class SEMManagementProgressEventArgs : EventArgs
+    public partial class SEMManagementProgressEventArgs : EventArgs
     {
         public SEMManagementProgressEventArgs()
         {

@@ -6,7 +6,7 @@ using System.Reflection;
 namespace VeldaBex.Concert.SEMObjects
 {
     [Serializable]
-    public abstract class SEMObjectComponent : IComponent, ICloneable
+    public abstract partial class SEMObjectComponent : IComponent, ICloneable
     {
         /// <summary>
         /// A shared empty type list, so the parameterless constructor lookup needs no new array

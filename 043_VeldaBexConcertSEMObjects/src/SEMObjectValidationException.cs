@@ -10,7 +10,7 @@ namespace VeldaBex.Concert.SEMObjects
 	/// </summary>
 	[Serializable]
 	[ComVisible(true)]
-	public class SEMObjectValidationException : ApplicationException
+	public partial class SEMObjectValidationException : ApplicationException
 	{
 		/// <summary>
 		/// Initializes a new instance of the <see cref="SEMObjectValidationException"/> class

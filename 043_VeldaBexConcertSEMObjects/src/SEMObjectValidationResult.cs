@@ -5,7 +5,7 @@ namespace VeldaBex.Concert.SEMObjects {
     /// <summary>
     /// 验证的返回结果
     /// </summary>
-    public abstract class SEMObjectValidationResult {
+    public abstract partial class SEMObjectValidationResult {
         public SEMObjectValidationResult() {
         }
         /// <summary>
@@ -39,12 +39,12 @@ namespace VeldaBex.Concert.SEMObjects {
 
     }
 
-    public class SEMObjectValidationWarning : SEMObjectValidationResult {
+    public partial class SEMObjectValidationWarning : SEMObjectValidationResult {
         public SEMObjectValidationWarning() { }
         public SEMObjectValidationWarning(SEMObjectComponent semComponent, string propertyName, int errorCode) : base(semComponent, propertyName,errorCode) { }
         public SEMObjectValidationWarning(SEMObjectComponent semComponent, string propertyName, string errorMsg) : base(semComponent, propertyName, errorMsg) { }
     }
-    public class SEMObjectValidationError : SEMObjectValidationResult {
+    public partial class SEMObjectValidationError : SEMObjectValidationResult {
         public SEMObjectValidationError() { }
         public SEMObjectValidationError(SEMObjectComponent semComponent, string propertyName, int errorCode)
             : base(semComponent, propertyName,errorCode) {

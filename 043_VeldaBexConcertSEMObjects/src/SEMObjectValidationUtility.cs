@@ -8,7 +8,7 @@ namespace VeldaBex.Concert.SEMObjects
     using System.Web;
     using VeldaBex.Concert.Common.Static;
 
-    public static class SEMObjectValidationUtility
+    public static partial class SEMObjectValidationUtility
     {
         private static Regex emailRegex = new Regex(@"^([a-zA-Z0-9_\-\.]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([a-zA-Z0-9\-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$", RegexOptions.Compiled);
 

@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using VeldaBex.Configuration;
 using VeldaBex.Shared.ConfigManage;
 
 namespace VeldaBex.OptionConfig

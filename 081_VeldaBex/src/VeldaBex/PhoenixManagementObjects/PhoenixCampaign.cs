@@ -396,7 +396,7 @@ namespace VeldaBex.PhoenixManagementObjects
         /// Gives the target a fresh PlanType and copies every field; arrays and schedules are
         /// cloned so the two campaigns share no mutable data.
         /// </summary>
-        public override SEMObjectBase CopyTo(VeldaBex.SEMObjects.SEMObjectBase toObject, bool deepCopy)
+        public override SEMObjectBase CopyTo(VeldaBex.Concert.SEMObjects.SEMObjectBase toObject, bool deepCopy)
         {
             PhoenixCampaign toCam = toObject as PhoenixCampaign;
 

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using com.phoenix.v1;
 
-using VeldaBex.Shared.Extension;
 using VeldaBex.SEMObjects;
 using System.Net.Sockets;
 using System.Threading;
@@ -18,7 +17,7 @@ using System.Data;
 
 namespace VeldaBex.PhoenixManagementObjects
 {
-	public sealed class PhoenixOnlineService : ISEMOnlineService
+	public sealed partial class PhoenixOnlineService : ISEMOnlineService
 	{
 		/// <summary>
 		/// Retry pacing for DoProcedureCall and DoFunctionCall: the wait in milliseconds and the
