@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BidAnalyzer;
+using VeldaBex.Concert.CrawlEngine.Contracts;
 using VeldaBex.Concert.CrawlEngine.Parser;
 
 namespace VeldaBex.Concert.AutoPosition.Model
@@ -204,12 +205,29 @@ namespace VeldaBex.Concert.AutoPosition.Model
         }
 
         /// <summary>
-        /// Reading a crawled page needs the crawl engine's request item, which this model does not
-        /// know yet.
+        /// Takes the rank from a crawled page (a CrawlerRequestItem), read with this keyword's
+        /// Parser: a matched ad gives its position and rank, a page without ads NoAd, any other
+        /// page None. After a crawl error the position is left as it was.
         /// </summary>
         public override void PasteCrawlItem(object item)
         {
-            throw new NotSupportedException("The crawl engine's request item is not available to the model.");
+            var crawlItem = (CrawlerRequestItem)item;
+            if (crawlItem.Error != null)
+            {
+                return;
+            }
+
+            ParserResult = Parser.Parse(crawlItem.ResultHtml);
+            if (ParserResult.MatchedAdItemNode != null)
+            {
+                PositionType = ParserResult.MatchedAdItemNode.Value.PositionType;
+                CurrentPosition = ParserResult.MatchedAdItemNode.Value.Rank;
+            }
+            else
+            {
+                PositionType = ParserResult.GetItems.Count == 0 ? PositionType.NoAd : PositionType.None;
+                CurrentPosition = 0;
+            }
         }
 
         /// <summary>

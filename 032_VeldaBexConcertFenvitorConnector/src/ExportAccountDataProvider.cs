@@ -1123,11 +1123,11 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                                 }
                                 if (!reader.IsDBNull(5))
                                 {
-                                    adGroup.NegativeWords = XmlEncodingUtility.GetFenvitorStringArray(reader.GetString(5));
+                                    adGroup.NegativeWords = XmlEncodingUtility.GetStringArray(reader.GetString(5));
                                 }
                                 if (!reader.IsDBNull(6))
                                 {
-                                    adGroup.ExactNegativeWords = XmlEncodingUtility.GetFenvitorStringArray(reader.GetString(6));
+                                    adGroup.ExactNegativeWords = XmlEncodingUtility.GetStringArray(reader.GetString(6));
                                 }
                                 if (!reader.IsDBNull(7))
                                 {

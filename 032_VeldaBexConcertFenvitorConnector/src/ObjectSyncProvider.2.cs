@@ -249,7 +249,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
         /// </summary>
         public IEnumerable<SEMCampaignBase> GetCampaignInfoFromSearchEngine(SEMAccountBase account)
         {
-            return DradaLia.DradaLia.OnlineService.GetChildObjects(account, account, SEMObjectDetailType.Campaign).Cast<SEMCampaignBase>();
+            return DradaLia.DradaLia.OnlineService.GetChildObjects(account, account, SEMObjectDetailType.FenvitorCampaign).Cast<SEMCampaignBase>();
         }
 
         private void DownloadCampaigns(FenvitorAccount account, IEnumerable<SEMCampaignBase> campaigns)

@@ -294,7 +294,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             OnJobCompleted();
         }
 
-        void IObjectsSyncProvider.UploadSpecifiedAdGroups(long accountId, IEnumerable<SEMAdGroupBase> adGroups)
+        void IObjectsSyncProvider.UploadSpecifiedAdGroups(long advertiserId, long accountId, IEnumerable<SEMAdGroupBase> adGroups)
         {
             if (adGroups == null)
             {

@@ -125,7 +125,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 ThreadWorker.Start(() =>
                 {
                     DradaLia.DradaLia.OnlineService.DownloadPerformance(
-                        _rptFileAd, ReportType.Creative, _account as FenvitorAccount, this.StartDate
+                        _rptFileAd, ReportType.Ad, _account as FenvitorAccount, this.StartDate
                         , FenvitorReportLevel.account, null);
                     _tsvFileAd = _rptFileAd;
                     Interlocked.Increment(ref succeeded);

@@ -264,7 +264,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
         /// </summary>
         /// <param name="accountIds">Account ids.</param>
         /// <returns>Dic of AccountId-StartDate/EndDate, or null if no data.</returns>
-        public IDictionary<long, DateTime[]> GetPerformanceDateRange(IEnumerable<long> accountIds)
+        public Dictionary<long, DateTime[]> GetPerformanceDateRange(IEnumerable<long> accountIds)
         {
             // Null or empty input returns null, not an empty dictionary.
             if (accountIds == null || !accountIds.Any())
@@ -314,7 +314,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
         /// <param name="accountIds">Account ids.</param>
         /// <param name="months">Months</param>
         /// <returns></returns>
-        public IDictionary<long, IEnumerable<KeyValuePair<DateTime, DateTime>>> GetNoPerformanceDateRange(IEnumerable<long> accountIds, int months)
+        public Dictionary<long, IEnumerable<KeyValuePair<DateTime, DateTime>>> GetNoPerformanceDateRange(IEnumerable<long> accountIds, int months)
         {
             // Unlike GetPerformanceDateRange, an empty list returns an empty dictionary here. Only
             // null returns null.

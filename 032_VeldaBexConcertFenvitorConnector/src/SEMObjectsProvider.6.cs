@@ -23,7 +23,6 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 	using System.Collections.Generic;
 	using System.Diagnostics.CodeAnalysis;
 
-	[AppInfo("6f080aa7-721e-462a-ad0f-67fc9013c100", "FenvitorLocalSEMObjectsProvider", "1.0", "veldaBex LLC")]
 	public sealed partial class SEMObjectsProvider : AppBase, ISEMObjectsProvider
 	{
 		private static readonly FenvitorObjectConversionEngine conversionEngine = new FenvitorObjectConversionEngine();

@@ -15,8 +15,6 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider {
 	/// </summary>
 	public sealed partial class SEMObjectsProvider : AppBase, ISEMObjectsProvider
 	{
-		private static readonly FenvitorObjectConversionEngine conversionEngine = new FenvitorObjectConversionEngine();
-
 		/// <summary>
 		/// Adds the keyword save parameters by name only, with no values. The caller fills them for
 		/// each row, so the names have to match the placeholders in the keyword SQL.

@@ -27,13 +27,13 @@ using VeldaBex.Utils;
 
 namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 {
-    using SearchEngineType = Common.SearchEngineType;
+    using SearchEngineType = VeldaBex.Concert.SEMObjects.SearchEngineType;
 
     [AppInfo("6f080aa7-721e-462a-ad0f-67fc9013c100", "FenvitorLocalSEMObjectsProvider", "1.0", "veldaBex LLC")]
     public sealed partial class SEMObjectsProvider : AppBase, ISEMObjectsProvider
     {
-        private const FenvitorKeywordStatus defaultKeywordStatus = FenvitorKeywordStatus.STATUS_ACCEPT;
-        private const FenvitorAdStatus defaultAdStatus = FenvitorAdStatus.STATUS_ACCEPT;
+        private const FenvitorKeywordStatus defaultKeywordStatus = FenvitorKeywordStatus.Eligible;
+        private const FenvitorAdStatus defaultAdStatus = FenvitorAdStatus.Eligible;
         private const int defaultQuality = 0;
 
         public SEMObjectsProvider()

@@ -180,7 +180,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         /// <summary>
         /// AdGroup ctor passing in the AdGroup object
         /// </summary>
-        public FenvitorAdGroup(EvriTo.NativeAdGroup adGroup)
+        public FenvitorAdGroup(EvriTo::NativeAdGroup adGroup)
         {
             // The native object is stored as is, so later property writes change the passed-in
             // instance.
@@ -190,7 +190,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         /// <summary>
         /// AdGroup ctor passing in the FenvitorCampaign object
         /// </summary>
-        public FenvitorAdGroup(EvriTo.NativeAdGroup adGroup, FenvitorCampaign campaign)
+        public FenvitorAdGroup(EvriTo::NativeAdGroup adGroup, FenvitorCampaign campaign)
         {
             NativeAdGroup = adGroup;
             ParentCampaign = campaign;
@@ -200,7 +200,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         /// <summary>
         /// A AdGroup object from the underlying engine
         /// </summary>
-        public EvriTo.NativeAdGroup NativeAdGroup
+        public EvriTo::NativeAdGroup NativeAdGroup
         {
             get
             {
@@ -208,9 +208,9 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
                 // reading a property on a new ad group allocates one.
                 if (NativeObject == null)
                 {
-                    NativeObject = new EvriTo.NativeAdGroup();
+                    NativeObject = new EvriTo::NativeAdGroup();
                 }
-                return (EvriTo.NativeAdGroup)NativeObject;
+                return (EvriTo::NativeAdGroup)NativeObject;
             }
 
             set
@@ -493,7 +493,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
                 // A new native object is built instead of sharing this one, so edits to the copy
                 // do not reach the source; the id is carried over unchanged, and updateTime is not
                 // copied.
-                adGroup.NativeAdGroup = new EvriTo.NativeAdGroup
+                adGroup.NativeAdGroup = new EvriTo::NativeAdGroup
                 {
                     campaignId = CampaignId,
                     exactNegativeWords = NativeAdGroup.exactNegativeWords,

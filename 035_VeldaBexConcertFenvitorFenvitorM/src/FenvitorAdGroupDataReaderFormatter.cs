@@ -48,10 +48,10 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
                         case "negativewords":
                             // Negative words are stored as one encoded string and split by the
                             // Fenvitor helper.
-                            adGroup.NegativeWords = XmlEncodingUtility.GetFenvitorStringArray(reader.GetString(i));
+                            adGroup.NegativeWords = XmlEncodingUtility.GetStringArray(reader.GetString(i));
                             break;
                         case "exactnegativewords":
-                            adGroup.ExactNegativeWords = XmlEncodingUtility.GetFenvitorStringArray(reader.GetString(i));
+                            adGroup.ExactNegativeWords = XmlEncodingUtility.GetStringArray(reader.GetString(i));
                             break;
                         case "status":
                             adGroup.Status = (FenvitorAdGroupStatus)reader.GetInt32(i);

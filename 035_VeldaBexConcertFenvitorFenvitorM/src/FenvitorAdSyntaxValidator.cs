@@ -167,7 +167,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
                         finalResult.Add(SEMObjectValidationUtility.GenerateValidationError(fenvitorAd, propertyName, SEMObjectErrorType.SEM_ERROR_AD_DISPLAY_URL_FORMAT_ERROR));
                     }
                     if (finalResult.Count == 0
-                        && !SEMObjectValidationUtility.CheckUrlStringFormat(displayUrl))
+                        && !SEMObjectExtensionUtils.CheckUrls(displayUrl))
                     {
                         finalResult.Add(SEMObjectValidationUtility.GenerateValidationError(fenvitorAd, propertyName, SEMObjectErrorType.FENVITOR_SEM_ERROR_CREATIVE_DISPLAY_URL_ERROR));
                     }
@@ -189,7 +189,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
                         finalResult.Add(SEMObjectValidationUtility.GenerateValidationError(fenvitorAd, propertyName, SEMObjectErrorType.SEM_ERROR_AD_DENST_URL_FORMAT_ERROR));
                     }
                     if (finalResult.Count == 0
-                        && !SEMObjectValidationUtility.CheckUrlStringFormat(destinationUrl))
+                        && !SEMObjectExtensionUtils.CheckUrls(destinationUrl))
                     {
                         finalResult.Add(SEMObjectValidationUtility.GenerateValidationError(fenvitorAd, propertyName, SEMObjectErrorType.FENVITOR_SEM_ERROR_CREATIVE_DEST_URL_ERROR));
                     }

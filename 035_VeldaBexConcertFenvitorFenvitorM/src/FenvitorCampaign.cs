@@ -218,9 +218,9 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
                 // Created lazily, so getters never dereference null.
                 if (NativeObject == null)
                 {
-                    NativeObject = new EvriTo.NativeCampaign();
+                    NativeObject = new EvriTo::NativeCampaign();
                 }
-                return (EvriTo.NativeCampaign)NativeObject;
+                return (EvriTo::NativeCampaign)NativeObject;
             }
 
             set
@@ -528,7 +528,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
             {
                 // A fresh native campaign so the copy does not share state; region and schedule
                 // are copied as raw text, and updateTime is not copied.
-                campaign.NativeCampaign = new EvriTo.NativeCampaign
+                campaign.NativeCampaign = new EvriTo::NativeCampaign
                 {
                     budget = this.Budget,
                     endDate = this.EndDate,

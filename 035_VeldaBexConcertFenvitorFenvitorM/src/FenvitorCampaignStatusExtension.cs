@@ -1,4 +1,3 @@
-using com.qihoo.ssp.api.common;
 
 namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
 {

@@ -225,7 +225,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         /// <summary>
         /// FenvitorKeyword ctor passing in the keyword object
         /// </summary>
-        public FenvitorKeyword(EvriTo.NativeKeyword keyword)
+        public FenvitorKeyword(EvriTo::NativeKeyword keyword)
         {
             NativeKeyword = keyword;
         }
@@ -233,7 +233,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         /// <summary>
         /// Fenvitor360Keyword ctor passing in the keyword object and ad group object
         /// </summary>
-        public FenvitorKeyword(EvriTo.NativeKeyword keyword, FenvitorAdGroup adGroup)
+        public FenvitorKeyword(EvriTo::NativeKeyword keyword, FenvitorAdGroup adGroup)
         {
             NativeKeyword = keyword;
             ParentAdGroup = adGroup;
@@ -243,15 +243,15 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         /// <summary>
         /// A Keyword object from the underlying engine
         /// </summary>
-        public EvriTo.NativeKeyword NativeKeyword
+        public EvriTo::NativeKeyword NativeKeyword
         {
             get
             {
                 if (NativeObject == null)
                 {
-                    NativeObject = new EvriTo.NativeKeyword();
+                    NativeObject = new EvriTo::NativeKeyword();
                 }
-                return (EvriTo.NativeKeyword)NativeObject;
+                return (EvriTo::NativeKeyword)NativeObject;
             }
 
             set
@@ -505,7 +505,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
             if (keyword != null && NativeKeyword != null)
             {
                 // The id is not copied, so the target keeps whatever native id it had before.
-                keyword.NativeKeyword = new EvriTo.NativeKeyword
+                keyword.NativeKeyword = new EvriTo::NativeKeyword
                 {
                     destinationUrl = this.DestinationUrl,
                     groupId = AdGroupId,

@@ -136,7 +136,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
                 case "DestinationUrl":
                 {
                     // 对外网站URL检验
-                    if (resultList.Count == 0 && !string.IsNullOrEmpty(keyword.DestinationUrl) && !SEMObjectValidationUtility.CheckUrlStringFormat(keyword.DestinationUrl))
+                    if (resultList.Count == 0 && !string.IsNullOrEmpty(keyword.DestinationUrl) && !SEMObjectExtensionUtils.CheckUrls(keyword.DestinationUrl))
                     {
                         // URL不正确,URL请用http://开头,支持大小写字母，数字，以及数字，字母和中日韩汉字组成的域名，推荐使用ICP备案过的域名
                         resultList.Add(SEMObjectValidationUtility.GenerateValidationError(keyword, propertyName, SEMObjectErrorType.ERR_VALIDATION_URL));

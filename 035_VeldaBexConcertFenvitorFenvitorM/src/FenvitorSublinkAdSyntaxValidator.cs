@@ -116,7 +116,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
                             propertyName,
                             SEMObjectErrorType.DestinationUrlContainsBadChar));
                     }
-                    if (errors.Count == 0 && !SEMObjectValidationUtility.CheckUrlStringFormat(tempValue))
+                    if (errors.Count == 0 && !SEMObjectExtensionUtils.CheckUrls(tempValue))
                     {
                         errors.Add(SEMObjectValidationUtility.GenerateValidationError(semObject,
                         propertyName,

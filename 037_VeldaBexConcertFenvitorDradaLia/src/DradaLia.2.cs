@@ -45,7 +45,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
             {
                 #region SEMObjectDetailType.Account
 
-                case SEMObjectDetailType.Account:
+                case SEMObjectDetailType.FenvitorAccount:
                     List<NativeAccount> nativeAccounts = new List<NativeAccount>(objectsToUpload.Count);
                     while (batchIndex < objectsToUpload.Count)
                     {
@@ -192,10 +192,10 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                         errorMessageBuilder.Remove(0, 2);
                         // The exception lists every object that had an error. Its message joins
                         // all collected texts, and updateException carries the per-object errors.
-                        throw new SEMObjectOnlineServiceException(origianlObjects: from obj in objectWithErrors
+                        throw new SEMObjectOnlineServiceException(failedObjects: from obj in objectWithErrors
                                                                                    select obj.Key,
                                                                   message: errorMessageBuilder.ToString(),
-                                                                  internalException: updateException);
+                                                                  inner: updateException);
                     }
                     // Reached only when no error text was collected.
                     break;
@@ -204,7 +204,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
 
                 #region SEMObjectDetailType.Campaign
 
-                case SEMObjectDetailType.Campaign:
+                case SEMObjectDetailType.FenvitorCampaign:
                     {
                         List<NativeCampaign> campaigns = new List<NativeCampaign>(objectsToUpload.Count);
 
@@ -232,7 +232,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                                 {
                                     // The comparison is order-sensitive, so a reordered region
                                     // list counts as a change.
-                                    if (originalCampaign.ID < 0 || !ObjectListUtility.CompareArrayWithOrder(originalCampaign.Regions.ToArray(), campaignToUpload.Regions.ToArray()))
+                                    if (originalCampaign.ID < 0 || !ObjectListUtility.CompareIntArrayWithOrder(originalCampaign.Regions.ToArray(), campaignToUpload.Regions.ToArray()))
                                     {
                                         campaign.Regions = campaignToUpload.Regions ?? null;
                                     }
@@ -357,10 +357,10 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                         if (errorMessageBuilder.Length > 0)
                         {
                             errorMessageBuilder.Remove(0, 2);
-                            throw new SEMObjectOnlineServiceException(origianlObjects: from obj in objectWithErrors
+                            throw new SEMObjectOnlineServiceException(failedObjects: from obj in objectWithErrors
                                                                                        select obj.Key,
                                                                       message: errorMessageBuilder.ToString(),
-                                                                      internalException: updateException);
+                                                                      inner: updateException);
                         }
                         // Reached only when no error text was collected.
                         break;
@@ -370,7 +370,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
 
                 #region SEMObjectDetailType.AdGroup
 
-                case SEMObjectDetailType.AdGroup:
+                case SEMObjectDetailType.FenvitorAdGroup:
                     {
                         List<NativeAdGroup> groups = new List<NativeAdGroup>(objectsToUpload.Count);
                         while (batchIndex < objectsToUpload.Count)
@@ -493,10 +493,10 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                         if (errorMessageBuilder.Length > 0)
                         {
                             errorMessageBuilder.Remove(0, 2);
-                            throw new SEMObjectOnlineServiceException(origianlObjects: from obj in objectWithErrors
+                            throw new SEMObjectOnlineServiceException(failedObjects: from obj in objectWithErrors
                                                                                        select obj.Key,
                                                                       message: errorMessageBuilder.ToString(),
-                                                                      internalException: updateException);
+                                                                      inner: updateException);
                         }
                         break;
                     }
@@ -504,7 +504,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
 
                 #region SEMObjectDetailType.Keyword
 
-                case SEMObjectDetailType.Keyword:
+                case SEMObjectDetailType.FenvitorKeyword:
                     {
                         List<NativeKeyword> keywords = new List<NativeKeyword>(objectsToUpload.Count);
                         while (batchIndex < objectsToUpload.Count)
@@ -619,7 +619,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                                     {
                                         Message = e.Message,
                                         ErrorCode = 447702
-                                    });
+                                    }, null);
                                 }
                             }
                             // count moves to the end of the batch just sent, ready to slice the
@@ -656,10 +656,10 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                         if (errorMessageBuilder.Length > 0)
                         {
                             errorMessageBuilder.Remove(0, 2);
-                            throw new SEMObjectOnlineServiceException(origianlObjects: from obj in objectWithErrors
+                            throw new SEMObjectOnlineServiceException(failedObjects: from obj in objectWithErrors
                                                                                        select obj.Key,
                                                                       message: errorMessageBuilder.ToString(),
-                                                                      internalException: updateException);
+                                                                      inner: updateException);
                         }
                         break;
                     }
@@ -668,7 +668,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
 
                 #region SEMObjectDetailType.Ad
 
-                case SEMObjectDetailType.Ad:
+                case SEMObjectDetailType.FenvitorAd:
                     {
                         List<NativeCreative> ads = new List<NativeCreative>(objectsToUpload.Count);
                         while (batchIndex < objectsToUpload.Count)
@@ -806,10 +806,10 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                         if (errorMessageBuilder.Length > 0)
                         {
                             errorMessageBuilder.Remove(0, 2);
-                            throw new SEMObjectOnlineServiceException(origianlObjects: from obj in objectWithErrors
+                            throw new SEMObjectOnlineServiceException(failedObjects: from obj in objectWithErrors
                                                                                        select obj.Key,
                                                                       message: errorMessageBuilder.ToString(),
-                                                                      internalException: updateException);
+                                                                      inner: updateException);
                         }
                         break;
                     }
@@ -817,7 +817,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
 
                 #region SEMObjectDetailType.SubLinkAd
 
-                case SEMObjectDetailType.SublinkAd:
+                case SEMObjectDetailType.FenvitorSublinkAd:
                     // ads1 carries content changes and pauseSublinkAds carries pause changes.
                     // subKws holds the objects for the ids the service returned.
                     List<NativeSublinkAd> ads1 = new List<NativeSublinkAd>(objectsToUpload.Count);
@@ -983,10 +983,10 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                         if (errorMessageBuilder.Length > 0)
                         {
                             errorMessageBuilder.Remove(0, 2);
-                            throw new SEMObjectOnlineServiceException(origianlObjects: from obj in objectWithErrors
+                            throw new SEMObjectOnlineServiceException(failedObjects: from obj in objectWithErrors
                                                                                        select obj.Key,
                                                                       message: errorMessageBuilder.ToString(),
-                                                                      internalException: updateException);
+                                                                      inner: updateException);
                         }
                         break;
                     #endregion

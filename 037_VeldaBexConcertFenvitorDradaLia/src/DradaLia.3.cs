@@ -218,7 +218,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                     }
                     break;
 
-                case SEMObjectDetailType.FenvitorCreative:
+                case SEMObjectDetailType.FenvitorAd:
                     if (ServiceFactory.CreativeService.Failures != null && ServiceFactory.CreativeService.Failures.Count > 0)
                     {
                         ServiceFactory.CreativeService.Failures.Clear();
@@ -398,7 +398,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
 
 
                     break;
-                case SEMObjectDetailType.FenvitorSublinkPaths:
+                case SEMObjectDetailType.FenvitorSublinkAd:
                     if (ServiceFactory.SublinkService.Failures != null && ServiceFactory.SublinkService.Failures.Count > 0)
                     {
                         ServiceFactory.SublinkService.Failures.Clear();

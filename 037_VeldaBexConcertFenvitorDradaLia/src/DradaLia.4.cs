@@ -59,7 +59,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                     }
 
                     return lstSEM.Cast<SEMObjectBase>();
-                case SEMObjectDetailType.FenvitorGroup:
+                case SEMObjectDetailType.FenvitorAdGroup:
                     var groupSEMs = DoFunctionCall(() => ServiceFactory.GroupService.GetInfoByIdList(idsList));
                     CheckResHeaderAndThrow(ServiceFactory.GroupService.Failures, failureString, queryEx);
                     lstSEM.AddRange(ConvertAdGroups(parent, groupSEMs).Cast<SEMObjectBase>().ToList());
@@ -81,7 +81,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                         throw new SEMObjectOnlineServiceDownloadException(lstSEM.Cast<SEMObjectBase>(), queryEx);
                     }
                     return lstSEM.Cast<SEMObjectBase>();
-                case SEMObjectDetailType.FenvitorCreative:
+                case SEMObjectDetailType.FenvitorAd:
                     var creativeSEMs = DoFunctionCall(() => ServiceFactory.CreativeService.GetInfoByIdList(idsList));
                     CheckResHeaderAndThrow(ServiceFactory.CreativeService.Failures, failureString, queryEx);
                     lstSEM.AddRange(ConvertAds(parent, creativeSEMs).Cast<SEMObjectBase>());
@@ -173,7 +173,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                         }
 
                     }
-                case SEMObjectDetailType.FenvitorGroup:
+                case SEMObjectDetailType.FenvitorAdGroup:
                     var allGroupIds = new List<long>();
                     // parentIds holds only parent.ID; the loop form keeps a single code path for
                     // one or many parents.
@@ -297,7 +297,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                             return new SEMObjectBase[] { };
                         }
                     }
-                case SEMObjectDetailType.FenvitorCreative:
+                case SEMObjectDetailType.FenvitorAd:
                     {
                         // Same change-list filtering as for keywords, using AdGroupAdIds. Unlike
                         // the keyword branch, a campaign with no change entry does not return

@@ -13,6 +13,7 @@ using ICSharpCode.SharpZipLib.GZip;
 using System.Collections;
 using VeldaBex.Concert.Fenvitor.EvriTo;
 using VeldaBex.Concert.Fenvitor.EvriTo.Entity;
+using ServiceProxy = VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy;
 
 namespace VeldaBex.Concert.Fenvitor.DradaLia
 {
@@ -59,11 +60,11 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                 var handle = semObj.ObjectDetailType;
                 switch (handle)
                 {
-                    case FenvitorObjectDetailType.Sublink:
+                    case SEMObjectDetailType.FenvitorSublink:
                         // Every Sublink entry reloads all sublinks under the account's parent, so
                         // several Sublink entries add duplicate results. Any other detail type
                         // throws.
-                        list.AddRange(GetChildObjects(account, account.Parent, FenvitorObjectDetailType.Sublink));
+                        list.AddRange(GetChildObjects(account, account.Parent, SEMObjectDetailType.FenvitorSublink));
                         break;
 
                     default:

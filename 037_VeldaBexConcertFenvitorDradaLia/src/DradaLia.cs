@@ -24,7 +24,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
     /// </summary>
     public sealed partial class DradaLia : ISEMOnlineService
     {
-        private static void CollectKeywordErrorMessage(
+        private void CollectKeywordErrorMessage(
             ICollection<Failure> failureCollection,
             Dictionary<SEMObjectBase, List<Failure>> failedObjects,
             SearchEngineException searchEngineException,
@@ -450,7 +450,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
 
             UpdateServiceFactoryAccessKey(account.ParentUser, false);
 
-            if (ReportType.KEYWORD == reportType)
+            if (ReportType.Keyword == reportType)
             {
                 DataTable dataTable = new DataTable();
                 DataColumn[] dataColumns = {
@@ -507,7 +507,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                 SaveToCsvFile(dataTable, csvFileName);
             }
 
-            if (ReportType.CREATIVE == reportType)
+            if (ReportType.Ad == reportType)
             {
                 DataTable dataTable = new DataTable();
                 DataColumn[] dataColumns = {

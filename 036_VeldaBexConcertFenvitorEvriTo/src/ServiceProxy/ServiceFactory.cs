@@ -98,6 +98,14 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
             var token = GetAccountToken(accountId);
             return new KeywordServiceProxy(token != null ? token.accessToken : AccessKey, latestApiUrl);
         }
+
+        /// <summary>
+        /// 获取实时排名服务（工具接口），使用当前AccessKey
+        /// </summary>
+        public static RankServiceProxy GetRankService()
+        {
+            return new RankServiceProxy(AccessKey, latestApiUrl);
+        }
         #endregion
         #region public properties
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using BidAnalyzer;
 using VeldaBex.Concert.AutoBidStrategyBase;
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.CrawlEngine.Service;

@@ -1,0 +1,121 @@
+using System;
+using System.IO;
+using System.Linq;
+using Stubs.Fenvitor;
+using VeldaBex.Concert.Fenvitor.DradaLia;
+using VeldaBex.Concert.Fenvitor.EvriTo;
+using VeldaBex.Concert.Fenvitor.EvriTo.Entity;
+using VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy;
+using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
+using VeldaBex.Concert.SEMObjects;
+using VeldaBex.Hosting.ErrorHandling;
+using Xunit;
+
+namespace VeldaBex.Tests.Fenvitor
+{
+    /// <summary>
+    /// The online service (037) against the Fenvitor stand-in: login, online edits, reports and
+    /// the error a refused token raises.
+    /// </summary>
+    [Collection("Fenvitor")]
+    public class DradaLiaTests
+    {
+        public DradaLiaTests(FenvitorServerFixture fixture)
+        {
+        }
+
+        private static FenvitorUser User(string name, string password)
+        {
+            return new FenvitorUser { UserName = name, Password = password };
+        }
+
+        /// <summary>The login the main window makes: the user's token becomes the access key and its account comes back.</summary>
+        [Fact]
+        public void LoginMakesTheUsersTokenTheAccessKey()
+        {
+            var user = User("demo_flowers", "flowers-123");
+
+            DradaLia.OnlineService.UpdateServiceFactoryAccessKey(user, true);
+            var account = DradaLia.OnlineService.GetAccounts(user).Cast<FenvitorAccount>().Single();
+
+            Assert.Equal(1001, account.ID);
+            Assert.Equal(ServiceFactory.GetAccountToken(1001).accessToken, ServiceFactory.AccessKey);
+            Assert.Equal("demo_flowers", account.Name);
+            Assert.Same(user, account.ParentUser);
+        }
+
+        [Fact]
+        public void WrongPasswordFailsTheLogin()
+        {
+            var user = User("demo_flowers", "wrong");
+
+            var ex = Assert.Throws<SEMObjectOnlineServiceException>(() => DradaLia.OnlineService.UpdateServiceFactoryAccessKey(user, true));
+            Assert.Contains(((SearchEngineException)ex.InnerException).Errors.Keys, e => e.ErrorCode == FenvitorStore.WrongLogin);
+        }
+
+        /// <summary>A token the platform no longer accepts (80102) surfaces as the login exception of the download.</summary>
+        [Fact]
+        public void RefusedTokenRaisesTheLoginException()
+        {
+            var user = User("demo_gifts", "gifts-456");
+            DradaLia.OnlineService.UpdateServiceFactoryAccessKey(user, true);
+            ServiceFactory.AddAccountToken(new NativeAccountToken { uid = 1002, accessToken = "revoked" });
+            try
+            {
+                var ex = Assert.Throws<SEMObjectOnlineServiceLoginException>(
+                    () => DradaLia.OnlineService.GetChildObjects(null, user, SEMObjectDetailType.FenvitorAccount));
+                Assert.Contains(((SearchEngineException)ex.InnerException).Errors.Keys, e => e.ErrorCode == FenvitorStore.BadToken);
+            }
+            finally
+            {
+                DradaLia.OnlineService.UpdateServiceFactoryAccessKey(user, true);
+            }
+        }
+
+        /// <summary>An edited keyword goes up with only its changed price; a deleted one leaves its group.</summary>
+        [Fact]
+        public void KeywordUpdateAndDeleteReachThePlatform()
+        {
+            var user = User("demo_flowers", "flowers-123");
+            DradaLia.OnlineService.UpdateServiceFactoryAccessKey(user, true);
+            var account = DradaLia.OnlineService.GetAccounts(user).Cast<FenvitorAccount>().Single();
+            var original = (FenvitorKeyword)DradaLia.OnlineService
+                .GetChildObjects(account, null, SEMObjectDetailType.FenvitorKeyword, new long[] { 4004 }).Single();
+            var edited = (FenvitorKeyword)original.CopyTo(new FenvitorKeyword(), true);
+            edited.Price = 4.2;
+
+            DradaLia.OnlineService.UpdateObjects(account, null, new SEMObjectBase[] { edited }, new SEMObjectBase[] { original });
+            double? priceOnline = ServiceFactory.KeywordService.GetInfoById(4004).price;
+            DradaLia.OnlineService.DeleteObjects(account, null, new SEMObjectBase[] { edited });
+            var left = ServiceFactory.KeywordService.GetIdListByGroupId(3003, null, null);
+
+            Assert.Equal(4.2, priceOnline);
+            Assert.DoesNotContain(4004L, left);
+        }
+
+        /// <summary>The keyword report of a day is written as CSV, one row per keyword of the account.</summary>
+        [Fact]
+        public void KeywordReportIsSavedAsCsv()
+        {
+            var user = User("demo_flowers", "flowers-123");
+            DradaLia.OnlineService.UpdateServiceFactoryAccessKey(user, true);
+            var account = DradaLia.OnlineService.GetAccounts(user).Cast<FenvitorAccount>().Single();
+            string csv = Path.Combine(Path.GetTempPath(), "fenvitor-report-" + Guid.NewGuid().ToString("N") + ".csv");
+            try
+            {
+                DradaLia.OnlineService.DownloadPerformance(csv, ReportType.Keyword, account, DateTime.Today.AddDays(-1),
+                    FenvitorReportLevel.account, null);
+                var lines = File.ReadAllLines(csv);
+
+                Assert.StartsWith(ExportObjectColumns.Date + "," + ExportObjectColumns.Id, lines[0]);
+                var ids = lines.Skip(1).Select(l => long.Parse(l.Split(',')[1])).ToList();
+                Assert.NotEmpty(ids);
+                Assert.All(ids, id => Assert.InRange(id, 4001, 4004));
+            }
+            finally
+            {
+                File.Delete(csv);
+            }
+        }
+    }
+}
