@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using VeldaBex.Concert.Common.UI;
 using VeldaBex.Concert.StringManagement.Crossover;
 using VeldaBex.Hosting.MembershipModel;
+using VeldaBex.Concert.PermissionManagement;
 
 namespace VeldaBex.Concert.Common
 {

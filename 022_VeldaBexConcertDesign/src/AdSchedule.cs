@@ -13,7 +13,11 @@ namespace VeldaBex.Concert.Design {
 		/// <summary>
 		/// Set when the schedule is neither wholly enabled nor wholly disabled.
 		/// </summary>
-		Customed
+		Customed,
+		/// <summary>
+		/// No schedule stored: the same as Enabled (runs all day).
+		/// </summary>
+		NotSet = Enabled
 	}
 
 	public delegate void CustomDateRangeEventHandler(object sender, CustomDateRangeEventArgs e);

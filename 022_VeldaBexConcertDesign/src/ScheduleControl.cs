@@ -8,7 +8,6 @@ namespace VeldaBex.Concert.Design
     using VeldaBex.Search.Presentation.Controls;
     using VeldaBex.Concert.StringManagement.Common;
     using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-    using DevExpress.Data.Mask;
 
     public partial class ScheduleControl : UserControl
     {

@@ -3,7 +3,6 @@ using System.Linq;
 using System.ComponentModel;
 
 using VeldaBex.Hosting.MembershipModel;
-using VeldaBex.Concert.Configuration.ApplicationMenuItemStates;
 
 namespace VeldaBex.Concert.Security
 {

@@ -15,6 +15,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 using VeldaBex.Concert.Common.UI;
+using SimpleButton = DevExpress.XtraEditors.SimpleButton;
 
 namespace VeldaBex.Concert.Security
 {

@@ -3,21 +3,14 @@ using System.Collections.Generic;
 using System.ServiceModel;
 
 using VeldaBex.ApplicationServices;
-using VeldaBex.Concert.Common.Services;
-using VeldaBex.Concert.Configuration;
-using VeldaBex.Concert.Configuration.ApplicationMenuItemStates;
-using VeldaBex.Concert.Configuration.OptionItems;
-using VeldaBex.Concert.Configuration.StartupArguments;
-using VeldaBex.Concert.Configuration.UserMenuMappings;
 using VeldaBex.Concert.Security;
 using VeldaBex.Hosting;
-using VeldaBex.Hosting.Application;
 using VeldaBex.Hosting.Configuration;
 using VeldaBex.Hosting.ErrorHandling;
 using VeldaBex.Hosting.MembershipModel;
 using VeldaBex.Hosting.Privilege;
 using VeldaBex.Hosting.Services;
-using VeldaBex.Hosting.UsageTracking;
+using VeldaBex.Utils;
 using System.Management;
 using VeldaBex.Concert.Static;
 

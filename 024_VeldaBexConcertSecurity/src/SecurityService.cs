@@ -86,8 +86,8 @@ namespace VeldaBex.Concert.Security
         }
         /// <summary>
         /// Works out the keyword limit in order: the application setting, then the licence file,
-        /// which overrides it when present and matching. A missing or non-numeric setting gives
-        /// 20000.
+        /// which overrides it when present and matching. A non-numeric setting gives 20000; a
+        /// missing one converts to 0.
         /// </summary>
         private static void VersionKeywordCount()
         {

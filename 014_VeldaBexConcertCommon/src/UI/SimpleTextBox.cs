@@ -580,6 +580,10 @@ namespace VeldaBex.Concert.Common.UI
         /// </summary>
         private void DisableCloseButton()
         {
+            // The system menu is user32's; elsewhere (Mono on Linux) the close box stays enabled.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
+
             // bRevert 0 returns the window's own system menu rather than resetting it.
             IntPtr hMenu = GetSystemMenu(Handle, 0);
 

@@ -9,6 +9,8 @@ using VeldaBex.Concert.StringManagement.Framework;
 
 namespace VeldaBex.Concert.Shell
     {
+    using Utils = VeldaBex.Concert.Core.Services.Utils;
+
     public partial class InfoControl : UserControl
     {
         public delegate void CancelClickedEventHandler(object serder, EventArgs e);

@@ -10,6 +10,11 @@ namespace VeldaBex.Hosting.ACIModel
     [DataContract(Namespace = "http://VeldaBex.Hosting.Services/ACIModel")]
     public class Competitor
     {
+        [DataMember]
+        public string Name { get; set; }
+
+        [DataMember]
+        public string Domain { get; set; }
     }
 
     [DataContract(Namespace = "http://VeldaBex.Hosting.Services/ACIModel")]

@@ -21,6 +21,14 @@ namespace VeldaBex.Hosting.DateRange
         THIS_YEAR,
         LAST_YEAR,
         ALL_TIME,
-        CUSTOM_DATE
+        CUSTOM_DATE,
+        // The report columns asked of the report providers; they combine as flags.
+        Impression = 0x100,
+        Click = 0x200,
+        Cost = 0x400,
+        Conversion = 0x800,
+        Revenue = 0x1000,
+        Performance = Impression | Click | Cost | Conversion | Revenue,
+        Disaggregated = 0x2000
     }
 }

@@ -11,6 +11,9 @@ namespace VeldaBex.Hosting.DateRange
         Monthly = 3,
         Quarterly=4,
         Yearly = 5,
-        Summary = 6    
+        Summary = 6,
+        Total = Summary,
+        Day = Daily,
+        DateTime = 7
     }
 }

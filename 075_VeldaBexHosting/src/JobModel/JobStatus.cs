@@ -11,6 +11,10 @@ namespace VeldaBex.Hosting.JobModel
         Cancelled = 3,
         Success = 4,
         Failed = 5,
-        Waiting=6
+        Waiting=6,
+        Unknown = 7,
+        NotExist = 8,
+        Succeeded = Success,
+        Canceled = Cancelled
     }
 }

@@ -51,6 +51,16 @@ namespace VeldaBex.Hosting.MembershipModel
         /// <summary>
         /// 查询搜索词权限
         /// </summary>
-        SearchWord = 128
+        SearchWord = 128,
+
+        /// <summary>
+        /// Names the security and account-management code uses for the same bits.
+        /// </summary>
+        ArtProduce = AddAccount,
+        AddAllSEMAccount = AddAccount,
+        RecordPriceUpAndDown = AddConversion,
+        Reverse = AutoPosition,
+        PopshowVisible = EditSEMObject,
+        UpdateAllAdvertiser = UpdateAccount
     }
 }

@@ -25,5 +25,9 @@ namespace VeldaBex.Hosting.MembershipModel
         /// 查询搜索词权限
         /// </summary>
         SearchWord = 4,
+        /// <summary>
+        /// The name the security code uses for AddCampaign.
+        /// </summary>
+        Create = AddCampaign,
     }
 }

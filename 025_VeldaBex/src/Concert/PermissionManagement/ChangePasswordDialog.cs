@@ -11,6 +11,7 @@ namespace VeldaBex.Concert.PermissionManagement
     using VeldaBex.Search.Presentation.Controls;
     using VeldaBex.Threading;
     using DevExpress.XtraEditors;
+    using SimpleButton = DevExpress.XtraEditors.SimpleButton;
 
     public class ChangePasswordDialog : SageForm
     {

@@ -13,6 +13,7 @@ namespace VeldaBex.Concert.PermissionManagement
     using System.Net;
     using System.Threading;
     using VeldaBex.Hosting.ErrorHandling;
+    using VeldaBex.Concert.Common;
     using VeldaBex.Concert.Common.UI;
     using VeldaBex.Concert.SEMObjects;
     using VeldaBex.Hosting.MembershipModel;

@@ -7,11 +7,11 @@ using System.Linq;
 
 using VeldaBex.Concert.Core;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.Container;
 using VeldaBex.Concert.Security;
 using VeldaBex.Search.Presentation;
 using VeldaBex.Search.Presentation.Controls;
 using DevExpress.XtraGrid.Columns;
+using VeldaBex.Concert.Common;
 using VeldaBex.Concert.Common.UI;
 using VeldaBex.Concert.Crossover.Connector.LocalProvider;
 using VeldaBex.Concert.Configuration;
