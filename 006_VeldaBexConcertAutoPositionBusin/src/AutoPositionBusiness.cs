@@ -21,7 +21,7 @@ using com.phoenix.vLatest;
 
 namespace VeldaBex.Concert.AutoPosition.Business
 {
-    public sealed class AutoPositionBusiness
+    public sealed partial class AutoPositionBusiness
     {
         private static PhoenixOnlineService _onlineService;
 
@@ -75,7 +75,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
                 throw new ArgumentNullException("entity.BaseEntity");
             }
 
-            var dal = new AutoPositionDal();
+            var dal = new FenvitorAutoPositionDal();
             // The task row is written before its keywords. If the keyword lookup or insert fails,
             // the task remains with no keywords.
             int taskId = dal.CreateTask(entity);
@@ -176,7 +176,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <param name="taskId"></param>
         public void DeleteTask(int taskId)
         {
-            var dal = new AutoPositionDal();
+            var dal = new FenvitorAutoPositionDal();
             dal.DeleteTask(taskId);
         }
 
@@ -187,7 +187,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <param name="status">状态</param>
         public void UpdateTaskStatus(int taskId, Model.TaskStatus status)
         {
-            var dal = new AutoPositionDal();
+            var dal = new FenvitorAutoPositionDal();
             dal.UpdateTaskSingleProperty(taskId, "TaskStatus", (int)status);
         }
         /// <summary>
@@ -197,7 +197,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <returns>任务 <see cref="AutoPositionTask"/></returns>
         public AutoPositionTask GetTaskById(int taskId)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             return dal.GetTaskById(taskId);
         }
         /// <summary>
@@ -207,7 +207,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <param name="status">运行状态</param>
         public void UpdateTaskRunStatus(int taskId, TaskRunStatus status)
         {
-            var dal = new AutoPositionDal();
+            var dal = new FenvitorAutoPositionDal();
             dal.UpdateTaskSingleProperty(taskId, "RunStatus", (int)status);
         }
         /// <summary>
@@ -228,7 +228,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <param name="propertyValue"></param>
         public void UpdateTaskSingleProperty(long taskId, string propertyName, object propertyValue)
         {
-            var dal = new AutoPositionDal();
+            var dal = new FenvitorAutoPositionDal();
             dal.UpdateTaskSingleProperty(taskId, propertyName, propertyValue);
         }
         /// <summary>
@@ -239,7 +239,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <param name="propertyValue"></param>
         public void UpdateTaskComplexProperty(long taskId, string propertyName, object propertyValue)
         {
-            var dal = new AutoPositionDal();
+            var dal = new FenvitorAutoPositionDal();
             // Complex values are serialized and stored in the same single-property column path.
             dal.UpdateTaskSingleProperty(taskId, propertyName, SerializerHelper.Serialize(propertyValue));
         }
@@ -257,12 +257,12 @@ namespace VeldaBex.Concert.AutoPosition.Business
         #region Keyword
         public void AddKeywords(AutoPositionTask task, IEnumerable<AutoPositionKeyword> keywords)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             dal.CreateKeywords(task, keywords);
         }
         public void DeleteKeywords(int taskId, IEnumerable<long> keywordIds)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             dal.DeleteKeywords(taskId, keywordIds);
         }
 
@@ -291,7 +291,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <returns></returns>
         public IEnumerable<AutoPositionTask> GetAllTasks(long accountId)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             var tasks = dal.GetAllTasks(accountId);
             // Mobile tasks have no promotion slot, so the promotion settings are forced to zero
             // both in the returned objects and in storage on every read.
@@ -350,7 +350,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <param name="keywords">更新价格</param>
         public void UpdateKeywordPrice(IEnumerable<AutoPositionKeyword> keywords)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             dal.UpdateKeywordPrice(keywords);
         }
 
@@ -362,7 +362,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <returns></returns>
         public IEnumerable<AutoPositionKeyword> GetKeywordsByTaskId(long accountId, int taskId)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             return dal.GetKeywords(accountId, taskId, null);
         }
         /// <summary>
@@ -374,7 +374,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         public IEnumerable<AutoPositionKeyword> CheckImportedKeywords(long accountId,
             IDictionary<string, IDictionary<string, IList<string>>> keywords)
         {
-            AutoPositionDal dao = new AutoPositionDal();
+            FenvitorAutoPositionDal dao = new FenvitorAutoPositionDal();
             return dao.CheckImportedKeywords(accountId, keywords);
         }
 
@@ -386,7 +386,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <returns></returns>
         public IEnumerable<AutoPositionKeyword> GetAfsKeywords(long accountId, IEnumerable<string> keywordTexts, bool optimalQualityFirst, bool optimalExactFirst)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             return dal.GetAfsKeywords(accountId, keywordTexts, optimalQualityFirst, optimalExactFirst);
         }
         /// <summary>
@@ -398,19 +398,19 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <returns></returns>
         public IEnumerable<AutoPositionKeyword> GetAfsKeywords(long accountId, IEnumerable<long> campaignIds, IEnumerable<string> keywordTexts, bool optimalQualityFirst, bool optimalExactFirst)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             return dal.GetAfsKeywords(accountId, campaignIds, keywordTexts, optimalQualityFirst, optimalExactFirst);
         }
 
         public IEnumerable<AutoPositionKeyword> GetAfsKeywords(IDictionary<long, IList<long>> keywordIdsMapping)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             return dal.GetAfsKeywords(keywordIdsMapping, false);
         }
 
         public IEnumerable<AutoPositionKeyword> GetAfsKeywords(long accountId, IEnumerable<long> parentIds, SEMObjectDetailType parentDetailType)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             return dal.GetAfsKeywords(accountId, parentIds, parentDetailType, null);
         }
         /// <summary>
@@ -420,7 +420,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <param name="positionKeywords"></param>
         public void UpdateKeywordsAutoBidSetting(int taskId, IEnumerable<AutoPositionKeyword> positionKeywords)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             dal.UpdateKeywordsDesiredPosition(taskId, positionKeywords);
         }
         /// <summary>
@@ -431,7 +431,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <param name="currentPosition"></param>
         public void UpdateKeywordsCurrentPosition(int taskId, IEnumerable<long> keywordIds, int currentPosition, int positionType, BidDevice deviceType)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             dal.UpdateKeywordsCurrentPosition(taskId, keywordIds, currentPosition, positionType, deviceType);
         }
 
@@ -493,7 +493,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <param name="keywords"></param>
         public void UpdateKeywords(int taskId, IEnumerable<AutoPositionKeyword> keywords)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             dal.UpdateKeywords(taskId, keywords);
         }
 
@@ -504,44 +504,44 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <param name="keywordsMapping"></param>
         public void UpdeReplaceKeywords(int taskId, IDictionary<long, string> keywordsMapping)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             dal.UpdeReplaceKeywords(taskId, keywordsMapping);
         }
 
         public IEnumerable<AutoPositionTask> SupplyTasks(IEnumerable<long> accountIds)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             var tasks = dal.SupplyTasks(accountIds);
             return tasks;
         }
 
         public void UpdateLastRunStart(IEnumerable<int> keywordIds)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             dal.UpdateLastRunStart(keywordIds);
         }
 
         public void UpdateNextRunTime(int taskId, DateTime nextRunAt)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             dal.UpdateNextRunTime(taskId, nextRunAt);
         }
 
         public void UpdateRunTimes(int taskId)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             dal.UpdateRunTimes(taskId);
         }
 
         public int GetRunTimeStatus(int taskId)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             return dal.GetRunTimeStatus(taskId);
         }
 
         public void UpdateLastRunEnd(int taskId, DateTime? nextRunAt)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             dal.UpdateLastRunEnd(taskId, nextRunAt);
         }
         /// <summary>
@@ -646,7 +646,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
                 var syncKeyWord = keywords.Find(p => p.KeywordId == item.KeywordId);
                 if(syncKeyWord != null)
                 {
-                    item.UploadBid = Convert.ToSingle(syncKeyWord.Bid);
+                    item.UploadBid = Convert.ToDecimal(syncKeyWord.Bid);
                     item.KeywordStatus = syncKeyWord.Status;
                     item.Pause = Convert.ToBoolean(syncKeyWord.PauseStatus);
                     item.QualityScore = syncKeyWord.PCQualityScore;
@@ -818,13 +818,13 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// </summary>
         public void WriteLog(IEnumerable<AutoPositionLog> logs)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             dal.WriteLog(logs);
         }
 
         public void CleanTaskLog(int saveDays)
         {
-            AutoPositionDal dal = new AutoPositionDal();
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
             dal.CleanTaskLog(saveDays);
         }
 
@@ -863,7 +863,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
                {
                    ID = apk.KeywordId,
                    AdGroupId = apk.AdGroupId,
-                   Price = apk.UploadBid
+                   Price = (float)apk.UploadBid
                };
                 objects.Add(item);
             }
@@ -914,7 +914,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
                                     {
                                         var searchEngine = SEMObjectUtils.GetSearchEngine(SEMObjectDetailType.P_SEMACCOUNT);
                                         int baiduError = SEMObjectUtils.GenerateErrorCode(searchEngine, item.Key.ErrorCode);
-                                        HandleMessage.Add(matchedKeyword.TaskId, string.Format(messageFormat, matchedKeyword.KeywordName, AFSMessageTranslator.TranslateMessage(baiduError)), false);
+                                        HandleMessage.Add(matchedKeyword.TaskId, string.Format(messageFormat, matchedKeyword.KeywordName, MessageTranslator.TranslateMessage(baiduError)), false);
                                         HandleUploadFailure(matchedKeyword, 4, exp.Message);
                                         taskIdList.Add(matchedKeyword);
                                     }
@@ -1026,7 +1026,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
                     AdGroupId = item.AdGroupId,
                     MatchType = item.MatchType,
                     Pause = item.Pause,
-                    Price = item.UploadBid,
+                    Price = (float)item.UploadBid,
                     Name = item.KeywordName
                 };
                 keywords.Add(keyword);
@@ -1049,7 +1049,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
                         int error = SEMObjectUtils.GenerateErrorCode(searchEngine, item.Key.ErrorCode);
                         // Dictionary.Add throws if the engine reports the same keyword id under
                         // two error codes.
-                        item.Value.ForEach(obj => errorList.Add(obj.Id, string.Format(messageFormat, obj.Name, AFSMessageTranslator.TranslateMessage(error))));
+                        item.Value.ForEach(obj => errorList.Add(obj.Id, string.Format(messageFormat, obj.Name, MessageTranslator.TranslateMessage(error))));
                     }
                 }
                 return errorList;
@@ -1075,7 +1075,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
                 var api = new OnlineKeywordProvider(cookies);
                 // ToDictionary throws on a duplicate KeywordId. That is caught below and returned
                 // as Failed.
-                var suggestBids = keywords.ToDictionary(p => p.KeywordId, p => p.UploadBid);
+                var suggestBids = keywords.ToDictionary(p => p.KeywordId, p => (float)p.UploadBid);
                 IDictionary<long, string> error = null;
                 var diagsList = api.BulkUploadKeywordBid(suggestBids, out error);
                 // Assumes the provider always sets error to a non-null value. If it is null, this
@@ -1136,7 +1136,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
             try
             {
                 var api = new OnlineKeywordProvider(cookies);
-                var diag = api.UploadKeywordBid(keyword.KeywordId, keyword.UploadBid);
+                var diag = api.UploadKeywordBid(keyword.KeywordId, (float)keyword.UploadBid);
                 if(diag == 44 ||
                     (diag == 50 && task.BidDevice == BidDevice.Mobile) ||
                     (diag == 49 && task.BidDevice == BidDevice.PC)
@@ -1190,7 +1190,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
                 // MPriceFactor must have a value here, or .Value throws.
                 keyword.UploadBid = task.BidDevice == BidDevice.Mobile ? AutoPositionCommon.MyDivided(keyword.NewBid, keyword.MPriceFactor.Value) : keyword.NewBid;
                 // This second upload sends the corrected bid. Its own result is ignored.
-                provider.UploadKeywordBid(keyword.KeywordId, keyword.UploadBid);
+                provider.UploadKeywordBid(keyword.KeywordId, (float)keyword.UploadBid);
             }
             keyword.IsSearchInvalid = true;
         }
@@ -1523,7 +1523,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
                                     // is saved, so a failure after this line leaves the campaign
                                     // missing until the next download, and CampaignFail is
                                     // reported for it.
-                                    dal.DelCampaign(accountId, campaignId);
+                                    new FenvitorAutoPositionDal().DelMaterialCampaign(accountId, campaignId);
                                     dal.SaveCampaign(accountId, campaignsperf);
                                     dal.SaveAdGroup(accountId, campaignId, adgroups);
                                     dal.SaveKeywords(accountId, keywords);
@@ -1567,7 +1567,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
                 {
                     foreach(var item in needToDeleteIds)
                     {
-                        dal.DelCampaign(accountId, item);
+                        new FenvitorAutoPositionDal().DelMaterialCampaign(accountId, item);
                     }
                 }
             }

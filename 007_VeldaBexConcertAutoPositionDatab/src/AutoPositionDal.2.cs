@@ -1,7 +1,6 @@
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.Data;
 using VeldaBex.Concert.DbUpgradeManager;
-using VeldaBex.Concert.Phoenix.OnlineProvider.Managers;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.SQLiteManager;
 using VeldaBex.Concert.Static;
@@ -256,7 +255,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
                                     errorCodeParm.Value = ErrorDetailInfo.InvalidDeviceType;
                                     messageParm.Value = "Invalid Device Type";
                                 }
-                                else if (item.AdgroupStatus == 32)
+                                else if (item.AdgroupStatus == "32")
                                 {
                                     statusParm.Value = AutoPositionStatus.Failed;
                                     errorCodeParm.Value = ErrorDetailInfo.AdgroupPaused;
@@ -525,14 +524,14 @@ namespace VeldaBex.Concert.AutoPosition.Database
                     // the empty result is returned.
                     if (result != null && result.Any())
                     {
-                        result = this.GetKeywordsWithExactMatchType(result);
+                        result = GetKeywordsWithExactMatchType(result);
                     }
                 }
                 else
                 {
                     // Without the quality filter, the exact-match filter works on the full keyword
                     // list.
-                    result = this.GetKeywordsWithExactMatchType(keywords);
+                    result = GetKeywordsWithExactMatchType(keywords);
                 }
             }
             return result;

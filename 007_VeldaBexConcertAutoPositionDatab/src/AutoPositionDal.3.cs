@@ -5,7 +5,6 @@ using VeldaBex.Concert.Phoenix.OnlineProvider;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.SQLiteManager;
 using VeldaBex.Concert.Static;
-using VeldaBex.Hosting.Utilities;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -75,8 +74,8 @@ namespace VeldaBex.Concert.AutoPosition.Database
             // Account ids 0 and -1 are treated as "no account" and yield an empty list.
             if (accountId == -1 || accountId == 0) return new List<AutoPositionKeyword>();
 
-            IEnumerable<long> campaigns = VeldaBex.Concert.Security.SecurityService.Default.GetAccountCampaignIds(SearchEngineType.Phoenix, accountId);
-            bool fullControl = VeldaBex.Concert.Security.SecurityService.Default.IsFullControl(SearchEngineType.Phoenix, accountId);
+            IEnumerable<long> campaigns = VeldaBex.Concert.Security.SecurityService.Default.GetAccountCampaignIds((int)SearchEngineType.Phoenix, accountId);
+            bool fullControl = VeldaBex.Concert.Security.SecurityService.Default.IsFullControl((int)SearchEngineType.Phoenix, accountId);
             // A user without full control who is allowed no campaigns sees nothing, so skip the
             // query.
             if (!fullControl && campaigns.Count() <= 0) return new List<AutoPositionKeyword>();
@@ -176,8 +175,8 @@ namespace VeldaBex.Concert.AutoPosition.Database
         {
             if (keywords == null || !keywords.Any()) return new AutoPositionKeyword[0];
 
-            var campaigns = VeldaBex.Concert.Security.SecurityService.Default.GetAccountCampaignIds(SearchEngineType.Phoenix, accountId);
-            var fullControl = VeldaBex.Concert.Security.SecurityService.Default.IsFullControl(SearchEngineType.Phoenix, accountId);
+            var campaigns = VeldaBex.Concert.Security.SecurityService.Default.GetAccountCampaignIds((int)SearchEngineType.Phoenix, accountId);
+            var fullControl = VeldaBex.Concert.Security.SecurityService.Default.IsFullControl((int)SearchEngineType.Phoenix, accountId);
 
             string connectionString = ConnectionStringsCache.Get_Phoenix(accountId);
 

@@ -14,6 +14,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
     using VeldaBex.Concert.Data;
     using VeldaBex.Concert.Security;
     using VeldaBex.Concert.Static;
+    using veldaBex.Search.RankHelper.Data;
 
     public sealed partial class AutoPositionDal
     {
@@ -156,11 +157,11 @@ namespace VeldaBex.Concert.AutoPosition.Database
                     MainAccount =
                         string.IsNullOrEmpty(mainAccount)
                             ? null
-                            : SerializerHelper.DeSerialize<MainAccountStrategy>(mainAccount),
+                            : SerializerHelper.DeSerialize<string>(mainAccount),
                     ChildAccount =
                         string.IsNullOrEmpty(childAccount)
                             ? null
-                            : SerializerHelper.DeSerialize<ChildAccountStrategy>(childAccount),
+                            : SerializerHelper.DeSerialize<string>(childAccount),
                     IsEnable = isEnable
                 };
             };
@@ -267,7 +268,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
 
         public string GetMainDomains(long accountId)
         {
-            var connStr = VeldaBex.Concert.Static.ConnectionStringsCache.Get_Phoenix(accountId);
+            var connStr = ConnectionStringsCache.Get_Phoenix(accountId);
             // A null openDomains becomes an empty string, so a null result means no account row,
             // and an empty one means no domains.
             var accounts = SQLiteHelper.ReadValues(connStr, "select openDomains from tblPhoenixAccount", p => p[0] != DBNull.Value ? p.GetString(0) : string.Empty);

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data;
 using VeldaBex.Concert.Data;
 using VeldaBex.Concert.SQLiteManager;
-using VeldaBex.Concert.SEMObjects.SEMObject;
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.Static;
 using VeldaBex.Concert.DbUpgradeManager;
@@ -173,7 +172,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
                                         {
                                             KeywordId = reader.GetInt64(0),
                                             Status = reader.GetInt32(1),
-                                            OriginalBid = tmpOriginalBid,
+                                            OriginalBid = (decimal)tmpOriginalBid,
                                             PositionType = reader.GetInt32(3),
                                             CurrentPosition = reader.IsDBNull(4) ? (int?)null : reader.GetInt32(4),
                                             OriginalPosition = reader.IsDBNull(5) ? (int?)null : reader.GetInt32(5)
@@ -209,7 +208,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
                                         {
                                             KeywordId = reader.GetInt64(0),
                                             Status = reader.GetInt32(1),
-                                            OriginalBid = tmpOriginalBid,
+                                            OriginalBid = (decimal)tmpOriginalBid,
                                             PositionType = reader.GetInt32(6),
                                             CurrentPosition = reader.IsDBNull(7) ? (int?)null : reader.GetInt32(7),
                                             OriginalPosition = reader.IsDBNull(8) ? (int?)null : reader.GetInt32(8)
@@ -252,7 +251,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
                 // 总价格
                 backEndTotalPrice = dictKeywordBidsOfTask.Sum(p => p.Value);
                 // 总价格
-                originalTotalPrice = unpausedUnpausedKeywordList.Distinct().Sum(p => p.OriginalBid);
+                originalTotalPrice = unpausedUnpausedKeywordList.Distinct().Sum(p => (float)p.OriginalBid);
 
 
                 #region 统计涨降变化信息
@@ -381,12 +380,12 @@ namespace VeldaBex.Concert.AutoPosition.Database
                         {
                             // Float comparison is exact, so a bid that differs only by rounding
                             // counts as changed.
-                            if (subitem.Value > item.OriginalBid)
+                            if ((decimal)subitem.Value > item.OriginalBid)
                             {
                                 // 出价增加+1
                                 totalIncreasedBidCount++;
                             }
-                            else if (subitem.Value < item.OriginalBid)
+                            else if ((decimal)subitem.Value < item.OriginalBid)
                             {
                                 // 出价下跌+1
                                 totalDecreasedBidCount++;
@@ -571,7 +570,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
                                         {
                                             KeywordId = reader.GetInt64(0),
                                             Status = reader.GetInt32(1),
-                                            OriginalBid = tmpOriginalBid,
+                                            OriginalBid = (decimal)tmpOriginalBid,
                                             PositionType = reader.GetInt32(3),
                                             CurrentPosition = reader.IsDBNull(4) ? (int?)null : reader.GetInt32(4),
                                             OriginalPosition = reader.IsDBNull(5) ? (int?)null : reader.GetInt32(5)
@@ -601,7 +600,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
                                         {
                                             KeywordId = reader.GetInt64(0),
                                             Status = reader.GetInt32(1),
-                                            OriginalBid = tmpOriginalBid,
+                                            OriginalBid = (decimal)tmpOriginalBid,
                                             PositionType = reader.GetInt32(6),
                                             CurrentPosition = reader.IsDBNull(7) ? (int?)null : reader.GetInt32(7),
                                             OriginalPosition = reader.IsDBNull(8) ? (int?)null : reader.GetInt32(8)
@@ -628,7 +627,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
                 // 总价格
                 backEndTotalPrice = dictKeywordBidsOfTask.Sum(p => p.Value);
                 // 总价格
-                originalTotalPrice = unpausedUnpausedKeywordList.Distinct().Sum(p => p.OriginalBid);
+                originalTotalPrice = unpausedUnpausedKeywordList.Distinct().Sum(p => (float)p.OriginalBid);
 
                 #region 统计涨降变化信息
                 foreach (var keyword in unpausedUnpausedKeywordList)
@@ -735,12 +734,12 @@ namespace VeldaBex.Concert.AutoPosition.Database
                     {
                         if (item.KeywordId == subitem.Key)
                         {
-                            if (subitem.Value > item.OriginalBid)
+                            if ((decimal)subitem.Value > item.OriginalBid)
                             {
                                 // 出价增加+1
                                 totalIncreasedBidCount++;
                             }
-                            else if (subitem.Value < item.OriginalBid)
+                            else if ((decimal)subitem.Value < item.OriginalBid)
                             {
                                 // 出价下跌+1
                                 totalDecreasedBidCount++;

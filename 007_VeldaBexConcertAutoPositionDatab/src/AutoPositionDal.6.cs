@@ -10,6 +10,7 @@ using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.SQLiteManager;
 using VeldaBex.Concert.Static;
+using veldaBex.Search.RankHelper.Data;
 using VeldaBex.Hosting;
 
 namespace VeldaBex.Concert.AutoPosition.Database

@@ -344,7 +344,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
                             autoPositionKeywords.Single(k => k.KeywordId == keywordPair.Key);
                         autoPositionKeyword.Pause = Convert.ToBoolean(keywordPair.Value[2]);
                         autoPositionKeyword.CurrentBid =
-                            autoPositionKeyword.OriginalBid = kValue.HasValue ? kValue.Value : 0;
+                            autoPositionKeyword.OriginalBid = kValue.HasValue ? (decimal)kValue.Value : 0;
                     }
                     catch
                     {

@@ -5,8 +5,6 @@ namespace VeldaBex.Concert.AutoPosition.Database
     using VeldaBex.Concert.DbUpgradeManager;
     using VeldaBex.Concert.SQLiteManager;
     using VeldaBex.Concert.Static;
-    using com.dh.common;
-    using com.dh.model;
     using System;
     using System.Collections.Generic;
     using System.Data;
@@ -185,12 +183,12 @@ namespace VeldaBex.Concert.AutoPosition.Database
                         case "areaid": task.BaseEntity.AreaId = reader.GetInt32(i); break;
                         case "searchengineid": task.BaseEntity.SearchEngineId = reader.GetInt32(i); break;
                         case "promotiondesiredposition": task.BaseEntity.PromotionDesiredPosition = reader.GetInt32(i); break;
-                        case "promotionmaxbid": task.BaseEntity.PromotionMaxBid = reader.GetFloat(i); break;
+                        case "promotionmaxbid": task.BaseEntity.PromotionMaxBid = (decimal)reader.GetFloat(i); break;
                         case "topdesiredposition": task.BaseEntity.TopDesiredPosition = reader.GetInt32(i); break;
-                        case "topmaxbid": task.BaseEntity.TopMaxBid = reader.GetFloat(i); break;
+                        case "topmaxbid": task.BaseEntity.TopMaxBid = (decimal)reader.GetFloat(i); break;
                         case "rightdesiredposition": task.BaseEntity.RightDesiredPosition = reader.GetInt32(i); break;
-                        case "rightmaxbid": task.BaseEntity.RightMaxBid = reader.GetFloat(i); break;
-                        case "minbid": task.BaseEntity.MinBid = reader.GetFloat(i); break;
+                        case "rightmaxbid": task.BaseEntity.RightMaxBid = (decimal)reader.GetFloat(i); break;
+                        case "minbid": task.BaseEntity.MinBid = (decimal)reader.GetFloat(i); break;
                         // Any stored device value other than Both is read as PC.
                         case "devicetype": task.BidDevice = (BidDevice)reader.GetInt32(i) == BidDevice.Both ? BidDevice.Both : BidDevice.PC; break;
                         case "reviewinterval": task.ReviewInterval = reader.GetInt32(i); break;
@@ -263,7 +261,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
                         case "campaignstatus": keyword.CampaignStatus = reader.GetInt32(i); break;
                         case "adgroupid": keyword.AdGroupId = reader.GetInt64(i); break;
                         case "adgroupname": keyword.AdGroupName = reader.GetString(i); break;
-                        case "adgroupstatus": keyword.AdgroupStatus = reader.GetInt32(i); break;
+                        case "adgroupstatus": keyword.AdgroupStatus = reader.GetString(i); break;
                         case "keywordid": keyword.KeywordId = reader.GetInt64(i); break;
                         case "keywordname":
                             keyword.KeywordName = reader.GetString(i);
@@ -274,10 +272,10 @@ namespace VeldaBex.Concert.AutoPosition.Database
                         case "keywordstatus": keyword.KeywordStatus = reader.GetInt32(i); break;
                         case "pause": keyword.Pause = reader.GetBoolean(i); break;
                         // The display copy of the original bid starts equal to the stored value.
-                        case "originalbid": keyword.OriginalBid = keyword.DisplayOriginalBid = reader.GetFloat(i); break;
+                        case "originalbid": keyword.OriginalBid = keyword.DisplayOriginalBid = (decimal)reader.GetFloat(i); break;
                         // The upload bid starts equal to the current bid, so an unchanged keyword
                         // uploads its current bid.
-                        case "currentbid": keyword.CurrentBid = keyword.UploadBid = reader.GetFloat(i); break;
+                        case "currentbid": keyword.CurrentBid = keyword.UploadBid = (decimal)reader.GetFloat(i); break;
                         case "positiontype": keyword.PcPositionType = reader.GetInt32(i); break;
                         case "currentposition": keyword.PcCurrentPosition = reader.GetInt32(i); break;
                         case "originalposition": keyword.PcOriginalPosition = reader.GetInt32(i); break;
@@ -291,13 +289,13 @@ namespace VeldaBex.Concert.AutoPosition.Database
                         case "errorcode": keyword.ErrorCode = reader.GetInt32(i); break;
                         case "errormessage": keyword.ErrorMessage = reader.GetString(i); break;
                         case "promotiondesiredposition": keyword.PromotionDesiredPosition = reader.GetInt32(i); break;
-                        case "promotionmaxbid": keyword.PromotionMaxBid = reader.GetFloat(i); break;
+                        case "promotionmaxbid": keyword.PromotionMaxBid = (decimal)reader.GetFloat(i); break;
                         case "topdesiredposition": keyword.TopDesiredPosition = reader.GetInt32(i); break;
-                        case "topmaxbid": keyword.TopMaxBid = reader.GetFloat(i); break;
+                        case "topmaxbid": keyword.TopMaxBid = (decimal)reader.GetFloat(i); break;
                         case "rightdesiredposition": keyword.RightDesiredPosition = reader.GetInt32(i); break;
-                        case "rightmaxbid": keyword.RightMaxBid = reader.GetFloat(i); break;
+                        case "rightmaxbid": keyword.RightMaxBid = (decimal)reader.GetFloat(i); break;
                         case "suggestedbid": keyword.SuggestedBid = reader.GetFloat(i); break;
-                        case "minbid": keyword.MinBid = reader.GetFloat(i); break;
+                        case "minbid": keyword.MinBid = (decimal)reader.GetFloat(i); break;
                         // The same column fills both the exact-match flag and the numeric phrase
                         // type.
                         case "isexact": keyword.IsExactMatch = reader.GetBoolean(i); keyword.PhraseType = reader.GetInt32(i); break;
@@ -342,7 +340,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
                             break;
                     }
                 }
-                keyword.ReivewRunTime = null;
+                keyword.ReivewRunTime = DateTime.MinValue;
             }
             return keyword;
         }
@@ -363,8 +361,8 @@ namespace VeldaBex.Concert.AutoPosition.Database
                 KeywordName = reader.GetString(5),
             };
             // A missing bid is stored as -1, which keeps it apart from a real bid of 0.
-            if (!reader.IsDBNull(6)) { keyword.CurrentBid = keyword.UploadBid = reader.GetFloat(6); }
-            else { keyword.CurrentBid = keyword.UploadBid = -1f; }
+            if (!reader.IsDBNull(6)) { keyword.CurrentBid = keyword.UploadBid = (decimal)reader.GetFloat(6); }
+            else { keyword.CurrentBid = keyword.UploadBid = -1m; }
 
             if (!reader.IsDBNull(7)) { keyword.QualityScore = reader.GetInt32(7); }
             keyword.MatchType = reader.GetInt32(8);

@@ -197,11 +197,10 @@ namespace VeldaBex.Concert.AutoPosition.Database
                         runStatus.Value = entity.RunStatus;
                         isCancelingTask.Value = entity.IsCancelingTask;
                         isAchieveIgnored.Value = entity.IsAchieveIgnored;
-                        // A missing match-type filter is stored as 0, while the other empty
-                        // filters below are stored as a single space. Readers must accept both
-                        // markers.
+                        // A missing match-type filter, like the other empty filters below, is
+                        // stored as a single space, which the loader reads back as no filter.
                         if (entity.MatchTypeFilter == null)
-                            matchTypeFilter.Value = 0;
+                            matchTypeFilter.Value = " ";
                         else
                             matchTypeFilter.Value = SerializerHelper.Serialize(entity.MatchTypeFilter);
 
@@ -250,7 +249,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
 
                         timesAlreadyRun.Value = entity.TimesAlreadyRun;
                         timesToRun.Value = entity.TimesToRun;
-                        keywordsNImpressionsStatistics.Value = entity.KeywordsNImpressionsStatistics;
+                        keywordsNImpressionsStatistics.Value = (object)entity.KeywordsNImpressionsStatistics ?? 0;
                         handleType.Value = entity.HandleType;
                         cmd.ExecuteNonQuery();
 

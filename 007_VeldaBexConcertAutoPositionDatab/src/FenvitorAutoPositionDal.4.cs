@@ -5,17 +5,13 @@ using System.Data.Common;
 using System.Data.SQLite; 
 using System.Linq;
 using System.Text;
-using VeldaBex.Concert.Account;
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.Data;
 using VeldaBex.Concert.Static;
 using VeldaBex.Concert.Permission;
 using VeldaBex.Concert.CrawlEngine.Parser;
-using VeldaBex.Concert.Arguments;
 
-using VeldaBex.Concert.SEMObjects.Common.Sitelinks;
-using VeldaBex.Concert.SEMObjects.Common;
 using VeldaBex.Concert.SQLiteManager;
 namespace VeldaBex.Concert.AutoPosition.Database { 
 	public sealed partial class FenvitorAutoPositionDal { 		

@@ -49,7 +49,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
             // still returns a single row of zeros.
             if (CommonDbHelper.TryGetTaskConnectionString(taskId, out connectionString))
             {
-                var accountConnStr = VeldaBex.Concert.Static.ConnectionStringsCache.Get_Phoenix(taskAccountId);
+                var accountConnStr = ConnectionStringsCache.Get_Phoenix(taskAccountId);
                 var maxPriceMap = new Dictionary<long, decimal>(1000);
                 var mappedKeywords=new Dictionary<long,decimal>(1000);
                 //加载保存的关键字的最大出价
@@ -358,7 +358,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
             // When the task has no connection string, the method returns a single row of zeros.
             if (CommonDbHelper.TryGetTaskConnectionString(taskId, out connectionString))
             {
-                var accountConnStr = VeldaBex.Concert.Static.ConnectionStringsCache.Get_Phoenix(taskAccountId);
+                var accountConnStr = ConnectionStringsCache.Get_Phoenix(taskAccountId);
                 var maxPriceMap = new Dictionary<long, decimal>(1000);
                 var mappedKeywords = new Dictionary<long, decimal>(1000);
                 //加载保存的关键字的最大出价
@@ -610,7 +610,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
 
             var result = new Dictionary<long, SEMObjectPerformance>(keywordIds.Count());
 
-            var accountConnStr = VeldaBex.Concert.Static.ConnectionStringsCache.Get_Fenvitor(accountId);
+            var accountConnStr = ConnectionStringsCache.Get_Fenvitor(accountId);
             // Returns null rather than an empty dictionary when the account has no connection
             // string, so callers must handle both.
             if (string.IsNullOrEmpty(accountConnStr))

@@ -97,8 +97,8 @@ namespace VeldaBex.Concert.AutoPosition.Database
                     return new AutoPositionGroup
                     {
                         GroupDomain = SerializerHelper.DeSerialize<string[]>(domains),
-                        MainAccount = string.IsNullOrEmpty(mainAccountStrategy) ? null : SerializerHelper.DeSerialize<MainAccountStrategy>(mainAccountStrategy),
-                        ChildAccount = string.IsNullOrEmpty(childAccountStrategy) ? null : SerializerHelper.DeSerialize<ChildAccountStrategy>(childAccountStrategy)
+                        MainAccount = string.IsNullOrEmpty(mainAccountStrategy) ? null : SerializerHelper.DeSerialize<string>(mainAccountStrategy),
+                        ChildAccount = string.IsNullOrEmpty(childAccountStrategy) ? null : SerializerHelper.DeSerialize<string>(childAccountStrategy)
                     };
                 };
 
@@ -131,7 +131,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
         private static readonly int[] invalidErroCode = new[] { 30805030, 30805031, 30805032 };
 
 
-         static  string getTaskById = @"select t.ID as TaskId,t.Name as TaskName,{0} as AccountId, {1} as SearchEngineId,datetime(CreateTime,'unixepoch','localtime') as CreateTime,datetime(LastRun,'unixepoch','localtime') as  LastRun,r.TaskStatus as TaskStatus,r.RunStatus as RunStatus,IsCancelingTask,IsAchieveIgnored,MatchTypeFilter,QualityScoreFilter,NegativeKeywordFilter,NegativeKeywords,IsNegativeKeywordFilterEnabled,IsNegativeKeywordShowed,IsNegativeKeywordRankShowed,PerformanceFilter,SpillModel,TriggerType,Epsilon,ReachedPositionHandleType,AreaId,PromotionDesiredPosition,TopDesiredPosition,RightDesiredPosition,PromotionMaxBid,TopMaxBid,RightMaxBid,MinBid,TimesAlreadyRun,TimesToRun,KeywordsNImpressionsStatistics ,datetime(LastUpdatedAt,'unixepoch','localtime') as LastUpdatedAt,datetime(LastRunBegin,'unixepoch','localtime') as LastRunBegin,datetime(LastRunEnd,'unixepoch','localtime') as LastRunEnd,datetime(NextRunAt,'unixepoch','localtime') as NextRunAt,AutoRunTime,TimesToRun,TimesAlreadyRun,HandleType from tblTask t inner join tblTaskRun r on t.Id=r.TaskId";
+         static  string getTaskById = @"select t.ID as TaskId,t.Name as TaskName,{0} as AccountId, {1} as SearchEngineId,datetime(CreateTime,'unixepoch','localtime') as CreateTime,datetime(LastRun,'unixepoch','localtime') as  LastRun,r.TaskStatus as TaskStatus,r.RunStatus as RunStatus,IsCancelingTask,IsAchieveIgnored,MatchTypeFilter,QualityScoreFilter,NegativeKeywordFilter,NegativeKeywords,IsNegativeKeywordFilterEnabled,IsNegativeKeywordShowed,IsNegativeKeywordRankShowed,PerformanceFilter,SpillModel,TriggerType,Epsilon,ReachedPositionHandleType,AreaId,PromotionDesiredPosition,TopDesiredPosition,RightDesiredPosition,PromotionMaxBid,TopMaxBid,RightMaxBid,MinBid,t.TimesAlreadyRun,t.TimesToRun,KeywordsNImpressionsStatistics ,datetime(LastUpdatedAt,'unixepoch','localtime') as LastUpdatedAt,datetime(LastRunBegin,'unixepoch','localtime') as LastRunBegin,datetime(LastRunEnd,'unixepoch','localtime') as LastRunEnd,datetime(NextRunAt,'unixepoch','localtime') as NextRunAt,AutoRunTime,r.TimesToRun,r.TimesAlreadyRun,HandleType from tblTask t inner join tblTaskRun r on t.Id=r.TaskId";
        
 
         private static void RunCommand(long taskId, string commandText, params object[] parameters)

@@ -168,12 +168,11 @@ namespace VeldaBex.Concert.AutoPosition.Database
 						pIsCancelingTask.Value = entity.IsCancelingTask;
 						pIsAchieveIgnored.Value = entity.IsAchieveIgnored;
 
-						// A missing match-type or quality-score filter is stored as the number 0,
-						// while the other optional fields below are stored as an empty string;
-						// readers must accept both forms.
+						// A missing filter is stored as an empty string, like the other optional
+						// fields below, which the loader reads back as no filter.
 						if (entity.MatchTypeFilter == null)
 						{
-							pMatchTypeFilter.Value = 0;
+							pMatchTypeFilter.Value = "";
 						}
 						else
 						{
@@ -181,7 +180,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
 						}
 						if (entity.QualityScoreFilter == null)
 						{
-							pQualityScoreFilter.Value = 0;
+							pQualityScoreFilter.Value = "";
 						}
 						else
 						{
@@ -232,14 +231,13 @@ namespace VeldaBex.Concert.AutoPosition.Database
 						pTopDesiredPosition.Value = entity.BaseEntity.TopDesiredPosition;
 						pRightDesiredPosition.Value = entity.BaseEntity.RightDesiredPosition;
 						pPromotionMaxBid.Value = entity.BaseEntity.PromotionMaxBid;
-						// Only this bid is cast to int before storing, so any fractional part of
-						// the top bid is dropped here, for example 2.75 becomes 2.
-						pTopMaxBid.Value = (int)entity.BaseEntity.TopMaxBid;
+						pTopMaxBid.Value = entity.BaseEntity.TopMaxBid;
 						pRightMaxBid.Value = entity.BaseEntity.RightMaxBid;
 						pMinBid.Value = entity.BaseEntity.MinBid;
 						pTimesAlreadyRun.Value = entity.TimesAlreadyRun;
 						pTimesToRun.Value = entity.TimesToRun;
-						pKeywordsNImpressionsStatistics.Value = entity.KeywordsNImpressionsStatistics;
+						// The column is INTEGER NOT NULL: a task without the statistics stores 0.
+						pKeywordsNImpressionsStatistics.Value = (object)entity.KeywordsNImpressionsStatistics ?? 0;
 						pHandleType.Value = entity.HandleType;
 
 						cmd.ExecuteNonQuery();

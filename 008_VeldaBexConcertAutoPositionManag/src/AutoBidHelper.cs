@@ -5,7 +5,6 @@ using VeldaBex.Concert.AutoBidStrategy;
 using VeldaBex.Concert.AutoBidStrategy.Assemble;
 using VeldaBex.Concert.AutoBidStrategyBase;
 using VeldaBex.Concert.AutoPosition.Database;
-using VeldaBex.Concert.AutoPosition.Database.Models;
 using VeldaBex.Concert.AutoPosition.Execution;
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.BidAnalyzer;

@@ -1,4 +1,5 @@
 using System;
+using BidAnalyzer;
 using System.Collections.Generic;
 using System.Linq;
 using VeldaBex.Concert.AutoPosition.Execution;

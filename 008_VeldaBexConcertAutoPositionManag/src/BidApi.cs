@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using VeldaBex.Concert.AutoPosition.Database;
 using VeldaBex.Concert.AutoBidStrategyBase;
-using VeldaBex.Concert.AutoPosition.Database.Models;
 
 namespace VeldaBex.Concert.AutoPosition.Management
 {

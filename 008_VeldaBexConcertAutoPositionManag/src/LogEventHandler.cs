@@ -1,4 +1,5 @@
 using System;
+using BidAnalyzer;
 using VeldaBex.Concert.AutoBidStrategy.Assemble;
 using VeldaBex.Concert.AutoPosition.Database;
 using VeldaBex.Concert.AutoPosition.Execution;

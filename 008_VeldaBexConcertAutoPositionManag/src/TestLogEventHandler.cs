@@ -1,4 +1,5 @@
 using VeldaBex.Concert.AutoBidStrategyBase;
+using BidAnalyzer;
 using VeldaBex.Concert.AutoBidStrategy.Assemble;
 using VeldaBex.Concert.AutoPosition.Execution;
 using VeldaBex.Concert.AutoPosition.Model;

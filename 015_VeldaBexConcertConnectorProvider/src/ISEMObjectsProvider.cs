@@ -25,6 +25,8 @@ namespace VeldaBex.Concert.Connector.Providers
         void DeleteUsers(IEnumerable<long> userIds);
 
         void UpdatedUser(SEMUserBase user);
+
+        IEnumerable<SEMObjectBase> GetAgencys();
         #endregion
 
         #region accounts functions
@@ -158,6 +160,22 @@ namespace VeldaBex.Concert.Connector.Providers
         /// ones.
         /// </summary>
         void UpdateAds(long accountId, IEnumerable<SEMAdBase> ads, bool overwrite, bool merge);
+
+        #endregion
+
+        #region sublink ads functions
+
+        IEnumerable<long> CreateSublinkAds(long accountId, SEMAdGroupBase adGroup, IEnumerable<SEMAdBase> sublinkAds);
+
+        IEnumerable<SEMAdBase> GetSublinkAds(long accountId, IEnumerable<long> idFilter, SEMObjectType objTypeFilter,
+                                                SEMObjectFilter objectFilter, PerformanceRange performanceFilter);
+
+        IEnumerable<SEMAdBase> GetSublinkAds(long accountId, IEnumerable<long> idFilter, SEMObjectType objTypeFilter,
+                                        SEMObjectFilter objectFilter);
+
+        void DeleteSublinkAds(long accountId, IEnumerable<long> sublinkAdIds);
+
+        void UpdateSublinkAds(long accountId, IEnumerable<SEMAdBase> sublinkAds, bool overwrite, bool merge);
 
         #endregion
 

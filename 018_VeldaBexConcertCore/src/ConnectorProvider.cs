@@ -1,4 +1,3 @@
-using VeldaBex.Concert.Core.Entity;
 
 namespace VeldaBex.Concert.Core
 {

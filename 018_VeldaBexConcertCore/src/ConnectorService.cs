@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VeldaBex.Concert.Infrastructure;
 
 namespace VeldaBex.Concert.Core
 {

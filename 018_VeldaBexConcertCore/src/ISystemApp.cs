@@ -13,7 +13,8 @@ namespace VeldaBex.Concert.Core
 		Title,
 		Description,
 		SmallImage,
-		LargeImage
+		LargeImage,
+		Icon
 	}
 
 	public interface IApp

@@ -162,7 +162,7 @@ namespace VeldaBex.Concert.Core
 				return null;
 			}
 
-			Configuration config = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = configFile }, ConfigurationUserLevel.None);
+			System.Configuration.Configuration config = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = configFile }, ConfigurationUserLevel.None);
 			return config.GetSection(SECTION_NAME) as CatalogConfigurator;
 		}
 	}

@@ -38,6 +38,31 @@ namespace VeldaBex.Concert.Phoenix.OnlineProvider
         /// <summary>
         /// 搜索量较低
         /// </summary>
-        LowSearchVolume = 47
+        LowSearchVolume = 47,
+
+        /// <summary>
+        /// 部分搜索无效
+        /// </summary>
+        InvalidPartSearch = 48,
+
+        /// <summary>
+        /// 移动搜索无效
+        /// </summary>
+        InvalidMobileSearch = 49,
+
+        /// <summary>
+        /// 计算机搜索无效
+        /// </summary>
+        InvalidPCSearch = 50,
+
+        /// <summary>
+        /// Service value 13
+        /// </summary>
+        CreativePaused = 61,
+
+        /// <summary>
+        /// Service value 14
+        /// </summary>
+        Suspend = 62
     }
 }

@@ -18,7 +18,7 @@ namespace VeldaBex.Concert.SEMObjectManagement
         {
             var connstr = CuteHelper.GetConnectionString(parent.SearchEngineID, accountId);
 
-            SEMObjectResultChunk<SEMObjectBase> result = new SEMObjectResultChunk<SEMObjectBase>(0, 0, new SEMObjectBase[0]);
+            SEMObjectResultChunk<SEMObjectBase> result = new SEMObjectResultChunk<SEMObjectBase>(0, 0, new SEMObjectBase[0], null);
             var tableName = CuteHelper.GetNameColumn(childrenType);
             var nameColumn = CuteHelper.GetViewName(childrenType);
 
@@ -88,7 +88,7 @@ namespace VeldaBex.Concert.SEMObjectManagement
                 objs.Add(SEMObjectBase.LoadFromDataReader(childObjectDetailType, reader));
             }
 
-            return new SEMObjectResultChunk<SEMObjectBase>(totalCount, totalCount, objs);
+            return new SEMObjectResultChunk<SEMObjectBase>(totalCount, totalCount, objs, null);
         }
     }
 }

@@ -26,7 +26,7 @@ namespace VeldaBex.Concert.SEMObjectManagement
             IEnumerable<SEMObjectValidationResult> results;
             if (!TryValidate(semComponent, out results))
             {
-                throw new SEMObjectValidationException(results);
+                throw new SEMObjectValidationException(results, null);
             }
         }
 
@@ -35,7 +35,7 @@ namespace VeldaBex.Concert.SEMObjectManagement
             IEnumerable<SEMObjectValidationResult> results;
             if (!TryValidate(semComponent, propertyName, propertyValue, out results))
             {
-                throw new SEMObjectValidationException(results);
+                throw new SEMObjectValidationException(results, null);
             }
         }
 
@@ -51,7 +51,7 @@ namespace VeldaBex.Concert.SEMObjectManagement
                 foreach (SEMObjectBase databaseObject in databaseObjectWithAccount)
                 {
                     if (databaseObject.ID != semObject.ID &&
-                        (byte)(databaseObject.LocalState & SEMObjectLocalState.ToRemove) != (byte)SEMObjectLocalState.ToRemove &&
+                        databaseObject.LocalStatus != SEMObjectStatus.ToRemove &&
                         semObject.IsDuplicateWithObject(databaseObject))
                     {
                         results.Add(

@@ -74,6 +74,11 @@ namespace VeldaBex.Concert.SEMObjectManagement
             AddValidationRule(semComponentType, rule, this.syntaxValidationRules);
         }
 
+        void ISEMObjectSyntaxValidation.RemoveRule(Type ruleType)
+        {
+            RemoveValidationRule(ruleType, this.syntaxValidationRules);
+        }
+
         /// <summary>
         /// Performs syntax validation with the specified account context and query semantic component.
         /// </summary>
@@ -159,6 +164,11 @@ namespace VeldaBex.Concert.SEMObjectManagement
         void ISEMObjectSemanticValidation.AddRule(Type semComponentType, ISEMObjectValidation rule)
         {
             AddValidationRule(semComponentType, rule, this.semanticValidationRules);
+        }
+
+        void ISEMObjectSemanticValidation.RemoveRule(Type ruleType)
+        {
+            RemoveValidationRule(ruleType, this.semanticValidationRules);
         }
 
         /// <summary>
@@ -265,6 +275,24 @@ namespace VeldaBex.Concert.SEMObjectManagement
                     if (componentValidations.All(v => v.GetType() != rule.GetType()))
                     {
                         componentValidations.Add(rule);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// In each type's list only the first rule assignable to ruleType is removed.
+        /// </summary>
+        private void RemoveValidationRule(Type ruleType, IDictionary<Type, List<ISEMObjectValidation>> rules)
+        {
+            foreach (var semComponentRules in rules)
+            {
+                foreach (var rule in semComponentRules.Value)
+                {
+                    if (ruleType.IsAssignableFrom(rule.GetType()))
+                    {
+                        semComponentRules.Value.Remove(rule);
+                        break;
                     }
                 }
             }

@@ -84,7 +84,7 @@ namespace VeldaBex.Concert.SEMObjectManagement
                                 {
                                     throw new ArgumentException("it is not recognized validation result");
                                 }
-                                foreach (var result in validationResult[firstObj.BelongTo])
+                                foreach (var result in validationResult[(SEMObjectBase)firstObj.ValidateObject])
                                 {
                                     process.Set(result);
                                 }

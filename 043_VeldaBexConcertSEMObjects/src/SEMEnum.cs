@@ -327,6 +327,8 @@ namespace VeldaBex.Concert.SEMObjects
         /// (41000009), so a test by leading digits also counts them as performance codes.
         /// </summary>
         API_Google_Connection_Timeout = 41000010,
-        API_AdCenter_Connection_Timeout = 41000011
+        API_AdCenter_Connection_Timeout = 41000011,
+
+        DownloadingPerformanceData = 44000000
     }
 }

@@ -19,7 +19,7 @@ namespace VeldaBex.Concert.SEMObjects
 	/// management service found on the site.
 	/// </summary>
 	[Serializable]
-	public abstract class SEMObjectBase : SEMObjectComponent
+	public abstract partial class SEMObjectBase : SEMObjectComponent
 	{
 		const string Connector = "->";
 

@@ -98,8 +98,8 @@ namespace veldaBex.Search.RankHelper.Business
 		/// </summary>
 		public List<CampaignProperty> GetAllCampaign(long accountId, string cookie, CommEnum.PerformanceTimeRange timeRange)
 		{
-			var availableCampaignIds = VeldaBex.Concert.Security.SecurityService.Default.GetAccountCampaignIds(accountId: accountId);
-			var isFullControl = VeldaBex.Concert.Security.SecurityService.Default.IsFullControl(accountId: accountId);
+			var availableCampaignIds = VeldaBex.Concert.Security.SecurityService.Default.GetAccountCampaignIds(searchEngineId: (int)SearchEngineType.Phoenix, accountId: accountId);
+			var isFullControl = VeldaBex.Concert.Security.SecurityService.Default.IsFullControl(searchEngineId: (int)SearchEngineType.Phoenix, accountId: accountId);
 			var camps = _onlineService.GetAllCampaigns(accountId, cookie, timeRange);
 			if (isFullControl)
 				return camps;

@@ -152,7 +152,7 @@ namespace veldaBex.Search.RankHelper.Data
                 // Brings the account database up to the current schema before the first insert
                 // into tblPhoenixAccount.
                 upgrader.UpgradeAccountDb(PhoenixUserType, connectionString);
-                string serializedDevices = phoenixAccount.ExcludeIp.GetDBString(false);
+                string serializedDevices = XmlEncodingUtility.GetDBString(phoenixAccount.ExcludeIp, false);
 
                 object[] values =
                     {
@@ -162,7 +162,7 @@ namespace veldaBex.Search.RankHelper.Data
                         phoenixAccount.ID, 
                         phoenixAccount.ParentID, 
                         phoenixAccount.Budget, 
-                        phoenixAccount.RegionTarget.GetDBString(false), 
+                        XmlEncodingUtility.GetDBString(phoenixAccount.RegionTarget, false), 
                         serializedDevices, 
                         phoenixAccount.StartDate, 
                         phoenixAccount.LastDownloadDate, 
@@ -171,7 +171,7 @@ namespace veldaBex.Search.RankHelper.Data
                         phoenixAccount.Balance, 
                         phoenixAccount.Cost, 
                         phoenixAccount.Payment, 
-                        phoenixAccount.OpenDomains.GetDBString(false),
+                        XmlEncodingUtility.GetDBString(phoenixAccount.OpenDomains, false),
                         phoenixAccount.Type
                     };
 

@@ -269,7 +269,7 @@ namespace veldaBex.Search.RankHelper.Data
         public IDictionary<long, int> GetSEMKeywordCount(long accountId)
         {
 
-            string connString = VeldaBex.Concert.Static.ConnectionStringsCache.Get_Phoenix(accountId);
+            string connString = ConnectionStringsCache.Get_Phoenix(accountId);
             if (string.IsNullOrEmpty(connString))
             {
                 return null;
@@ -921,7 +921,7 @@ namespace veldaBex.Search.RankHelper.Data
                 return new List<KeywordEntity>();
             }
 
-            string connString = VeldaBex.Concert.Static.ConnectionStringsCache.Get_Phoenix(accountId);
+            string connString = ConnectionStringsCache.Get_Phoenix(accountId);
             string idsText = CuteHelper.Concat(objectIds);
 
 
@@ -1251,7 +1251,7 @@ namespace veldaBex.Search.RankHelper.Data
             //权限过滤
             var allowedCampaignIds = SecurityService.Default.GetAccountCampaignIds(SearchEngine.Phoenix, accountId);
             var hasFullControl = SecurityService.Default.IsFullControl(SearchEngine.Phoenix, accountId);
-            string connString = VeldaBex.Concert.Static.ConnectionStringsCache.Get_Phoenix(accountId);
+            string connString = ConnectionStringsCache.Get_Phoenix(accountId);
             var result = new List<KeywordEntity>(5000);
             using (var conn = SQLiteConnectionManager.GetConnection(connString))
             using (var cmd = conn.CreateCommand(DbOperationMode.ReadOnly))
@@ -1459,7 +1459,7 @@ namespace veldaBex.Search.RankHelper.Data
             //权限过滤
             var allowedCampaignIds = SecurityService.Default.GetAccountCampaignIds(SearchEngine.Phoenix, accountId);
             var hasFullControl = SecurityService.Default.IsFullControl(SearchEngine.Phoenix, accountId);
-            string connString = VeldaBex.Concert.Static.ConnectionStringsCache.Get_Phoenix(accountId);
+            string connString = ConnectionStringsCache.Get_Phoenix(accountId);
             IList<KeywordEntity> result = new List<KeywordEntity>();
             using (var conn = SQLiteConnectionManager.GetConnection(connString))
             using (var cmd = conn.CreateCommand(DbOperationMode.ReadOnly))
@@ -2139,7 +2139,7 @@ namespace veldaBex.Search.RankHelper.Data
         //获取tblPhoenixAccount表中的推广域
         public string GetMainDomains(long accountId)
         {
-            string connString = VeldaBex.Concert.Static.ConnectionStringsCache.Get_Phoenix(accountId);
+            string connString = ConnectionStringsCache.Get_Phoenix(accountId);
             var domains = SQLiteHelper.ReadValues<string>(connString,
                 "select openDomains from tblPhoenixAccount", (p) => p[0] != DBNull.Value ? p.GetString(0) : string.Empty);
             if (domains != null && domains.Any())

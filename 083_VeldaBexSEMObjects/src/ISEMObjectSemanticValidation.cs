@@ -11,13 +11,13 @@ namespace VeldaBex.Concert.SEMObjects
     { 
         event EventHandler<SEMObjectValidationEventArgs> ValidationError;
 
-        void Validate(SEMObjectComponent semComponent);
+        void Validate(long accountId, SEMObjectComponent semComponent);
 
-        void Validate(SEMObjectComponent semComponent, string propertyName, object propertyValue);
+        void Validate(long accountId, SEMObjectComponent semComponent, string propertyName, object propertyValue);
 
-        bool TryValidate(SEMObjectComponent semComponent, out IEnumerable<SEMObjectValidationResult> result);
+        bool TryValidate(long accountId, SEMObjectComponent semComponent, out IEnumerable<SEMObjectValidationResult> result);
 
-        bool TryValidate(SEMObjectComponent semComponent, string propertyName, object propertyValue, out IEnumerable<SEMObjectValidationResult> result);
+        bool TryValidate(long accountId, SEMObjectComponent semComponent, string propertyName, object propertyValue, out IEnumerable<SEMObjectValidationResult> result);
 
         void AddRule(Type semComponentType, ISEMObjectValidation rule);
 

@@ -11,14 +11,14 @@ namespace VeldaBex.Concert.SEMObjects
     {
         event EventHandler<SEMObjectValidationEventArgs> ValidationError;
 
-        void Validate(SEMObjectComponent semComponent);
-        void Validate(SEMObjectComponent semComponent, string propertyName, object propertyValue);
+        void Validate(long accountId, SEMObjectComponent semComponent);
+        void Validate(long accountId, SEMObjectComponent semComponent, string propertyName, object propertyValue);
 
         /// <summary>
         /// Returns the outcome as a bool and hands back the results instead of raising them.
         /// </summary>
-        bool TryValidate(SEMObjectComponent semComponent, out IEnumerable<SEMObjectValidationResult> result);
-        bool TryValidate(SEMObjectComponent semComponent
+        bool TryValidate(long accountId, SEMObjectComponent semComponent, out IEnumerable<SEMObjectValidationResult> result);
+        bool TryValidate(long accountId, SEMObjectComponent semComponent
                         , string propertyName
                         , object propertyValue
                         , out IEnumerable<SEMObjectValidationResult> result);

@@ -22,7 +22,7 @@ namespace VeldaBex.Concert.Core.Command
         /// Text through LargeImage live in the properties dictionary; Enabled, Checked and Visible
         /// are bits in status.
         /// </summary>
-        public enum PropertyEnum { Text, Tooltip, Description, SmallImage, LargeImage, Enabled, Checked, Visible }
+        public enum PropertyEnum { Text, Tooltip, Description, SmallImage, LargeImage, Enabled, Checked, Visible, Key, Group }
 
         /// <summary>
         /// The three flags are separate bits, so they combine in status without clashing.

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Linq;
-using VeldaBex.Concert.Feature;
-using VeldaBex.Concert.Parameter;
 
 namespace VeldaBex.Concert.Core.Command
 {

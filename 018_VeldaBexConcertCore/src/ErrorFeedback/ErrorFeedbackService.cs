@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.IO;
 using System.Configuration;
+using VeldaBex.Concert.Static;
 
 namespace VeldaBex.Concert.Core.ErrorFeedback
 {
@@ -19,7 +20,7 @@ namespace VeldaBex.Concert.Core.ErrorFeedback
             internal static readonly ErrorFeedbackService instance = new ErrorFeedbackService();
         }
         private ErrorFeedbackService() { }
-        private IErrorFeedbackProvider provider;
+        private IErrorFeedbackProvider provider = new LocalErrorFeedbackProvider();
         public IErrorFeedbackProvider Provider
         {
             get { return provider; }
@@ -27,7 +28,7 @@ namespace VeldaBex.Concert.Core.ErrorFeedback
         }
         public void Report(string message, Exception ex, ErrorLevel level, DateTime timestamp, string version, string osVersion)
         {
-            // With no provider set, reports are dropped without any error.
+            // With the provider set to null, reports are dropped without any error.
             if (this.provider != null)
             {
                 this.provider.Report(message, ex, level, timestamp, version, osVersion);
@@ -54,6 +55,10 @@ namespace VeldaBex.Concert.Core.ErrorFeedback
                 this.RunTimeExceptionCache.Add(ex.GetType().FullName + "|" + ex.StackTrace,ex);
             }
         }
+        public void AppendRuntimeException(Exception ex, bool isExit)
+        {
+            AppendRuntimeException(ex.Message, ex, isExit ? ErrorLevel.Crash : ErrorLevel.Error, DateTime.Now, ProgramInfo.GetAppVersion(), ProgramInfo.GetOSVersion());
+        }
         public bool IsNewException(Exception ex)
         {
             string key = ex.GetType().FullName + "|" + ex.StackTrace;
@@ -70,7 +75,7 @@ namespace VeldaBex.Concert.Core.ErrorFeedback
                 // The config is read for the running executable, in the folder where this assembly
                 // sits.
                 file = new FileInfo(Path.Combine(file.Directory.FullName, exeFileName)); 
-                Configuration config = ConfigurationManager.OpenExeConfiguration(file.FullName);
+                System.Configuration.Configuration config = ConfigurationManager.OpenExeConfiguration(file.FullName);
                 var appSettingSection = config.AppSettings;
                 // AllowThrowAllException=true makes every exception fatal; a missing or unreadable
                 // setting counts as false.

@@ -29,6 +29,10 @@ namespace VeldaBex.Hosting.DateRange
         Conversion = 0x800,
         Revenue = 0x1000,
         Performance = Impression | Click | Cost | Conversion | Revenue,
-        Disaggregated = 0x2000
+        Disaggregated = 0x2000,
+        ADGROUP,
+        LastWeek,
+        LastMonth,
+        AllTime = ALL_TIME
     }
 }

@@ -113,6 +113,14 @@ namespace VeldaBex.Hosting.ErrorHandling
     [Serializable]
     public class SearchEngineError
     {
+        /// <summary>
+        /// Codes for failures that carry no code of the service's own.
+        /// </summary>
+        public enum ErrorType
+        {
+            UpdateUnknow = 1
+        }
+
         public string Message { get; set; }
 
         public int ErrorCode { get; set; }

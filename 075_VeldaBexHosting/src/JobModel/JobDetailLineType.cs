@@ -7,6 +7,8 @@ namespace VeldaBex.Hosting.JobModel
     {
         Information = 0,
         Progress = 1,
-        Error = 2
+        Error = 2,
+        Output = 3,
+        Completion = 4
     }
 }

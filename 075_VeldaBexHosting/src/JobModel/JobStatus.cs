@@ -15,6 +15,11 @@ namespace VeldaBex.Hosting.JobModel
         Unknown = 7,
         NotExist = 8,
         Succeeded = Success,
-        Canceled = Cancelled
+        Canceled = Cancelled,
+        Uninitialized = Ready,
+        Initialized = Ready,
+        Executing = Running,
+        Completed = Success,
+        Finished = Success
     }
 }

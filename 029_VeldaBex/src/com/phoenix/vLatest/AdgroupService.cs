@@ -382,6 +382,21 @@ namespace com.phoenix.vLatest {
             }
         }
 
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapHeaderAttribute("AuthHeaderValue")]
+        [System.Web.Services.Protocols.SoapHeaderAttribute("ResHeaderValue", Direction=System.Web.Services.Protocols.SoapHeaderDirection.Out)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://api.baidu.com/sem/sms/v2/AdgroupService/getAdgroupsForSearch", RequestElementName="getAdgroupsForSearchRequest", RequestNamespace="https://api.baidu.com/sem/sms/v2", ResponseNamespace="https://api.baidu.com/sem/sms/v2", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute("adgroupTypes", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public AdgroupType[] getAdgroupsForSearch([System.Xml.Serialization.XmlElementAttribute("adgroupIds", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] long[] adgroupIds, [System.Xml.Serialization.XmlElementAttribute("adgroupFields", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string[] adgroupFields, [System.Xml.Serialization.XmlElementAttribute("campaignIds", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] long[] campaignIds, [System.Xml.Serialization.XmlElementAttribute("status", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] int[] status, [System.Xml.Serialization.XmlElementAttribute("adgroupNames", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string[] adgroupNames) {
+            object[] results = this.Invoke("getAdgroupsForSearch", new object[] {
+                        adgroupIds,
+                        adgroupFields,
+                        campaignIds,
+                        status,
+                        adgroupNames});
+            return ((AdgroupType[])(results[0]));
+        }
+
         public new void CancelAsync(object userState)
         {
             base.CancelAsync(userState);

@@ -410,6 +410,20 @@ namespace com.phoenix.vLatest
             }
         }
 
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapHeaderAttribute("AuthHeaderValue")]
+        [System.Web.Services.Protocols.SoapHeaderAttribute("ResHeaderValue", Direction=System.Web.Services.Protocols.SoapHeaderDirection.Out)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("https://api.baidu.com/sem/sms/v3/CampaignService/getCampaigns", RequestElementName="getCampaignsRequest", RequestNamespace="https://api.baidu.com/sem/sms/v3", ResponseNamespace="https://api.baidu.com/sem/sms/v3", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute("campaignTypes", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public CampaignType[] getCampaigns([System.Xml.Serialization.XmlElementAttribute("campaignIds", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] long[] campaignIds, [System.Xml.Serialization.XmlElementAttribute("campaignFields", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string[] campaignFields, [System.Xml.Serialization.XmlElementAttribute("status", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] int[] status, [System.Xml.Serialization.XmlElementAttribute("campaignNames", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] string[] campaignNames) {
+            object[] results = this.Invoke("getCampaigns", new object[] {
+                        campaignIds,
+                        campaignFields,
+                        status,
+                        campaignNames});
+            return ((CampaignType[])(results[0]));
+        }
+
         /// <remarks />
         public new void CancelAsync(object userState)
         {

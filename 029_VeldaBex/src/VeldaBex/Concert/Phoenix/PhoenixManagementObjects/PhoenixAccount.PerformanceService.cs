@@ -4,9 +4,6 @@ using LumenWorks.Framework.IO.Csv;
 using System.Data;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.Common;
-using VeldaBex.Concert.Online.Phoenix.Provider;
-using PhoenixClient;
-using PhoenixObject;
 using VeldaBex.Concert.Tracking;
 using System.Web;
 

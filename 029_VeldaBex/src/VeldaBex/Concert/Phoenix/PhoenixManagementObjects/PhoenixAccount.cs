@@ -32,6 +32,8 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
         private bool typeSpecified;
         private OfflineTimeType[] budgetOfflineTime;
         private double[] weeklyBugdet;
+        private static readonly System.Collections.Generic.Dictionary<Currency, string> CurrencyMapping =
+            new System.Collections.Generic.Dictionary<Currency, string> { { Currency.RMB, "RMB" } };
 
         //Customized Property
         public Image LocalStateExtension

@@ -97,13 +97,13 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                             writer.Write('\t');
                             // Column 6 becomes an XML int array and columns 7 and 8 become XML
                             // string arrays, all split on '|'.
-                            writer.Write(SEMPhoenixFormatterFile.ConvertInt32ArrayXML(values[6], '|'));
+                            writer.Write(SEMPhoenixFormatterFile.ConvertInt32ArrayXML(values[6], new[] { '|' }));
                             writer.Write('\t');
                             // A doubled "||" left after conversion is turned into a comma in
                             // columns 7 and 11.
-                            writer.Write(SEMPhoenixFormatterFile.ConvertStringXML(values[7], '|').Replace("||", ","));
+                            writer.Write(SEMPhoenixFormatterFile.ConvertStringXML(values[7], new[] { '|' }).Replace("||", ","));
                             writer.Write('\t');
-                            writer.Write(SEMPhoenixFormatterFile.ConvertStringXML(values[8], '|'));
+                            writer.Write(SEMPhoenixFormatterFile.ConvertStringXML(values[8], new[] { '|' }));
                             writer.Write('\t');
                             writer.Write(SEMObjectFormatterFile.ConverNullValue(values[9]));
                             writer.Write('\t');

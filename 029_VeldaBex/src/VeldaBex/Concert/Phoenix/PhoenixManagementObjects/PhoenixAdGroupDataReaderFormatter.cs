@@ -1,6 +1,5 @@
 using System;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.PhoenixOnlineProvider;
 using System.Data;
 
 namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects

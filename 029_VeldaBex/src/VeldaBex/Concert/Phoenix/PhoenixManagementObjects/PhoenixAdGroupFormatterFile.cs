@@ -71,9 +71,9 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     writer.Write('\t');
                     // The word list is converted with '|' and then every "||" is turned into a
                     // comma, so the output separates words with commas.
-                    writer.Write(ConvertStringXML(lineColumns[4],'|').Replace("||",","));//EXCLUDEWORD 
+                    writer.Write(ConvertStringXML(lineColumns[4],new[] { '|' }).Replace("||",","));//EXCLUDEWORD 
                     writer.Write('\t');
-                    writer.Write(ConvertStringXML(lineColumns[5],'|').Replace("||", ","));//EXACTNEGATIVEWORD
+                    writer.Write(ConvertStringXML(lineColumns[5],new[] { '|' }).Replace("||", ","));//EXACTNEGATIVEWORD
                     writer.Write('\t');
                     writer.Write(lineColumns[6]);//MATERIAL_STATUS
                     writer.Write('\t');

@@ -78,15 +78,15 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                             newFile.Write('\t');
                             newFile.Write(ConverNullValue(fields[2]));
                             newFile.Write('\t');
-                            newFile.Write(SEMPhoenixFormatterFile.ConvertInt32ArrayXML(fields[3], '|'));
+                            newFile.Write(SEMPhoenixFormatterFile.ConvertInt32ArrayXML(fields[3], new[] { '|' }));
                             newFile.Write('\t');
                             // Whatever ConvertStringXML leaves as "||" is written as a comma; for
                             // example "a||b" becomes "a,b".
-                            newFile.Write(SEMPhoenixFormatterFile.ConvertStringXML(fields[4], '|').Replace("||", ","));
+                            newFile.Write(SEMPhoenixFormatterFile.ConvertStringXML(fields[4], new[] { '|' }).Replace("||", ","));
                             newFile.Write('\t');
-                            newFile.Write(SEMPhoenixFormatterFile.ConvertStringXML(fields[5], '|').Replace("||", ","));
+                            newFile.Write(SEMPhoenixFormatterFile.ConvertStringXML(fields[5], new[] { '|' }).Replace("||", ","));
                             newFile.Write('\t');
-                            newFile.Write(SEMPhoenixFormatterFile.ConvertStringXML(fields[6], '|').Replace("||", ","));
+                            newFile.Write(SEMPhoenixFormatterFile.ConvertStringXML(fields[6], new[] { '|' }).Replace("||", ","));
                             newFile.Write('\t');
                             newFile.Write(ConvertScheduleType(fields[7]));
                             newFile.Write('\t');
@@ -123,7 +123,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                 return string.Empty;
             }
 
-            string[] arrOuter = SEMPhoenixFormatterFile.ConvertStringArray(flatString, '|');
+            string[] arrOuter = SEMPhoenixFormatterFile.ConvertStringArray(flatString, new[] { '|' });
             // A null from the split means a single entry, which is then parsed as it stands.
             if (arrOuter == null)
             {
@@ -131,7 +131,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
             }
             foreach (string outer in arrOuter)
             {
-                string[] arrInner = SEMPhoenixFormatterFile.ConvertStringArray(outer, '*');
+                string[] arrInner = SEMPhoenixFormatterFile.ConvertStringArray(outer, new[] { '*' });
                 com.phoenix.vLatest.ScheduleType scheduleType = new com.phoenix.vLatest.ScheduleType();
                 // Each entry needs three numeric parts; fewer parts or non-numeric text throws.
                 scheduleType.weekDay = long.Parse(arrInner[0]);

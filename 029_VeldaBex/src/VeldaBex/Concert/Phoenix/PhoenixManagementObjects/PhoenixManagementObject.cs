@@ -12,7 +12,6 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
     using VeldaBex.Concert.Permission;
     using VeldaBex.Concert.SEMObjects;
     using VeldaBex.Concert.Tracking;
-    using VeldaBex.Concert.Phoenix.OpenApi;
     using com.phoenix.vLatest;
     using VeldaBex.Concert.Phoenix.OnlineProvider;
     using System.Xml.Serialization;

@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using VeldaBex.Concert.SEMObjects;
 using com.phoenix.vLatest;
-using VeldaBex.Search.Protocol;
 using VeldaBex.Concert.Phoenix.OnlineProvider;
 
 using VeldaBex.Concert.Phoenix.OnlineProvider;
-using VeldaBex.Concert.Phoenix.OnlineProvider.CommEnum;
+using static VeldaBex.Concert.Phoenix.OnlineProvider.CommEnum;
 using System.Linq;
 
 namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
@@ -75,7 +74,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                 foreach (CampaignProperty cp in planList)
                 {
                     List<AccountTreeProperty> accountTreeProperty = new List<AccountTreeProperty>();
-                    accountTreeProperty = account.GetAccountTree(TreeNodeLevel.adgroup, cp.CampaignId, false);
+                    accountTreeProperty = account.GetAccountTree(TreeNodeLevel.Adgroup, cp.CampaignId, false);
                     unitList.AddRange(onlineAdgroupProvider.GetAdgroupInfo(startTime, endTime, new long[] { cp.CampaignId }));
                     // This is the campaign's keyword total, summed from each ad group's
                     // SubMtlCount. A value that is not numeric makes Int32.Parse throw here.
@@ -136,10 +135,10 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
 
         #region time transfer
         /// <summary>
-        /// Dates use local time in yyyy-MM-dd form. Every range except All ends yesterday. LastWeek
+        /// Dates use local time in yyyy-MM-dd form. Every range except All ends yesterday. OneWeek
         /// spans today minus 7 through today minus 1, which is seven days. AddMonths clamps to the
         /// month's last day, so the 31st minus one month can land on the 30th or earlier. Unknown
-        /// values behave like LastDay.
+        /// values behave like PreDay.
         /// </summary>
         public void ConvertTime(ref string startTime, ref string endTime, VeldaBex.Concert.Phoenix.OnlineProvider.CommEnum.PerformanceTimeRange timeRange)
         {
@@ -147,19 +146,19 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
 
             switch (timeRange)
             {
-                case VeldaBex.Concert.Phoenix.OnlineProvider.CommEnum.PerformanceTimeRange.LastDay:
+                case VeldaBex.Concert.Phoenix.OnlineProvider.CommEnum.PerformanceTimeRange.PreDay:
                     startTime = dateNow.AddDays(-1).ToString("yyyy-MM-dd");
                     endTime = dateNow.AddDays(-1).ToString("yyyy-MM-dd");
                     break;
-                case VeldaBex.Concert.Phoenix.OnlineProvider.CommEnum.PerformanceTimeRange.LastWeek:
+                case VeldaBex.Concert.Phoenix.OnlineProvider.CommEnum.PerformanceTimeRange.OneWeek:
                     startTime = dateNow.AddDays(-7).ToString("yyyy-MM-dd");
                     endTime = dateNow.AddDays(-1).ToString("yyyy-MM-dd");
                     break;
-                case VeldaBex.Concert.Phoenix.OnlineProvider.CommEnum.PerformanceTimeRange.LastMonth:
+                case VeldaBex.Concert.Phoenix.OnlineProvider.CommEnum.PerformanceTimeRange.OneMonth:
                     startTime = dateNow.AddMonths(-1).ToString("yyyy-MM-dd");
                     endTime = dateNow.AddDays(-1).ToString("yyyy-MM-dd");
                     break;
-                case VeldaBex.Concert.Phoenix.OnlineProvider.CommEnum.PerformanceTimeRange.LastThreeMonth:
+                case VeldaBex.Concert.Phoenix.OnlineProvider.CommEnum.PerformanceTimeRange.ThreeMonth:
                     startTime = dateNow.AddMonths(-3).ToString("yyyy-MM-dd");
                     endTime = dateNow.AddDays(-1).ToString("yyyy-MM-dd");
                     break;

@@ -5,18 +5,13 @@ using System.Linq;
 using System.Text;
 using System.Web.Services.Protocols;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.Phoenix.PhoenixObjects;
-using VeldaBex.Concert.Phoenix.PhoenixOnlineProvider;
 using VeldaBex.Hosting.ErrorHandling;
 using System.Runtime.CompilerServices;
-using VeldaBex.Common.Types;
 using com.phoenix.vLatest;
 using LumenWorks.Framework.IO.Csv;
-using com.phoenix.vLatest.Adhoc;
 using System.Threading;
 using VeldaBex.Common;
 using Logger = VeldaBex.Logging.Logger;
-using PhoenixLogCheck = VeldaBex.Concert.Phoenix.PhoenixObjects.PhoenixLogCheck;
 
 namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
 {
@@ -72,7 +67,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         {
                             SearchEngineException ex2 = new SearchEngineException();
 
-                            ex2.AddError(new SearchEngineError() { ErrorCode = errorCode });
+                            ex2.AddError(new SearchEngineError() { ErrorCode = errorCode }, null);
 
                             throw new SEMObjectOnlineServiceDownloadException(new SEMObjectBase[] { }, ex2);
                         }
@@ -118,7 +113,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                 
                 // Both services are bound to the account's parent user before any call is made,
                 // and later checks read their response headers.
-                this.accountService = this.GetAccountService(((PhoenixAccount)account).Parent as PhoenixUser);
+                this.accountService = GetAccountService(((PhoenixAccount)account).Parent as PhoenixUser);
                 this.bulkJobService = GetBulkJobService(account.Parent as PhoenixUser);
                 
                 // get account info                
@@ -286,7 +281,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
 
                     if (changedIds.Count > 0)
                     {
-                        var adGroupService = this.GetAdgroupService(account.ParentUser);
+                        var adGroupService = GetAdgroupService(account.ParentUser);
                         //get the adgroups
                         AdgroupType[] adGroups = this.DoFunctionCall(() =>
                         {
@@ -370,11 +365,11 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
 
                     if (changedItems.Count > 0)
                     {
-                        var keywordService = this.GetKeywordService(account.ParentUser);
+                        var keywordService = GetKeywordService(account.ParentUser);
                         //get the keywords
                         KeywordType[] keywords = this.DoFunctionCall(() =>
                         {
-                            return keywordService.getKeywordByKeywordId(changedItems.Select(kw => kw.id).Distinct().ToArray());
+                            return keywordService.getKeywordByKeywordId(changedItems.Select(kw => kw.id).Distinct().ToArray(), 0, false);
                         });
                         // check return
                         CheckResHeaderAndThrow(keywordService.ResHeaderValue, sb, se);
@@ -432,7 +427,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         //get the ads
                         CreativeType[] ads = this.DoFunctionCall(() =>
                         {
-                            return adService.getCreativeByCreativeId(changedItems.Select(kw => kw.id).Distinct().ToArray());
+                            return adService.getCreativeByCreativeId(changedItems.Select(kw => kw.id).Distinct().ToArray(), 0, false);
                         });
                         // check return
                         CheckResHeaderAndThrow(adService.ResHeaderValue, sb, se);

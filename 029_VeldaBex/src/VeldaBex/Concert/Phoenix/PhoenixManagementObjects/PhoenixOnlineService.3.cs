@@ -3,18 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.Phoenix.PhoenixManagementObjects.com.phoenix.vLatest;
+using com.phoenix.vLatest;
 using System.IO;
 using System.IO.Compression;
-using VeldaBex.Concert.SEMObjects.Extensions;
 using VeldaBex.Logging;
 using VeldaBex.Hosting.ErrorHandling;
 using System.Net;
 using VeldaBex.Hosting.Services;
 using System.Threading;
-using VeldaBex.Concert.Tracking.Type;
 using VeldaBex.Hosting.DateModel;
-using VeldaBex.Concert.Core;
 using VeldaBex.Concert.Tracking;
 
 namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects

@@ -239,7 +239,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
             if (IsCancel == false)
             {
                 IsCancel = true; //点击取消按钮时 
-                VeldaBex.Logging.Logger.WriterLog("PhoenixOnlineService is to cancel", Level.Info);
+                VeldaBex.Logging.Logger.WriterLog("PhoenixOnlineService is to cancel", Level.Information);
             }
         } 
 

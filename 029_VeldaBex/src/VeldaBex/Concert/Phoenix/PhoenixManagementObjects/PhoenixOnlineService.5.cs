@@ -268,7 +268,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects {
                         while (g < objList.Count) {
                             // Batching here only groups how the native objects are built. The
                             // service call below still sends every ad group at once.
-                            var n = Math.Min(g + PhoenixOnlineService.MaxNumberOfUnitsInBatch, objList.Count);
+                            var n = Math.Min(g + MaxNumberOfUnitsInBatch, objList.Count);
                             for (var i = g; i < n; i++) {
                                 var exUnit = (originalObjects[i] as PhoenixAdGroup);
                                 var unit = (objList[i] as PhoenixAdGroup);
@@ -340,7 +340,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects {
                         // 30 * 1000 * 2 gives a 60000 ms timeout for each keyword request.
                         keywordService.Timeout = 30 * 1000 * 2;
                         while (g < objList.Count) {
-                            var n = Math.Min(g + PhoenixOnlineService.MaxNumberOfKeywordsInBatch, objList.Count);
+                            var n = Math.Min(g + MaxNumberOfKeywordsInBatch, objList.Count);
                             for (var i = g; i < n; i++) {
                                 // On cancel the method returns without throwing, so failures
                                 // already collected are never reported.
@@ -446,7 +446,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects {
                         var cert = (account.ParentUser as PhoenixUser);
                         var ideaService = GetCreativeService(cert);
                         while (g < objList.Count) {
-                            var n = Math.Min(g + PhoenixOnlineService.MaxNumberOfAdsInBatch, objList.Count);
+                            var n = Math.Min(g + MaxNumberOfAdsInBatch, objList.Count);
                             for (var i = g; i < n; i++) {
                                 var exIdea = (originalObjects[i] as PhoenixAd);
                                 var idea = (objList[i] as PhoenixAd);

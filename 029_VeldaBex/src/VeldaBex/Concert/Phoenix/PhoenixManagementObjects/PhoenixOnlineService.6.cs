@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.SEMObjects.Validation;
 using VeldaBex.Hosting.ErrorHandling;
 using VeldaBex.Concert.StringManagement;
 using com.phoenix.vLatest;
 using System.Web.Services.Protocols;
-using VeldaBex.Concert.SEMObjects.Logging;
 
 namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
 {
@@ -274,7 +272,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     // creatives, but after conversion for keywords. If CheckResHeaderAndThrow
                     // throws, keyword objects already converted are discarded along with the rest.
                     CheckResHeaderAndThrow(campaignService.ResHeaderValue, errorInfo, sblException);
-                    objects.AddRange(this.ConvertCampaign(parent, phoenixCampaigns).Cast<SEMObjectBase>().ToList());
+                    objects.AddRange(ConvertCampaign(parent, phoenixCampaigns).Cast<SEMObjectBase>().ToList());
                     if (errorInfo.Length > 0)
                     {
                         errorInfo.Remove(0, 2);
@@ -288,7 +286,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     var adGroupService = GetAdgroupService(((PhoenixAccount)account).ParentUser);
                     var adGroups = DoFunctionCall(() => adGroupService.getAdgroupByAdgroupId(idsList.ToArray()));
                     CheckResHeaderAndThrow(adGroupService.ResHeaderValue, errorInfo, sblException);
-                    objects.AddRange(this.ConvertAdGroups(parent, adGroups).Cast<SEMObjectBase>().ToList());
+                    objects.AddRange(ConvertAdGroups(parent, adGroups).Cast<SEMObjectBase>().ToList());
                     if (errorInfo.Length > 0)
                     {
                         errorInfo.Remove(0, 2);
@@ -307,7 +305,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     // The keyword and creative lookups pass 0 and true as extra arguments beside
                     // the ids. Only the ids vary with the request.
                     var keywords = DoFunctionCall(() => keywordService.getKeywordByKeywordId(idsList.ToArray(), 0, true));
-                    objects.AddRange(this.ConvertKeywords(parent, keywords).Cast<SEMObjectBase>());
+                    objects.AddRange(ConvertKeywords(parent, keywords).Cast<SEMObjectBase>());
                     CheckResHeaderAndThrow(keywordService.ResHeaderValue, errorInfo, sblException);
                     if (errorInfo.Length > 0)
                     {
@@ -322,7 +320,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
 
                     CheckResHeaderAndThrow(CreativeService.ResHeaderValue, errorInfo, sblException);
 
-                    objects.AddRange(this.ConvertAds(parent, ads).Cast<SEMObjectBase>());
+                    objects.AddRange(ConvertAds(parent, ads).Cast<SEMObjectBase>());
                     if (errorInfo.Length > 0)
                     {
                         errorInfo.Remove(0, 2);

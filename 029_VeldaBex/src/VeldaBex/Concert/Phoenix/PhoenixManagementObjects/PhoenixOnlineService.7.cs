@@ -1,17 +1,9 @@
 using LumenWorks.Framework.IO.Csv;
 using VeldaBex.Hosting.ErrorHandling;
-using VeldaBex.Concert.OnlinePushTask.CommandObjects;
-using VeldaBex.Concert.OnlineTracking.TrackingTasks;
-using VeldaBex.Concert.OnlineTracking.TrackingTasks.Downloaders;
 using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
-using VeldaBex.Concert.Tracking.DownloadJobs;
-using VeldaBex.Concert.Tracking.DownloadResults;
-using VeldaBex.Concert.Tracking.DownloadTask;
-using VeldaBex.Concert.Utility;
 
 
 using VeldaBex.Common;
-using VeldaBex.Concert.OnlineTracking.TrackingTasks.DownloadJobs;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Logging;
 using com.phoenix.vLatest;
@@ -441,7 +433,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                 // updateKeyword takes the array by ref, so rst2 may hold the service's returned
                 // keywords afterwards; results and errors are read from ResHeaderValue.
                 svc.updateKeyword(ref rst2);
-                this.CollectErrorMessage(svc.ResHeaderValue, errorInfo, error, errorMessage, objs);
+                CollectErrorMessage(svc.ResHeaderValue, errorInfo, error, errorMessage, objs);
             }
             catch (SoapException soapException)
             {
@@ -546,7 +538,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         svc.Timeout = iTimeOut;
                         svc.updateKeyword(ref update);
                 
-                        this.CollectErrorMessage(svc.ResHeaderValue, errorInfo, error, errorMessage, objs);
+                        CollectErrorMessage(svc.ResHeaderValue, errorInfo, error, errorMessage, objs);
                     }
                     catch (SoapException soapException)
                     {

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using VeldaBex.Concert.Phoenix.OnlineProvider.CommEnum;
+using static VeldaBex.Concert.Phoenix.OnlineProvider.CommEnum;
 using System.Threading;
 
 namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects

@@ -13,6 +13,7 @@ using VeldaBex.Hosting.ErrorHandling;
 using VeldaBex.Hosting.Services;
 using VeldaBex.Utils;
 using com.phoenix.vLatest;
+using com.phoenix.v1;
 using LumenWorks.Framework.IO.Csv;
 using ExceptionType = VeldaBex.Concert.SEMObjects.ExceptionType;
 
@@ -27,7 +28,10 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
         private BulkJobService bulkJobService;
         private SEMObjectDownloaderFilePath allfilePath;
 
-        public event UpdateObjDownloaderStatusHandler UpdateDownloadStatusEvent;
+        private UpdateObjDownloaderStatusHandler er;
+        private EventHandler<SEMManagementProgressEventArgs> et;
+
+        public event UpdateObjDownloaderStatusHandler UpdateDownloadStatusEvent { add { er += value; } remove { er -= value; } }
         public event EventHandler<RetryTimeEventArgs> RetryApiConnection;
 
         public static PhoenixOnlineService OnlineService
@@ -371,7 +375,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
             return resHeader != null && resHeader.failures != null && resHeader.failures.Length > 0;
         }
 
-        private static IEnumerable<PhoenixCampaign> ConvertCampaign(SEMObjectBase parent, CampaignType[] results)
+        private static IEnumerable<PhoenixCampaign> ConvertCampaign(SEMObjectBase parent, params CampaignType[] results)
         {
             if (results == null || results.Length == 0)
             {
@@ -396,7 +400,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
             return ret;
         }
 
-        private static IEnumerable<PhoenixAdGroup> ConvertAdGroups(SEMObjectBase parent, AdgroupType[] results)
+        private static IEnumerable<PhoenixAdGroup> ConvertAdGroups(SEMObjectBase parent, params AdgroupType[] results)
         {
             if (results == null || results.Length == 0)
             {
@@ -442,7 +446,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
             return ret;
         }
 
-        private static IEnumerable<PhoenixOrderItem> ConvertKeywords(SEMObjectBase parent, KeywordType[] results)
+        private static IEnumerable<PhoenixOrderItem> ConvertKeywords(SEMObjectBase parent, params KeywordType[] results)
         {
             if (results == null || results.Length == 0)
             {
@@ -461,7 +465,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
             return ret;
         }
 
-        private static IEnumerable<PhoenixAd> ConvertAds(SEMObjectBase parent, CreativeType[] results)
+        private static IEnumerable<PhoenixAd> ConvertAds(SEMObjectBase parent, params CreativeType[] results)
         {
             if (results == null || results.Length == 0)
             {

@@ -30,7 +30,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         {
                             if ((semComponent as PhoenixOrderItem).Price > campaign.Budget)
                             {
-                                errors.Add((semComponent as PhoenixOrderItem).GenerateValidationError(null, SEMObjectErrorType.PhoenixKeyword_Price_OverCampaignBudget));
+                                errors.Add(SEMObjectValidationUtility.GenerateValidationError(semComponent as PhoenixOrderItem, null, SEMObjectErrorType.PhoenixKeyword_Price_OverCampaignBudget));
                             }
                         }
                     }

@@ -73,7 +73,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     if (string.IsNullOrEmpty(keywordText))
                     {
                         result = new SEMObjectValidationError[] { 
-                            keyword.GenerateValidationError(propertyName, SEMObjectErrorType.PhoenixKeyword_Text_NoTextFoundError)
+                            SEMObjectValidationUtility.GenerateValidationError(keyword, propertyName, SEMObjectErrorType.PhoenixKeyword_Text_NoTextFoundError)
                         };
                     }
                     //英文的双引号和逗号在Phoenix的服务器端不支持,允许使用单引号
@@ -81,21 +81,21 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         && !SEMObjectValidationUtility.CheckTextFieldLengthContainsCN(keywordText, 1, 40))
                     {
                         result = new SEMObjectValidationError[] { 
-                            keyword.GenerateValidationError(propertyName, SEMObjectErrorType.PhoenixKeyword_Text_TextFieldLengthError)
+                            SEMObjectValidationUtility.GenerateValidationError(keyword, propertyName, SEMObjectErrorType.PhoenixKeyword_Text_TextFieldLengthError)
                         };
                     }
                     if (result == null
                         && !SEMObjectValidationUtility.CheckContainBadChar(keywordText, @"!@$%^*()_{}=:|;\<>?·！￥……（）——【】：“”；‘’《》？\[\]"))
                     {
                         result = new SEMObjectValidationError[] { 
-                             keyword.GenerateValidationError(propertyName, SEMObjectErrorType.PhoenixKeyword_Text_Contains_BadCharError)
+                             SEMObjectValidationUtility.GenerateValidationError(keyword, propertyName, SEMObjectErrorType.PhoenixKeyword_Text_Contains_BadCharError)
                         };
                     }
                     if (result == null
                         && !SEMObjectValidationUtility.CheckTextEndOfInvalidChar(keywordText, ","))
                     {
                         result = new SEMObjectValidationError[] { 
-                                keyword.GenerateValidationError(propertyName, SEMObjectErrorType.PhoenixKeyword_Text_EndOfInvalidChar)
+                                SEMObjectValidationUtility.GenerateValidationError(keyword, propertyName, SEMObjectErrorType.PhoenixKeyword_Text_EndOfInvalidChar)
                             };
                     }
                     break;
@@ -112,7 +112,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         if (!SEMObjectValidationUtility.CheckTextFieldLength(pcUrlText, 1024))
                         {
                             result = new SEMObjectValidationError[] { 
-                                 keyword.GenerateValidationError(propertyName, SEMObjectErrorType.PhoenixKeyword_PcLinkUrl_TextFieldLengthError)
+                                 SEMObjectValidationUtility.GenerateValidationError(keyword, propertyName, SEMObjectErrorType.PhoenixKeyword_PcLinkUrl_TextFieldLengthError)
                             };
                         }
 
@@ -121,7 +121,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                             && !SEMObjectValidationUtility.CheckDestinationUrl(pcUrlText))
                         {
                             result = new SEMObjectValidationError[] { 
-                            keyword.GenerateValidationError(propertyName, SEMObjectErrorType.PhoenixKeyword_PcLinkUrl_InvalidUrlError)
+                            SEMObjectValidationUtility.GenerateValidationError(keyword, propertyName, SEMObjectErrorType.PhoenixKeyword_PcLinkUrl_InvalidUrlError)
                             };
                         }
                     }
@@ -137,7 +137,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         if (!SEMObjectValidationUtility.CheckTextFieldLength(mUrlText, 1017))
                         {
                             result = new SEMObjectValidationError[] { 
-                                 keyword.GenerateValidationError(propertyName, SEMObjectErrorType.PhoenixKeyword_MobileLinkUrl_TextFieldLengthError)
+                                 SEMObjectValidationUtility.GenerateValidationError(keyword, propertyName, SEMObjectErrorType.PhoenixKeyword_MobileLinkUrl_TextFieldLengthError)
                             };
                         }
 
@@ -146,7 +146,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                             && !SEMObjectValidationUtility.CheckDestinationUrl(mUrlText))
                         {
                             result = new SEMObjectValidationError[] { 
-                            keyword.GenerateValidationError(propertyName, SEMObjectErrorType.PhoenixKeyword_MobileLinkUrl_InvalidUrlError)
+                            SEMObjectValidationUtility.GenerateValidationError(keyword, propertyName, SEMObjectErrorType.PhoenixKeyword_MobileLinkUrl_InvalidUrlError)
                             };
                         }
                     }
@@ -163,7 +163,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         if (Convert.ToSingle(propertyValue) < 0 || Convert.ToSingle(propertyValue) > 999.99f)
                         {
                             result = new SEMObjectValidationResult[] { 
-                                keyword.GenerateValidationError(propertyName, SEMObjectErrorType.PhoenixKeyword_Price_InvalidPhoenixKeywordPrice)
+                                SEMObjectValidationUtility.GenerateValidationError(keyword, propertyName, SEMObjectErrorType.PhoenixKeyword_Price_InvalidPhoenixKeywordPrice)
                             };
 
                         }

@@ -19,6 +19,8 @@ using CommonSR = VeldaBex.Concert.StringManagement.Common.SR;
 
 namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
 {
+    using SR = VeldaBex.Concert.StringManagement.Phoenix.SR;
+
     public static class ObjectExtensionUtils
     {
         public static Image GetImageAndTooltipByEditingStatus(SEMObjectStatus value, out string tooltip)
@@ -82,10 +84,9 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
 
             // Checked before every other state, so an object that has both a validation failure
             // and an upload, download or lock flag always shows the validation error icon. Each
-            // test masks one flag and then compares through a byte, so it assumes those flags fit
-            // in the low eight bits of the enum.
-            if (((byte)(state & SEMObjectState.DatabaseValidateFailed)) == (byte)SEMObjectState.DatabaseValidateFailed ||
-                ((byte)(state & SEMObjectState.ValidateFailed)) == (byte)SEMObjectState.ValidateFailed)
+            // test masks one flag.
+            if ((state & SEMObjectState.DatabaseValidateFailed) == SEMObjectState.DatabaseValidateFailed ||
+                (state & SEMObjectState.ValidateFailed) == SEMObjectState.ValidateFailed)
             {
                 image = theme.GetPixel16Image("Validation_fault_16");
                 tooltip = CommonSR.GetString("ValidationStatus_ValidationError");
@@ -95,12 +96,12 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
                 image = theme.GetPixel16Image("Warning_16");
                 tooltip = CommonSR.GetString("ValidationStatus_ValidationWarning");
             }
-            else if (((byte)(state & SEMObjectState.DownloadFailed)) == (byte)SEMObjectState.DownloadFailed)
+            else if ((state & SEMObjectState.DownloadFailed) == SEMObjectState.DownloadFailed)
             {
                 image = theme.GetPixel16Image("Download_error_16");
                 tooltip = CommonSR.GetString("ValidationStatus_DownloadError");
             }
-            else if (((byte)(state & SEMObjectState.UploadFailed)) == (byte)SEMObjectState.UploadFailed)
+            else if ((state & SEMObjectState.UploadFailed) == SEMObjectState.UploadFailed)
             {
                 image = theme.GetPixel16Image("Upload_error_16");
                 tooltip = CommonSR.GetString("ValidationStatus_UploadError");
@@ -140,7 +141,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
 
         #region Keyword
 
-        public static string GetKeywordStatus(int status)
+        public static string GetKeywordStatus(this int status)
         {
             switch ((PKeywordStatus)status)
             {

@@ -91,14 +91,14 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
                 buildUrl.Append("k=").Append("{keyword}").Append('&');
             }
 
-			ItemType itemType = ItemType.Creative;
+			ItemType itemType = ItemType.a;
 			String   matchType = String.Empty;
 			String   lpg = String.Empty;
 
             switch (semobj.ObjectType)
 			{
                 case SEMObjectType.Keyword:
-                    itemType = ItemType.Keyword;
+                    itemType = ItemType.k;
                    matchType = "0";
                      // Keyword landing pages are encoded without the http prefix being added,
                      // unlike ad texts, and keywords always get match type "0".
@@ -106,7 +106,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
 
                     break;
                 case SEMObjectType.Creative:
-                    itemType = ItemType.Creative;
+                    itemType = ItemType.a;
                       // Throws ArgumentOutOfRangeException for any MatchType other than 1, 2 or 3.
                       matchType = GetPhoenixMatchTypeString(semobj.MatchType);
                     lpg = HttpUtility.UrlEncode(AutoHttpPrefix(semobj.URL));

@@ -1,0 +1,18 @@
+namespace VeldaBex.Concert.Phoenix.OnlineProvider
+{
+    /// <summary>
+    /// 质量度
+    /// </summary>
+    public enum KeywordQualityScore : int
+    {
+        Unknown = 0,
+
+        Average = 1,
+
+        Best = 2,
+
+        AveragePerfect = 4,
+
+        Perfect = 5
+    }
+}

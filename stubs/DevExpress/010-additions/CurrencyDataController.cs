@@ -1,0 +1,9 @@
+// Stand-in for DevExpress.Data.CurrencyDataController (commercial, not available): the static switch of its
+// cross-thread access check, which this stand-in does not make.
+namespace DevExpress.Data
+{
+    public partial class CurrencyDataController
+    {
+        public static bool DisableThreadingProblemsDetection { get; set; }
+    }
+}

@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using BidAnalyzer;
+using VeldaBex.Concert.AutoBidStrategyBase;
+using VeldaBex.Concert.AutoPosition.Execution;
+using VeldaBex.Concert.AutoPosition.Management;
+using VeldaBex.Concert.AutoPosition.Model;
+using VeldaBex.Concert.BackgroundExecution;
+using VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy;
+using VeldaBex.Tests.Fenvitor;
+using Xunit;
+
+namespace VeldaBex.Tests.AutoBid
+{
+    /// <summary>
+    /// A running bid task as the main window steers it through AutoPositionTaskManager: pause,
+    /// resume, and cancel with the bids put back on the platform (the Fenvitor stand-in).
+    /// </summary>
+    [Collection("Fenvitor")]
+    public class ExecutionTests
+    {
+        private readonly FenvitorServerFixture fixture;
+
+        public ExecutionTests(FenvitorServerFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        /// <summary>
+        /// A keyword whose strategy keeps searching: every round it asks for one more crawl and
+        /// keeps its bid, so the run goes on until it is stopped.
+        /// </summary>
+        private sealed class SearchingKeyword : AutoPositionKeyword
+        {
+            public int Rounds;
+
+            public override void PasteCrawlItem(object item)
+            {
+                Interlocked.Increment(ref Rounds);
+            }
+        }
+
+        private sealed class KeepSearching : IStrategy
+        {
+            public IStrategy Next { get; set; }
+
+            public void AutoBid(IKeywordModel keywordModel, object refence)
+            {
+                keywordModel.LastFindResult = new FindResult { Type = ResultType.Doing };
+                ((List<IKeywordModel>[])refence)[1].Add(keywordModel);
+            }
+        }
+
+        private sealed class NoUpload : IBid
+        {
+            public IList<IKeywordModel> Update(IEnumerable<IKeywordModel> keywordModel)
+            {
+                return new List<IKeywordModel>();
+            }
+
+            public void Cancel()
+            {
+            }
+        }
+
+        private static AutoPositionExecutor StartRun(AutoPositionTask task, SearchingKeyword keyword)
+        {
+            keyword.KeywordName = "鲜花速递";
+            keyword.Strategy = new KeepSearching();
+            var executor = new AutoPositionExecutor(new List<IKeywordModel> { keyword }, new AutoBidStrategyDispatcher(new NoUpload(), 25, 60), int.MaxValue, int.MaxValue) { ID = task.ID };
+            task.Executer = executor;
+            AutoPositionTaskManager.Instance.Add(task);
+            BackgroundExecutionManager.Instance.Start(executor);
+            Assert.True(SpinWait.SpinUntil(() => keyword.Rounds >= 2, 10000));
+            return executor;
+        }
+
+        [Fact]
+        public void PausedTaskRunsNoMoreRoundsUntilResumed()
+        {
+            var task = new AutoPositionTask { ID = 9101, AccountId = 1001 };
+            var keyword = new SearchingKeyword();
+            var executor = StartRun(task, keyword);
+
+            AutoPositionTaskManager.Instance.Pause(task.ID);
+            Thread.Sleep(300);
+            int pausedAt = keyword.Rounds;
+            Thread.Sleep(300);
+
+            Assert.True(executor.IsPaused);
+            Assert.Equal(BackgroundRunningState.Running, executor.State);
+            Assert.Equal(pausedAt, keyword.Rounds);
+
+            AutoPositionTaskManager.Instance.Resume(task.ID);
+            Assert.True(SpinWait.SpinUntil(() => keyword.Rounds > pausedAt + 1, 10000));
+            Assert.False(executor.IsPaused);
+
+            AutoPositionTaskManager.Instance.Cancel(task.ID);
+            Assert.True(SpinWait.SpinUntil(() => executor.State == BackgroundRunningState.Stopped, 10000));
+        }
+
+        /// <summary>
+        /// Cancel with revert stops the run and uploads the keyword's bid from before the run
+        /// (keyword 4001 of account 1001 on the stand-in, whose seed bid is 2.5).
+        /// </summary>
+        [Fact]
+        public void CancelWithRevertStopsTheRunAndPutsTheOriginalBidBack()
+        {
+            var token = ServiceFactory.AccountService.ClientLogion("demo_flowers", "flowers-123");
+            ServiceFactory.AddAccountToken(token);
+            ServiceFactory.AccessKey = token.accessToken;
+            ServiceFactory.GetKeywordService(1001).UpdateKeywords(new[] { new VeldaBex.Concert.Fenvitor.EvriTo.Entity.NativeKeyword { id = 4001, price = 2.4 } });
+
+            var task = new AutoPositionTask { ID = 9102, AccountId = 1001, RunId = 1 };
+            var bidKeyword = new AutoPositionKeyword
+            {
+                KeywordId = 4001,
+                AccountId = 1001,
+                KeywordName = "鲜花速递",
+                RunId = 1,
+                OriginalBid = 2.5m,
+                CurrentBid = 2.4m,
+                NewBid = 2.4m,
+                OriginalPosition = 3
+            };
+            task.Keywords.Add(bidKeyword);
+            task.runingKeywordIds = new long[] { 4001 };
+            var executor = StartRun(task, new SearchingKeyword());
+
+            AutoPositionTaskManager.Instance.Cancel(task.ID, true);
+
+            Assert.True(SpinWait.SpinUntil(() => executor.State == BackgroundRunningState.Stopped, 10000));
+            Assert.Equal(2.5m, bidKeyword.CurrentBid);
+            Assert.Equal(AutoPositionStatus.Wait, bidKeyword.Status);
+            Assert.Equal(2.5, ServiceFactory.KeywordService.GetInfoById(4001).price);
+        }
+    }
+}
