@@ -10,7 +10,8 @@ namespace VeldaBex.Concert.AutoPosition.Execution
     /// <summary>
     /// Takes one round's strategy output (changed bids, unchanged bids), uploads the changed bids
     /// through the platform's IBid in batches, and settles the keywords whose strategy chain has
-    /// ended: Success when their bid stands, Error when the upload failed.
+    /// ended: Success when a new bid of theirs stands (NoNeedAdjust when the run changed nothing),
+    /// Error when the upload failed.
     /// </summary>
     public class AutoBidStrategyDispatcher
     {
@@ -21,6 +22,8 @@ namespace VeldaBex.Concert.AutoPosition.Execution
         private readonly int batchesPerMinute;
 
         private readonly Queue<DateTime> uploads = new Queue<DateTime>();
+
+        private readonly HashSet<IKeywordModel> bidChanged = new HashSet<IKeywordModel>();
 
         /// <param name="bid">The platform's bid upload.</param>
         /// <param name="batchSize">Most keywords in one upload.</param>
@@ -42,10 +45,12 @@ namespace VeldaBex.Concert.AutoPosition.Execution
             for (int i = 0; i < lists[0].Count; i += batchSize)
             {
                 WaitForUploadSlot();
-                foreach (var keyword in bid.Update(lists[0].Skip(i).Take(batchSize).ToList()))
+                var batch = lists[0].Skip(i).Take(batchSize).ToList();
+                foreach (var keyword in bid.Update(batch))
                 {
                     failed.Add(keyword);
                 }
+                bidChanged.UnionWith(batch.Where(k => !failed.Contains(k)));
             }
 
             var finished = new List<IKeywordModel>();
@@ -69,7 +74,7 @@ namespace VeldaBex.Concert.AutoPosition.Execution
                     {
                         KeyWordId = keyword.KeywordId,
                         Type = ResultType.Success,
-                        Error = lists[0].Contains(keyword) ? ErrorType.Success : ErrorType.NoNeedAdjust
+                        Error = bidChanged.Contains(keyword) ? ErrorType.Success : ErrorType.NoNeedAdjust
                     };
                     finished.Add(keyword);
                 }

@@ -8,7 +8,9 @@ using VeldaBex.Concert.AutoPosition.Execution;
 using VeldaBex.Concert.AutoPosition.Management;
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.BackgroundExecution;
+using VeldaBex.Concert.Fenvitor.EvriTo.Entity;
 using VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy;
+using VeldaBex.Conert.Fenvitor.PlatformAPI;
 using VeldaBex.Tests.Fenvitor;
 using Xunit;
 
@@ -111,7 +113,7 @@ namespace VeldaBex.Tests.AutoBid
             var token = ServiceFactory.AccountService.ClientLogion("demo_flowers", "flowers-123");
             ServiceFactory.AddAccountToken(token);
             ServiceFactory.AccessKey = token.accessToken;
-            ServiceFactory.GetKeywordService(1001).UpdateKeywords(new[] { new VeldaBex.Concert.Fenvitor.EvriTo.Entity.NativeKeyword { id = 4001, price = 2.4 } });
+            ServiceFactory.GetKeywordService(1001).UpdateKeywords(new[] { new NativeKeyword { id = 4001, price = 2.4 } });
 
             var task = new AutoPositionTask { ID = 9102, AccountId = 1001, RunId = 1 };
             var bidKeyword = new AutoPositionKeyword
@@ -135,6 +137,52 @@ namespace VeldaBex.Tests.AutoBid
             Assert.Equal(2.5m, bidKeyword.CurrentBid);
             Assert.Equal(AutoPositionStatus.Wait, bidKeyword.Status);
             Assert.Equal(2.5, ServiceFactory.KeywordService.GetInfoById(4001).price);
+        }
+
+        /// <summary>
+        /// A whole run: ranks crawled from the stand-in, the task's strategies, bids uploaded
+        /// until keyword 4001 ("鲜花速递", second at its seed bid 2.5) holds the first left slot
+        /// asked for, within the task's limit.
+        /// </summary>
+        [Fact]
+        public void TaskRunBidsTheKeywordUpToItsTargetRank()
+        {
+            var token = ServiceFactory.AccountService.ClientLogion("demo_flowers", "flowers-123");
+            ServiceFactory.AddAccountToken(token);
+            ServiceFactory.AccessKey = token.accessToken;
+            FenvitorCrawlEngine.Initialize();
+
+            var task = new AutoPositionTask
+            {
+                ID = 9103,
+                AccountId = 1001,
+                Name = "鲜花",
+                RunStatus = TaskRunStatus.Ready,
+                Epsilon = 0.1m,
+                BaseEntity = new AutoPositionAreaPrice { AreaId = 1, TopDesiredPosition = 1, TopMaxBid = 5m, MinBid = 0.5m }
+            };
+            var keyword = new AutoPositionKeyword { KeywordId = 4001, AccountId = 1001, KeywordName = "鲜花速递", CurrentBid = 2.5m, Status = AutoPositionStatus.Runing };
+            task.Keywords.Add(keyword);
+            var completed = new ManualResetEvent(false);
+            LogEventHandler.TaskCompletedEvent onCompleted = id => { if (id == task.ID) completed.Set(); };
+            LogEventHandler.Task_Completed += onCompleted;
+            try
+            {
+                AutoPositionTaskManager.Instance.Add(task);
+                AutoPositionTaskManager.Instance.Execute(task.ID);
+                Assert.True(completed.WaitOne(60000));
+            }
+            finally
+            {
+                LogEventHandler.Task_Completed -= onCompleted;
+            }
+
+            var rank = new RankServiceProxy(token.accessToken, fixture.Server.BaseUrl).GetRank("鲜花速递", "北京");
+            Assert.Equal(AutoPositionStatus.FinishAdjust, keyword.Status);
+            Assert.Equal(1, rank.left.ranking);
+            Assert.True(keyword.CurrentBid > 2.5m && keyword.CurrentBid <= 5m);
+            Assert.Equal((double)keyword.CurrentBid, ServiceFactory.KeywordService.GetInfoById(4001).price);
+            ServiceFactory.GetKeywordService(1001).UpdateKeywords(new[] { new NativeKeyword { id = 4001, price = 2.5 } });
         }
     }
 }
