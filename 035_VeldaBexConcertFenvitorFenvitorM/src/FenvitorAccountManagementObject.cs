@@ -143,7 +143,11 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         /// <summary>
         /// 计划暂停
         /// </summary>
-        CampaignPaused
+        CampaignPaused,
+        Active,
+        Unknown,
+        Deleted,
+        Available = Eligible
     }
 
 
@@ -246,6 +250,11 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         /// <summary>
         /// 审核不通过
         /// </summary>
-        Reject
+        Reject,
+        Unauditted,
+        Passed,
+        NoPassed,
+        Waiting,
+        Deleted
     }
 }

@@ -157,6 +157,13 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         /// <summary>
         /// 不在可投放的时间中
         /// </summary>
-        NotInAvaliableDateRange
+        NotInAvaliableDateRange,
+        Active,
+        Unknown,
+        Incomplete,
+        Complete,
+        Deleted,
+        Unqualified,
+        Enabled = Eligible
     }
 }

@@ -8,6 +8,10 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
     {
         EXACT = 0,
         PHRASE = 1,
-        BROAD = 2
+        BROAD = 2,
+        Exact = EXACT,
+        Phrase = PHRASE,
+        Broad = BROAD,
+        Intelligent = 3
     }
 }

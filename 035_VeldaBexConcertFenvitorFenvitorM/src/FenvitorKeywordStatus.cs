@@ -10,6 +10,12 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         UnderReview = 2,
         Reviewing = 3,
         Reject = 4,
-        InvalidSearch = 5
+        InvalidSearch = 5,
+        Unauditted = 6,
+        Passed = 7,
+        NoPassed = 8,
+        Waiting = 9,
+        Invalid = 10,
+        Deleted = 11
     }
 }

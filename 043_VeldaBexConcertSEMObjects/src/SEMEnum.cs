@@ -108,6 +108,10 @@ namespace VeldaBex.Concert.SEMObjects
         VeldaBexUpdated = 74,
         VirtualParent = 75,
         Void = 76,
+        /// <summary>
+        /// Pending submission: a locally changed object waiting for upload.
+        /// </summary>
+        留待提交 = Changed,
 
     }
 
@@ -329,6 +333,11 @@ namespace VeldaBex.Concert.SEMObjects
         API_Google_Connection_Timeout = 41000010,
         API_AdCenter_Connection_Timeout = 41000011,
 
-        DownloadingPerformanceData = 44000000
+        DownloadingPerformanceData = 44000000,
+
+        PhoenixConversionDownloadingDownloading = Download_Conversion_Start,
+        PhoenixConversionDownloadingDataExported = Download_Conversion_Downloaded,
+        PhoenixConversionDownloadingCompleted = Download_Conversion_Completed,
+        PhoenixConversionDownloadingFailed = Download_Conversion_Failed
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for LumenWorks.Framework.IO (the LumenWorks fast CSV reader, not served as a package): the CsvReader members the Phoenix parts call. Fields are split on the delimiter; a field in double quotes may hold the delimiter, line breaks and doubled quotes; unquoted fields are trimmed.
+// Stand-in for LumenWorks.Framework.IO (the LumenWorks fast CSV reader, not served as a package): the CsvReader members the Phoenix and Fenvitor parts call. Fields are split on the delimiter; a field in double quotes may hold the delimiter, line breaks and doubled quotes; unquoted fields are trimmed.
 using System;
 using System.Collections.Generic;
 using System.IO;

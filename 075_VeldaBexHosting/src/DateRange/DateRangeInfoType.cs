@@ -33,6 +33,7 @@ namespace VeldaBex.Hosting.DateRange
         ADGROUP,
         LastWeek,
         LastMonth,
-        AllTime = ALL_TIME
+        AllTime = ALL_TIME,
+        BaiduActualData = CUSTOM_DATE
     }
 }

@@ -9,6 +9,10 @@ namespace VeldaBex.Hosting.JobModel
         Progress = 1,
         Error = 2,
         Output = 3,
-        Completion = 4
+        Completion = 4,
+        SEMObjectProgress = Progress,
+        ProgressUpdateObjectData = Progress,
+        SEMObjectError = Error,
+        ProgressErrorMessage = Error
     }
 }

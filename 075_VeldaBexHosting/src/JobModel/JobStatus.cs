@@ -20,6 +20,15 @@ namespace VeldaBex.Hosting.JobModel
         Initialized = Ready,
         Executing = Running,
         Completed = Success,
-        Finished = Success
+        Finished = Success,
+        None = Ready,
+        NotStarted = Ready,
+        Created = Ready,
+        Started = Running,
+        InProgress = Running,
+        IsExecuting = Running,
+        IsCompleted = Success,
+        IsCancelled = Cancelled,
+        IsFailed = Failed
     }
 }

@@ -23,6 +23,13 @@ namespace VeldaBex.Hosting.TrackingObjectModel
         /// 没有检查通过
         /// </summary>
         [EnumMember]
-        VerifyFailed = 3
+        VerifyFailed = 3,
+        // Further names the conversion controls use.
+        UnVerified = NotVerified,
+        Unverified = NotVerified,
+        Verified = VerifyPassed,
+        VerifiedPass = VerifyPassed,
+        VerifiedError = VerifyFailed,
+        Done = 4
     }
 }

@@ -34,6 +34,15 @@ namespace VeldaBex.Hosting.TrackingObjectModel
         /// UNIQUE INDENTIFY检测
         /// </summary>
         [EnumMember]
-        UI = 5 
+        UI = 5,
+        // Further names the conversion controls use.
+        Click = CL,
+        PageClick = CL,
+        TrafficSourceMonitor = CL,
+        AreaConversionMonitor = CV,
+        PageView = PV,
+        EnterpriseAreaMonitor = 6,
+        KeywordMonitor = 7,
+        ReferrerMonitor = 8
     }
 }

@@ -23,6 +23,13 @@ namespace VeldaBex.Hosting.TrackingObjectModel
         /// 计算得出
         /// </summary>
         [EnumMember]
-        Caculation = 2
+        Caculation = 2,
+        // Further names the conversion controls use.
+        ThirdParty = ThirdPart,
+        Complex = Caculation,
+        TrackingUrl = 3,
+        JavaScriptTrackingCode = 4,
+        JSTag = 5,
+        ExcelImport = 6
     }
 }
