@@ -194,7 +194,7 @@ namespace VeldaBex.Concert.AccountNavigatorApp
             // The paste command is kept so the context-menu handler can toggle it.
             this.pastePhoniex = (CommandBag)RegisterConstantCommand()
                 .Text("Paste")
-                .Image(Theme.GetPixel16Image("Paste_16"))
+                .Image(Theme.GetPixel16Image("Paste_16"), null)
                 .OnEvent(AppUtils.SelectionalPaste)
                 .Bind("AccountNavigatorContextMenu", SEMObjectDetailType.Account.ToString(), 2)
                 .Tag(true);

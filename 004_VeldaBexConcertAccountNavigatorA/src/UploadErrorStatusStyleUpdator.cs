@@ -12,7 +12,7 @@ namespace VeldaBex.Concert.AccountNavigatorApp
         /// </summary>
         protected override bool CanUpdate(SEMObjectBase targetObject)
         {
-            return (targetObject.LocalState & LocalObjectState.UploadFailed) == LocalObjectState.UploadFailed;
+            return (targetObject.LocalState & SEMObjectState.UploadError) == SEMObjectState.UploadError;
         }
 
         protected override string StatusName

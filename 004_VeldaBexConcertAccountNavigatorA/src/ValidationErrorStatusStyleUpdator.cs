@@ -12,7 +12,7 @@ namespace VeldaBex.Concert.AccountNavigatorApp
         /// </summary>
         protected override bool CanUpdate(SEMObjectBase targetObject)
         {
-            return (targetObject.LocalState & LocalObjectState.ValidationError) == LocalObjectState.ValidationError;
+            return (targetObject.LocalState & SEMObjectState.ValidationError) == SEMObjectState.ValidationError;
         }
 
         protected override string StatusName

@@ -13,7 +13,7 @@ namespace VeldaBex.Concert.AccountNavigatorApp
         /// </summary>
         protected override bool CanUpdate(SEMObjectBase targetObject)
         {
-            return (targetObject.LocalState & LocalObjectState.ValidationWarning) == LocalObjectState.ValidationWarning;
+            return (targetObject.LocalState & SEMObjectState.ValidationWarning) == SEMObjectState.ValidationWarning;
         }
 
         protected override string StatusName

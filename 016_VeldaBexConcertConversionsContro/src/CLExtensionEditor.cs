@@ -26,7 +26,7 @@ namespace VeldaBex.Concert.Conversions.Controls {
             // Fills the list with every known identifier so the combo has items before load;
             // RefreshClickIdSelection replaces them with the unused subset once the control loads.
             this.cboClickId.Properties.Items.AddRange(
-                        Properties.Utils.ClickIdDescription
+                        Utils.ClickIdDescription
                                    .Select(p => { 
                                             var item = new ImageComboBoxItem();
                                             item.Description = p.Value;
@@ -35,8 +35,8 @@ namespace VeldaBex.Concert.Conversions.Controls {
                                         })
                                    .ToArray());
             
-            this.picClickId.ToolTip = SR.GetString(SR.ID.ToolTips_ClickId);
-            this.picClickId.ToolTipController = Properties.Utils.IntroductionToolTipController;
+            this.picClickId.ToolTip = SR.GetString(SR.ToolTips.ClickId);
+            this.picClickId.ToolTipController = Utils.IntroductionToolTipController;
         }
 
         public bool IsLoaded { get; private set; }       
@@ -54,7 +54,7 @@ namespace VeldaBex.Concert.Conversions.Controls {
 
             // An existing click conversion keeps its identifier; only new conversions or other
             // monitor types may choose one.
-            if (this.EditingConversion.MonitorType == Hosting.TrackingObjectModel.MonitorType.Click
+            if (this.EditingConversion.MonitorType == MonitorType.Click
                 && this.EditingStyle == EditConversionStyles.Edit) {
                     this.cboClickId.Properties.ReadOnly = true;
             }
@@ -116,13 +116,13 @@ namespace VeldaBex.Concert.Conversions.Controls {
                 steps.Remove(self);
             }
 
-            foreach (var clickId in Properties.Utils.ClickIdDescription.Keys) {
+            foreach (var clickId in Utils.ClickIdDescription.Keys) {
                 // Blank or whitespace keys are never filtered out, so an empty choice always
                 // remains. Identifiers count as taken when their display texts match ignoring
                 // case.
                 if (!string.Empty.Equals(clickId.Trim())
-                    && steps.Find(p => string.Equals(Properties.Utils.GetClickIdDisplayText(p.ClickId),
-                                                    Properties.Utils.GetClickIdDisplayText(clickId),
+                    && steps.Find(p => string.Equals(Utils.GetClickIdDisplayText(p.ClickId),
+                                                    Utils.GetClickIdDisplayText(clickId),
                                                     StringComparison.InvariantCultureIgnoreCase))
                         != null) {
                     continue;
@@ -174,7 +174,7 @@ namespace VeldaBex.Concert.Conversions.Controls {
             int id;
 
             if (clickId == null || !int.TryParse(clickId, out id)) {
-                return SR.GetString(SR.ID.EditConversionForm_ClickIdRequired);
+                return SR.GetString(SR.EditConversionForm.ClickIdRequired);
             }
 
             return base.GetErrorMessage();

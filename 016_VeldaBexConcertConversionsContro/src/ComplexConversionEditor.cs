@@ -140,7 +140,7 @@ namespace VeldaBex.Concert.Conversions.Controls {
             string formula = (this.editor.Formula ?? string.Empty).Trim();
 
             if (string.Empty.Equals(formula)) {
-                return SR.GetString(SR.ID.EditConversionForm_FormulaRequired);
+                return SR.GetString(SR.EditConversionForm.FormulaRequired);
             }
 
             ValidateFormulaContext context = new ValidateFormulaContext(this.editor.Formula,

@@ -13,7 +13,7 @@ using VeldaBex.Hosting.TrackingObjectModel;
 
 using DevExpress.XtraEditors;
 
-using Utils = VeldaBex.Concert.Conversions.Properties.Utils;
+using Utils = VeldaBex.Concert.Conversions.Utils;
 using DevExpress.XtraEditors.Controls;
 
 namespace VeldaBex.Concert.Conversions.Controls
@@ -195,7 +195,7 @@ namespace VeldaBex.Concert.Conversions.Controls
 		{
 			// Group and source type are only editable when appending. In any other style only the
 			// name and the sub-editor stay editable.
-			if (EditingStyle == ConversionEditorStyle.Append)
+			if (EditingStyle == EditConversionStyles.New)
 			{
 				cboDataSourceType.Properties.ReadOnly
 					= cboGroup.Properties.ReadOnly

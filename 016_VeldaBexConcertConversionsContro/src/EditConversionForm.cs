@@ -204,7 +204,7 @@ namespace VeldaBex.Concert.Conversions.Controls
         {
             if (workSaveData != null)
             {
-                if (workSaveData.Status == ThreadWorkerStatus.Processing)
+                if (workSaveData.Status == ThreadWorkerStatus.Running)
                 {
                     workSaveData.Cancel();
                 }

@@ -4,7 +4,6 @@ using System.Linq;
 using VeldaBex.Common;
 using VeldaBex.Concert.Connector.Providers;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Data;
 using VeldaBex.Hosting.DateRange;
 using VeldaBex.Hosting.Services.PersistenceService;
 using VeldaBex.Threading;

@@ -10,6 +10,7 @@ using VeldaBex.Concert.SEMObjects;
 
 using VeldaBex.Hosting.DateRange;
 using VeldaBex.Hosting.Services.PersistenceService;
+using DateRange = VeldaBex.Hosting.DateRange;
 
 
 namespace VeldaBex.Concert.Handlers
@@ -121,6 +122,22 @@ namespace VeldaBex.Concert.Handlers
             }
         }
 
+        /// <summary>
+        /// Creates the ads under the parent of the first item.
+        /// </summary>
+        protected override CreateHandleResult<T> CreateCore(T[] items)
+        {
+            try
+            {
+                SEMObjectsProvider.CreateAds(GetTopAccount(items[0] as SEMObjectBase).ID, (SEMAdGroupBase)items[0].Parent, items.Cast<SEMAdBase>());
+                return CreateSuccessful(items);
+            }
+            catch (Exception ex)
+            {
+                return CreateFailed(items, ex);
+            }
+        }
+
         protected override UpdateHandleResult<T> UpdateCore(T[] items, string propertyName, object propertyValue, bool isBatch)
         {
             if (items != null && items.Length > 0)
@@ -141,7 +158,7 @@ namespace VeldaBex.Concert.Handlers
                     {
                         // Ads in New status are not sent to the delete call and are updated
                         // instead.
-                        var deleteItems = items.Where(p => p.Status != SEMObjectStatus.New);
+                        var deleteItems = items.Where(p => p.LocalStatus != SEMObjectStatus.New);
                         if (deleteItems.Any())
                         {
                             SEMObjectsProvider.DeleteAds(accountId, deleteItems.Select(p => p.ID));
@@ -153,13 +170,13 @@ namespace VeldaBex.Concert.Handlers
                         {
                             UpdateCachedObjects(updateItems.ToArray(), properties, propertyValue, isBatch);
 
-                            SEMObjectsProvider.UpdateAds(accountId, updateItems.Cast<SEMAdBase>(), updateObjects: true, updateAdvertisers: true);
+                            SEMObjectsProvider.UpdateAds(accountId, updateItems.Cast<SEMAdBase>(), true, true);
                         }
                     }
                     else //Batch Update coming
                     {
                         UpdateCachedObjects(items, properties, propertyValue, isBatch);
-                        SEMObjectsProvider.UpdateAds(accountId, items.Cast<SEMAdBase>(), updateObjects: true, updateAdvertisers: true);
+                        SEMObjectsProvider.UpdateAds(accountId, items.Cast<SEMAdBase>(), true, true);
                     }
                     return UpdateSuccessful(items);
                 }

@@ -5,11 +5,8 @@ using VeldaBex.Common;
 using VeldaBex.Concert.Connector.Providers;
 using VeldaBex.Concert.SEMObjectManagement;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Data;
-using VeldaBex.Diagnostics;
 using VeldaBex.Hosting.DateRange;
 using VeldaBex.Hosting.Services.PersistenceService;
-using VeldaBex.Resources;
 using VeldaBex.Threading;
 
 namespace VeldaBex.Concert.Handlers
@@ -122,6 +119,22 @@ namespace VeldaBex.Concert.Handlers
             catch (Exception ex)
             {
                 return this.QueryFailed(ex);
+            }
+        }
+
+        /// <summary>
+        /// Creates the ad groups under the parent of the first item.
+        /// </summary>
+        protected override CreateHandleResult<T> CreateCore(T[] items)
+        {
+            try
+            {
+                SEMObjectsProvider.CreateAdGroups(GetTopAccount(items[0] as SEMObjectBase).ID, (SEMCampaignBase)items[0].Parent, items.Cast<SEMAdGroupBase>());
+                return CreateSuccessful(items);
+            }
+            catch (Exception ex)
+            {
+                return CreateFailed(items, ex);
             }
         }
 

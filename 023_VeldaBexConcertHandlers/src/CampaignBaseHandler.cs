@@ -7,6 +7,7 @@ using VeldaBex.Threading;
 using VeldaBex.Concert.Connector.Providers;
 using VeldaBex.Concert.SEMObjectManagement;
 using VeldaBex.Concert.SEMObjects;
+using DateRange = VeldaBex.Hosting.DateRange;
 
 namespace VeldaBex.Concert.Handlers
 {
@@ -141,6 +142,22 @@ namespace VeldaBex.Concert.Handlers
             }
         }
 
+        /// <summary>
+        /// Creates the campaigns under the parent of the first item.
+        /// </summary>
+        protected override CreateHandleResult<T> CreateCore(T[] items)
+        {
+            try
+            {
+                SEMObjectsProvider.CreateCampaigns(GetTopAccount(items[0] as SEMObjectBase), items.Cast<SEMCampaignBase>());
+                return CreateSuccessful(items);
+            }
+            catch (Exception ex)
+            {
+                return CreateFailed(items, ex);
+            }
+        }
+
         protected override UpdateHandleResult<T> UpdateCore(T[] items, string propertyName, object propertyValue, bool isBatch)
         {
             // Empty items or a blank property name skip all work but still report success.
@@ -157,7 +174,7 @@ namespace VeldaBex.Concert.Handlers
                     {
                         // Objects still in New status are not sent to the delete call; they stay
                         // in the update path instead.
-                        var deleteItems = items.Where(p => p.Status != SEMObjectStatus.New);
+                        var deleteItems = items.Where(p => p.LocalStatus != SEMObjectStatus.New);
                         if (deleteItems.Any())
                         {
                             SEMObjectsProvider.DeleteCampaigns(accountId, deleteItems.Select(p => p.ID));
@@ -170,13 +187,13 @@ namespace VeldaBex.Concert.Handlers
                             UpdateCachedObjects(updateItems.ToArray(), properties, propertyValue, isBatch);
                             // Only the remaining New objects are updated, after their cached
                             // properties are set to the delete value.
-                            SEMObjectsProvider.UpdateCampaigns(accountId, updateItems.Cast<SEMCampaignBase>(), updateObjects: true, updateAdvertisers: true);
+                            SEMObjectsProvider.UpdateCampaigns(accountId, updateItems.Cast<SEMCampaignBase>(), true, true);
                         }
                     }
                     else //Batch Update coming
                     {
                         UpdateCachedObjects(items, properties, propertyValue, isBatch);
-                        SEMObjectsProvider.UpdateCampaigns(accountId, items.Cast<SEMCampaignBase>(), updateObjects: true, updateAdvertisers: true);
+                        SEMObjectsProvider.UpdateCampaigns(accountId, items.Cast<SEMCampaignBase>(), true, true);
                     }
                 }
 

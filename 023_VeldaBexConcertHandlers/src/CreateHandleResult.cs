@@ -1,5 +1,4 @@
 using System;
-using VeldaBex.Concert.PowerCommand;
 
 namespace VeldaBex.Concert.Handlers
 {

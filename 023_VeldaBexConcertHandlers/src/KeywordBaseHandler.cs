@@ -10,6 +10,7 @@ using VeldaBex.Concert.SEMObjects;
 
 using VeldaBex.Hosting.DateRange;
 using VeldaBex.Hosting.Services.PersistenceService;
+using DateRange = VeldaBex.Hosting.DateRange;
 
 
 namespace VeldaBex.Concert.Handlers
@@ -186,7 +187,7 @@ namespace VeldaBex.Concert.Handlers
                 try
                 {
                     long accountId = GetTopAccount(items[0] as SEMObjectBase).ID;
-                    SEMObjectsProvider.UpdateKeywords(accountId, items.Cast<SEMOrderItemBase>(), updateObjects: false, updateAdvertisers: false);
+                    SEMObjectsProvider.UpdateKeywords(accountId, items.Cast<SEMOrderItemBase>(), false, false);
                     return UpdateSuccessful(items);
                 }
                 catch (Exception ex)
@@ -199,6 +200,22 @@ namespace VeldaBex.Concert.Handlers
                 // An empty or null array counts as success here but as failure in the property
                 // overload below.
                 return UpdateSuccessful(items);
+            }
+        }
+
+        /// <summary>
+        /// Creates the keywords under the parent of the first item.
+        /// </summary>
+        protected override CreateHandleResult<T> CreateCore(T[] items)
+        {
+            try
+            {
+                SEMObjectsProvider.CreateKeywords(GetTopAccount(items[0] as SEMObjectBase).ID, (SEMAdGroupBase)items[0].Parent, items.Cast<SEMOrderItemBase>());
+                return CreateSuccessful(items);
+            }
+            catch (Exception ex)
+            {
+                return CreateFailed(items, ex);
             }
         }
 
@@ -220,7 +237,7 @@ namespace VeldaBex.Concert.Handlers
                     {
                         // New objects are not passed to the delete call; they fall through to the
                         // update below.
-                        var deleteItems = items.Where(p => p.Status != SEMObjectStatus.New);
+                        var deleteItems = items.Where(p => p.LocalStatus != SEMObjectStatus.New);
                         if (deleteItems.Any())
                         {
                             SEMObjectsProvider.DeleteKeywords(accountId, deleteItems.Select(p => p.ID));
@@ -231,13 +248,13 @@ namespace VeldaBex.Concert.Handlers
                         if (updateItems.Any())
                         {
                             UpdateCachedObjects(updateItems.ToArray(), properties, propertyValue, isBatch);
-                            SEMObjectsProvider.UpdateKeywords(accountId, updateItems.Cast<SEMOrderItemBase>(), updateObjects: true, updateAdvertisers: true);
+                            SEMObjectsProvider.UpdateKeywords(accountId, updateItems.Cast<SEMOrderItemBase>(), true, true);
                         }
                     }
                     else //Batch Update coming
                     {
                         UpdateCachedObjects(items, properties, propertyValue, isBatch);
-                        SEMObjectsProvider.UpdateKeywords(accountId, items.Cast<SEMOrderItemBase>(), updateObjects: true, updateAdvertisers: true);
+                        SEMObjectsProvider.UpdateKeywords(accountId, items.Cast<SEMOrderItemBase>(), true, true);
                     }
                     return UpdateSuccessful(items);
                 }

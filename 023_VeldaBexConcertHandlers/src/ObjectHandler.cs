@@ -1,6 +1,4 @@
-using VeldaBex.Concert.Scopes;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.Dispatcher;
 using VeldaBex.Concert.Cache;
 
 namespace VeldaBex.Concert.Handlers

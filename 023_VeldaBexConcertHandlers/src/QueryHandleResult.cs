@@ -1,6 +1,4 @@
 using System;
-using VeldaBex.Concert.Scopes;
-using VeldaBex.Concert.PowerCommand;
 
 namespace VeldaBex.Concert.Handlers
 {

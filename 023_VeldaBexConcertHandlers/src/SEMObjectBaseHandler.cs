@@ -7,9 +7,7 @@ using VeldaBex.Concert.Cache;
 using VeldaBex.Concert.Connector.Providers;
 using VeldaBex.Concert.SEMObjectManagement;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Diagnostics;
 using VeldaBex.Hosting.Services.PersistenceService;
-using VeldaBex.Resources;
 
 namespace VeldaBex.Concert.Handlers
 {

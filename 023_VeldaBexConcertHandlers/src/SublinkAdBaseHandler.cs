@@ -86,7 +86,7 @@ namespace VeldaBex.Concert.Handlers
                     // queried event follows from a worker.
                     if (tempPerformance == null || ReportingProvider == null)
                     {
-                        ResetObjectsPerformance(result.ToArray());
+                        ResetObjectsPerformance(result.ToArray(), null);
                     }
                     else
                     {
@@ -124,6 +124,22 @@ namespace VeldaBex.Concert.Handlers
             }
         }
         #endregion
+        /// <summary>
+        /// Creates the sublink ads under the parent of the first item.
+        /// </summary>
+        protected override CreateHandleResult<T> CreateCore(T[] items)
+        {
+            try
+            {
+                SEMObjectsProvider.CreateSublinkAds(GetTopAccount(items[0] as SEMObjectBase).ID, (SEMAdGroupBase)items[0].Parent, items.Cast<SEMAdBase>());
+                return CreateSuccessful(items);
+            }
+            catch (Exception ex)
+            {
+                return CreateFailed(items, ex);
+            }
+        }
+
         /// <summary>
         /// Executes the <see cref="E:UpdateCore"/> action.
         /// </summary>

@@ -1,6 +1,5 @@
 using System;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.PowerCommand;
 
 namespace VeldaBex.Concert.Handlers
 {

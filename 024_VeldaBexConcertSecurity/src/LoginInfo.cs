@@ -5,7 +5,7 @@ namespace VeldaBex.Concert.Security
     /// <summary>
     /// User-scoped login settings bound to the login dialog's fields.
     /// </summary>
-    internal sealed class LoginInfo : ApplicationSettingsBase
+    public sealed class LoginInfo : ApplicationSettingsBase
     {
         private static readonly LoginInfo defaultInstance = (LoginInfo)Synchronized(new LoginInfo());
 

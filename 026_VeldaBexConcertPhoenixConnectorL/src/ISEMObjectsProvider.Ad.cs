@@ -124,10 +124,10 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             // The narrowing matches GetAdGroups. ACCOUNT and CAMPAIGN requests are limited to
             // managed campaigns, and an empty result after that narrowing falls back to all of
             // them.
-            if (!SecurityService.Default.IsFullControl((int)ChannelType.Phoenix, accountId))
+            if (!SecurityService.Default.IsFullControl(SEMAccountType.Phoenix, accountId))
             {
                 // if user is limited to manage the currently selected campaigns, we need to make sure that only those campaigns or their ad groups are returned
-                var selectedCampaignIds = SecurityService.Default.GetAccountCampaignIds((int)ChannelType.Phoenix, accountId);
+                var selectedCampaignIds = SecurityService.Default.GetAccountCampaignIds(SEMAccountType.Phoenix, accountId);
                 if (selectedCampaignIds == null || !selectedCampaignIds.Any()) return new SEMAdBase[0];
 
                 if (objTypeFilter == SEMObjectType.ACCOUNT)

@@ -15,9 +15,6 @@ using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
 using System.Data;
 using VeldaBex.Concert.DbUpgradeManager;
 using VeldaBex.Concert.SQLiteManager;
-using VeldaBex.Framework.ErrorHandling;
-using VeldaBex.Framework.ObjectContainer;
-using VeldaBex.Framework.Configuration;
 using VeldaBex.Concert.Phoenix.Connector.LocalProvider.ObjectIdsUpdater;
 
 namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
@@ -49,7 +46,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             // failure the whole batch counts as an error and keeps its pending state.
             objectsProvider.DeleteCampaigns(parentAccount.ID, campaigns.Select(o => o.ID));
             OnUploadProgressChanged(SEMObjectDetailType.Campaign, campaigns.Count(), JOBDETAIL_PROGRESS_EXTERALTYPE_DELETED);
-            advertiserProvider.DeleteCampaignPermission(SecurityService.Default.CurrentAdvertiser.Id, (int)AccountPermissionType.Campaign, parentAccount.AccountId, campaigns.Select(obj => obj.ID));
+            advertiserProvider.DeleteCampaignPermission(SecurityService.Default.CurrentAdvertiser.Id, SEMAccountType.Phoenix, parentAccount.AccountId, campaigns.Select(obj => obj.ID));
         }
         private void UploadCreatedCampaigns(SEMAccountBase parentAccount, IEnumerable<SEMCampaignBase> campaigns)
         {
@@ -78,7 +75,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             // The count comes from the returned ID map, not from the input, and the new
             // permissions are granted for those returned IDs.
             OnUploadProgressChanged(SEMObjectDetailType.Campaign, createdCampaignsIdMap.Count(), JOBDETAIL_PROGRESS_EXTERALTYPE_NEW);
-            advertiserProvider.AddCampaignPermission(SecurityService.Default.CurrentAdvertiser.Id, (int)AccountPermissionType.Campaign, parentAccount.AccountId, createdCampaignsIdMap);
+            advertiserProvider.AddCampaignPermission(SecurityService.Default.CurrentAdvertiser.Id, SEMAccountType.Phoenix, parentAccount.AccountId, createdCampaignsIdMap);
         }
         private void UploadChangedCampaigns(SEMAccountBase parentAccount, IEnumerable<SEMCampaignBase> campaigns)
         {

@@ -117,7 +117,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 IEnumerable<SEMObjectValidationResult> campaignResults;
                 // The account of the first campaign is used for the whole batch, so every campaign
                 // in the list is expected to belong to that account.
-                ValidationProvider.Default.TryValidate(validCampaigns[0].AccountId, validCampaigns.Cast<SEMObjectComponent>(), out campaignResults, progressCount: true);
+                ((IValidationProvider)ValidationProvider.Default).TryValidate(validCampaigns[0].AccountId, validCampaigns.Cast<SEMObjectComponent>(), out campaignResults, true);
                 // Results are grouped per object, so each invalid campaign is reported once with
                 // all of its results. A campaign with any result is then removed, which means its
                 // ad groups are not validated.

@@ -9,9 +9,6 @@ using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
 using VeldaBex.Concert.SEMObjectManagement;
 using VeldaBex.Concert.SEMObjects;
 
-using VeldaBex.Concert.Permission.Model;
-using VeldaBex.Concert.Permission.DataMapper;
-using VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Management;
 using VeldaBex.Hosting.ErrorHandling;
 
 namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider

@@ -271,8 +271,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                                         // Without the ViewData right on the account, rows are
                                         // limited to the campaigns the user may see; with it,
                                         // every campaign is kept and sbCampaignIds stays empty.
-                                        if ((semAccount.Operation & (int) ObjectOperationType.ViewData) !=
-                                            (int) ObjectOperationType.ViewData)
+                                        if ((semAccount.Operation & (int) SEMObjectOperation.Unlimited) !=
+                                            (int) SEMObjectOperation.Unlimited)
                                         {
                                             campaignIds =
                                                 SecurityService.Default.GetAccountCampaignIds(semAccount.SearchEngineId,

@@ -25,7 +25,7 @@ using NativeCampaign = VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Phoenix
 namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 {
     [AppInfo("AA3A140D-5EB3-4753-AD63-884C837BB87C", "PhoenixLocalReportProvider", "1.0", "veldaBex LLC")]
-    public sealed class ReportProvider : AppBase, IReportsProvider
+    public sealed partial class ReportProvider : AppBase, IReportsProvider
     {
         /// <summary>
         /// Initial size for the per-report dictionaries, so large reports do not keep resizing

@@ -82,11 +82,11 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
             // Users without full control never get an account-wide count. The query is narrowed to
             // the campaigns they manage, and if they manage none every count stays zero.
-            if (objectDetailType == SEMObjectDetailType.Account && !SecurityService.Default.IsFullControl(SearchEngineType.Phoenix, accountId))
+            if (objectDetailType == SEMObjectDetailType.Account && !SecurityService.Default.IsFullControl((int)SearchEngineType.Phoenix, accountId))
             {
                 // 如果不是管理员
                 objectDetailType = SEMObjectDetailType.Campaign;
-                ids = SecurityService.Default.GetAccountCampaignIds(searchEngine: SearchEngineType.Phoenix, accountId: accountId);
+                ids = SecurityService.Default.GetAccountCampaignIds(searchEngineId: (int)SearchEngineType.Phoenix, accountId: accountId);
                 if (ids == null || !ids.Any())
                 {
                     return result;
@@ -273,9 +273,9 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         public IEnumerable<SEMCampaignBase> GetCampaigns(long accountId, IEnumerable<long> idFilter, SEMObjectType objTypeFilter, SEMObjectFilter objectFilter, PerformanceRange performanceRange)
         {
             // 如果不是管理员,则过滤出用户管理的推广计划
-            if (!SecurityService.Default.IsFullControl(SearchEngineType.Phoenix, accountId))
+            if (!SecurityService.Default.IsFullControl((int)SearchEngineType.Phoenix, accountId))
             {
-                var campaignIds = SecurityService.Default.GetAccountCampaignIds(SearchEngineType.Phoenix, accountId);
+                var campaignIds = SecurityService.Default.GetAccountCampaignIds((int)SearchEngineType.Phoenix, accountId);
 
                 if (campaignIds == null || !campaignIds.Any())
                 {

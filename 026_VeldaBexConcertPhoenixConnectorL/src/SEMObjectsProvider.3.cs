@@ -120,10 +120,10 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         /// </summary>
         public IEnumerable<SEMAdGroupBase> GetAdGroups(long accountId, IEnumerable<long> idFilter, SEMObjectType objTypeFilter, SEMObjectFilter objectFilter, PerformanceRange performanceRange)
         {
-            if (!SecurityService.Default.IsFullControl((int)ChannelType.Phoenix, accountId))
+            if (!SecurityService.Default.IsFullControl(SEMAccountType.Phoenix, accountId))
             {
                 // if user is limited to manage the currently selected campaigns, we need to make sure that only those campaigns or their ad groups are returned
-                var selectedCampaignIds = SecurityService.Default.GetAccountCampaignIds((int)ChannelType.Phoenix, accountId);
+                var selectedCampaignIds = SecurityService.Default.GetAccountCampaignIds(SEMAccountType.Phoenix, accountId);
                 // A user with no managed campaigns gets an empty result, and no query runs.
                 if (selectedCampaignIds == null || !selectedCampaignIds.Any()) return new SEMAdGroupBase[0];
 

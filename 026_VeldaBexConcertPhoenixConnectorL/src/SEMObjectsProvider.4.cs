@@ -17,7 +17,6 @@ using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
 using VeldaBex.Concert.Cache;
 
 namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider {
-    [AppInfo("73786426-1FD7-4805-BF24-C437D6F683EE", "PhoenixLocalSEMObjectsProvider", "1.0", "veldaBex LLC")]
     public sealed partial class SEMObjectsProvider : AppBase, ISEMObjectsProvider {
         /// <summary>
         /// Only the working rows are deleted. Backups in tblPhoenixAd_bak stay, and a null or empty

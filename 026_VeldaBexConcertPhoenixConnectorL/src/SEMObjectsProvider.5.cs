@@ -136,7 +136,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         public IDictionary<long, DescendantStatus> HasErrorWarningChangedDescendants(long accountId, SEMObjectDetailType detailType, IEnumerable<long> objectIds, bool includeAncestor)
         {
             var result = new Dictionary<long, DescendantStatus>(objectIds.Count());
-            string connection = Static.ConnectionStringsCache.Get_Phoenix(accountId);
+            string connection = ConnectionStringsCache.Get_Phoenix(accountId);
 
             var descendants = ProviderHelper.GetStatusViews(detailType);
 
@@ -159,18 +159,18 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             if (includeAncestor)
             {
                 sqlBuilder.Append("select ").Append(detailType).Append("id from vwStatus").Append(detailType).Append(" where " + detailType + "id in (")
-                    .Append(objectIdSqlString).Append(") and LocalState>=" + (int)SEMObjectState.Error + " union ");
+                    .Append(objectIdSqlString).Append(") and LocalState>=" + (long)SEMObjectState.Error + " union ");
                 warnings.Append("select ").Append(detailType).Append("id from vwStatus").Append(detailType).Append(" where " + detailType + "id in (")
-                    .Append(objectIdSqlString).Append(") and LocalState=" + (int)SEMObjectState.Warning + " union ");
+                    .Append(objectIdSqlString).Append(") and LocalState=" + (long)SEMObjectState.Warning + " union ");
                 changed.Append("select ").Append(detailType).Append("id from vwStatus").Append(detailType).Append(" where " + detailType + "id in (")
                     .Append(objectIdSqlString).Append(") and LocalStatus>0 union ");
             }
             foreach (var viewName in descendants)
             {
                 sqlBuilder.Append("select ").Append(detailType).Append("id from ").Append(viewName).Append(" where " + detailType + "id in (")
-                    .Append(objectIdSqlString).Append(") and LocalState>=" + (int)SEMObjectState.Error + " union ");
+                    .Append(objectIdSqlString).Append(") and LocalState>=" + (long)SEMObjectState.Error + " union ");
                 warnings.Append("select ").Append(detailType).Append("id from ").Append(viewName).Append(" where " + detailType + "id in (")
-                    .Append(objectIdSqlString).Append(") and LocalState=" + (int)SEMObjectState.Warning + " union ");
+                    .Append(objectIdSqlString).Append(") and LocalState=" + (long)SEMObjectState.Warning + " union ");
                 changed.Append("select ").Append(detailType).Append("id from ").Append(viewName).Append(" where " + detailType + "id in (")
                     .Append(objectIdSqlString).Append(") and LocalStatus>0 union ");
             }
@@ -236,7 +236,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             var updateSqlString = "UPDATE " + tableName + " SET LocalStatus=" + (int)newStatus +
                 " WHERE Id IN (" + CuteHelper.Concat(objectIds) + ");";
 
-            string connection = Static.ConnectionStringsCache.Get_Phoenix(accountId);
+            string connection = ConnectionStringsCache.Get_Phoenix(accountId);
             SQLiteHelper.ExecuteNonQuery(connection, updateSqlString);
         }
 
@@ -253,7 +253,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             var updateSqlString = "UPDATE " + tableName + " SET LocalState=" + (int)newState +
                   " WHERE Id IN (" + CuteHelper.Concat(objectIds) + ");";
 
-            string connection = Static.ConnectionStringsCache.Get_Phoenix(accountId);
+            string connection = ConnectionStringsCache.Get_Phoenix(accountId);
             SQLiteHelper.ExecuteNonQuery(connection, updateSqlString);
         }
 
@@ -274,7 +274,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                  (int)newStatus,
                  CuteHelper.Concat(objectIds));
 
-            string connection = Static.ConnectionStringsCache.Get_Phoenix(accountId);
+            string connection = ConnectionStringsCache.Get_Phoenix(accountId);
             SQLiteHelper.ExecuteNonQuery(connection, sqlForUpdate);
         }
 
@@ -291,7 +291,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
             string sql = string.Format("select {1} from {0} t where Id=?", tableName, columnName);
 
-            var connection = Static.ConnectionStringsCache.Get_Phoenix(accountId);
+            var connection = ConnectionStringsCache.Get_Phoenix(accountId);
 
             if (string.IsNullOrEmpty(connection))
                 return null;
@@ -339,7 +339,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
             var tableName = ProviderHelper.GetTableByDetailType(objectDetailType);
 
-            var connection = Static.ConnectionStringsCache.Get_Phoenix(accountId);
+            var connection = ConnectionStringsCache.Get_Phoenix(accountId);
             List<SEMObjectBase> results = new List<SEMObjectBase>();
             using (var connObject = SQLiteConnectionManager.GetConnection(connection))
             {
@@ -377,7 +377,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                              " inner join " + tableName + "_bak t3" +
                             " on t2.Id = t3.Id " +
                             "and t2.LocalStatus = " + (int)SEMObjectStatus.Modified +
-                            " AND T2.LocalState != " + (int)SEMObjectState.Error + ";";
+                            " AND T2.LocalState != " + (long)SEMObjectState.Error + ";";
 
                             using (var reader = command.ExecuteReader())
                             {
@@ -462,7 +462,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
             IEnumerable<SEMObjectBase> result = ConvertTo(semObjects, deepCopy);   //deep copy
 
-            var connectionString = Static.ConnectionStringsCache.Get_Phoenix(accountId);
+            var connectionString = ConnectionStringsCache.Get_Phoenix(accountId);
             // Only object types numbered 4 or below get a copy name; the check uses the first item
             // and applies to all.
             if (result != null && result.Any() && (int)result.First().ObjectType <= 4)
@@ -611,8 +611,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             var maxId = newId + count;
 
             command.CommandText = @"insert into tblIdManager values(@Id,0)";
-            command.Parameters.Add(SQLiteHelper.MakeParam("@id"));
-            command.Parameters["@id"].Value = maxId;
+            command.Parameters.Add(SQLiteHelper.MakeParam("@Id"));
+            command.Parameters["@Id"].Value = maxId;
             command.ExecuteNonQuery();
 
             return newId;

@@ -29,9 +29,9 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         {
             if (oneBatch == null)
                 throw new ArgumentNullException("oneBatch");
-            var availableCampaignIds = SecurityService.Default.GetAccountCampaignIds(ProductCodeDefine.Phoenix, accountId);
-            bool isFullControl = SecurityService.Default.IsFullControl(ProductCodeDefine.Phoenix, accountId);
-            bool isAllowNewCampaign = SecurityService.Default.AllowNewCampaign(ProductCodeDefine.Phoenix, accountId);
+            var availableCampaignIds = SecurityService.Default.GetAccountCampaignIds(SEMAccountType.Phoenix, accountId);
+            bool isFullControl = SecurityService.Default.IsFullControl(SEMAccountType.Phoenix, accountId);
+            bool isAllowNewCampaign = SecurityService.Default.AllowNewCampaign(SEMAccountType.Phoenix, accountId);
             // The int is cast without range checking. Only PhoenixKeyword and PhoenixCreative lead
             // to any writes below; other values still create missing campaigns and ad groups, but
             // with no children.
@@ -474,8 +474,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         public IEnumerable<ObjectDescendantStatusAndCount> GetDescendantStatusAndCount(long accountId, SEMObjectDetailType objectDetailType, long objectId)
         {
             var list = new List<ObjectDescendantStatusAndCount>();
-            var availableCampaignIds = SecurityService.Default.GetAccountCampaignIds(ProductCodeDefine.Phoenix, accountId);
-            bool isFullControl = SecurityService.Default.IsFullControl(ProductCodeDefine.Phoenix, accountId);
+            var availableCampaignIds = SecurityService.Default.GetAccountCampaignIds(SEMAccountType.Phoenix, accountId);
+            bool isFullControl = SecurityService.Default.IsFullControl(SEMAccountType.Phoenix, accountId);
             // When a restricted user can see no campaigns, the method returns four empty entries
             // without opening the database.
             if (objectDetailType == SEMObjectDetailType.PhoenixAccount

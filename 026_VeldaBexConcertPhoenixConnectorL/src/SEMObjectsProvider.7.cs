@@ -42,8 +42,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         /// <returns></returns>
         public IDictionary<SEMObjectDetailType, int> GetDescendantCount(long accountId, SEMObjectDetailType objectDetailType, long objectId)
         {
-            IEnumerable<long> cids = SecurityService.Default.GetAccountCampaignIds(SearchEngineType.Phoenix, accountId);
-            bool hasPermissionForAdGroup = SecurityService.Default.IsFullControl(SearchEngineType.Phoenix, accountId);
+            IEnumerable<long> cids = SecurityService.Default.GetAccountCampaignIds((int)SearchEngineType.Phoenix, accountId);
+            bool hasPermissionForAdGroup = SecurityService.Default.IsFullControl((int)SearchEngineType.Phoenix, accountId);
             // An ad group asked for by a user without full control and with no visible campaigns
             // gets fixed zero counts for the four child types. The query is never run, because the
             // campaign IN filter would be empty.

@@ -167,7 +167,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 // queried, and the results are concatenated.
                 sqlCmd += " where parentId = " + userId.Value;
             }
-            Dictionary<long, string> allCache = ConnectionStringsCache.GetAll_Phoenix();
+            IDictionary<long, string> allCache = ConnectionStringsCache.GetAll_Phoenix();
             Func<IDataReader, SEMAccountBase> x = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixBaseAccount, r) as SEMAccountBase;
             // Each account lives in its own database file, so listing accounts means querying
             // every registered file. The result holds no more than the files contain, in
@@ -219,7 +219,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
          IEnumerable<long> accountIds;
          var managedAccountIds = new long[0];
-         if (SecurityService.Default.CurrentAccountInfos.TryGetValue(SearchEngineType.Phoenix, out accountIds))
+         if (SecurityService.Default.CurrentAccountInfos.TryGetValue((int)SearchEngineType.Phoenix, out accountIds))
          {
             managedAccountIds = accountIds.ToArray();
          }
@@ -258,7 +258,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         public IEnumerable<SEMAccountBase> GetAccounts(long? userId, SEMObjectFilter objectFilter, PerformanceRange performanceRange)
         {
             var dbList = new List<SEMAccountBase>();
-            Dictionary<long, string> dbFileList = ConnectionStringsCache.GetAll_Phoenix();
+            IDictionary<long, string> dbFileList = ConnectionStringsCache.GetAll_Phoenix();
             // This reads the extended view rather than the base table. The filter and range
             // arguments do not narrow the query.
             string sqlCmd = string.Format("select {0} from vwBaseExtendedPhoenixAccount t", " LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,Id,ParentId,Budget,RegionTarget,ExcludeIp,datetime(StartDate,'unixepoch') AS StartDate,datetime(LastDownloadDate,'unixepoch') AS LastDownloadDate,Quota,RQuota,Balance,Cost,Payment,OpenDomains,Type,BudgetType,BudgetOfflineTime,WeeklyBudget,RegDomain ");
@@ -276,7 +276,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         public IEnumerable<SEMAccountBase> GetAccounts(long[] accountIds, SEMObjectFilter objectFilter, PerformanceRange performanceRange)
         {
             var dbList = new List<SEMAccountBase>();
-            Dictionary<long, string> dbFileList = ConnectionStringsCache.GetAll_Phoenix();
+            IDictionary<long, string> dbFileList = ConnectionStringsCache.GetAll_Phoenix();
             string sqlCmd = string.Format("select {0} from vwBaseExtendedPhoenixAccount t", " LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,Id,ParentId,Budget,RegionTarget,ExcludeIp,datetime(StartDate,'unixepoch') AS StartDate,datetime(LastDownloadDate,'unixepoch') AS LastDownloadDate,Quota,RQuota,Balance,Cost,Payment,OpenDomains,Type,BudgetType,BudgetOfflineTime,WeeklyBudget,RegDomain ");
 
             Func<IDataReader, SEMAccountBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixBaseAccount, r) as SEMAccountBase;

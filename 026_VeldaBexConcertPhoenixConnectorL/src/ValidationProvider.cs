@@ -197,7 +197,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                     success = false;
                     // The dictionary's Add throws if the same component appears twice in
                     // semComponents and both copies fail.
-                    invalidObjectTempList.Add(semComponent, tempResult);
+                    invalidObjectTempList.Add((SEMObjectBase)semComponent, tempResult);
                 }
             }
             if (!success)
@@ -274,7 +274,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 {
                     ((List<SEMObjectValidationResult>)result).AddRange(tempResult);
                     success = false;
-                    invalidObjectTempList.Add(semComponent, tempResult);
+                    invalidObjectTempList.Add((SEMObjectBase)semComponent, tempResult);
                 }
             }
             if (!success)
@@ -336,7 +336,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         /// <summary>
         /// Validates a single component by syntax and semantic rules
         /// </summary>
-        internal bool TryValidate(long accountId, SEMObjectComponent semComponent, out IEnumerable<SEMObjectValidationResult> result)
+        internal bool TryValidate(long accountId, SEMObjectBase semComponent, out IEnumerable<SEMObjectValidationResult> result)
         {
             // syntax verifying signle component
             if (!syntaxValidationEngine.TryValidate(accountId, semComponent, out result))

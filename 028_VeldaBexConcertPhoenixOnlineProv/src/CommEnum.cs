@@ -16,6 +16,16 @@ namespace VeldaBex.Concert.Phoenix.OnlineProvider
             All = 4,
 
             PreDay = 5,
+
+            Yestoday = PreDay,
+
+            LastWeek = OneWeek,
+
+            LastMonth = OneMonth,
+
+            Today = 6,
+
+            Last30Days = 7,
         }
     }
 }

@@ -63,6 +63,19 @@ namespace VeldaBex.Concert.Phoenix.OnlineProvider
         /// <summary>
         /// Service value 14
         /// </summary>
-        Suspend = 62
+        Suspend = 62,
+
+        /// <summary>
+        /// 无效
+        /// </summary>
+        Invalid = InvalidSearch,
+
+        Limited = 63,
+
+        LowMCPC = 64,
+
+        ValidButPricingNeedsToBeImproved = 65,
+
+        ValidPricedLow = 66
     }
 }

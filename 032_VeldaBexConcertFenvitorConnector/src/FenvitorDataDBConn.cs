@@ -7,7 +7,6 @@ using VeldaBex.Concert.Connector.Providers;
 using VeldaBex.Concert.Core;
 using VeldaBex.Concert.Static;
 using System.Data.SQLite;
-using VeldaBex.Concert.Core.Entity;
 
 namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 {

@@ -3,18 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 
 using VeldaBex.Common;
-using VeldaBex.Common.Log;
 using VeldaBex.Concert.Connector.Providers;
 using VeldaBex.Concert.Core;
-using VeldaBex.Concert.Cache.SEMObjectCache;
-using VeldaBex.Concert.Permission.Constant;
-using VeldaBex.Concert.Permission.UserManagement;
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
 using VeldaBex.Concert.Fenvitor.DradaLia;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.SEMObjectManagement;
 using VeldaBex.Concert.Static;
-using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.BackupRestore;
 using System.Data;
 using System.Data.Common;
 using VeldaBex.Hosting.ErrorHandling;

@@ -13,12 +13,6 @@ using VeldaBex.Hosting.JobModel;
 using VeldaBex.Hosting;
 using VeldaBex.Hosting.ErrorHandling;
 using VeldaBex.Concert.Fenvitor.EvriTo;
-using Type = VeldaBex.Concert.Fenvitor.DradaLia.FenvitorOnlineTypes.Type;
-using VeldaBex.Concert.Data.Cube;
-using VeldaBex.Concert.Data.Cube.QueryAdapters;
-using VeldaBex.Concert.Data.Cube.QueryBuilders;
-using VeldaBex.Concert.Data.Expression;
-using QueryFilterInfo = VeldaBex.Concert.Fenvitor.DradaLia.FenvitorOnlineTypes.QueryFilterInfo;
 using VeldaBex.Concert.SQLiteManager;
 using System.Data;
 using LumenWorks.Framework.IO.Csv;
@@ -45,11 +39,11 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             // Upload filters select objects whose LocalStatus is Valid and whose LocalState is
             // Pending.
             uploadStatusFilter = new FilterExpression(FilterLogicalOperator.Or, FilterLogicalOperator.And);
-            FilterElement statusFilterElement = new FilterElement("LocalStatus", (int)SEMObjectStatus.Valid, FilterComparer.Equals);
+            FilterElement statusFilterElement = new FilterElement("LocalStatus", (int)SEMObjectStatus.Valid, FilterComparer.Equal);
             uploadStatusFilter.AddFilterElement(statusFilterElement);
 
             uploadStateFilter = new FilterExpression(FilterLogicalOperator.Or, FilterLogicalOperator.And);
-            FilterElement stateFilterElement = new FilterElement("LocalState", (int)SEMObjectLocalState.Pending, FilterComparer.Equals);
+            FilterElement stateFilterElement = new FilterElement("LocalState", (int)SEMObjectLocalState.Pending, FilterComparer.Equal);
             uploadStateFilter.AddFilterElement(stateFilterElement);
         }
 

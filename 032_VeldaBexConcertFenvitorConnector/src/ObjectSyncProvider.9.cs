@@ -5,9 +5,6 @@ using VeldaBex.Concert.Connector.Providers;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.SEMObjectManagement;
 using VeldaBex.Hosting.JobModel;
-using VeldaBex.Common.Logging;
-using VeldaBex.Concert.Localization.Resources;
-using VeldaBex.Concert.Connector.Common;
 
 namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.Fenvitor.DradaLia.Service;
 using VeldaBex.Concert.Fenvitor.DradaLia;
 using VeldaBex.Concert.Fenvitor.EvriTo;
 using VeldaBex.Concert.Connector.Providers;
@@ -18,28 +17,18 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
     using VeldaBex.Common;
     using VeldaBex.Concert.Connector.Providers;
     using VeldaBex.Concert.Core;
-    using VeldaBex.Concert.Core.Providers;
-    using VeldaBex.Concert.Permission.Service;
     using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
     using VeldaBex.Concert.Fenvitor.EvriTo;
     using VeldaBex.Concert.Fenvitor.DradaLia;
     using VeldaBex.Concert.Reporting;
-    using VeldaBex.Concert.Reporting.Provider;
     using VeldaBex.Concert.SEMObjectManagement;
     using VeldaBex.Concert.SEMObjects;
     using VeldaBex.Hosting.ErrorHandling;
 
-    using FenvitorActivationValue = VeldaBex.Concert.Fenvitor.DradaLia.ObjectState;
-    using FenvitorService = VeldaBex.Concert.Fenvitor.DradaLia.Service.ExposeToSoapService;
-    using VeldaBex.Concert.Fenvitor.DradaLia.Service;
     using System.Data;
     using System.Data.SQLite;
 
-    using VeldaBex.Concert.Permission.Utility;
 
-    using Resources;
-    using VeldaBex.Concert.Core.Data.BusinessServices;
-    using VeldaBex.Concert.Cache.Service;
     /// <summary>
     /// Sync provider for Fenvitor account.
     /// </summary>

@@ -42,11 +42,11 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 
             // GetDateFileName gives "<name>.<type>" here and "<name>.<type>.tsv" below. Download
             // replaces these paths before anything is read.
-            _rptFileAd = GetDateFileName(_reportFileName, SEMObjectType.Ad, false);
-            _rptFileKeyword = GetDateFileName(_reportFileName, SEMObjectType.Keyword, false);
+            _rptFileAd = GetDateFileName(this.rptFileName, SEMObjectType.Ad, false);
+            _rptFileKeyword = GetDateFileName(this.rptFileName, SEMObjectType.Keyword, false);
 
-            _tsvFileAd = GetDateFileName(_reportFileName, SEMObjectType.Ad, true);
-            _tsvFileKeyword = GetDateFileName(_reportFileName, SEMObjectType.Keyword, true);
+            _tsvFileAd = GetDateFileName(this.rptFileName, SEMObjectType.Ad, true);
+            _tsvFileKeyword = GetDateFileName(this.rptFileName, SEMObjectType.Keyword, true);
         }
 
         protected override void StatusChanged(PerformanceDownloadStatus status, Exception ex)
@@ -62,9 +62,9 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
         {
             // These paths replace the ones set in the constructor. The downloaded file is then
             // used as the load input without further processing.
-            _rptFileKeyword = Path.Combine(_reportFileName,
+            _rptFileKeyword = Path.Combine(this.rptFileName,
                 GzFileName + "." + SEMObjectDetailType.FenvitorKeyword);
-            _rptFileAd = Path.Combine(_reportFileName,
+            _rptFileAd = Path.Combine(this.rptFileName,
                 GzFileName + "." + SEMObjectDetailType.FenvitorAd);
 
             var needRetry = false;
@@ -84,7 +84,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 ThreadWorker.Start(() =>
                 {
                     DradaLia.DradaLia.OnlineService.DownloadPerformance(
-                        _rptFileKeyword, ReportType.Keyword, _account as FenvitorAccount
+                        _rptFileKeyword, ReportType.Keyword, this.account as FenvitorAccount
                         , this.StartDate, FenvitorReportLevel.account, null);
                     // The load step reads the downloaded file directly as its input.
                     _tsvFileKeyword = _rptFileKeyword;
@@ -125,7 +125,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 ThreadWorker.Start(() =>
                 {
                     DradaLia.DradaLia.OnlineService.DownloadPerformance(
-                        _rptFileAd, ReportType.Ad, _account as FenvitorAccount, this.StartDate
+                        _rptFileAd, ReportType.Ad, this.account as FenvitorAccount, this.StartDate
                         , FenvitorReportLevel.account, null);
                     _tsvFileAd = _rptFileAd;
                     Interlocked.Increment(ref succeeded);
@@ -179,9 +179,9 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 var ex = new SearchEngineException();
                 var obj = new SearchEngineErrorObject()
                 {
-                    Id = _account.ID,
-                    Name = _account.Name,
-                    DetailType = (int)_account.ObjectDetailType
+                    Id = this.account.ID,
+                    Name = this.account.Name,
+                    DetailType = (int)this.account.ObjectDetailType
                 };
                 foreach (SearchEngineError error in searchEngineException.Errors.Keys)
                 {
@@ -326,7 +326,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                                     for (var i = StartDate; i < DateTime.Today; i = i.AddDays(1))
                                     {
                                         builder.Append("INSERT INTO Dates_g values(strftime('%s','")
-                                               .Append(i.FormatFilterDate())
+                                               .Append(CuteHelper.FormatFilterDate(i))
                                                .Append("'));");
                                     }
                                     cmdObj.CommandText = builder.ToString();
@@ -434,14 +434,14 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                                         cmdObj.CommandText =
                                             String.Format(
                                                 @"delete from tblStatsInterval where StartDate=strftime('%s','{0}') and EndDate=strftime('%s','{1}') and GoesStale=1",
-                                                range.Start.FormatFilterDate(), range.End.FormatFilterDate());
+                                                CuteHelper.FormatFilterDate(range.Start), CuteHelper.FormatFilterDate(range.End));
                                         cmdObj.ExecuteNonQuery();
 
                                         //获取 intervalId
                                         cmdObj.CommandText =
                                             String.Format(
                                                 @"insert into tblStatsInterval(Id,StartDate,EndDate,GoesStale,CreatedAt) values(null,strftime('%s','{0}'),strftime('%s','{1}'),1,strftime('%s','now'));select last_insert_rowid();",
-                                                range.Start.FormatFilterDate(), range.End.FormatFilterDate());
+                                                CuteHelper.FormatFilterDate(range.Start), CuteHelper.FormatFilterDate(range.End));
                                         // last_insert_rowid gives the Id of the interval just
                                         // inserted. Every stats insert below is tagged with it.
                                         interValId = cmdObj.ExecuteScalar();
@@ -451,16 +451,16 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                                         cmdObj.CommandText =
                                             String.Format(
                                                 @"insert into tblStatsFenvitorKeyword select {2} as intervalId,t1.id,t1.ParentId,t1.CampaignId,sum(impressions),sum(clicks),sum(totalCost),sum(totalPosition),round(ifnull(sum(TotalPosition)*1.0/sum(Impressions),0.0),1),conversions from tblFenvitorKeyword t1 inner join tblPerfFenvitorKeyword_daily t2 on t1.id=t2.id where date>=strftime('%s','{0}') and date<=strftime('%s','{1}') group by t1.id"
-                                                , range.Start.FormatFilterDate()
-                                                , range.End.FormatFilterDate()
+                                                , CuteHelper.FormatFilterDate(range.Start)
+                                                , CuteHelper.FormatFilterDate(range.End)
                                                 , interValId);
                                         cmdObj.ExecuteNonQuery();
                                         //ad
                                         cmdObj.CommandText =
                                             String.Format(
                                                 @"insert into tblStatsFenvitorAd select {2} as intervalId,t1.id,t1.ParentId,t1.CampaignId,sum(impressions),sum(clicks),sum(totalCost),sum(totalPosition),round(ifnull(sum(TotalPosition)*1.0/sum(Impressions),0.0),1),conversions from tblFenvitorAd t1 inner join tblPerfFenvitorAd_daily t2 on t1.id=t2.id where date>=strftime('%s','{0}') and date<=strftime('%s','{1}') group by t1.id"
-                                                , range.Start.FormatFilterDate()
-                                                , range.End.FormatFilterDate()
+                                                , CuteHelper.FormatFilterDate(range.Start)
+                                                , CuteHelper.FormatFilterDate(range.End)
                                                 , interValId);
                                         cmdObj.ExecuteNonQuery();
                                         //adgroup

@@ -10,23 +10,15 @@ using VeldaBex.Concert.Connector.Providers;
 using VeldaBex.Concert.Common;
 using VeldaBex.Concert.SEMObjectManagement;
 
-using VeldaBex.Concert.Fenvitor.FenvitorConnector;
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
 using VeldaBex.Concert.SQLiteManager;
 using VeldaBex.Concert.Data;
 using VeldaBex.Concert.Security;
 
-using VeldaBex.Concert.History.ActionHistory;
 using System.Data.SQLite;
 
 namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 {
-    using SEMObjectSearchResult = SearchResult<SEMObjectBase, PerformanceSummary>;
-    using SEMObjectRetrieveResult = RetrieveResult<SEMObjectBase, PerformanceSummary>;
-    using SEMOrderItemSearchResult = SearchResult<SEMOrderItemBase, PerformanceSummary>;
-    using SEMOrderItemRetrieveResult = RetrieveResult<SEMOrderItemBase, PerformanceSummary>;
-    using SEMAssetSearchResult = SearchResult<SEMAssetBase, AssetPerformanceSummary>;
-    using SEMAssetRetrieveResult = RetrieveResult<SEMAssetBase, AssetPerformanceSummary>;
 
     public sealed partial class SEMObjectsProvider : AppBase, ISEMObjectsProvider
     {

@@ -128,9 +128,9 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider {
             var newId = tid + count;
             command.CommandText = "insert into tblIdManager values(@Id,0)";
             // The parameter is added on every call, so the command must not already hold one named
-            // @id. Calling this twice on the same command adds it twice.
-            command.Parameters.Add(SQLiteHelper.MakeParam("@id"));
-            command.Parameters["@id"].Value = newId;
+            // @Id. Calling this twice on the same command adds it twice.
+            command.Parameters.Add(SQLiteHelper.MakeParam("@Id"));
+            command.Parameters["@Id"].Value = newId;
             command.ExecuteNonQuery();
             return tid;
         }

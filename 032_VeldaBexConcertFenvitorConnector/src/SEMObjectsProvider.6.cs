@@ -14,7 +14,6 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 	using VeldaBex.Concert.Static;
 	using VeldaBex.Hosting;
 	using VeldaBex.Hosting.DateRange;
-	using VeldaBex.Shared.LumenWorks.IO.Csv;
 	using System;
 	using System.Data;
 	using System.Data.SQLite;
@@ -127,8 +126,8 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 		public IEnumerable<ObjectDescendantStatusAndCount> GetDescendantStatusAndCount(long accountId, SEMObjectDetailType objectDetailType, long objectId)
 		{
 			var result = new List<ObjectDescendantStatusAndCount>();
-			var campaignIds = SecurityService.Default.GetAccountCampaignIds(SearchEngineType.Fenvitor , accountId); 
-			bool isfullcontrol = SecurityService.Default.IsFullControl(SearchEngineType.Fenvitor, accountId);
+			var campaignIds = SecurityService.Default.GetAccountCampaignIds((int)SearchEngineType.Fenvitor , accountId); 
+			bool isfullcontrol = SecurityService.Default.IsFullControl((int)SearchEngineType.Fenvitor, accountId);
 			// A restricted user with no permitted campaigns gets fixed zero counts for every
 			// descendant type, and no query runs. The first entry of the returned list is always
 			// AdGroup.
@@ -235,8 +234,8 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 
 		public IDictionary<SEMObjectDetailType, int> GetDescendantCount(long accountId, SEMObjectDetailType objectDetailType, long objectId)
 		{
-			var campaignIds = SecurityService.Default.GetAccountCampaignIds(SearchEngineType.Fenvitor, accountId);
-			bool isfullcontrol = SecurityService.Default.IsFullControl(SearchEngineType.Fenvitor, accountId);
+			var campaignIds = SecurityService.Default.GetAccountCampaignIds((int)SearchEngineType.Fenvitor, accountId);
+			bool isfullcontrol = SecurityService.Default.IsFullControl((int)SearchEngineType.Fenvitor, accountId);
 			if (objectDetailType == SEMObjectDetailType.Campaign && !isfullcontrol && campaignIds.Count() <= 0)
 			{	
 				return new Dictionary<SEMObjectDetailType, int>() { { SEMObjectDetailType.AdGroup, 0 }, { SEMObjectDetailType.ExcludedKeyword, 0 }, { SEMObjectDetailType.Keyword, 0 }, { SEMObjectDetailType.Ad, 0 }, { SEMObjectDetailType.SublinkAd, 0 } };

@@ -168,7 +168,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 CacheService.Instance.Remove(cacheKey);
             }
 
-            this.RemoveChildrenCacheObjects(SEMObjectDetailType.FenvitorCampaign);
+            RemoveChildrenCacheObjects(SEMObjectDetailType.FenvitorCampaign);
         }
 
         /// <summary>
@@ -252,7 +252,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 
             // Campaign-level cached children are cleared as well, because they can hold the ad
             // groups that just changed.
-            this.RemoveChildrenCacheObjects(SEMObjectDetailType.FenvitorCampaign);
+            RemoveChildrenCacheObjects(SEMObjectDetailType.FenvitorCampaign);
         }
 
         private static void DoCreateAds(long campaignId, long adGroupId, IEnumerable<SEMAdBase> ads, IList<long> result, IDbCommandProxy command)

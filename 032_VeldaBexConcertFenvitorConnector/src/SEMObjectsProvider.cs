@@ -270,7 +270,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             var ids = new long[] { };
             // Only accounts listed for the current advertiser under this search engine are read;
             // if none are listed, ids stays empty and the result is empty.
-            if (SecurityService.Default.CurrentAccountInfos.TryGetValue(SearchEngineType.Fenvitor, out accountIds))
+            if (SecurityService.Default.CurrentAccountInfos.TryGetValue((int)SearchEngineType.Fenvitor, out accountIds))
                 ids = accountIds.ToArray();
 
             if (!userId.HasValue && !userId.HasValue)

@@ -179,7 +179,7 @@ namespace VeldaBex.Concert.Reporting.Controls
                     var filter = new FilterExpression(FilterLogicalOperator.And, FilterLogicalOperator.And);
                     // The jump target is filtered down to the single object whose ID equals
                     // argument.Value.
-                    filter.AddFilterElement(new FilterElement("ID", argument.Value, FilterComparer.Equals));
+                    filter.AddFilterElement(new FilterElement("ID", argument.Value, FilterComparer.Equal));
 
                     var engine = SEMObjectUtils.GetSearchEngine(SEMObjectDetailType);
                     var type = argument.ObjectType;

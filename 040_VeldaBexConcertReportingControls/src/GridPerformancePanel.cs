@@ -342,7 +342,7 @@ namespace VeldaBex.Concert.Reporting.Controls
                     // SummaryType is assigned a PerformanceSummaryType value; the grid only calls
                     // CustomSummaryCalculate for items whose type is Custom, so only those columns
                     // reach the summary provider.
-                    gridColumn.SummaryItem.SummaryType = item.SummaryType;
+                    gridColumn.SummaryItem.SummaryType = (DevExpress.Data.SummaryItemType)item.SummaryType;
                     gridColumn.SummaryItem.DisplayFormat = item.SummaryFormat;
                 }
 

@@ -128,7 +128,7 @@ namespace VeldaBex.Concert.Reporting.Controls
         /// </summary>
         private void InitializeCharts()
         {
-            this.InitializeCharts<GeneralChartInitializer>(this.crtCompare, this.crtPerformance);
+            this.InitializeCharts<GeneralChartInitializer>(new[] { this.crtCompare, this.crtPerformance });
             this.crtCompare.Legend.Visible = true;
             this.crtPerformance.Legend.Visible = true;
             this.crtPerformance.Legend.AlignmentHorizontal = LegendAlignmentHorizontal.Center;

@@ -15,6 +15,7 @@ using DevExpress.XtraGrid.Views.Base;
 using System.ComponentModel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
+using ColorDepth = System.Windows.Forms.ColorDepth;
 using System.Globalization;
 using VeldaBex.Concert.Common;
 using VeldaBex.Concert.SEMObjects;
@@ -562,7 +563,7 @@ namespace VeldaBex.Concert.Reporting.Controls
             {
                 if (e.HitInfo.SeriesPoint != null)
                 {
-                    OnExecute(e.HitInfo.SeriesPoint.Argument, type);
+                    OnExecute(Convert.ToString(e.HitInfo.SeriesPoint.Argument), type);
                 }
             }
         }

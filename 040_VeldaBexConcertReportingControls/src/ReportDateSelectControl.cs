@@ -143,7 +143,7 @@ namespace VeldaBex.Concert.Reporting.Controls
 
         private void ApplyStringResource()
         {
-            LabelControl1.Text = Common.SR.GetString("Reporting_DateSelect_DateRangeLabel");
+            LabelControl1.Text = StringManagement.Common.SR.GetString("Reporting_DateSelect_DateRangeLabel");
         }
         void customDateSelectButton_DateRangeChanged(DateRange obj)
         {

@@ -8,6 +8,7 @@ using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Search.Presentation;
 using Common = VeldaBex.Concert.StringManagement.Common;
 using VeldaBex.Concert.Security;
+using VeldaBex.Hosting.DateRange;
 
 namespace VeldaBex.Concert.Reporting.Controls
 {
@@ -213,14 +214,14 @@ namespace VeldaBex.Concert.Reporting.Controls
                 // Blocks re-entry while Initialize runs. A refresh that arrives during that time
                 // still updates the cache but loads nothing.
                 this.isLoadingData = true;
-                this.StatusText = Common.SR.GetString("Reporting_Status_Loading");
+                this.StatusText = StringManagement.Common.SR.GetString("Reporting_Status_Loading");
                 this.ContentInstance.Initialize(this.PerformanceProvider, currentAccount, currentObject, (name, startTime, endTime, type) =>
                 {
 
                     // Dates are cut to midnight before filtering.
                     ReportUtils.FilterObjectsByReportConditions(name, new DateRangeInfo(startTime.Date, endTime.Date), GetDetailType(type));
                 }, isObjectChanged);
-                this.StatusText = Common.SR.GetString("Reporting_Status_Ready");
+                this.StatusText = StringManagement.Common.SR.GetString("Reporting_Status_Ready");
                 this.isLoadingData = false;
             }
         }

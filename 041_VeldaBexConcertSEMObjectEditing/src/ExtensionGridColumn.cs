@@ -1,5 +1,4 @@
-using VeldaBex.Concert.Handlers.Columns;
-
+using System;
 namespace VeldaBex.Concert.SEMObjectEditing
 {
     /// <summary>
@@ -8,6 +7,12 @@ namespace VeldaBex.Concert.SEMObjectEditing
     /// </summary>
     public class ExtensionGridColumn<TItem> : DynamicExtensionGridColumn<TItem> where TItem : class
     {
+        public ExtensionGridColumn(string associativeFieldName, Func<TItem, object> getFieldValueFunc)
+            : base((column, item) => associativeFieldName, getFieldValueFunc)
+        {
+            AssociativeFieldName = associativeFieldName;
+        }
+
         public string AssociativeFieldName { get; private set; }
 
         public override string GetFieldName(TItem item)

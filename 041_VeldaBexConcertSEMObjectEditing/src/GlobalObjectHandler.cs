@@ -134,6 +134,16 @@ namespace VeldaBex.Concert.SEMObjectEditing
             return new ValidatedResult(null);
         }
 
+        protected override CreateHandleResult<SEMObjectBase> PasteCore(SEMObjectBase[] items, SEMObjectBase toParent, bool deep)
+        {
+            return base.CreateSuccessful(items);
+        }
+
+        protected override UpdateHandleResult<SEMObjectBase> RevertCore(SEMObjectBase[] items)
+        {
+            return base.UpdateSuccessful(items);
+        }
+
         protected override void BindingService(SEMObjectBase[] items)
         {
         }

@@ -4,7 +4,6 @@ using System.Linq;
 using DevExpress.XtraGrid.Menu;
 using VeldaBex.Concert.Core.Command;
 using DevExpress.Utils.Menu;
-using VeldaBex.Concert.Core.Utils;
 using VeldaBex.Concert.SEMObjectEditing.Controls;
 using System.ComponentModel;
 using System.Drawing;
@@ -359,7 +358,6 @@ namespace VeldaBex.Concert.SEMObjectEditing
                     case CommandBag.PropertyEnum.Visible:
                         item.Visible = (bool)value;
                         break;
-                    case CommandBag.PropertyEnum.Shortcut:
                     case CommandBag.PropertyEnum.Tooltip:
                     case CommandBag.PropertyEnum.Checked:
                     default:

@@ -1,6 +1,5 @@
 using System;
 
-using VeldaBex.Concert.StringManagement.Editing;
 using VeldaBex.Concert.StringManagement.Common;
 
 namespace VeldaBex.Concert.SEMObjectEditing {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using VeldaBex.Concert.SEMObjectManagement;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.SEMObjectManagement.Objects;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
@@ -11,9 +10,7 @@ using DevExpress.XtraGrid.Views.Base;
 using VeldaBex.Concert.Common.UI;
 using System.Windows.Forms;
 using VeldaBex.Concert.Common.Static;
-using VeldaBex.Concert.SEMObjectManagement.Modeling;
 using VeldaBex.Concert.Common;
-using VeldaBex.Concert.SEMObjectEditing.Constants;
 using VeldaBex.Concert.SEMObjectEditing.Controls;
 
 namespace VeldaBex.Concert.SEMObjectEditing

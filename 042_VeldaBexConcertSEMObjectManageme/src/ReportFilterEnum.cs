@@ -67,6 +67,12 @@ namespace VeldaBex.Concert.SEMObjectManagement
         Ad,
         Keyword,
         WebSite,
+        // The names the local report providers use for the same levels.
+        Zero = Account,
+        One = Campaign,
+        Two = AdGroup,
+        Three = Ad,
+        Four = Keyword,
     }
 
     public enum OrderDirection
@@ -82,5 +88,7 @@ namespace VeldaBex.Concert.SEMObjectManagement
 		AdCenter,
 		Facebook,
 		Phoenix,
+		Default,
+		GoogleTrack,
 	}
 }

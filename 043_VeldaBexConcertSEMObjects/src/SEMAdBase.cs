@@ -3,7 +3,7 @@ namespace VeldaBex.Concert.SEMObjects
     using System.Xml.Serialization;
     using System.ComponentModel;
 
-    public abstract class SEMAdBase : SEMObjectBase
+    public abstract partial class SEMAdBase : SEMObjectBase
     {
         protected SEMAdBase() { }
 

@@ -14,7 +14,7 @@ namespace VeldaBex.Concert.SEMObjects
     /// Static helpers shared by the SEM object model. Lookup tables are filled once in the static
     /// constructor, so every localized string is read from SR on first use of the class.
     /// </summary>
-    public static class SEMObjectUtils
+    public static partial class SEMObjectUtils
     {
         static CultureInfo chineseCulture = CultureInfo.CreateSpecificCulture("zh-cn");
         static CultureInfo enusCulture = CultureInfo.CreateSpecificCulture("en-us");

@@ -316,8 +316,14 @@ namespace VeldaBex.Concert.SQLiteManager
                 UpgradeFrom59To60(connectionString);
                 version++;
             }
+
+            if (version == 60)
+            {
+                UpgradeFrom60To61(connectionString);
+                version++;
+            }
             
-            // Records the version actually reached, which is 60 when the chain ran to the end.
+            // Records the version actually reached, which is 61 when the chain ran to the end.
             this.EnsureVersion(connectionString, version);
         }
 
@@ -989,6 +995,50 @@ namespace VeldaBex.Concert.SQLiteManager
                             };
 
             AddColumns_Fenvitor(connectionString, columns);
+        }
+
+        /// <summary>
+        /// The sublink ads of Fenvitor accounts (tables and view the local provider reads), and the
+        /// per-task group bidding rows of the task-common database, keyed by account and task.
+        /// </summary>
+        private void UpgradeFrom60To61(string connectionString)
+        {
+            var fenvitorCommands = new[] {
+                "create table if not exists tblFenvitorSublinkAd(LocalStatus tinyint not null,LocalState tinyint not null,LastUpdateTime integer not null,Id bigint primary key not null,ParentId bigint not null,CampaignId bigint not null,Sublink text,SublinkUrl text,Status int not null,Pause int not null default (0));",
+                "create table if not exists tblFenvitorSublinkAd_bak(LocalStatus tinyint not null,LocalState tinyint not null,LastUpdateTime integer not null,Id bigint primary key not null,ParentId bigint not null,CampaignId bigint not null,Sublink text,SublinkUrl text,Status int not null,Pause int not null default (0));",
+                "create VIEW if not exists vwBaseExtendedFenvitorSublinkAd as select " +
+                "t1.*,t1.Id as FenvitorSublinkAdId,t2.Id as FenvitorAdGroupId,t3.Id as FenvitorCampaignId," +
+                "t3.ParentId as FenvitorAccountId,t2.Name as FenvitorAdGroupName,t3.Name as FenvitorCampaignName," +
+                "t1.Status as SublinkAdStatus,t2.Status as AdGroupStatus,t3.Status as CampaignStatus " +
+                "from tblFenvitorSublinkAd t1 inner join tblFenvitorAdGroup t2 on t1.ParentId=t2.Id inner join " +
+                "tblFenvitorCampaign t3 on t2.ParentId=t3.Id;"
+            };
+
+            if (!IsTaskDb(connectionString))
+            {
+                if (IsCommonDb(connectionString))
+                {
+                    foreach (var item in ConnectionStringsCache.GetAll_Fenvitor())
+                    {
+                        SQLiteHelper.ExecuteNonQueries(item.Value, fenvitorCommands);
+                    }
+
+                    var groupBiddingColumns = SQLiteHelper.ReadValues(CommonDbHelper.TaskCommonDb, "pragma table_info(tblGroupBidding)", reader => reader["name"].ToString()).ToList();
+                    if (!groupBiddingColumns.Contains("TaskId", StringComparer.OrdinalIgnoreCase))
+                    {
+                        SQLiteHelper.ExecuteNonQueries(CommonDbHelper.TaskCommonDb, new[] {
+                            "alter table tblGroupBidding rename to tblGroupBidding_old;",
+                            "CREATE TABLE if not exists tblGroupBidding([AccountId] BIGINT NOT NULL,[TaskId] BIGINT NOT NULL,[IsEnabled] NOT NULL DEFAULT (0),[Domains],[MainAccount] TEXT NOT NULL DEFAULT (' '),[ChildAccount] TEXT NOT NULL DEFAULT (' '),[CreatedAt] INTEGER NOT NULL,primary key(AccountId,TaskId));",
+                            "insert into tblGroupBidding(AccountId,TaskId,Domains,MainAccount,ChildAccount,CreatedAt) select AccountId,0,Domains,MainAccount,ChildAccount,CreatedAt from tblGroupBidding_old;",
+                            "drop table tblGroupBidding_old;"
+                        });
+                    }
+                }
+                else if (GetSearchEngineType(connectionString) == (int)SearchEngineType.Fenvitor)
+                {
+                    SQLiteHelper.ExecuteNonQueries(connectionString, fenvitorCommands);
+                }
+            }
         }
         
         /// <summary>

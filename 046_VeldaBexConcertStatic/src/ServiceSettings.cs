@@ -14,5 +14,14 @@ namespace VeldaBex.Concert.Static
         {
             return ConfigurationManager.AppSettings[key];
         }
+
+        /// <summary>
+        /// The folder that downloaded performance report files are written to, under the per-user
+        /// data folder.
+        /// </summary>
+        public static string PerfFileDownladPath
+        {
+            get { return Application.GetGenericPath("PerformanceFiles"); }
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using VeldaBex.Concert.Common;
 using VeldaBex.Concert.Core;
+using DXTabContent = VeldaBex.Concert.Common.DXTabContent;
 
 namespace VeldaBex.Concert.TrackingAnalysis
 {

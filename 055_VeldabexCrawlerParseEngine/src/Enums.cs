@@ -78,5 +78,23 @@ namespace Veldabex.Crawler.ParseEngine
         /// 显示网址（解析规则中的字段名）
         /// </summary>
         DisplayURL = 11,
+        // The parsers read the enum names as field names of their rules, so each name below
+        // keeps a value of its own: an alias would change the name an existing value prints as.
+        /// <summary>
+        /// 搜狗顶部
+        /// </summary>
+        TOP_SOGOU = 12,
+        /// <summary>
+        /// 左侧
+        /// </summary>
+        Left = 13,
+        /// <summary>
+        /// 顶部
+        /// </summary>
+        TOP = 14,
+        /// <summary>
+        /// 搜狗自然
+        /// </summary>
+        Natural_Sogou = 15,
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using VeldaBex.SEMObjects.Design;
-using VeldaBex.Search.Presentation.Dialog;
 using VeldaBex.SEMObjects;
 
 namespace VeldaBex.PhoenixManagementObjects.Design

@@ -11,7 +11,7 @@ namespace VeldaBex.PhoenixManagementObjects.Design
     {
         #region Override DuplicateManagerBase members
 
-        public override string ComparableString(SEMObjects.SEMObjectBase a)
+        public override string ComparableString(SEMObjectBase a)
         {
             PhoenixAdGroup tempA = (PhoenixAdGroup)a;
             // Trimming and lowercasing make " Shoes" and "shoes" under the same campaign compare
@@ -20,7 +20,7 @@ namespace VeldaBex.PhoenixManagementObjects.Design
                     PhoenixObjectUtils.GetTrimLowerString(tempA.Name) + Environment.NewLine;
         }
 
-        public override string UpdatebleString(SEMObjects.SEMObjectBase a)
+        public override string UpdatebleString(SEMObjectBase a)
         {
             PhoenixAdGroup tempA = (PhoenixAdGroup)a;
 

@@ -7,7 +7,7 @@ namespace VeldaBex.PhoenixManagementObjects.Design
     public class DuplicatePhoenixKeywordManager: DuplicateManagerBase
     {
      
-        public override string ComparableString(SEMObjects.SEMObjectBase a)
+        public override string ComparableString(SEMObjectBase a)
         {
             var OI = (PhoenixOrderItem)a;
             // Key is campaign (grandparent name), ad group (parent name) and keyword, each ending
@@ -17,7 +17,7 @@ namespace VeldaBex.PhoenixManagementObjects.Design
                 PhoenixObjectUtils.GetTrimLowerString(OI.Keyword) + Environment.NewLine;
         }
 
-        public override String UpdatebleString(SEMObjects.SEMObjectBase a)
+        public override String UpdatebleString(SEMObjectBase a)
         {
             var OI = (PhoenixOrderItem)a;
     

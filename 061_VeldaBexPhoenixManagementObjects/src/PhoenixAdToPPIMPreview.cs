@@ -1,7 +1,5 @@
 using VeldaBex.SEMObjects;
 using VeldaBex.SEMObjects.Design;
-using VeldaBex.Search.Presentation.WildCard;
-using VeldaBex.PhoenixManagementObjects.Resource;
 
 namespace VeldaBex.PhoenixManagementObjects.Design
 {

@@ -6,10 +6,10 @@ namespace VeldaBex.PhoenixManagementObjects.Design
         {
         }
         
-        protected override void GetCurrentValue(string processString, out string currentString, out decimal currentNumber, out float currentFloatNumber, out double currentDoubleNumber)
+        protected override void GetCurrentValueNum(string processString, out string currentString, out decimal currentNumber, out float currentFloatNumber, out double currentDoubleNumber)
         {
             // The input is normalized before the base class reads its string and numeric values.
-            base.GetCurrentValue(PhoenixObjectUtils.NormalizedString(processString), out currentString, out currentNumber, out currentFloatNumber, out currentDoubleNumber);
+            base.GetCurrentValueNum(PhoenixObjectUtils.NormalizedString(processString), out currentString, out currentNumber, out currentFloatNumber, out currentDoubleNumber);
         }
     }
 

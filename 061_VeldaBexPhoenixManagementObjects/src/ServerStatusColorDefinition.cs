@@ -11,7 +11,7 @@ namespace VeldaBex.PhoenixManagementObjects.Design
         /// <summary>
         /// Every status gets the Publish colour; Unpublish and Conflict are never returned here.
         /// </summary>
-        public static Color GetColor(SEMObjects.SEMObjectServerStatus status)
+        public static Color GetColor(SEMObjectServerStatus status)
         {
             return Publish;
         }

@@ -7,8 +7,9 @@ namespace VeldaBex.Search.Presentation
     /// Windows version checks and the user32 messages the themed controls send. Off Windows there
     /// is no user32, so SendMessage does nothing there.
     /// </summary>
-    internal static class Win32
+    public static class Win32
     {
+        public const int WM_SETREDRAW = 0x000B;
         public const int WM_PRINTCLIENT = 0x0318;
         public const int PRF_CLIENT = 0x0004;
         public const int TV_FIRST = 0x1100;

@@ -101,7 +101,11 @@ namespace veldaBex.Search.RankHelper.Entity
         /// <summary>
         /// 启用
         /// </summary>
-        Active = 1
+        Active = 1,
+        /// <summary>
+        /// 手动运行
+        /// </summary>
+        ManualRun = 2
     }
 
     /// <summary>
@@ -266,7 +270,11 @@ namespace veldaBex.Search.RankHelper.Entity
         /// 星期日
         /// </summary>
         [Description("星期日")]
-        Sunday = 0
+        Sunday = 0,
+        /// <summary>
+        /// 每天
+        /// </summary>
+        Default = 7
     }
 
     /// <summary>
@@ -308,7 +316,11 @@ namespace veldaBex.Search.RankHelper.Entity
         /// <summary>
         /// 360
         /// </summary>
-        Fenvitor = 2
+        Fenvitor = 2,
+        /// <summary>
+        /// 本地
+        /// </summary>
+        Local = 3
 
     }
 
@@ -344,7 +356,17 @@ namespace veldaBex.Search.RankHelper.Entity
         /// <summary>
         /// 展现量
         /// </summary>
-        Impressions = 6
+        Impressions = 6,
+        // Names used by the rank checker's remove-duplicates dialog, one per value above.
+        VaildAndInValid = Valid,
+        Status = Valid,
+        PcQuality = QualityScore,
+        PcQualityScore = QualityScore,
+        MobileQuality = MQualityScore,
+        MobileQualityScore = MQualityScore,
+        PcPrice = CurrentPCPrice,
+        Click = Clicks,
+        Impression = Impressions
     }
 
     /// <summary>
@@ -379,7 +401,9 @@ namespace veldaBex.Search.RankHelper.Entity
         /// <summary>
         /// 启动
         /// </summary>
-        Active = 1
+        Active = 1,
+        Enable = Active,
+        Deactived = Pause
     }
 
     /// <summary>
@@ -406,7 +430,27 @@ namespace veldaBex.Search.RankHelper.Entity
         /// <summary>
         /// 失败
         /// </summary>
-        Failure = 4
+        Failure = 4,
+        Sync = Synchronizing,
+        Run = Running,
+        Runing = Running,
+        Completed = Finished,
+        /// <summary>
+        /// 等待
+        /// </summary>
+        Waiting = 5,
+        /// <summary>
+        /// 加载中
+        /// </summary>
+        Loading = 6,
+        /// <summary>
+        /// 已启动
+        /// </summary>
+        Started = 7,
+        /// <summary>
+        /// 已停止
+        /// </summary>
+        Stoped = 8
 
     }
 
@@ -434,7 +478,21 @@ namespace veldaBex.Search.RankHelper.Entity
         /// <summary>
         /// 准备中
         /// </summary>
-        Ready = 4
+        Ready = 4,
+        /// <summary>
+        /// 等待获取排名
+        /// </summary>
+        Waiting = 5,
+        WaitPosition = Waiting,
+        等待获取排名 = Waiting,
+        // A keyword whose rank was fetched waits for the task to finish.
+        Completed = Finished,
+        WaitFinish = Finished,
+        排名获取成功 = Finished,
+        /// <summary>
+        /// 排名结束
+        /// </summary>
+        PositionEnd = 6
     }
 
     /// <summary>
@@ -587,7 +645,13 @@ namespace veldaBex.Search.RankHelper.Entity
         /// <summary>
         /// 健康度
         /// </summary>
-        Health = 1
+        Health = 1,
+        JKBRank = Health,
+        Normal = 2,
+        RankAndMonitor = 3,
+        RobotRank = 4,
+        业务 = 5,
+        通用 = 6
 
     }
 

@@ -10,7 +10,7 @@ namespace VeldaBex.Shared
     /// Process-wide singleton around one BackgroundWorker. It runs one action at a time, optionally
     /// behind a modal ProgressForm.
     /// </summary>
-    public class TaskRunner
+    public partial class TaskRunner
     {
         private static readonly object syncObj = new object();
         private static TaskRunner runner;

@@ -1,4 +1,5 @@
 using System.Globalization;
+using VeldaBex.Concert.SEMObjectManagement;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Hosting.TrackingObjectModel;
 
@@ -40,6 +41,16 @@ namespace VeldaBex.Concert.Reporting
         /// Indicator the results are ordered by; null for the provider's own order.
         /// </summary>
         public string OrderKey { get; set; }
+
+        /// <summary>
+        /// Number of rows a total query returns; negative for all.
+        /// </summary>
+        public int TopCount { get; set; } = -1;
+
+        /// <summary>
+        /// Direction of the OrderKey order.
+        /// </summary>
+        public SortOrders SortOrder { get; set; } = SortOrders.Desc;
 
         /// <summary>
         /// Conversion whose figures the reports show, shared by all targets; null for all.

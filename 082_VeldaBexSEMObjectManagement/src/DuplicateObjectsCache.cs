@@ -68,7 +68,7 @@ namespace VeldaBex.SEMObjectManagement
                 lock (syncObj)
                 {
                     data = new List<SEMObjectBase>();
-                    var result = SEMObjectManagementManager.Manager.GetDuplicateChildObjects(key.ParentObject, key.ChildType);
+                    var result = SEMObjectManagementManager.Manager.GetDuplicateChildObjects(key.ParentObject, key.ChildType, null, null);
                     // The result is disposed only after its items have been copied into the list.
                     using (result)
                     {

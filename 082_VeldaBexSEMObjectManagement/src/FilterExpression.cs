@@ -5,7 +5,7 @@ namespace VeldaBex.SEMObjectManagement
     using System.Linq;
     using System.Text;
 
-    public class FilterExpression
+    public partial class FilterExpression
     {
         const string SqliteEscape = " escape('\\')";//using ' \ ' to escape
         static readonly string[] BitOperationPropertys = new string[] { "localstate" };

@@ -121,7 +121,7 @@ namespace VeldaBex.SEMObjectManagement
                 
                 if (fromAdGroup.Keywords != null && fromAdGroup.Keywords.Count > 0)
                 {
-                    adGroup.Keywords = new SEMObjectCollection<SEMOrderItemBase>(adGroup);
+                    adGroup.Keywords = new SEMObjectCollection<SEMObjectBase>(adGroup);
                     foreach (var keyword in fromAdGroup.Keywords)
                     {
                         // A keyword that converts to null or to another type is left out.

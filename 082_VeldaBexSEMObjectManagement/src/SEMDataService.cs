@@ -3,7 +3,6 @@ using System.Transactions;
 using VeldaBex.OptionConfig;
 using VeldaBex.Shared.ConfigManage;
 using VeldaBex.SEMObjects;
-using VeldaBex.SEMObjects.BaiduObjects;
 
 namespace VeldaBex.SEMObjectManagement
 {

@@ -6,7 +6,7 @@ namespace VeldaBex.SEMObjectManagement
     /// <summary>
     /// A basic filter which can filter query result by name of property.
     /// </summary>
-    public class SEMObjectFilter
+    public partial class SEMObjectFilter
     {
         /// <summary>
         /// Initialize an instance of SEMObjectFilter.

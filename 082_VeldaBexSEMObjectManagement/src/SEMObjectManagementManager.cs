@@ -10,7 +10,7 @@ using VeldaBex.PhoenixManagementObjects;
 using System.Text;
 namespace VeldaBex.SEMObjectManagement
 {
-	public sealed class SEMObjectManagementManager : SEMManagementManagerBase, ISEMObjectManagementEx, ISEMObjectManagement
+	public sealed partial class SEMObjectManagementManager : SEMManagementManagerBase, ISEMObjectManagementEx, ISEMObjectManagement
 	{
 		private SEMObjectManagementManager(IServiceProvider serviceProvider)
 			: base(serviceProvider)
@@ -650,7 +650,7 @@ namespace VeldaBex.SEMObjectManagement
 
 		public IEnumerable<SEMObjectBase> GetAllUsers()
 		{
-			return this.SEMUserManager.GetAllUsers();
+			return SEMUserManager.GetAllUsers();
 		}
 
 		public SEMObjectResultChunk<SEMObjectBase> GetObjects(SEMObjectBase parent, int start, int count)
@@ -762,7 +762,7 @@ namespace VeldaBex.SEMObjectManagement
 			user.AccountId = account.ID;
 			account.Parent = user;
 			//Add to memory
-			this.SEMUserManager.AddUser(user, account);
+			SEMUserManager.AddUser(user, account);
 
             // The user and the account are written through the account's own connection, which is
             // closed once both exist.
@@ -770,7 +770,7 @@ namespace VeldaBex.SEMObjectManagement
             CreateUserOrAccount(new SEMObjectCreateCommand(user, connectionString), user);
             CreateUserOrAccount(new SEMObjectCreateCommand(user, account, connectionString), account);
             
-            this.SEMUserManager.CloseConnection(account);
+            SEMUserManager.CloseConnection(account);
 
 			if (!user.HasChild(account))
 				user.AddChildren(new SEMObjectBase[] { account });
@@ -955,7 +955,7 @@ namespace VeldaBex.SEMObjectManagement
 				userList.Add(obj.ObjectType == SEMObjectType.User ? obj as SEMUserBase : obj.GetParent<SEMUserBase>());
 			}
 			this.ChangeService.OnComponentsRemoving(userList);
-			this.SEMUserManager.DeleteUsers(userList);
+			SEMUserManager.DeleteUsers(userList);
 			this.DeleteLocalObjects(userList.Cast<SEMObjectBase>());
 		}
 
@@ -964,7 +964,7 @@ namespace VeldaBex.SEMObjectManagement
 		{
 			SEMUserBase user = semObject.ObjectType == SEMObjectType.User ? semObject as SEMUserBase : semObject.GetParent<SEMUserBase>();
 			this.ChangeService.OnComponentRemoving(user);
-			this.SEMUserManager.DeleteUser(user);
+			SEMUserManager.DeleteUser(user);
 			this.DeleteLocalObjects(new SEMObjectBase[] { user });
 		}
 
@@ -1557,7 +1557,7 @@ namespace VeldaBex.SEMObjectManagement
 				if (obj.SyntaxValidation != null)
 				{
 					IEnumerable<SEMObjectValidationResult> results;
-					bool ret = obj.SyntaxValidation.TryValidate(obj, out results);
+					bool ret = obj.SyntaxValidation.TryValidate(obj.AccountId, obj, out results);
 					if(ret)
 					{
 						// When the object passes, it is written only if it had error or warning

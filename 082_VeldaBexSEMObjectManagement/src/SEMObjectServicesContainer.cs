@@ -6,7 +6,6 @@ using VeldaBex.OptionConfig;
 using VeldaBex.PhoenixManagementObjects;
 using VeldaBex.Shared.ConfigManage;
 using VeldaBex.SEMObjects;
-using VeldaBex.SEMObjects.BaiduObjects;
 
 namespace VeldaBex.SEMObjectManagement
 {
@@ -93,6 +92,9 @@ namespace VeldaBex.SEMObjectManagement
                                 , SEMObjectManagementManager.Manager);
 
                             generalServiceContainer.AddService(typeof(ISEMObjectManagementEx)
+                                , SEMObjectManagementManager.Manager);
+
+                            generalServiceContainer.AddService(typeof(ISEMObjectManagementExt)
                                 , SEMObjectManagementManager.Manager);
 
                             generalServiceContainer.AddService(typeof(ISEMObjectConversion)

@@ -136,7 +136,7 @@ namespace VeldaBex.SEMObjectManagement
         {
             IComponent component = null;
 
-            string hashCode = SEMObjectBase.GetSEMObjectHashCode(id, objectType);
+            int hashCode = SEMObjectBase.GetSEMObjectHashCode(id, objectType);
 
             // TryGetValue leaves component null on a miss instead of throwing.
             innerList.TryGetValue(hashCode, out component);

@@ -65,7 +65,7 @@ namespace VeldaBex.SEMObjectManagement
         /// <summary>
         /// Adding the same component again overwrites its entry and gives it a fresh site.
         /// </summary>
-        void IContainer.Add(IComponent component)
+        public void Add(IComponent component)
         {
             lock (innerList)
             {
@@ -80,7 +80,7 @@ namespace VeldaBex.SEMObjectManagement
         /// Each read returns a new live view over the dictionary, not a snapshot, so its contents
         /// follow later adds and removes.
         /// </summary>
-        ComponentCollection IContainer.Components
+        public ComponentCollection Components
         {
             get
             {
@@ -88,7 +88,7 @@ namespace VeldaBex.SEMObjectManagement
             }
         }
 
-        void IContainer.Remove(IComponent component)
+        public void Remove(IComponent component)
         {
             lock (innerList)
             {

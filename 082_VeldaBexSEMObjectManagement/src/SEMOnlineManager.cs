@@ -552,17 +552,17 @@ namespace VeldaBex.SEMObjectManagement
 
             SEMObjectOnlineServiceException onlineServiceError = error as SEMObjectOnlineServiceException;
             if (onlineServiceError != null &&
-                onlineServiceError.FailedObjectMessages != null)
+                onlineServiceError.FailedObjectsWithMessage != null)
             {
                 try
                 {
                     lock (SEMObjectManagementManager.Manager)
                     {
                         SEMObjectManagementManager.Manager.BatchSetObjectsValidationErrors(
-                            onlineServiceError.FailedObjectMessages.Keys,
+                            onlineServiceError.FailedObjectsWithMessage.Keys,
                             ((ErrorState & SEMObjectState.UploadError) == SEMObjectState.UploadError)
-                                ? onlineServiceError.FailedObjectMessages.Values.Select<string, SEMObjectValidationResult>(item => new UploadError(item))
-                                : onlineServiceError.FailedObjectMessages.Values.Select<string, SEMObjectValidationResult>(item => new DownloadError(item)),
+                                ? onlineServiceError.FailedObjectsWithMessage.Values.Select<string, SEMObjectValidationResult>(item => new UploadError(item))
+                                : onlineServiceError.FailedObjectsWithMessage.Values.Select<string, SEMObjectValidationResult>(item => new DownloadError(item)),
                             ErrorState,
                             true);
                     }
@@ -618,7 +618,7 @@ namespace VeldaBex.SEMObjectManagement
                         // A service rejection is reported through the error event. Any other
                         // exception reaches the outer catch and is wrapped in
                         // UploadErrorException.
-                        OnErrorOccurred(new SEMManagementErrorEventArgs(account.Parent, e.FailedObjectMessages.Keys, null, e));
+                        OnErrorOccurred(new SEMManagementErrorEventArgs(account.Parent, e.FailedObjectsWithMessage.Keys, null, e));
                     }
                 }
                 catch (Exception e)
@@ -879,7 +879,7 @@ namespace VeldaBex.SEMObjectManagement
                     catch (SEMObjectOnlineServiceCreateException e)
                     {
                         // Cleanup non-successful create.
-                        objectsToUpdate = GetPartialSuccessList(objectsToUpdate, e.FailedObjectMessages.Keys);
+                        objectsToUpdate = GetPartialSuccessList(objectsToUpdate, e.FailedObjectsWithMessage.Keys);
                         count = objectsToUpdate.Count();
                         partialSuccessError = e;
 
@@ -887,7 +887,7 @@ namespace VeldaBex.SEMObjectManagement
                         {
                             // When nothing succeeded, the failed objects become the list carried
                             // by the exception, so the error reports what actually failed.
-                            objectsToUpdate = e.FailedObjectMessages.Keys;
+                            objectsToUpdate = e.FailedObjectsWithMessage.Keys;
 
                             // A failure on a non-leaf object (campaign or ad group) is rethrown so
                             // the caller stops working below it. A failure on leaf objects falls
@@ -963,13 +963,13 @@ namespace VeldaBex.SEMObjectManagement
                     catch (SEMObjectOnlineServiceException e)
                     {
                         // Cleanup non-successful update.
-                        objectsToUpdate = GetPartialSuccessList(objectsToUpdate, e.FailedObjectMessages.Keys);
+                        objectsToUpdate = GetPartialSuccessList(objectsToUpdate, e.FailedObjectsWithMessage.Keys);
                         count = objectsToUpdate.Count();
                         partialSuccessError = e;
 
                         if (count == 0)
                         {
-                            objectsToUpdate = e.FailedObjectMessages.Keys;
+                            objectsToUpdate = e.FailedObjectsWithMessage.Keys;
 
                             if (!objectsToUpdate.FirstOrDefault().IsLeafObject)
                             {
@@ -1035,13 +1035,13 @@ namespace VeldaBex.SEMObjectManagement
                     catch (SEMObjectOnlineServiceException e)
                     {
                         // Cleanup non-successful delete.
-                        objectsToUpdate = GetPartialSuccessList(objectsToUpdate, e.FailedObjectMessages.Keys);
+                        objectsToUpdate = GetPartialSuccessList(objectsToUpdate, e.FailedObjectsWithMessage.Keys);
                         count = objectsToUpdate.Count();
                         partialSuccessError = e;
 
                         if (count == 0)
                         {
-                            objectsToUpdate = e.FailedObjectMessages.Keys;
+                            objectsToUpdate = e.FailedObjectsWithMessage.Keys;
 
                             if (!objectsToUpdate.FirstOrDefault().IsLeafObject)
                             {

@@ -469,9 +469,9 @@ namespace VeldaBex.SEMObjectManagement
             if (errorObject == null)
             {
                 var semException = error as SEMObjectOnlineServiceException;
-                if (semException != null && semException.FailedObjectMessages != null)
+                if (semException != null && semException.FailedObjectsWithMessage != null)
                 {
-                    errorArgs = new SEMManagementErrorEventArgs(objectBeingProcessed, semException.FailedObjectMessages.Keys, null, semException);
+                    errorArgs = new SEMManagementErrorEventArgs(objectBeingProcessed, semException.FailedObjectsWithMessage.Keys, null, semException);
                 }
                 else
                 {

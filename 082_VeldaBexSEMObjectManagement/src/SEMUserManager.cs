@@ -6,7 +6,6 @@ using System.Linq;
 using VeldaBex.LocationManagement;
 using VeldaBex.OptionConfig;
 using VeldaBex.SEMObjects;
-using VeldaBex.SEMObjects.BaiduObjects;
 
 namespace VeldaBex.SEMObjectManagement
 {

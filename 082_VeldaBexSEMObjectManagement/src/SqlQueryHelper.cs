@@ -758,11 +758,11 @@ namespace VeldaBex.SEMObjectManagement
                 case SEMObjectDetailType.PhoenixCampaign:
                     // The three child flags are summed and then inverted, which clears them as a
                     // mask only while each is a distinct single bit.
-                    sqlStringList.Add("update tblPhoenixCampaign set HasChangedChild = 0, localstate = localstate & ~(" + ((int)SEMObjectState.ChildErrorFlag) + " + " + ((int)SEMObjectState.ChildErrorWarningFlag) + " + " + ((int)SEMObjectState.ChildConflictFlag) + ") where id = " + obj.ID);
+                    sqlStringList.Add("update tblPhoenixCampaign set HasChangedChild = 0, localstate = localstate & ~(" + ((long)SEMObjectState.ChildErrorFlag) + " + " + ((long)SEMObjectState.ChildErrorWarningFlag) + " + " + ((long)SEMObjectState.ChildConflictFlag) + ") where id = " + obj.ID);
                     break;
 
                 case SEMObjectDetailType.PhoenixAdGroup:
-                    sqlStringList.Add("update tblphoenixadgroup set HasChangedChild = 0, localstate = localstate & ~(" + ((int)SEMObjectState.ChildErrorFlag) + " + " + ((int)SEMObjectState.ChildErrorWarningFlag) + " + " + ((int)SEMObjectState.ChildConflictFlag) + ") where id = " + obj.ID);
+                    sqlStringList.Add("update tblphoenixadgroup set HasChangedChild = 0, localstate = localstate & ~(" + ((long)SEMObjectState.ChildErrorFlag) + " + " + ((long)SEMObjectState.ChildErrorWarningFlag) + " + " + ((long)SEMObjectState.ChildConflictFlag) + ") where id = " + obj.ID);
                     sqlStringList.AddRange(SqlQueryHelper.GenerateRevertLocalStateScript(new[] { obj.Parent })); // Update only the parent
                     break;
             }
@@ -787,60 +787,60 @@ namespace VeldaBex.SEMObjectManagement
                     case SEMObjectDetailType.PhoenixCampaign:
                         // In SEMWorkbench, only AdGroup children are shown in campaigns, but there might be other items present in the tree
                         // like Keyword and Ad. All 3 types (AdGroup, Keyword, Ad) could be on error/conflict, thus setting that flag
-                        sqlStringList.Add("update tblPhoenixCampaign set HasChangedChild = 0, localstate = localstate & ~(" + ((int)SEMObjectState.ChildErrorFlag) + " + " + ((int)SEMObjectState.ChildErrorWarningFlag) + " + " + ((int)SEMObjectState.ChildConflictFlag) + ") where id in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + ")");
+                        sqlStringList.Add("update tblPhoenixCampaign set HasChangedChild = 0, localstate = localstate & ~(" + ((long)SEMObjectState.ChildErrorFlag) + " + " + ((long)SEMObjectState.ChildErrorWarningFlag) + " + " + ((long)SEMObjectState.ChildConflictFlag) + ") where id in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + ")");
 
                         // A campaign takes an error flag from an ad group that has its own error
                         // or has inherited one from its children, so errors from keywords and ads
                         // reach the campaign through the ad group.
-                        sqlStringList.Add("update tblPhoenixCampaign set localstate = localstate | " + ((int)SEMObjectState.ChildErrorFlag) + " where id in " +
-                             "(select distinct parentid from tblphoenixadgroup where (localstate & " + ((int)SEMObjectState.ErrorFlag) + " = " + ((int)SEMObjectState.ErrorFlag) +
-                             " or localstate & " + ((int)SEMObjectState.ChildErrorFlag) + " = " + ((int)SEMObjectState.ChildErrorFlag) +
+                        sqlStringList.Add("update tblPhoenixCampaign set localstate = localstate | " + ((long)SEMObjectState.ChildErrorFlag) + " where id in " +
+                             "(select distinct parentid from tblphoenixadgroup where (localstate & " + ((long)SEMObjectState.ErrorFlag) + " = " + ((long)SEMObjectState.ErrorFlag) +
+                             " or localstate & " + ((long)SEMObjectState.ChildErrorFlag) + " = " + ((long)SEMObjectState.ChildErrorFlag) +
                              ") and parentid in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + "))");
 
-                        sqlStringList.Add("update tblPhoenixCampaign set localstate = localstate | " + ((int)SEMObjectState.ChildErrorWarningFlag) + " where id in " +
-                             "(select distinct parentid from tblphoenixadgroup where (localstate & " + ((int)SEMObjectState.WarningFlag) + " = " + ((int)SEMObjectState.WarningFlag) +
-                             " or localstate & " + ((int)SEMObjectState.ChildErrorWarningFlag) + " = " + ((int)SEMObjectState.ChildErrorWarningFlag) +
+                        sqlStringList.Add("update tblPhoenixCampaign set localstate = localstate | " + ((long)SEMObjectState.ChildErrorWarningFlag) + " where id in " +
+                             "(select distinct parentid from tblphoenixadgroup where (localstate & " + ((long)SEMObjectState.WarningFlag) + " = " + ((long)SEMObjectState.WarningFlag) +
+                             " or localstate & " + ((long)SEMObjectState.ChildErrorWarningFlag) + " = " + ((long)SEMObjectState.ChildErrorWarningFlag) +
                              ") and parentid in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + "))");
 
-                        sqlStringList.Add("update tblPhoenixCampaign set localstate = localstate | " + ((int)SEMObjectState.ChildConflictFlag) + " where id in " +
-                             "(select distinct parentid from tblphoenixadgroup where (localstate & " + ((int)SEMObjectState.ConflictFlag) + " = " + ((int)SEMObjectState.ConflictFlag) +
-                             " or localstate & " + ((int)SEMObjectState.ChildConflictFlag) + " = " + ((int)SEMObjectState.ChildConflictFlag) +
+                        sqlStringList.Add("update tblPhoenixCampaign set localstate = localstate | " + ((long)SEMObjectState.ChildConflictFlag) + " where id in " +
+                             "(select distinct parentid from tblphoenixadgroup where (localstate & " + ((long)SEMObjectState.ConflictFlag) + " = " + ((long)SEMObjectState.ConflictFlag) +
+                             " or localstate & " + ((long)SEMObjectState.ChildConflictFlag) + " = " + ((long)SEMObjectState.ChildConflictFlag) +
                              ") and parentid in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + "))");
 
                         // An ad group counts as changed when it has any state flag, any status
                         // other than unchanged, or changed children of its own.
                         sqlStringList.Add("update tblPhoenixCampaign set HasChangedChild = 1 where id in " +
-                            "(select distinct parentid from tblphoenixadgroup where (localstate <> " + ((int)SEMObjectState.None) + " or localstatus <> " + ((int)SEMObjectStatus.ValidAndNoChange) + " or HasChangedChild = 1)" +
+                            "(select distinct parentid from tblphoenixadgroup where (localstate <> " + ((long)SEMObjectState.None) + " or localstatus <> " + ((int)SEMObjectStatus.ValidAndNoChange) + " or HasChangedChild = 1)" +
                             " and parentid in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + "))");
                         break;
 
                     case SEMObjectDetailType.PhoenixAdGroup:
-                        sqlStringList.Add("update tblphoenixadgroup set HasChangedChild = 0, localstate = localstate & ~(" + ((int)SEMObjectState.ChildErrorFlag) + " + " + ((int)SEMObjectState.ChildErrorWarningFlag) + " + " + ((int)SEMObjectState.ChildConflictFlag) + ") where id in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + ")");
+                        sqlStringList.Add("update tblphoenixadgroup set HasChangedChild = 0, localstate = localstate & ~(" + ((long)SEMObjectState.ChildErrorFlag) + " + " + ((long)SEMObjectState.ChildErrorWarningFlag) + " + " + ((long)SEMObjectState.ChildConflictFlag) + ") where id in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + ")");
 
                         // Ad groups look at both keywords and ads, joined with union; unlike
                         // campaigns they check only the children's own flags, since keywords and
                         // ads have no children.
-                        sqlStringList.Add("update tblphoenixadgroup set localstate = localstate | " + ((int)SEMObjectState.ChildErrorFlag) + " where id in " +
-                            "(select distinct parentid from tblphoenixkeyword where localstate & " + ((int)SEMObjectState.ErrorFlag) + " = " + ((int)SEMObjectState.ErrorFlag) +
-                            " and parentid in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + ") union select distinct parentid from tblPhoenixAd where localstate & " + ((int)SEMObjectState.ErrorFlag) + " = " + ((int)SEMObjectState.ErrorFlag) +
+                        sqlStringList.Add("update tblphoenixadgroup set localstate = localstate | " + ((long)SEMObjectState.ChildErrorFlag) + " where id in " +
+                            "(select distinct parentid from tblphoenixkeyword where localstate & " + ((long)SEMObjectState.ErrorFlag) + " = " + ((long)SEMObjectState.ErrorFlag) +
+                            " and parentid in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + ") union select distinct parentid from tblPhoenixAd where localstate & " + ((long)SEMObjectState.ErrorFlag) + " = " + ((long)SEMObjectState.ErrorFlag) +
                             " and parentid in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + "))");
-                        sqlStringList.Add("update tblphoenixadgroup set localstate = localstate | " + ((int)SEMObjectState.ChildErrorWarningFlag) + " where id in " +
-                            "(select distinct parentid from tblphoenixkeyword where localstate & " + ((int)SEMObjectState.WarningFlag) + " = " + ((int)SEMObjectState.WarningFlag) +
-                            " and parentid in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + ") union select distinct parentid from tblPhoenixAd where localstate & " + ((int)SEMObjectState.WarningFlag) + " = " + ((int)SEMObjectState.WarningFlag) +
+                        sqlStringList.Add("update tblphoenixadgroup set localstate = localstate | " + ((long)SEMObjectState.ChildErrorWarningFlag) + " where id in " +
+                            "(select distinct parentid from tblphoenixkeyword where localstate & " + ((long)SEMObjectState.WarningFlag) + " = " + ((long)SEMObjectState.WarningFlag) +
+                            " and parentid in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + ") union select distinct parentid from tblPhoenixAd where localstate & " + ((long)SEMObjectState.WarningFlag) + " = " + ((long)SEMObjectState.WarningFlag) +
                             " and parentid in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + "))");
 
-                        sqlStringList.Add("update tblphoenixadgroup set localstate = localstate | " + ((int)SEMObjectState.ChildConflictFlag) + " where id in " +
-                        "(select distinct parentid from tblphoenixkeyword where localstate & " + ((int)SEMObjectState.ConflictFlag) + " = " + ((int)SEMObjectState.ConflictFlag) +
-                        " and parentid in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + ") union select distinct parentid from tblPhoenixAd where localstate & " + ((int)SEMObjectState.ConflictFlag) + " = " + ((int)SEMObjectState.ConflictFlag) +
+                        sqlStringList.Add("update tblphoenixadgroup set localstate = localstate | " + ((long)SEMObjectState.ChildConflictFlag) + " where id in " +
+                        "(select distinct parentid from tblphoenixkeyword where localstate & " + ((long)SEMObjectState.ConflictFlag) + " = " + ((long)SEMObjectState.ConflictFlag) +
+                        " and parentid in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + ") union select distinct parentid from tblPhoenixAd where localstate & " + ((long)SEMObjectState.ConflictFlag) + " = " + ((long)SEMObjectState.ConflictFlag) +
                         " and parentid in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + "))");
 
                         // Ad groups are marked as having a changed child when any keyword or ad
                         // has a state flag or a status other than unchanged.
                         sqlStringList.Add("update tblphoenixadgroup set HasChangedChild = 1 where id in " +
-                            "(select distinct parentid from tblphoenixkeyword where (localstate <> " + ((int)SEMObjectState.None) + " or localstatus <> " + ((int)SEMObjectStatus.ValidAndNoChange) + ") " +
+                            "(select distinct parentid from tblphoenixkeyword where (localstate <> " + ((long)SEMObjectState.None) + " or localstatus <> " + ((int)SEMObjectStatus.ValidAndNoChange) + ") " +
                             "and parentid in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + ") " +
                             "union " +
-                            "select distinct parentid from tblPhoenixAd where (localstate <> " + ((int)SEMObjectState.None) + " or localstatus <> " + ((int)SEMObjectStatus.ValidAndNoChange) + ") " +
+                            "select distinct parentid from tblPhoenixAd where (localstate <> " + ((long)SEMObjectState.None) + " or localstatus <> " + ((int)SEMObjectStatus.ValidAndNoChange) + ") " +
                             "and parentid in (" + ObjectListUtility.ConvertListToString(objs.Select(x => x.ID).ToArray(), ',') + "))");
                         break;
                 }
@@ -856,33 +856,33 @@ namespace VeldaBex.SEMObjectManagement
         /// </summary>
         internal readonly static string[] UpdateLocalStateScript = 
         {
-            "update tblphoenixadgroup set HasChangedChild = 0, localstate = localstate & ~(" + ((int)SEMObjectState.ChildErrorFlag) + " + " + ((int)SEMObjectState.ChildErrorWarningFlag) + " + " + ((int)SEMObjectState.ChildConflictFlag) + ")",
+            "update tblphoenixadgroup set HasChangedChild = 0, localstate = localstate & ~(" + ((long)SEMObjectState.ChildErrorFlag) + " + " + ((long)SEMObjectState.ChildErrorWarningFlag) + " + " + ((long)SEMObjectState.ChildConflictFlag) + ")",
 
-            "update tblphoenixadgroup set localstate = localstate | " + ((int)SEMObjectState.ChildErrorFlag) + " where id in " +
-            "(select distinct parentid from tblphoenixkeyword where localstate & " + ((int)SEMObjectState.ErrorFlag) + " = " + ((int)SEMObjectState.ErrorFlag) +
-            " union select distinct parentid from tblPhoenixAd where localstate & " + ((int)SEMObjectState.ErrorFlag) + " = " + ((int)SEMObjectState.ErrorFlag) + ")",
-            "update tblphoenixadgroup set localstate = localstate | " + ((int)SEMObjectState.ChildErrorWarningFlag) + " where id in " +
-            "(select distinct parentid from tblphoenixkeyword where localstate & " + ((int)SEMObjectState.WarningFlag) + " = " + ((int)SEMObjectState.WarningFlag) +
-            " union select distinct parentid from tblPhoenixAd where localstate & " + ((int)SEMObjectState.WarningFlag) + " = " + ((int)SEMObjectState.WarningFlag) + ")",
-            "update tblphoenixadgroup set localstate = localstate | " + ((int)SEMObjectState.ChildConflictFlag) + " where id in " +
-            "(select distinct parentid from tblphoenixkeyword where localstate & " + ((int)SEMObjectState.ConflictFlag) + " = " + ((int)SEMObjectState.ConflictFlag) +
-            " union select distinct parentid from tblPhoenixAd where localstate & " + ((int)SEMObjectState.ConflictFlag) + " = " + ((int)SEMObjectState.ConflictFlag) + ")",
+            "update tblphoenixadgroup set localstate = localstate | " + ((long)SEMObjectState.ChildErrorFlag) + " where id in " +
+            "(select distinct parentid from tblphoenixkeyword where localstate & " + ((long)SEMObjectState.ErrorFlag) + " = " + ((long)SEMObjectState.ErrorFlag) +
+            " union select distinct parentid from tblPhoenixAd where localstate & " + ((long)SEMObjectState.ErrorFlag) + " = " + ((long)SEMObjectState.ErrorFlag) + ")",
+            "update tblphoenixadgroup set localstate = localstate | " + ((long)SEMObjectState.ChildErrorWarningFlag) + " where id in " +
+            "(select distinct parentid from tblphoenixkeyword where localstate & " + ((long)SEMObjectState.WarningFlag) + " = " + ((long)SEMObjectState.WarningFlag) +
+            " union select distinct parentid from tblPhoenixAd where localstate & " + ((long)SEMObjectState.WarningFlag) + " = " + ((long)SEMObjectState.WarningFlag) + ")",
+            "update tblphoenixadgroup set localstate = localstate | " + ((long)SEMObjectState.ChildConflictFlag) + " where id in " +
+            "(select distinct parentid from tblphoenixkeyword where localstate & " + ((long)SEMObjectState.ConflictFlag) + " = " + ((long)SEMObjectState.ConflictFlag) +
+            " union select distinct parentid from tblPhoenixAd where localstate & " + ((long)SEMObjectState.ConflictFlag) + " = " + ((long)SEMObjectState.ConflictFlag) + ")",
             "update tblphoenixadgroup set HasChangedChild = 1 where id in " +
-            "(select distinct parentid from tblphoenixkeyword where localstate <> " + ((int)SEMObjectState.None) + " or localstatus <> " + ((int)SEMObjectStatus.ValidAndNoChange) +
-            " union select distinct parentid from tblPhoenixAd where localstate <> " + ((int)SEMObjectState.None) + " or localstatus <> " + ((int)SEMObjectStatus.ValidAndNoChange) + ")",
+            "(select distinct parentid from tblphoenixkeyword where localstate <> " + ((long)SEMObjectState.None) + " or localstatus <> " + ((int)SEMObjectStatus.ValidAndNoChange) +
+            " union select distinct parentid from tblPhoenixAd where localstate <> " + ((long)SEMObjectState.None) + " or localstatus <> " + ((int)SEMObjectStatus.ValidAndNoChange) + ")",
 
-            "update tblPhoenixCampaign set HasChangedChild = 0, localstate = localstate & ~(" + ((int)SEMObjectState.ChildErrorFlag) + " + " + ((int)SEMObjectState.ChildErrorWarningFlag) + " + " + ((int)SEMObjectState.ChildConflictFlag) + ")",
-            "update tblPhoenixCampaign set localstate = localstate | " + ((int)SEMObjectState.ChildErrorFlag) + " where id in " +
-            "(select distinct parentid from tblphoenixadgroup where localstate & " + ((int)SEMObjectState.ErrorFlag) + " = " + ((int)SEMObjectState.ErrorFlag) +
-            " or localstate & " + ((int)SEMObjectState.ChildErrorFlag) + " = " + ((int)SEMObjectState.ChildErrorFlag) + ")",
-            "update tblPhoenixCampaign set localstate = localstate | " + ((int)SEMObjectState.ChildErrorWarningFlag) + " where id in " +
-            "(select distinct parentid from tblphoenixadgroup where localstate & " + ((int)SEMObjectState.WarningFlag) + " = " + ((int)SEMObjectState.WarningFlag) +
-            " or localstate & " + ((int)SEMObjectState.ChildErrorWarningFlag) + " = " + ((int)SEMObjectState.ChildErrorWarningFlag) + ")",
-            "update tblPhoenixCampaign set localstate = localstate | " + ((int)SEMObjectState.ChildConflictFlag) + " where id in " +
-            "(select distinct parentid from tblphoenixadgroup where localstate & " + ((int)SEMObjectState.ConflictFlag) + " = " + ((int)SEMObjectState.ConflictFlag) +
-            " or localstate & " + ((int)SEMObjectState.ChildConflictFlag) + " = " + ((int)SEMObjectState.ChildConflictFlag) + ")",
+            "update tblPhoenixCampaign set HasChangedChild = 0, localstate = localstate & ~(" + ((long)SEMObjectState.ChildErrorFlag) + " + " + ((long)SEMObjectState.ChildErrorWarningFlag) + " + " + ((long)SEMObjectState.ChildConflictFlag) + ")",
+            "update tblPhoenixCampaign set localstate = localstate | " + ((long)SEMObjectState.ChildErrorFlag) + " where id in " +
+            "(select distinct parentid from tblphoenixadgroup where localstate & " + ((long)SEMObjectState.ErrorFlag) + " = " + ((long)SEMObjectState.ErrorFlag) +
+            " or localstate & " + ((long)SEMObjectState.ChildErrorFlag) + " = " + ((long)SEMObjectState.ChildErrorFlag) + ")",
+            "update tblPhoenixCampaign set localstate = localstate | " + ((long)SEMObjectState.ChildErrorWarningFlag) + " where id in " +
+            "(select distinct parentid from tblphoenixadgroup where localstate & " + ((long)SEMObjectState.WarningFlag) + " = " + ((long)SEMObjectState.WarningFlag) +
+            " or localstate & " + ((long)SEMObjectState.ChildErrorWarningFlag) + " = " + ((long)SEMObjectState.ChildErrorWarningFlag) + ")",
+            "update tblPhoenixCampaign set localstate = localstate | " + ((long)SEMObjectState.ChildConflictFlag) + " where id in " +
+            "(select distinct parentid from tblphoenixadgroup where localstate & " + ((long)SEMObjectState.ConflictFlag) + " = " + ((long)SEMObjectState.ConflictFlag) +
+            " or localstate & " + ((long)SEMObjectState.ChildConflictFlag) + " = " + ((long)SEMObjectState.ChildConflictFlag) + ")",
             "update tblPhoenixCampaign set HasChangedChild = 1 where id in " +
-            "(select distinct parentid from tblphoenixadgroup where localstate <> " + ((int)SEMObjectState.None) + " or localstatus <> " + ((int)SEMObjectStatus.ValidAndNoChange) + " or HasChangedChild = 1)"
+            "(select distinct parentid from tblphoenixadgroup where localstate <> " + ((long)SEMObjectState.None) + " or localstatus <> " + ((int)SEMObjectStatus.ValidAndNoChange) + " or HasChangedChild = 1)"
         };
 
         /// <summary>

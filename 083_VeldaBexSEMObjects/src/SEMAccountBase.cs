@@ -5,7 +5,7 @@ using System.ComponentModel.Design;
 
 namespace VeldaBex.Concert.SEMObjects
 {
-    public abstract class SEMAccountBase : SEMObjectBase
+    public abstract partial class SEMAccountBase : SEMObjectBase
     {
         public SEMAccountBase()
             : base()

@@ -83,6 +83,8 @@ namespace VeldaBex.Concert.SEMObjects
         WarningFlag = 1L << 58,
         DownloadFailed = 1L << 59,
         UploadFailed = 1L << 60,
+        SyntaxError = 1L << 61,
+        NearlyEquaKeyword = 1L << 62,
         HasValidationError = ValidationError,
         Default = Normal,
         DownFailed = DownloadFailed,

@@ -4,7 +4,6 @@ using System.Linq;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
-using VeldaBex.SEMObjects.UI.BasePanels;
 using VeldaBex.LocationManagement;
 using VeldaBex.Shared;
 using System.Security.Principal;
@@ -13,7 +12,7 @@ namespace VeldaBex.SEMObjects.Design
 {
     public class CustomerSettingHelper
     {
-        static string savePath = Path.Combine(LocationUtils.GetGenaralUserFolder(string.Empty), "Settings.dat");
+        static string savePath = Path.Combine(LocationInstance.GetGenaralUserFolder(string.Empty), "Settings.dat");
         static CustomerSetting quickEditorSettings;
         static object classLock = new Object();
         public static CustomerSetting QuickEditorSettings

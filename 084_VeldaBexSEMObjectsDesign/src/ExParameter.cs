@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using VeldaBex.SEMObjects.Design;
 using VeldaBex.SEMObjectManagement;
-using VeldaBex.SEMObjectManagement.SEMObject;
-using VeldaBex.SEMObjects.ExcelExport;
 using VeldaBex.Shared.ConfigManage;
 
 namespace VeldaBex.SEMObjects.Design
@@ -48,7 +46,7 @@ namespace VeldaBex.SEMObjects.Design
             get
             {
                 bool result;
-                IFileConfig fileParm = ConfigService.GetConfigService<IFileConfig>();
+                IConfigService fileParm = DefaultConfigService.GetConfigService();
                 bool.TryParse(fileParm["ExportID"], out result);
                 return result;
             }

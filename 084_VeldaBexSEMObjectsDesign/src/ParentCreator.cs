@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using VeldaBex.SEMObjectManagement;
 using VeldaBex.Search.Presentation.Controls;
 using VeldaBex.Shared.MenuManage;
-using VeldaBex.SEMObjectManagement.Operation;
 using VeldaBex.PhoenixManagementObjects;
 using VeldaBex.OptionConfig;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using VeldaBex.SEMObjectManagement;
 using VeldaBex.Shared.ConfigManage;
 using VeldaBex.OptionConfig;
-using VeldaBex.SEMObjects.UI;
 using VeldaBex.Shared;
 
 namespace VeldaBex.SEMObjects.Design
@@ -292,7 +291,7 @@ namespace VeldaBex.SEMObjects.Design
                 // narrows it to a single level.
                 this.LeastCreateSEMObjectType = SEMObjectType.E_INCLUDEACCOUNT;
 
-                ShowDataSection showDataSection = ConfigService.GetConfigService<IFileConfig>().GetUserConfig<ShowDataSection>();
+                ShowDataSection showDataSection = DefaultConfigService.GetConfigService().GetUserConfig<ShowDataSection>();
                 // If no ShowDataSection config exists, deleted objects are counted as if the
                 // option were on.
                 bool showDeleted = showDataSection == null || showDataSection.IsShowDeleted;
@@ -305,7 +304,7 @@ namespace VeldaBex.SEMObjects.Design
 
                         // In E_API_VIA mode the account's campaigns are not inspected. Only
                         // Folders that are neither locally nor server deleted decide the level.
-                        if (this.currentViewMode == SEMViewMode.E_API_VIA)
+                        if (this.currentViewMode == SEMViewMode.MODE_MONITOR)
                         {
                             this.LeastCreateSEMObjectType = SEMObjectType.E_API_CAMPAIGN;
 

@@ -3,14 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VeldaBex.SEMObjectManagement;
-using VeldaBex.SEMObjectManagement.DisplayURLManagement;
-using VeldaBex.SEMObjectManagement.PhoenixManagementObjects;
-using VeldaBex.SEMObjectManagement.PhoenixManagementObjects.Application;
-using VeldaBex.SEMObjectManagement.Validator;
 using VeldaBex.Search.Presentation.Controls;
 using VeldaBex.Shared;
 using System.Linq;
-using VeldaBex.Shared.ExceptionHandling;
 using VeldaBex.OptionConfig;
 using VeldaBex.Shared.CultureChanger;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.ComponentModel;
-using VeldaBex.Search.Core;
 using VeldaBex.Search.Presentation;
 using VeldaBex.SEMObjectManagement;
 using System.ComponentModel.Design;
@@ -20,11 +19,10 @@ using VeldaBex.Shared.ProgressTask;
 using System.Linq.Expressions;
 using VeldaBex.Shared.CultureChanger;
 using System.Drawing;
-using VeldaBex.Search.Presentation.Controls.Charting;
 
 namespace VeldaBex.SEMObjects.Design
 {
-    public class SEMObjectGenericGridViewBase : SEMObjectGridViewBase
+    public partial class SEMObjectGenericGridViewBase : SEMObjectGridViewBase
     {
         #region Protected fields
         protected ToolStripMenuItem copyMenuItem;
@@ -112,7 +110,7 @@ namespace VeldaBex.SEMObjects.Design
             InitializeComponent();
             commandService = new MenuCommandService(this);
 
-            theme = PresentationServiceContainer.GetService<ThemeService>().RuntimeTheme;
+            theme = PresentationServiceContainer.GetService<ThemeService>().Theme;
             SubscribeCultureChangedEvent();
         }
 
@@ -302,13 +300,13 @@ namespace VeldaBex.SEMObjects.Design
             if (isMatchDeleted)
             {
                 //移除父级已删除关键字
-                list.RemoveAll(keyword => keyword.Parent.LocalStatus == SEMObjectStatus.Deleted||keyword.GetParentByParentType<SEMCampaignBase>().LocalStatus== SEMObjectStatus.Deleted);
+                list.RemoveAll(keyword => keyword.Parent.LocalStatus == SEMObjectStatus.Deleted||keyword.GetParent<SEMCampaignBase>().LocalStatus== SEMObjectStatus.Deleted);
             }
             //匹配暂停状态
             if (isMatchPaused)
             {
                 //移除已暂停关键字
-                list.RemoveAll(keyword =>(keyword.Parent as PhoenixAdGroup).Pause.Value||(keyword.GetParentByParentType<SEMCampaignBase>() as PhoenixCampaign).Pause.Value);
+                list.RemoveAll(keyword =>(keyword.Parent as PhoenixAdGroup).Pause.Value||(keyword.GetParent<SEMCampaignBase>() as PhoenixCampaign).Pause.Value);
             }
             #endregion
 
@@ -337,7 +335,7 @@ namespace VeldaBex.SEMObjects.Design
                         case SEMObjectType.Campaign:
                             {
                                 // 查询条件： 排除关键字匹配中，关键字一样，但不是同一广告系列中的关键字
-                                var query2 = result1.GroupBy(result => result.GetParentByParentType<PhoenixCampaign>());
+                                var query2 = result1.GroupBy(result => result.GetParent<PhoenixCampaign>());
                                 foreach (var result2 in query2)
                                 {
                                     if (result2.Count() >= 2)
@@ -376,7 +374,7 @@ namespace VeldaBex.SEMObjects.Design
                         case SEMObjectType.Campaign:
                             {
                                 // 查询条件： 排除关键字匹配中，关键字一样，但不是同一广告系列中的关键字
-                                var query2 = result1.GroupBy(result => result.GetParentByParentType<PhoenixCampaign>());
+                                var query2 = result1.GroupBy(result => result.GetParent<PhoenixCampaign>());
                                 foreach (var result2 in query2)
                                 {
                                     if (result2.Count() >= 2)
@@ -409,10 +407,10 @@ namespace VeldaBex.SEMObjects.Design
             switch (this.SEMObjectParent.ObjectType)
             {
                 case SEMObjectType.Campaign:
-                    result.RemoveAll(item => item.GetParentByParentType<SEMCampaignBase>() != this.SEMObjectParent);
+                    result.RemoveAll(item => item.GetParent<SEMCampaignBase>() != this.SEMObjectParent);
                     break;
                 case SEMObjectType.ADGroup:
-                    result.RemoveAll(item => item.GetParentByParentType<SEMAdGroupBase>() != this.SEMObjectParent);
+                    result.RemoveAll(item => item.GetParent<SEMAdGroupBase>() != this.SEMObjectParent);
                     break;
                 case SEMObjectType.Account:
                     break;
@@ -448,7 +446,7 @@ namespace VeldaBex.SEMObjects.Design
 
             //始终以账户为单位进行检查关键字匹配（匹配节点(关键词)，匹配方式，点击链接）
             var prant = SEMObjectParent.ObjectType == SEMObjectType.Account ? SEMObjectParent
-                : SEMObjectParent.GetParentByParentType<SEMAccountBase>();
+                : SEMObjectParent.GetParent<SEMAccountBase>();
 
             orderBy = ValidationOrderBy(orderBy);//验证排序字段是否合法
 
@@ -749,7 +747,7 @@ namespace VeldaBex.SEMObjects.Design
         protected void RecheckChunkSize()
         {
             int chunkSize = -1;
-            int.TryParse(VeldaBex.Shared.ConfigManage.ConfigService.GetConfigService<VeldaBex.Shared.ConfigManage.IFileConfig>()["UIChunkSize"], out chunkSize);
+            int.TryParse(VeldaBex.Shared.ConfigManage.DefaultConfigService.GetConfigService()["UIChunkSize"], out chunkSize);
             // The configured UIChunkSize is used only when it parses to 100 or more. A missing,
             // non-numeric or smaller value falls back to Default_Chunk_Size.
             this.chunk_Size = chunkSize < 100 ? Default_Chunk_Size : chunkSize;
@@ -829,15 +827,15 @@ namespace VeldaBex.SEMObjects.Design
             switch (status)
             {
                 case SEMObjectStatus.Changed:
-                    image = service.RuntimeTheme.GetPixel16Image("Changed_16.png");
+                    image = service.Theme.GetPixel16Image("Changed_16.png");
                     tooltip = SR.GridView_ToolTip_Status_Changed;
                     break;
                 case SEMObjectStatus.Deleted:
-                    image = service.RuntimeTheme.GetPixel16Image("Deleted_16.png");
+                    image = service.Theme.GetPixel16Image("Deleted_16.png");
                     tooltip = SR.GridView_ToolTip_Status_Deleted;
                     break;
                 case SEMObjectStatus.New:
-                    image = service.RuntimeTheme.GetPixel16Image("New_16.png");
+                    image = service.Theme.GetPixel16Image("New_16.png");
                     tooltip = SR.GridView_ToolTip_Status_New;
                     break;
                 default:
@@ -863,31 +861,31 @@ namespace VeldaBex.SEMObjects.Design
             // set.
             if ((state & SEMObjectStates.DownloadError) == SEMObjectStates.DownloadError)
             {
-                image = service.RuntimeTheme.GetPixel16Image("Download_Error_16.png");
+                image = service.Theme.GetPixel16Image("Download_Error_16.png");
                 tooltip = SR.GridView_ToolTip_State_DownloadError;
                 return image;
             }
             if ((state & SEMObjectStates.UploadError) == SEMObjectStates.UploadError)
             {
-                image = service.RuntimeTheme.GetPixel16Image("Upload_Error_16.png");
+                image = service.Theme.GetPixel16Image("Upload_Error_16.png");
                 tooltip = SR.GridView_ToolTip_State_UploadError;
                 return image;
             }
             if ((state & SEMObjectStates.ValidationError) == SEMObjectStates.ValidationError || (state & SEMObjectStates.NearlyEquaKeyword) == SEMObjectStates.NearlyEquaKeyword)
             {
-                image = service.RuntimeTheme.GetPixel16Image("Error_16.png");
+                image = service.Theme.GetPixel16Image("Error_16.png");
                 tooltip = SR.GridView_ToolTip_State_ValidationError;
                 return image;
             }
             if (state == SEMObjectStates.ValidationWarning)
             {
-                image = service.RuntimeTheme.GetPixel16Image("Warning_16.png");
+                image = service.Theme.GetPixel16Image("Warning_16.png");
                 tooltip = SR.GridView_ToolTip_State_ValidationWarning;
                 return image;
             }
             if (state == SEMObjectStates.Locked)
             {
-                image = service.RuntimeTheme.GetPixel16Image("Lock_16.png");
+                image = service.Theme.GetPixel16Image("Lock_16.png");
                 tooltip = SR.GridView_ToolTip_State_Locked;
                 return image;
             }

@@ -19,5 +19,10 @@ namespace VeldaBex.Threading
     /// Indicates that the thread is completed succesfully or cancelled.
     /// </summary>
     Completed,
+
+    /// <summary>
+    /// Same as Completed.
+    /// </summary>
+    Complete = Completed,
   }
 }

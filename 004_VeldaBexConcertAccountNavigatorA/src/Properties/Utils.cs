@@ -5,7 +5,7 @@ using System.Drawing;
 using VeldaBex.Concert.Core.Command;
 using VeldaBex.Concert.AccountNavigatorApp.Commands;
 
-namespace VeldaBex.Concert.AccountNavigatorApp.Properties
+namespace VeldaBex.Concert.AccountNavigatorApp
 {
     static class Utils
     {
@@ -13,7 +13,7 @@ namespace VeldaBex.Concert.AccountNavigatorApp.Properties
         /// True only for account and ad-group detail types of the Bd, Google and Fenvitor engines;
         /// campaigns and null give false.
         /// </summary>
-        public static bool IsChildrenNavigable(SEMObjectBase obj)
+        public static bool IsChildrenNavigable(this SEMObjectBase obj)
         {
             bool b = false;
             if (obj != null)
@@ -70,7 +70,7 @@ namespace VeldaBex.Concert.AccountNavigatorApp.Properties
                     case CommandBag.PropertyEnum.Text:
                         item.Text = (string)value;
                         return;
-                    case CommandBag.PropertyEnum.ToolTipText:
+                    case CommandBag.PropertyEnum.Tooltip:
                         item.ToolTipText = (string)value;
                         return;
                     case CommandBag.PropertyEnum.Checked:
@@ -79,7 +79,7 @@ namespace VeldaBex.Concert.AccountNavigatorApp.Properties
                     case CommandBag.PropertyEnum.Enabled:
                         item.Enabled = (bool)value;
                         return;
-                    case CommandBag.PropertyEnum.Image:
+                    case CommandBag.PropertyEnum.SmallImage:
                         item.Image = (Image)value;
                         return;
                     case CommandBag.PropertyEnum.Visible:

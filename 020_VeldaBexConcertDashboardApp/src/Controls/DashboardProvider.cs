@@ -30,7 +30,8 @@ namespace VeldaBex.Concert.DashboardApp.Controls
                     DateTimeGranularity.Day,
                     DateRangeInfoType.ADGROUP,
                     GetTrackingProvider(account),
-                    new[] { account.ID });
+                    new[] { account.ID },
+                    null);
             }
         }
 
@@ -45,7 +46,7 @@ namespace VeldaBex.Concert.DashboardApp.Controls
                 IEnumerable<ISEMObjectsProvider> providers= SingleObjectContainer.Instance.GetRegistrationObjects<ISEMObjectsProvider>();
                 foreach (ISEMObjectsProvider Provider in providers)
                 {
-                    IEnumerable<SEMAccountBase> accounts = Provider.GetManagedAccounts();
+                    IEnumerable<SEMAccountBase> accounts = Provider.GetManagedAccounts(null);
                     foreach (SEMAccountBase account in accounts)
                         yield return account;
                 }

@@ -119,7 +119,7 @@ namespace VeldaBex.Concert.DashboardApp.Controls
 
             // From here on the old collections are gone. Their Checked values survive only in
             // accountIdExpandDic.
-            this.PerformanceData = this.DashboardProvider.GetAccountSummaryData(this.searchEngineParams, this.StartDate, this.EndDate);
+            this.PerformanceData = DashboardProvider.GetAccountSummaryData(this.searchEngineParams, this.StartDate, this.EndDate);
 
             // generate the account summary data item for every data collection
             var resultCollection = new List<AccountSummaryDataItem>();

@@ -7,6 +7,7 @@ using VeldaBex.Concert.StringManagement.Common;
 using VeldaBex.Concert.StringManagement.Phoenix;
 using VeldaBex.Concert.Phoenix.Handlers;
 using VeldaBex.Concert.Phoenix.Reporting.Controls;
+using VeldaBex.Concert.Fenvitor.Reporting.Contents;
 using SR = VeldaBex.Concert.StringManagement.Phoenix.SR;
 using CommonSR = VeldaBex.Concert.StringManagement.Common.SR;
 
@@ -16,7 +17,7 @@ namespace VeldaBex.Concert.Phoenix.Reporting.Contents
     /// Base for the detail reports. It shares one provider and one column set across every grid
     /// panel a subclass lays out.
     /// </summary>
-    public abstract class PhoenixDetailReportApp : DetailPerformanceBase
+    public abstract class PhoenixDetailReportApp : DetailReport
     {
         private VeldaBex.Concert.Reporting.IPerformance performanceProvider;
 

@@ -12,7 +12,7 @@ namespace VeldaBex.Concert.Phoenix.Reporting.Contents
     /// <summary>
     /// Base for the summary reports, which share one lazily created provider.
     /// </summary>
-    public abstract class PhoenixSummaryReportApp : SummaryReport<SummaryReportControlBase>
+    public abstract class PhoenixSummaryReportApp : SummaryReport<ReportControl>
     {
         private VeldaBex.Concert.Reporting.IPerformance performanceProvider;
 

@@ -23,7 +23,7 @@ namespace VeldaBex.Concert.Fenvitor.Reporting.Contents
     /// Base for the detail reports. It supplies the shared column set and a performance provider
     /// that is created on first use.
     /// </summary>
-    public abstract class FenvitorDetailReportApp : DetailPerformanceBase
+    public abstract class FenvitorDetailReportApp : DetailReport
     {
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace VeldaBex.Concert.Fenvitor.Reporting.Contents
     /// <summary>
     /// Base for the summary reports. It shares one performance provider per report instance.
     /// </summary>
-    public abstract class FenvitorSummaryReportApp : global::VeldaBex.Concert.Reporting.Controls.SummaryReport<global::VeldaBex.Concert.Reporting.Controls.SummaryReportControlBase>
+    public abstract class FenvitorSummaryReportApp : global::VeldaBex.Concert.Reporting.Controls.SummaryReport<global::VeldaBex.Concert.Reporting.Controls.ReportControl>
     {
         global::VeldaBex.Concert.Reporting.IPerformance performanceProvider;
         protected override global::VeldaBex.Concert.Reporting.IPerformance PerformanceProvider

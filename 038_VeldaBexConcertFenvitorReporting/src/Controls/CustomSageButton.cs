@@ -192,7 +192,7 @@ namespace VeldaBex.Concert.Fenvitor.Reporting.Controls
 				g.RenderStyledRectangle(this.ClientRectangle, buttonColor, this.ButtonStyle.CornerStyle);
 			}
 
-			Size maxTextSize = String.IsNullOrEmpty(this.Text) ? Size.Empty : g.MeasureString(this.Text,
+			Size maxTextSize = String.IsNullOrEmpty(this.Text) ? Size.Empty : GraphicsUtils.MeasureString(g, this.Text,
 					this.Font, this.textFormat);
 
 			switch (this.GetTextImageRelation())

@@ -18,6 +18,7 @@ using DevExpress.Utils;
 using DevExpress.XtraCharts;
 using DevExpress.XtraEditors.Controls;
 using ComboBoxItem = DevExpress.XtraEditors.Controls.ComboBoxItem;
+using ImageComboBoxItem = DevExpress.XtraEditors.Controls.ImageComboBoxItem;
 
 
 namespace VeldaBex.Concert.Reporting.Controls.Controls

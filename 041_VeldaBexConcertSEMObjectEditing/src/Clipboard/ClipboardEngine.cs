@@ -5,15 +5,9 @@ using System.Text;
 using System.Windows.Forms;
 using VeldaBex.Concert.Common;
 using VeldaBex.Concert.Common.UI;
-using VeldaBex.Concert.Core.Apps.Application.DataModel;
-using VeldaBex.Concert.Core.Apps.Application.DataModel.Entities;
-using VeldaBex.Concert.Core.Apps.ObjectBasic.CoreNS.SEMObjects;
 using handlers = VeldaBex.Concert.Handlers;
-using VeldaBex.Concert.SEMObjectEditing.Utility;
 using VeldaBex.Concert.SEMObjectManagement;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.StringManagement.Clients;
-using VeldaBex.Hosting.IPC.Messages;
 using VeldaBex.Concert.StringManagement;
 using VeldaBex.Concert.StringManagement.Common;
 

@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using VeldaBex.Concert.SEMObjectManagement;
 using VeldaBex.Concert.SEMObjectEditing.Utils;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.Common.UI.MessageBox;
-using VeldaBex.Concert.StringManagement.Editing;
 using VeldaBex.Concert.StringManagement.Common;
 using System.Windows.Forms.Design;
 

@@ -16,15 +16,14 @@ using VeldaBex.Concert.SEMObjectEditing.Utils;
 using VeldaBex.Concert.SEMObjectManagement;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.StringManagement.Common;
-using VeldaBex.Hosting.Gateway;
-using VeldaBex.Hosting.Pipes;
-using VeldaBex.SemObjectManagement.Objects;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 
 using VeldaBex.Shared;
 
-using SelectedObject = VeldaBex.Concert.SEMObjects.SelectedObject;
+using SR = VeldaBex.Concert.StringManagement.Common.SR;
+using State = VeldaBex.Concert.SEMObjects.SEMObjectState;
+using SelectedObject = VeldaBex.Concert.SEMObjectEditing.SelectedObject;
 using VeldaBex.Concert.Reporting;
 using VeldaBex.Concert.Common.Static;
 using VeldaBex.Concert.Design;

@@ -12,14 +12,12 @@ using System.Windows.Forms;
 
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
-using DevExpress.Data.Filtering.Exceptions;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.LookUpEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Filter;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraSplashScreen;
 
@@ -34,16 +32,12 @@ using VeldaBex.Concert.SEMObjectEditing;
 using VeldaBex.Concert.SEMObjectEditing.Clipboard;
 using VeldaBex.Concert.SEMObjectEditing.Controls;
 using VeldaBex.Concert.SEMObjectEditing.Filter;
-using VeldaBex.Concert.SEMObjectEditing.Forms;
 using VeldaBex.Concert.SEMObjectEditing.Utils;
 using VeldaBex.Concert.Permission;
 
 using VeldaBex.Concert.Design;
-using VeldaBex.Concert.Design.Controls;
 
 using VeldaBex.Concert.Static;
-using VeldaBex.Concert.Static.Command;
-using VeldaBex.Concert.Static.Resources;
 
 using VeldaBex.Concert.StringManagement;
 using VeldaBex.Concert.StringManagement.Common;
@@ -51,8 +45,6 @@ using VeldaBex.Concert.StringManagement.Common;
 using VeldaBex.Concert.Reporting;
 using VeldaBex.Shared;
 using VeldaBex.Common;
-using VeldaBex.Concert.Handlers.ObjectTrees;
-using VeldaBex.Concert.SEMObjectEditing.Config;
 using VeldaBex.Concert.Handlers;
 
 namespace VeldaBex.Concert.SEMObjectEditing.ContentBase
@@ -201,7 +193,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.ContentBase
                     .Image(null, Static.Properties.Resources.Tracking_32)
                     .Bind(
                         "MainRibbon",
-                        string.Format("{0}.{1}.__Group", this.commandGroupName, CommandGroups.Editing.Tracking)
+                        string.Format("{0}.{1}.__Group", this.commandGroupName, CommandGroups.Editing.TrackingManagement)
                     );
 
                 tracking_enable = (CommandBag)RegisterConstantCommand()
@@ -214,7 +206,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.ContentBase
                     .Trace(this.ObjectDetailType.ToString(), "Tracking", "Enable Tracking")
                     .Bind(
                         "MainRibbon",
-                        string.Format("{0}.{1}.Group", this.commandGroupName, CommandGroups.Editing.Tracking)
+                        string.Format("{0}.{1}.Group", this.commandGroupName, CommandGroups.Editing.TrackingManagement)
                     );
 
                 tracking_disable = (CommandBag)RegisterConstantCommand()
@@ -227,7 +219,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.ContentBase
                     .Trace(this.ObjectDetailType.ToString(), "Tracking", "Disable Tracking")
                     .Bind(
                         "MainRibbon",
-                        string.Format("{0}.{1}.Group", this.commandGroupName, CommandGroups.Editing.Tracking)
+                        string.Format("{0}.{1}.Group", this.commandGroupName, CommandGroups.Editing.TrackingManagement)
                     );
 
                 this.commandGroupName = tmpGroupName;
@@ -351,7 +343,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.ContentBase
                             this.OrderBy = null;
                     }
 
-                    SEMObjectFilter param = new SEMObjectFilter(expression, this.OrderBy, null);
+                    SEMObjectFilter param = new SEMObjectFilter(expression, this.OrderBy, null, this.ObjectDetailType);
                     this.filterConditions = GlobalCachedObject.Instance.FilterConditions;
 
                     SEMAccountBase account = GlobalCachedObject.Instance.CurrentAccount;
@@ -362,7 +354,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.ContentBase
 
                     Condition<T> condition = new Condition<T>(GlobalCachedObject.Instance.CurrentObject, param, performanceDateRange, originalObjects);
 
-                    (this.ContentControl as DevEditingControlWrapper).SourceBinding(account.CurrencyDisplayText, args =>
+                    (this.ContentControl as DevEditingControlWrapper).SourceBinding(SEMObjectCurrencyEngine.GetDisplayCurrency(account.Currency), args =>
                     {
                         if (this.ObjectHandler.ReadyQuery())
                         {
@@ -408,7 +400,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.ContentBase
                 new PerformanceState()
                 {
                     IncludePerformance = GlobalCachedObject.Instance.PerformanceRange == null ? false : true,
-                    Currency = GlobalCachedObject.Instance.CurrentAccount.CurrencyDisplayText
+                    Currency = SEMObjectCurrencyEngine.GetDisplayCurrency(GlobalCachedObject.Instance.CurrentAccount.Currency)
                 });
         }
 
@@ -534,7 +526,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.ContentBase
 
         protected virtual bool TryGetPasteParent(SEMObjectBase currentParent, out SEMObjectBase toParent)
         {
-            var result = SEMEditingUtils.ExchangParent(currentParent, ClipboardEngine.CopiedObjects.DetailType.GetObjectType());
+            var result = SEMEditingUtils.ExchangParent(currentParent, SEMObjectUtils.GetObjectType(ClipboardEngine.CopiedObjects.DetailType));
             toParent = GlobalCachedObject.Instance.CurrentObject;
 
             return result;
@@ -576,7 +568,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.ContentBase
             // A deep paste creates descendants, so every app of the same search engine is
             // refreshed.
             if (ClipboardEngine.IsDeep == true) 
-                AppUtils.RefreshApps(this.ObjectDetailType.GetSearchEngine(), false);
+                AppUtils.RefreshApps(SEMObjectUtils.GetSearchEngine(this.ObjectDetailType), false);
 
             CustomContentService.Default.ContentHost.ActivateContent(this);
         }

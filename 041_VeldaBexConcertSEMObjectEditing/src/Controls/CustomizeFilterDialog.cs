@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Filtering;
-using DevExpress.XtraGrid.Filter;
 
 using VeldaBex.Search.Presentation.Controls;
 using VeldaBex.Concert.Common.UI;

@@ -37,7 +37,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             // 
             // dateRangePicker
             // 
-            this.dateRangePicker.DateType = VeldaBex.Search.Presentation.Controls.DateControlType.Multi;
+            this.dateRangePicker.DateType = VeldaBex.Search.Presentation.Controls.DateControlType.Date;
             this.dateRangePicker.DefaultValue = VeldaBex.Search.Presentation.Controls.DateRangeType.Custom;
             resources.ApplyResources(this.dateRangePicker, "dateRangePicker");
             this.dateRangePicker.Name = "dateRangePicker";

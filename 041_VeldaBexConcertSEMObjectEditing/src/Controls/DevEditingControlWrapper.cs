@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using VeldaBex.Concert.Common;
 using VeldaBex.Concert.Handlers;
 using VeldaBex.Concert.Permission;
-using VeldaBex.Concert.SEMObjectEditing.Controls.Menu;
 using VeldaBex.Concert.SEMObjectEditing.Filter;
 using VeldaBex.Concert.SEMObjectEditing.Utils;
 using VeldaBex.Concert.SEMObjectManagement;
@@ -94,7 +93,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             this.gridView.MainView.ColumnChanged += MainView_ColumnChanged;
 
             searchPane.FilterManager.DetailType = this.DetailType;
-            searchPane.FilterManager.TargetType = TargetType.Ad;
+            searchPane.FilterManager.TargetType = TargetType.Editing;
             searchPane.FilterManager.Capacity = 10;
             searchPane.FilterManager.SelectedFilterChanged += FilterManager_SelectedFilterChanged;
             this.gridView.MainView.ColumnFilterChanged += MainView_ColumnFilterChanged;
@@ -864,10 +863,10 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             switch (sortOrder)
             {
                 case SortOrder.Ascending:
-                    order = new FilterOrderBy(sfiledName, OrderDirection.Asc);
+                    order = new FilterOrderBy(sfiledName, OrderDirection.ASC);
                     break;
                 case SortOrder.Descending:
-                    order = new FilterOrderBy(sfiledName, OrderDirection.Desc);
+                    order = new FilterOrderBy(sfiledName, OrderDirection.DESC);
                     break;
                 case SortOrder.None:
                     order = null;

@@ -17,7 +17,6 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Grid;
@@ -745,7 +744,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             // All existing sorting is cleared first, so the grid ends up sorted by this single
             // column only.
             this.SortInfo.ClearSorting();
-            column.SortOrder = order;
+            column.SortOrder = (ColumnSortOrder)order;
         }
 
         internal void RaiseRowCountChangedInternal()

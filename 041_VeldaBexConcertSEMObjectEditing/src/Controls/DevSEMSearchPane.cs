@@ -9,7 +9,6 @@ using VeldaBex.Concert.SEMObjectManagement;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Search.Presentation.Controls;
 using VeldaBex.Concert.SEMObjectEditing.Filter;
-using VeldaBex.Concert.Common.Utils;
 using VeldaBex.Concert.Static;
 using VeldaBex.Concert.StringManagement.Common;
 using COMMONSR = VeldaBex.Concert.StringManagement.Common.SR;
@@ -412,7 +411,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             this.tsDdlDateRange.Initializer = Initializer;
             // The extra item carries a null range. Choosing it turns performance statistics off in
             // SetPerformanceDateRange.
-            this.tsDdlDateRange.InitializeMenuButtons(new DateRangeType[] { DateRangeType.Yesterday, DateRangeType.Next7Days, DateRangeType.LastMonth, DateRangeType.LastWeek }, new List<CustomDateSelectMenuItem>() { new CustomDateSelectMenuItem("不显示绩效", null) });
+            this.tsDdlDateRange.InitializeMenuButtons(new DateRangeType[] { DateRangeType.Yesterday, DateRangeType.LastSevenDays, DateRangeType.LastMonth, DateRangeType.LastWeek }, new List<CustomDateSelectMenuItem>() { new CustomDateSelectMenuItem("不显示绩效", null) });
             tsDdlDateRange.DateRangeChanged += SetPerformanceDateRange;
         }
 
@@ -623,7 +622,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 
             // Any direction other than Include gets the no-filter text. Include gets "With " in
             // front of the name only when a performance filter with that display name exists.
-            return performanceFilter.Direction != ReportFilterDirection.Include ? VeldaBex.Concert.Common.Static.SR.Report_No_Filter_DisplayText(displayName, performanceFilter.StartTime.ToShortDateString(), performanceFilter.EndTime.ToShortDateString()) :
+            return performanceFilter.Direction != ReportFilterDirection.Has ? VeldaBex.Concert.Common.Static.SR.Report_No_Filter_DisplayText(displayName, performanceFilter.StartTime.ToShortDateString(), performanceFilter.EndTime.ToShortDateString()) :
                 VeldaBex.Concert.Common.Static.SR.Report_Has_Filter_DisplayText(filterObject != null ? "With " + displayName : displayName, performanceFilter.StartTime.ToShortDateString(), performanceFilter.EndTime.ToShortDateString());
         }
         private void BuildReportFilterItem(DetailTypePerformanceFilter performanceFilter, FilterCollection collection)

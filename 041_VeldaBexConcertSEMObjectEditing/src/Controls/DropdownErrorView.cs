@@ -84,7 +84,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             this.grid.AllowUserToResizeColumns = false;
             this.grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             this.grid.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
-            this.grid.BorderStyle = BorderStyle.None;
+            this.grid.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.grid.ColumnHeadersVisible = false;
             this.grid.Columns.AddRange(new DataGridViewColumn[] { imgCol, textCol });
             this.grid.DrawFocus = false;

@@ -748,13 +748,13 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 			item.Value = tooLastUnnamed.Value;
 			item.TargetType = targetType;
             item.SemObjType = detailType;
-			item.FilterType = FilterType.Universal;
+			item.FilterType = FilterType.Customer;
 			items.Insert(0, item);
 			foreach (var i in items)
 			{
 				i.TargetType = targetType;
                 i.SemObjType = detailType;
-				i.FilterType = FilterType.Universal;
+				i.FilterType = FilterType.Customer;
 			}
 			fm.SaveReportFilterList(items);
 		}

@@ -48,7 +48,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             InitializeComponent();
             this.editorControl = editorControl;
             gridView = new EditingGridView();
-            gridView.BorderStyle = BorderStyle.None;
+            gridView.BorderStyle = System.Windows.Forms.BorderStyle.None;
             gridView.CellMouseClick += (sender, e) =>
                 {
                     // RowIndex is -1 on the header, so only data rows open the row menu.
@@ -73,7 +73,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             // Init SearchPane
             this.searchPane = new SEMSearchPane(initializer);
             this.searchPane.FilterManager.DetailType = SEMObjects.SEMObjectDetailType.State;
-            this.searchPane.FilterManager.TargetType = TargetType.Current;
+            this.searchPane.FilterManager.TargetType = TargetType.Editing;
             this.searchPane.FilterConditionChanged += OnFilterConditionChanged;
             this.searchPane.OnStateButtonCheckChanged += searchPane_OnStateButtonCheckChanged;
 
@@ -186,7 +186,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             this.splitContainer.PanelVisibility = SplitPanelVisibility.Panel1;
             this.splitContainer.Dock = DockStyle.Fill;
             this.gridView.Dock = DockStyle.Fill;
-            this.gridView.BorderStyle = BorderStyle.None;
+            this.gridView.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.splitContainer.Panel1.Controls.Add(this.gridView);
             this.panelEditing.Controls.Add(this.splitContainer);
 
@@ -355,10 +355,10 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                 var sortOrder = SortOrder.Ascending;
                 switch (orderBy.OrderDirection)
                 {
-                    case OrderDirection.Ascending:
+                    case OrderDirection.ASC:
                         sortOrder = SortOrder.Ascending;
                         break;
-                    case OrderDirection.Descending:
+                    case OrderDirection.DESC:
                         sortOrder = SortOrder.Descending;
                         break;
                 }
@@ -533,10 +533,10 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             switch (sortOrder)
             {
                 case SortOrder.Ascending:
-                    newOrderBy = new FilterOrderBy(orderby, SEMObjectManagement.OrderDirection.Ascending);
+                    newOrderBy = new FilterOrderBy(orderby, SEMObjectManagement.OrderDirection.ASC);
                     break;
                 case SortOrder.Descending:
-                    newOrderBy = new FilterOrderBy(orderby, SEMObjectManagement.OrderDirection.Descending);
+                    newOrderBy = new FilterOrderBy(orderby, SEMObjectManagement.OrderDirection.DESC);
                     break;
                 case SortOrder.None:
                     newOrderBy = null;// Clears all sorting.

@@ -6,11 +6,8 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using VeldaBex.Concert.Design.UI;
-using VeldaBex.Concert.SEMObjectEditing.Enum;
 using VeldaBex.Concert.SEMObjectEditing.Utils;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.SEMObjectManagement.Factory;
 using VeldaBex.Concert.Common.UI;
 using ErrorMessageSR = VeldaBex.Concert.StringManagement.ErrorMessage.SR;
 using StaticSR = VeldaBex.Concert.Common.Static.SR;
@@ -983,7 +980,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                     }
                     case WM_PASTE:
                     {
-                        IDataObject iData = Clipboard.GetDataObject();
+                        IDataObject iData = System.Windows.Forms.Clipboard.GetDataObject();
                         if (iData.GetDataPresent(DataFormats.Text))
                         {
                             //Paste text

@@ -5,8 +5,9 @@ using System.Linq;
 using System.Text;
 using DevExpress.XtraEditors;
 using VeldaBex.Concert.StringManagement.ErrorMessage;
+using ErrorMessage = VeldaBex.Concert.StringManagement.ErrorMessage;
 using VeldaBex.Concert.Common;
-using SEMDes = VeldaBex.Concert.Design;
+using SEMDes = VeldaBex.Concert.SEMObjectEditing.Controls;
 using System.Windows.Forms;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.Common.UI;
@@ -246,7 +247,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             }
 
             // The editor is disabled when nothing is selected.
-            this.Enabled = this.sourceSEMObjects.SelectMode != SEMDes.SourceMode.None;
+            this.Enabled = this.sourceSEMObjects.SelectMode != SourceMode.None;
             this.ignoreEvent = false;
         }
 
@@ -338,11 +339,11 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
         {
             string result;
             this.isAllSame = false;
-            if (this.sourceSEMObjects.SelectMode == SEMDes.SourceMode.Single)
+            if (this.sourceSEMObjects.SelectMode == SourceMode.Single)
             {
                 result = this.GetDisplayText(this.sourceSEMObjects.ActiveObject);
             }
-            else if (this.sourceSEMObjects.SelectMode != SEMDes.SourceMode.None)
+            else if (this.sourceSEMObjects.SelectMode != SourceMode.None)
             {
                 // The display texts of all selected objects are compared. A single distinct value
                 // is shown as is, and mixed values show as empty with the multi placeholder.
@@ -373,10 +374,10 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             }
             switch (this.sourceSEMObjects.SelectMode)
             {
-                case SEMDes.SourceMode.Single:
+                case SourceMode.Single:
                     return this.DefaultSingleDisplayText;
-                case SEMDes.SourceMode.Multiple:
-                case SEMDes.SourceMode.All:
+                case SourceMode.Multiple:
+                case SourceMode.All:
                     // When all selected objects share one value, the single-object placeholder is
                     // used.
                     return this.isAllSame ? this.DefaultSingleDisplayText : this.DefaultMultiDisplayText;
@@ -575,7 +576,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
         private bool IsMultiEdit()
         {
             // None and All also count as multi-edit, not only Multiple.
-            return this.sourceSEMObjects.SelectMode != SEMDes.SourceMode.Single;
+            return this.sourceSEMObjects.SelectMode != SourceMode.Single;
         }
 
         /// <summary>
@@ -771,7 +772,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                     base.WndProc(ref m);
                     break;
                 case WM_PASTE:
-                    IDataObject dataObj = Clipboard.GetDataObject();
+                    IDataObject dataObj = System.Windows.Forms.Clipboard.GetDataObject();
                     if (dataObj.GetDataPresent(DataFormats.Text))
                     {
                         string paste = (string)dataObj.GetData(DataFormats.Text);

@@ -70,8 +70,8 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                 var dateRange = menu.Tag as DateRange;
                 // Only these rolling ranges are recomputed, because they move with the current
                 // date. Other items keep the range stored in their Tag.
-                if (dateRange.RangeType == DateRangeType.PreviousWeek
-                    || dateRange.RangeType == DateRangeType.PreviousMonth
+                if (dateRange.RangeType == DateRangeType.LastWeek
+                    || dateRange.RangeType == DateRangeType.LastMonth
                     || dateRange.RangeType == DateRangeType.Active)
                 {
                     var range = GetDateRange(dateRange.RangeType);
@@ -207,7 +207,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             // One custom slot, filled by the single no-stats item below.
             tsDdlDateRange.AllowCustomCount = 1;
             tsDdlDateRange.Initializer = Initializer;
-            tsDdlDateRange.InitializeMenuButtons(new[] { DateRangeType.Active, DateRangeType.PreviousWeek, DateRangeType.PreviousMonth },
+            tsDdlDateRange.InitializeMenuButtons(new[] { DateRangeType.Active, DateRangeType.LastWeek, DateRangeType.LastMonth },
                     new List<CustomDateSelectMenuItem>()
                     {
                         new CustomDateSelectMenuItem(SR.Filter_Toolbar_MenuItem_NoShowStats, null),
@@ -394,7 +394,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 
                 // This appended LocalStatus condition is the one ClearReportingStatusFilter
                 // removes.
-                conditions.Add(new FilterCondition() { Property = "LocalStatus", Value = 1, Operater = FilterComparer.NotEquals });
+                conditions.Add(new FilterCondition() { Property = "LocalStatus", Value = 1, Operater = FilterComparer.NotEqual });
 
                 if (conditions.Count <= 0) return null;
                 return conditions;
@@ -411,7 +411,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             // Falls back to the raw property name when no display name is found.
             var PropertyName = item == null ? performanceFilter.DisplayPropertyName : item.DisplayName;
 
-            return performanceFilter.Direction != ReportFilterDirection.Out
+            return performanceFilter.Direction != ReportFilterDirection.Has
                 ? SR.Report_No_Filter_DisplayText(PropertyName, performanceFilter.StartTime.ToShortDateString(), performanceFilter.EndTime.ToShortDateString())
                 : SR.Report_Has_Filter_DisplayText(PropertyName, performanceFilter.StartTime.ToShortDateString(), performanceFilter.EndTime.ToShortDateString());
         }
@@ -464,7 +464,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                     ((int)ItemState.ModifiedLocally),
                     ((int)ItemState.DeletedLocally),
                     ((int)ItemState.New)),
-                Operater = FilterComparer.EqualToAny
+                Operater = FilterComparer.In
             };
             this.erroringAndWarningItemsToolStripMenuItem.Tag = new FilterCondition()
             {
@@ -473,7 +473,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                     ((int)ItemLocalState.Error),
                     ((int)ItemLocalState.Modified),
                     ((int)ItemLocalState.Warning)),
-                Operater = FilterComparer.EqualToAny
+                Operater = FilterComparer.In
             };
         }
 
@@ -568,7 +568,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 
             if (quickSearchControl.QueryText.Trim() != string.Empty)
             {
-                conditions.Add(new FilterCondition() { Property = SEMSearchPane.PropertyName_AnyTextField, Operater = FilterComparer.Contains, Value = GetQueryText(quickSearchControl.QueryText) });
+                conditions.Add(new FilterCondition() { Property = SEMSearchPane.PropertyName_AnyTextField, Operater = FilterComparer.MiddleLike, Value = GetQueryText(quickSearchControl.QueryText) });
                 isTextQueried = true;
             }
 

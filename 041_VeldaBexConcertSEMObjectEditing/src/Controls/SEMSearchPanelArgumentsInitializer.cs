@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using VeldaBex.Concert.SEMObjectEditing.EventArguments;
 using VeldaBex.Search.Presentation.Controls;
-using VeldaBex.Concert.SEMObjectManagement.Objects;
-using VeldaBex.Concert.SEMObjectEditing.Constants;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.Common;
 using VeldaBex.Concert.Common.Static;

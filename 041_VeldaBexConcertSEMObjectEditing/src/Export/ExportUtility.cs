@@ -9,11 +9,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 using VeldaBex.Threading;
 using VeldaBex.Concert.SEMObjectManagement;
-using VeldaBex.Concert.SEMObjects.BusinessObject;
-using VeldaBex.CommonEntityObject;
 using VeldaBex.Concert.Common.UI;
-using VeldaBex.Concert.SEMObjectEditing.Context;
-using VeldaBex.Concert.Common.AttachedProperties;
 using System.Text.RegularExpressions;
 using System.Diagnostics;
 using VeldaBex.Concert.Common.Static;

@@ -1,7 +1,6 @@
 using VeldaBex.Search.Presentation;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.Common.Static;
-using VeldaBex.Concert.StringManagement.Editing;
 using VeldaBex.Concert.StringManagement.Common;
 
 namespace VeldaBex.Concert.SEMObjectEditing.Filter {

@@ -41,7 +41,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Filter
                 StringComparison.OrdinalIgnoreCase));
 
             // str numbers
-            if (f != null && f.OperatorType == OperatorType.NumberProperty)
+            if (f != null && f.OperatorType == OperatorType.NumberListProperty)
             {
                 // "1,2,x" gives an OR of the elements for 1 and 2; entries that fail int.TryParse
                 // are skipped silently.

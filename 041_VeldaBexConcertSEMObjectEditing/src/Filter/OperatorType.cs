@@ -1,5 +1,4 @@
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.SEMObjects.Metrics;
 
 namespace VeldaBex.Concert.SEMObjectEditing.Filter {
   /// <summary>

@@ -69,7 +69,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Utils
                 endDate,
                 filter)
             {
-                Direction = ReportFilterDirection.Reporting,
+                Direction = ReportFilterDirection.Has,
             };
 
             if (filterDisplayName != null && filterDisplayName.Trim().Length > 0)
@@ -113,7 +113,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Utils
             }
         }
 
-        public static bool CanPaste(SEMObjectDetailType detailType)
+        public static bool CanPaste(this SEMObjectDetailType detailType)
         {
             // CopiedObjects is dereferenced here before the null check in the return expression,
             // so that check never guards these two calls.
@@ -325,7 +325,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Utils
         /// Any existing suffix from the first '(' onward is cut off before adding the new one, so
         /// "Keywords(12)" with postfix "..." becomes "Keywords(...)".
         /// </summary>
-        public static void SetAppTitlePostfix(ICustomContent app, string postfix)
+        public static void SetAppTitlePostfix(this ICustomContent app, string postfix)
         {
             string title = app.Title;
             int indexOfLeft = title.IndexOf('(');
@@ -398,7 +398,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Utils
                 this.accountId = accountId;
                 this.detailType = detailType;
                 this.objectId = objectId;
-                this.searchEngineType = detailType.GetSearchEngine();
+                this.searchEngineType = SEMObjectUtils.GetSearchEngine(detailType);
                 this.worker = null;
                 this.lstStatusAndCount = null;
             }

@@ -8,8 +8,6 @@ using VeldaBex.Concert.SEMObjectManagement;
 using VeldaBex.Concert.SEMObjectEditing.Utils;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.SEMObjectEditing.Controls;
-using VeldaBex.Concert.Common.UI.MessageBox;
-using VeldaBex.Concert.StringManagement.Editing;
 using VeldaBex.Concert.StringManagement.Common;
 using VeldaBex.Search.Presentation;
 using System.Windows.Forms.Design;
@@ -18,7 +16,6 @@ using System.Text.RegularExpressions;
 using VeldaBex.ObjectContainer;
 using VeldaBex.Concert.Core;
 using VeldaBex.Concert.StringManagement;
-using VeldaBex.Concert.SEMObjects.Metrics;
 using VeldaBex.Concert.Security;
 using VeldaBex.Concert.Common;
 using Microsoft.VisualBasic;
@@ -433,7 +430,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Utils {
     /// </summary>
     /// <param name="str"></param>
     /// <returns></returns>
-    public static string ToTitleCase(string str) {
+    public static string ToTitleCase(this string str) {
       System.Globalization.CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture; ;  //当前用户语言设置 
       System.Globalization.TextInfo ti = ci.TextInfo;
 
@@ -517,13 +514,13 @@ namespace VeldaBex.Concert.SEMObjectEditing.Utils {
           return VeldaBex.Concert.StringManagement.Common.SR.GetString("DateRangeSelector_Today", range.StartDate.ToString(FormatForDateTime));
         case DateRangeType.Yesterday:
           return VeldaBex.Concert.StringManagement.Common.SR.GetString("DateRangeSelector_Yesterday", range.StartDate.ToString(FormatForDateTime));
-        case DateRangeType.Last3Days:
+        case DateRangeType.LastThreeDays:
           return VeldaBex.Concert.StringManagement.Common.SR.GetString("DateRangeSelector_Last3Days", range.StartDate.ToString(FormatForDateTime),
             range.EndDate.ToString(FormatForDateTime));
-        case DateRangeType.Last7Days:
+        case DateRangeType.LastSevenDays:
           return VeldaBex.Concert.StringManagement.Common.SR.GetString("DateRangeSelector_Last7Days", range.StartDate.ToString(FormatForDateTime),
             range.EndDate.ToString(FormatForDateTime));
-        case DateRangeType.Last30Days:
+        case DateRangeType.LastThirtyDays:
           return VeldaBex.Concert.StringManagement.Common.SR.GetString("DateRangeSelector_Last30Days", range.StartDate.ToString(FormatForDateTime),
             range.EndDate.ToString(FormatForDateTime));
         case DateRangeType.Last28Days:

@@ -1,4 +1,3 @@
-using VeldaBex.Concert.StringManagement.Editing;
 using VeldaBex.Concert.StringManagement.Common;
 
 

@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 namespace VeldaBex.Concert.SynchronizationApp.Task
 {
     /// <summary>
-    /// Members take values 0 to 10 in declaration order, so inserting or reordering them changes
+    /// Members take values 0 to 11 in declaration order, so inserting or reordering them changes
     /// stored numbers.
     /// </summary>
     public enum TaskDetailType
@@ -18,6 +18,7 @@ namespace VeldaBex.Concert.SynchronizationApp.Task
         UploadCampaigns,
         UploadAdGroups,
         UploadKeywords,
-        UploadSimpleObjects
+        UploadSimpleObjects,
+        UploadTextAds
     }
 }

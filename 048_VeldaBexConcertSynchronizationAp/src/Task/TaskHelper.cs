@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using VeldaBex.Concert.Core.SEMObjects;
 using VeldaBex.Concert.SEMObjects;
 using System.Net;
 using System.Net.Sockets;

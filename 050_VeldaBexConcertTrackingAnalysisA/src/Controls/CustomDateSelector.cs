@@ -5,6 +5,7 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
     using System.Windows.Forms;
     using VeldaBex.Concert.Design;
     using VeldaBex.Concert.Reporting.Controls.SummaryReport;
+    using VeldaBex.Concert.SEMObjectEditing.Controls;
     using VeldaBex.Search.Presentation.Controls;
     // Extends DevDateRangeSelector to get the last 3, 7, 28 days
     public class CustomDateSelector : DevDateRangeSelector

@@ -13,6 +13,7 @@ using VeldaBex.Concert.SEMObjectEditing.Export;
 using VeldaBex.Shared;
 using VeldaBex.Concert.SEMObjectEditing.Excel;
 using VeldaBex.Concert.Common.UI;
+using SimpleButton = DevExpress.XtraEditors.SimpleButton;
 
 namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
 {

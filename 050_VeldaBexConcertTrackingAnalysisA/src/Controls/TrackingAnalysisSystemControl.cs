@@ -19,6 +19,7 @@ using VeldaBex.Concert.TrackingAnalysis.Common;
 using VeldaBex.Concert.TrackingAnalysis.Provider;
 using VeldaBex.Search.Presentation.Controls;
 using VeldaBex.Threading;
+using ImageComboBoxItem = DevExpress.XtraEditors.Controls.ImageComboBoxItem;
 
 namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
 {

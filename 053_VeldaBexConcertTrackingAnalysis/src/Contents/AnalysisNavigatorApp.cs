@@ -95,7 +95,7 @@ namespace VeldaBex.Concert.TrackingAnalysis.Contents
 
         protected override void RegisterCommands()
         {
-              main_manage= RegisterConstantCommand().Text("网站管理").OnEvent(ManageWebSite).Image(null, Static.Properties.Resources.TrackingAnalysis_ManageWebSite_32).Bind("MainRibbon", "TrackingAnalysis." + Static.CommandGroups.TrackingAnalysis);
+              main_manage= RegisterConstantCommand().Text("网站管理").OnEvent(ManageWebSite).Image(null, Static.Properties.Resources.TrackingAnalysis_ManageWebSite_32).Bind("MainRibbon", "TrackingAnalysis." + Static.CommandGroups.TrackingAnalysis.Management);
         }
 
         protected override void AddBinders()

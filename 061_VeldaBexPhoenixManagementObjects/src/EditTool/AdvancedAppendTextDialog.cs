@@ -8,7 +8,6 @@ using System.Threading;
 
 using VeldaBex.Search.Presentation.Controls;
 using VeldaBex.Search.Presentation;
-using VeldaBex.Search.Presentation.Commands;
 using VeldaBex.Shared;
 
 using VeldaBex.SEMObjects;

@@ -21,6 +21,8 @@ namespace VeldaBex.Search.Presentation.Controls
         LastQuarter,
         ThisYear,
         LastYear,
-        AllTime
+        AllTime,
+        Last28Days,
+        Active
     }
 }

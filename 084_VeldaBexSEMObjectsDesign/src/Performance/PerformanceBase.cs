@@ -358,7 +358,7 @@ namespace VeldaBex.SEMObjects.Design.Performance
         {
             if (ShowPerformance)
             {
-                if (semObj.Performance == null)
+                if (semObj.PerformanceObject == null)
                 {
                     IComponent obj = semObj as IComponent;
                     if (obj != null && obj.Site != null)

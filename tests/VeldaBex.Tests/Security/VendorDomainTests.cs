@@ -9,14 +9,15 @@ namespace VeldaBex.Tests.Security
     /// <summary>
     /// An application domain in which the vendor stand-in (VendorServices.exe) runs as the
     /// domain's program, and whose configuration points the program's service clients (user
-    /// management, advertiser pool, licence registration) at it on 127.0.0.1 and sets the keyword
-    /// cap to 500. Code under test runs
+    /// management, advertiser pool, licence registration) at it on 127.0.0.1, sets the keyword
+    /// cap to 500 and puts the local databases in a fresh folder. Code under test runs
     /// in this domain, so it has an entry assembly and an executable path as in the real program.
     /// The domain is not unloaded: Mono aborts when a domain that ran WCF listeners is unloaded.
     /// </summary>
     public class VendorDomain : IDisposable
     {
         private readonly string configFile;
+        private readonly string dataFolder;
         private readonly AppDomain domain;
 
         public VendorDomain()
@@ -27,7 +28,11 @@ namespace VeldaBex.Tests.Security
             listener.Stop();
 
             configFile = Path.Combine(Path.GetTempPath(), "vendor-" + Guid.NewGuid().ToString("N") + ".config");
-            File.WriteAllText(configFile, string.Format(ConfigTemplate, port));
+            dataFolder = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(configFile));
+            string dbFolder = Path.Combine(dataFolder, "db");
+            Directory.CreateDirectory(dbFolder);
+            File.WriteAllText(configFile, string.Format(ConfigTemplate, port,
+                Path.Combine(dbFolder, "Common.db"), Path.Combine(dbFolder, "Login.db"), Path.Combine(dbFolder, "AutoPosition.db")));
             domain = AppDomain.CreateDomain("vendor-" + port, null, new AppDomainSetup
             {
                 ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
@@ -49,6 +54,7 @@ namespace VeldaBex.Tests.Security
         public void Dispose()
         {
             File.Delete(configFile);
+            Directory.Delete(dataFolder, true);
         }
 
         private static void WaitForPort(int port)
@@ -80,6 +86,11 @@ namespace VeldaBex.Tests.Security
   <configSections>
     <section name=""channelPools"" type=""VeldaBex.Hosting.Configuration.ChannelPoolSection, VeldaBex.Hosting"" />
   </configSections>
+  <connectionStrings>
+    <add name=""CommonDB"" connectionString=""Data Source={1};Version=3"" />
+    <add name=""LoginDB"" connectionString=""Data Source={2};Version=3"" />
+    <add name=""AutoPositionDB"" connectionString=""Data Source={3};Version=3"" />
+  </connectionStrings>
   <appSettings>
     <add key=""5BC62DE5697B47D889C305EF487FFDF3"" value=""500"" />
   </appSettings>

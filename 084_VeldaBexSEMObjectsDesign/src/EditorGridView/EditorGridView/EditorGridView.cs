@@ -7,7 +7,6 @@ using System.Linq;
 using VeldaBex.Shared.MenuManage;
 using VeldaBex.SEMObjects.Design;
 using VeldaBex.SEMObjectManagement;
-using VeldaBex.SEMObjectManagement.SEMObject;
 using VeldaBex.SEMObjects;
 using VeldaBex.Shared;
 using VeldaBex.Shared.CultureChanger;

@@ -20,7 +20,7 @@ using System.Net;
 using System.Linq;
 using SR2 = VeldaBex.Concert.StringManagement.Crossover.SR;
 
-namespace VeldaBex.Concert.Conversions.Properties {
+namespace VeldaBex.Concert.Conversions {
 
     public static class Utils {
 
@@ -295,7 +295,7 @@ trackRegister(""Email"", ""注册用户ID"");
             return SR2.GetString(key);
         }
 
-        public static String GetTrackingUrlsDisplayText(String[] urls) {
+        public static String GetTrackingUrlsDisplayText(this String[] urls) {
             urls = urls ?? new String[] { };
             // Null and blank entries are dropped and the rest trimmed before counting. For
             // example, {" a ", "", null} shows "a".
@@ -310,7 +310,7 @@ trackRegister(""Email"", ""注册用户ID"");
             }
         }
 
-        public static String GetMonitorTypeDisplayText(MonitorType? monitorType) {
+        public static String GetMonitorTypeDisplayText(this MonitorType? monitorType) {
             if (monitorType.HasValue) {
                 // The indexer throws if the value has no entry in MonitorTypeDescription.
                 return MonitorTypeDescription[monitorType.Value];
@@ -320,7 +320,7 @@ trackRegister(""Email"", ""注册用户ID"");
             }
         }
 
-        public static String GetTrackingDataSourceTypeDisplayText(TrackingDataSourceType? dataSourceType) {
+        public static String GetTrackingDataSourceTypeDisplayText(this TrackingDataSourceType? dataSourceType) {
             if (dataSourceType.HasValue) {
                 return DataSourceTypeDescription[dataSourceType.Value];
             }
@@ -329,7 +329,7 @@ trackRegister(""Email"", ""注册用户ID"");
             }
         }
 
-        public static String GetCookieValidityDisplayText(Int64? cookieValidity) {
+        public static String GetCookieValidityDisplayText(this Int64? cookieValidity) {
             // Zero is treated the same as unset.
             if (cookieValidity.HasValue && cookieValidity.Value != 0L) {
                 return SR.GetString("CookieValidityFormat", cookieValidity.Value);
@@ -339,7 +339,7 @@ trackRegister(""Email"", ""注册用户ID"");
             }
         }
 
-        public static String GetVerifyStatusDisplayText(ConversionStepStatus? verifyStatus) {
+        public static String GetVerifyStatusDisplayText(this ConversionStepStatus? verifyStatus) {
             // A missing status is shown as UnVerified.
             ConversionStepStatus key = ConversionStepStatus.UnVerified;
             if (verifyStatus.HasValue) {
@@ -523,7 +523,7 @@ trackRegister(""Email"", ""注册用户ID"");
         /// Returns each other Complex step whose formula references this step's id. A step that
         /// references it twice is yielded twice. A null argument gives an empty sequence.
         /// </summary>
-        public static IEnumerable<TrackingConversionStepObject> GetConversionUsers(TrackingConversionStepObject conversion,
+        public static IEnumerable<TrackingConversionStepObject> GetConversionUsers(this TrackingConversionStepObject conversion,
                                                                                    IEnumerable<TrackingConversionStepObject> conversions) {
             if (conversion == null || conversions == null) {
                 yield break;
@@ -564,11 +564,11 @@ trackRegister(""Email"", ""注册用户ID"");
             }// foreach
         }
 
-        public static String ConvertFormulaToDisplay(String formula, IEnumerable<TrackingConversionStepObject> availableConversions) {
+        public static String ConvertFormulaToDisplay(this String formula, IEnumerable<TrackingConversionStepObject> availableConversions) {
             return ConvertFormula(formula, availableConversions, ConvertIdToName);
         }
 
-        public static String ConvertFormulaToValue(String formula, IEnumerable<TrackingConversionStepObject> availableConversions) {
+        public static String ConvertFormulaToValue(this String formula, IEnumerable<TrackingConversionStepObject> availableConversions) {
             return ConvertFormula(formula, availableConversions, ConvertNameToId);
         }
 

@@ -309,7 +309,7 @@ namespace telriVan.Concert.Reporting.Controls.Controls
                 object tag = item.Tag;
                 // The item's Tag text is used as the title when it is non-empty; otherwise the
                 // point's argument is used.
-                string title = tag != null && !string.IsNullOrEmpty(tag.ToString()) ? tag.ToString() : hotPoint.Argument;
+                string title = tag != null && !string.IsNullOrEmpty(tag.ToString()) ? tag.ToString() : Convert.ToString(hotPoint.Argument);
                 ToolTipControllerShowEventArgs args = this.GetToolTipControllerShowEventArgs(title,
                     item == null ? string.Empty : item.Text);
 

@@ -1,0 +1,27 @@
+using System;
+using System.ComponentModel.Design;
+using VeldaBex.Concert.SEMObjectManagement;
+using VeldaBex.Concert.SEMObjects;
+
+namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
+{
+    /// <summary>
+    /// Services that sited Fenvitor objects ask for: the syntax validation of property values.
+    /// </summary>
+    internal static class FenvitorServiceContainer
+    {
+        private static readonly ServiceContainer container = CreateContainer();
+
+        public static IServiceProvider Default
+        {
+            get { return container; }
+        }
+
+        private static ServiceContainer CreateContainer()
+        {
+            var services = new ServiceContainer();
+            services.AddService(typeof(ISEMObjectSyntaxValidation), SEMObjectValidationEngine.ValidationEngine);
+            return services;
+        }
+    }
+}

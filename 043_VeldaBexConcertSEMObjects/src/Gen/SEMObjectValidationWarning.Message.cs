@@ -1,0 +1,11 @@
+// The constructor the older editor (folder 084) calls: a warning with its message only.
+namespace VeldaBex.Concert.SEMObjects
+{
+    public partial class SEMObjectValidationWarning
+    {
+        public SEMObjectValidationWarning(string errorMsg)
+            : base(null, null, errorMsg)
+        {
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in for DevExpress.XtraCharts.ChartControl.Padding (commercial, not available): the indents between the chart's border and its diagram.
+using System.Windows.Forms;
+
+namespace DevExpress.XtraCharts
+{
+    public partial class RectangleIndents
+    {
+        private readonly Control owner;
+        internal RectangleIndents(Control owner) { this.owner = owner; }
+        public int All
+        {
+            get { return owner.Padding.All; }
+            set { owner.Padding = new Padding(value); }
+        }
+    }
+
+    public partial class ChartControl
+    {
+        private RectangleIndents padding;
+        public new RectangleIndents Padding { get { return padding ?? (padding = new RectangleIndents(this)); } }
+    }
+}

@@ -1,0 +1,177 @@
+using System;
+using System.IO;
+using System.Linq;
+using VeldaBex.Concert.Fenvitor.Connector.LocalProvider;
+using VeldaBex.Concert.Fenvitor.Connector.LocalProvider.ObjectIdsUpdater;
+using VeldaBex.Concert.Fenvitor.DradaLia;
+using VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy;
+using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
+using VeldaBex.Concert.SEMObjects;
+using VeldaBex.Concert.SQLiteManager;
+using VeldaBex.Tests.Fenvitor;
+using Xunit;
+
+namespace VeldaBex.Tests.LocalProvider
+{
+    /// <summary>
+    /// The local Fenvitor provider (032) against the Fenvitor stand-in. Each test runs in an
+    /// application domain of its own whose configuration puts the local databases in a fresh
+    /// "db" folder, as the program's configuration file does.
+    /// </summary>
+    [Collection("Fenvitor")]
+    public class FenvitorLocalProviderTests
+    {
+        private readonly FenvitorServerFixture fixture;
+
+        public FenvitorLocalProviderTests(FenvitorServerFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        /// <summary>
+        /// The account download: the structure file of the platform goes into the account's
+        /// database and the provider reads campaigns and keywords back from it.
+        /// </summary>
+        [Fact]
+        public void DownloadedStructureIsReadBackThroughTheProvider()
+        {
+            using (var domain = new LocalProviderDomain())
+            {
+                var read = domain.Scenario.DownloadAndReadBack(fixture.Server.BaseUrl);
+
+                Assert.Equal(new[] { "2001|鲜花-全国|Eligible", "2002|鲜花-节日|Paused" }, read.Campaigns);
+                Assert.Contains("4001|" + 3001, read.Keywords);
+                Assert.Equal(read.KeywordsOnline, read.Keywords.Length);
+            }
+        }
+
+        /// <summary>
+        /// After an upload the platform's id replaces the local id of a keyword, in the database
+        /// and on the object.
+        /// </summary>
+        [Fact]
+        public void KeywordIdUpdaterReplacesTheLocalId()
+        {
+            using (var domain = new LocalProviderDomain())
+            {
+                domain.Scenario.DownloadAndReadBack(fixture.Server.BaseUrl);
+
+                Assert.Equal("9004001|9004001|0", domain.Scenario.ReplaceKeywordId(4001, 9004001));
+            }
+        }
+    }
+
+    [Serializable]
+    public sealed class ReadBack
+    {
+        public string[] Campaigns { get; set; }
+
+        public string[] Keywords { get; set; }
+
+        public int KeywordsOnline { get; set; }
+    }
+
+    public sealed class LocalProviderDomain : IDisposable
+    {
+        private readonly string root;
+        private readonly AppDomain domain;
+
+        public LocalProviderDomain()
+        {
+            root = Path.Combine(Path.GetTempPath(), "localprovider-" + Guid.NewGuid().ToString("N"));
+            string dbFolder = Path.Combine(root, "db");
+            Directory.CreateDirectory(dbFolder);
+            string configFile = Path.Combine(root, "test.config");
+            File.WriteAllText(configFile, string.Format(ConfigTemplate, Path.Combine(dbFolder, "Common.db"), Path.Combine(dbFolder, "Login.db"), Path.Combine(dbFolder, "AutoPosition.db")));
+            var setup = new AppDomainSetup
+            {
+                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
+                ConfigurationFile = configFile
+            };
+            domain = AppDomain.CreateDomain(Path.GetFileName(root), null, setup);
+            Scenario = (LocalProviderScenario)domain.CreateInstanceAndUnwrap(typeof(LocalProviderScenario).Assembly.FullName, typeof(LocalProviderScenario).FullName);
+        }
+
+        public LocalProviderScenario Scenario { get; private set; }
+
+        public void Dispose()
+        {
+            AppDomain.Unload(domain);
+            try
+            {
+                Directory.Delete(root, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+
+        private const string ConfigTemplate = @"<?xml version=""1.0"" encoding=""utf-8""?>
+<configuration>
+  <configSections>
+    <section name=""semObjectFormatters"" type=""VeldaBex.Concert.SEMObjects.SEMObjectFormatterSection, VeldaBex.Concert.SEMObjects"" />
+  </configSections>
+  <connectionStrings>
+    <add name=""CommonDB"" connectionString=""Data Source={0};Version=3"" />
+    <add name=""LoginDB"" connectionString=""Data Source={1};Version=3"" />
+    <add name=""AutoPositionDB"" connectionString=""Data Source={2};Version=3"" />
+  </connectionStrings>
+  <semObjectFormatters>
+    <add type=""VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.FenvitorAccountDataReaderFormatter, VeldaBex.Concert.Fenvitor.FenvitorManagementObjects"" />
+    <add type=""VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.FenvitorCampaignDataReaderFormatter, VeldaBex.Concert.Fenvitor.FenvitorManagementObjects"" />
+    <add type=""VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.FenvitorAdGroupDataReaderFormatter, VeldaBex.Concert.Fenvitor.FenvitorManagementObjects"" />
+    <add type=""VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.FenvitorKeywordDataReaderFormatter, VeldaBex.Concert.Fenvitor.FenvitorManagementObjects"" />
+    <add type=""VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.FenvitorAdDataReaderFormatter, VeldaBex.Concert.Fenvitor.FenvitorManagementObjects"" />
+  </semObjectFormatters>
+</configuration>";
+    }
+
+    public sealed class LocalProviderScenario : MarshalByRefObject
+    {
+        private FenvitorAccount account;
+
+        /// <summary>
+        /// Logs in, adds the account locally, downloads its structure and loads the file, as the
+        /// sync provider's account download does, then reads the objects back.
+        /// </summary>
+        public ReadBack DownloadAndReadBack(string baseUrl)
+        {
+            ServiceFactory.Initialize(baseUrl);
+            new DbUpgrader(60).CheckForUpgrade(CommonDbHelper.CommonDb);
+            var user = new FenvitorUser { UserName = "demo_flowers", Password = "flowers-123" };
+            DradaLia.OnlineService.UpdateServiceFactoryAccessKey(user, true);
+            account = DradaLia.OnlineService.GetAccounts(user).Cast<FenvitorAccount>().Single();
+
+            var provider = new SEMObjectsProvider();
+            provider.CreateAccounts(user, new SEMAccountBase[] { account }).ToList();
+            var files = DradaLia.OnlineService.DownloadObjectsByFile(user, null);
+            ProviderHelper.InsertObjectFileToDBNew(files, account.ID, null);
+
+            var campaigns = provider.GetCampaigns(account.ID, null, SEMObjectType.SEMAccount, null).Cast<FenvitorCampaign>()
+                .OrderBy(c => c.ID).Select(c => c.ID + "|" + c.Name + "|" + c.Status).ToArray();
+            var keywords = provider.GetKeywords(account.ID, null, SEMObjectType.SEMAccount, null)
+                .Select(k => k.ID + "|" + k.ParentID).ToArray();
+            int online = ServiceFactory.KeywordService.GetIdListByGroupId(3001, null, null).Count()
+                + ServiceFactory.KeywordService.GetIdListByGroupId(3002, null, null).Count()
+                + ServiceFactory.KeywordService.GetIdListByGroupId(3003, null, null).Count();
+            return new ReadBack { Campaigns = campaigns, Keywords = keywords, KeywordsOnline = online };
+        }
+
+        /// <summary>
+        /// Gives a downloaded keyword the id the platform returned for it; answers
+        /// "new id in the database|id of the object|rows left with the old id".
+        /// </summary>
+        public string ReplaceKeywordId(long oldId, long newId)
+        {
+            var provider = new SEMObjectsProvider();
+            var keyword = provider.GetObject(account.ID, oldId, SEMObjectDetailType.FenvitorKeyword);
+
+            new FenvitorKeywordIdUpdater().Update(account.ID, new[] { keyword }, new[] { newId });
+
+            string cs = ConnectionStringsCache.Get_Fenvitor(account.ID);
+            object stored = SQLiteHelper.ExecuteScalar(cs, "select Id from tblFenvitorKeyword where Id=?", false, newId);
+            object left = SQLiteHelper.ExecuteScalar(cs, "select count(*) from tblFenvitorKeyword where Id=?", false, oldId);
+            return stored + "|" + keyword.ID + "|" + left;
+        }
+    }
+}
