@@ -6,7 +6,6 @@ using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
 using VeldaBex.Concert.Fenvitor.DradaLia;
 using VeldaBex.Concert.StringManagement;
 using VeldaBex.Shared;
-using VeldaBex.Shared.Caching;
 using System;
 namespace VeldaBex.Concert.AutoPosition.UI
 {

@@ -14,7 +14,7 @@ using VeldaBex.Concert.CrawlEngine.Crawler;
 using VeldaBex.Concert.CrawlEngine.Parser;
 using VeldaBex.Concert.CrawlEngine.Service;
 using VeldaBex.Concert.Security;
-using Theme;
+using VeldaBex.Concert.Shell;
 using VeldaBex.Concert.Fenvitor.DradaLia;
 
 namespace VeldaBex.Concert.AutoPosition.UI

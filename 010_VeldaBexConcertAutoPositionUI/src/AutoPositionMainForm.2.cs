@@ -18,18 +18,13 @@ using DevExpress.LookAndFeel;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.StyleFormatConditions;
-using DevExpress.XtraTreeList.Localization;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
-using DevExpress.XtraGrid.Views.Layout;
 
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.AutoPosition.UI.Controls;
-using VeldaBex.Concert.AutoPosition.UI.Common.Keywordextanchor;
 using VeldaBex.Concert.AutoPosition.UI.Common;
 using VeldaBex.Concert.AutoPosition.Business;
 using VeldaBex.Concert.AutoPosition.Management;

@@ -33,7 +33,7 @@ using VeldaBex.Concert.SynchronizationApp.Utils;
 using VeldaBex.Hosting.MembershipModel;
 using VeldaBex.Shared;
 using veldaBex.UsageTracking;
-using Theme;
+using VeldaBex.Concert.Shell;
 
 namespace VeldaBex.Concert.AutoPosition.UI {
     public partial class AutoPositionMainForm : RibbonForm {
@@ -54,6 +54,7 @@ namespace VeldaBex.Concert.AutoPosition.UI {
             // building the form are also caught.
             AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
             Application.ThreadException += Application_ThreadException;
+            VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy.ServiceFactory.Initialize(System.Configuration.ConfigurationManager.AppSettings["FenvitorApiUrl"]);
             _upgrader = new DbUpgrader(60);
             VeldaBex.Concert.StringManagement.Config.Instance.LoadResource();
             ThemeLoader.Load();
@@ -93,7 +94,7 @@ namespace VeldaBex.Concert.AutoPosition.UI {
             // permission dialog check below relies on SEMUserInfos.
             var provider = SingleObjectContainer.Instance.Get<ISEMObjectsProvider>(SearchEngineType.Offline360.ToString());
             if (provider != null) {
-                var users = provider.GetUsers(null);
+                var users = provider.GetUsers((long?)null);
                 if (users != null && users.Any()) {
                     var userInfos = new List<SEMUserInfo>(users.Count());
                     foreach (FenvitorUser user in users) {
@@ -369,7 +370,7 @@ namespace VeldaBex.Concert.AutoPosition.UI {
             // Nothing runs unless the dialog returned OK with at least one job. taskResults stays
             // null otherwise.
             if (taskResults != null && taskResults.Count > 0){
-                using (var taskDetailDialog = TaskDetailInfoFactory.CreateTaskDetailInfo(taskResults, TaskDetailType.AccountReport, isDownLocalAccountOnly)) {
+                using (var taskDetailDialog = TaskDetailInfoFactory.CreateTaskDetailInfo(taskResults, TaskDetailType.DownloadAccounts, isDownLocalAccountOnly)) {
                     taskDetailDialog.ShowDialog(this);
                 }
 
@@ -423,7 +424,7 @@ namespace VeldaBex.Concert.AutoPosition.UI {
             }
             
             if (taskResults != null && taskResults.Count > 0) {
-                using (var taskDetailDialog = TaskDetailInfoFactory.CreateTaskDetailInfo(taskResults, TaskDetailType.AccountPerformanceReport)) {
+                using (var taskDetailDialog = TaskDetailInfoFactory.CreateTaskDetailInfo(taskResults, TaskDetailType.DownloadPerformance)) {
                     taskDetailDialog.ShowDialog(this);
 
                     var endTime = DateTime.Now;

@@ -17,6 +17,7 @@ using VeldaBex.Concert.AutoPosition.UI.Controls;
 using VeldaBex.Concert.AutoPosition.UI.Common;
 using VeldaBex.Concert.Common.UI;
 using VeldaBex.Concert.Core;
+using VeldaBex.Concert.Core.ErrorFeedback;
 using VeldaBex.Concert.PermissionManagement;
 using VeldaBex.Concert.PermissionManagement.SEMUserManagement;
 using VeldaBex.Concert.SQLiteManager;

@@ -34,8 +34,6 @@ using VeldaBex.Search.Presentation;
 using veldaBex.UsageTracking;
 using VeldaBex.Concert.Fenvitor.EvriTo;
 
-using SFile = VeldaBex.Concert.Static.Files;
-using StringFormat = VeldaBex.Concert.Static.StringFormat;
 using VeldaBex.Concert.SynchronizationApp.Task;
 using VeldaBex.Concert.Security;
 
@@ -717,9 +715,22 @@ namespace VeldaBex.Concert.AutoPosition.UI
         #endregion Process
 
         /// <summary>
-        /// Win32 call that sets the system execution-state flags for the calling thread.
+        /// Win32 call that sets the system execution-state flags for the calling thread. Where
+        /// kernel32 is not there (Mono on Linux) the flags are not set and 0 is returned.
         /// </summary>
-        [DllImport("kernel32.dll")]
-        static extern uint SetThreadExecutionState(ExecutionFlag flags);
+        static uint SetThreadExecutionState(ExecutionFlag flags)
+        {
+            try
+            {
+                return NativeSetThreadExecutionState(flags);
+            }
+            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
+            {
+                return 0;
+            }
+        }
+
+        [DllImport("kernel32.dll", EntryPoint = "SetThreadExecutionState")]
+        static extern uint NativeSetThreadExecutionState(ExecutionFlag flags);
     }
 }

@@ -142,7 +142,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
         /// </summary>
         /// <param name="status"></param>
         /// <returns></returns>
-        public static string GetAutoPositionStatusDisplayText(AutoPositionStatus status, VeldaBex.Concert.AutoBidStrategyBase.FindResult lastResult, int errorCode)
+        public static string GetAutoPositionStatusDisplayText(AutoPositionStatus status, global::BidAnalyzer.FindResult lastResult, int errorCode)
         {
             string text = string.Empty;
             switch (status)
@@ -376,16 +376,16 @@ namespace VeldaBex.Concert.AutoPosition.UI
                             // back. Any unlisted error type reads as finished.
                             switch (lastResult.Error)
                             {
-                                case AutoBidStrategyBase.ErrorType.InvalidArea:
+                                case global::BidAnalyzer.ErrorType.InvalidArea:
                                     text = SR.EnumerationDisplayText_AutoPositionStatus_InvalidArea;
                                     break;
-                                case AutoBidStrategyBase.ErrorType.UploadFaild:
+                                case global::BidAnalyzer.ErrorType.UploadFaild:
                                     text = SR.EnumerationDisplayText_AutoPositionStatus_UploadFailed;
                                     break;
-                                case AutoBidStrategyBase.ErrorType.NoParticiple:
+                                case global::BidAnalyzer.ErrorType.NoParticiple:
                                     text = SR.EnumerationDisplayText_AutoPositionStatus_PositionFailed;
                                     break;
-                                case AutoBidStrategyBase.ErrorType.DailyLimit:
+                                case global::BidAnalyzer.ErrorType.DailyLimit:
                                     text = SR.EnumerationDisplayText_AutoPositionStatus_OverTheLimited;
                                     break;
                                 default:

@@ -93,9 +93,9 @@ namespace VeldaBex.Concert.AutoPosition.UI
                 }
                 catch (Exception exc)
                 {
-                    // The network error is matched by its message text; changing the text thrown
-                    // above breaks this branch.
-                    if (exc.Message.Equals("网络错误"))
+                    // The network error is matched by its message text, or is the service
+                    // client's own communication failure or timeout.
+                    if (exc.Message.Equals("网络错误") || exc is System.ServiceModel.CommunicationException || exc is TimeoutException)
                     {
                         // true sets IsInvalidUser, and that is how a network error is reported to
                         // handlers.
@@ -146,7 +146,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
                 }
                 catch (Exception exc)
                 {
-                    if (exc.Message.Equals("网络错误"))
+                    if (exc.Message.Equals("网络错误") || exc is System.ServiceModel.CommunicationException || exc is TimeoutException)
                     {
                         // A network error counts as a failed check and returns true.
                         return true;

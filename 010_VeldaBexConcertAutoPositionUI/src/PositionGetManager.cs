@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using VeldaBex.Concert.AutoPosition.Model;
+using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.AutoPosition.UI.Common;
 using VeldaBex.Concert.CrawlEngine.Contracts;
 using VeldaBex.Concert.CrawlEngine.Service;

@@ -1,6 +1,7 @@
 namespace VeldaBex.Concert.AutoPosition.UI
 {
     using VeldaBex.Concert.AutoPosition.Business;
+    using VeldaBex.Concert.AutoPosition.Database;
     using VeldaBex.Concert.AutoPosition.Management;
     using VeldaBex.Concert.AutoPosition.Model;
     using VeldaBex.Concert.AutoPosition.UI.Common;

@@ -17,6 +17,8 @@ namespace VeldaBex.Concert.Connector.Providers
         /// </summary>
         IEnumerable<SEMAccountBase> GetAccountInfoFromSearchEngine(SEMUserBase user);
 
+        bool CheckAgencyInfo(SEMObjectBase agency);
+
         IEnumerable<SEMCampaignBase> GetCampaignInfoFromSearchEngine(SEMAccountBase account);
 
         void Cancel();

@@ -27,6 +27,12 @@ namespace VeldaBex.Concert.Connector.Providers
         void UpdatedUser(SEMUserBase user);
 
         IEnumerable<SEMObjectBase> GetAgencys();
+
+        long CreateAgency(SEMObjectBase agency);
+
+        void UpdatedAgency(SEMObjectBase agency);
+
+        IEnumerable<SEMAccountBase> GetLoginUserInfo(string userName, string password);
         #endregion
 
         #region accounts functions

@@ -22,8 +22,10 @@ namespace VeldaBex.Concert.Handlers
     [Flags]
     public enum UpdatingFromType : int
     {
+        None = 0,
         Default = 1,        
         HostingSync = 2,
-        Migration = 4
+        Migration = 4,
+        Create = 8
     }
 }

@@ -66,7 +66,9 @@ namespace VeldaBex.Concert.Security
 		AutoPosition,
 		ManageConversion,
 		AddAccount,
-		EditAccount
+		EditAccount,
+		AttributionUpdate_ReportingReportPage,
+		QueryCollection
 	}
 
 	#endregion

@@ -19,6 +19,14 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
     [AppInfo("73786426-2FD8-5805-BF34-C437D6F683E1", "PhoenixLocalSyncProvider", "1.0", "veldaBex LLC")]
     public sealed partial class ObjectSyncProvider : AppBase, IObjectsSyncProvider
     {
+        /// <summary>
+        /// Phoenix has no agencies.
+        /// </summary>
+        public bool CheckAgencyInfo(SEMObjectBase agency)
+        {
+            return false;
+        }
+
         #region private field
         private const string JOBDETAIL_PROGRESS_EXTERALTYPE_NEW = "New";
         private const string JOBDETAIL_PROGRESS_EXTERALTYPE_CHANGED = "Changed";

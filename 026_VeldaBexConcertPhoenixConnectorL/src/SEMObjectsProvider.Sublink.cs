@@ -18,6 +18,27 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             return new SEMObjectBase[0];
         }
 
+        /// <summary>
+        /// Phoenix has no agencies.
+        /// </summary>
+        public long CreateAgency(SEMObjectBase agency)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        public void UpdatedAgency(SEMObjectBase agency)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Phoenix logins are not checked here: null, as for a refused login.
+        /// </summary>
+        public IEnumerable<SEMAccountBase> GetLoginUserInfo(string userName, string password)
+        {
+            return null;
+        }
+
         public IEnumerable<long> CreateSublinkAds(long accountId, SEMAdGroupBase adGroup, IEnumerable<SEMAdBase> sublinkAds)
         {
             return new long[0];

@@ -72,6 +72,22 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             return agencys;
         }
 
+        /// <summary>
+        /// The accounts of a login, from the platform; null when the login is refused.
+        /// </summary>
+        public IEnumerable<SEMAccountBase> GetLoginUserInfo(string userName, string password)
+        {
+            var user = new FenvitorUser { UserName = userName, Password = password };
+            try
+            {
+                return VeldaBex.Concert.Fenvitor.DradaLia.DradaLia.OnlineService.GetAccounts(user).Cast<SEMAccountBase>().ToList();
+            }
+            catch (SEMObjectOnlineServiceException)
+            {
+                return null;
+            }
+        }
+
         public void UpdatedAgency(SEMObjectBase fenvitorAgency)
         {
             if (fenvitorAgency == null) throw new ArgumentNullException("user");

@@ -34,7 +34,9 @@ namespace VeldaBex.Concert.SEMObjectManagement
     public enum SortOrders
     {
         Asc = 1,
-        Desc =2
+        Desc =2,
+        Ascending = Asc,
+        Descending = Desc
     }
 
     public enum ReportFilterDirection
@@ -90,5 +92,14 @@ namespace VeldaBex.Concert.SEMObjectManagement
 		Phoenix,
 		Default,
 		GoogleTrack,
+		MSN,
+		Yandex,
+		GoogleContentNetwork,
+		None,
+		Yahoo,
+		Baidu,
+		GoogleAnalytics,
+		SFN,
+		HsDynamicTracking,
 	}
 }

@@ -12,7 +12,8 @@ namespace VeldaBex.Concert.Static {
             PrintReport,
 			Tracking,
 			Tools,
-            About
+            About,
+            Management
         }
 
         public enum Editing {

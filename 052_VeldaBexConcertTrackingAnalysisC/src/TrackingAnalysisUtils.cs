@@ -30,7 +30,18 @@ namespace VeldaBex.Concert.TrackingAnalysis.Common
         /// <summary>
         /// 访客系统分析.
         /// </summary>
-        System
+        System,
+
+        // Names the analysis apps and grids use for the same five views.
+        TodayCome = TodayStat,
+        Hour = TodayStat,
+        SearchWords = SearchWord,
+        Query = SearchWord,
+        PageView = Page,
+        LP = Page,
+        ZoneView = Region,
+        SystemView = System,
+        TimeAnalysis = System
     }
 
     /// <summary>

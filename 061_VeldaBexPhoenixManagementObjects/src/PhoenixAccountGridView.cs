@@ -144,7 +144,7 @@ namespace VeldaBex.PhoenixManagementObjects.Design
             textBoxColumn.ToolTipText = textBoxColumn.HeaderText = SR.Campaign_Column_ExcludeIP;
             textBoxColumn.SortMode = DataGridViewColumnSortMode.Automatic;
             textBoxColumn.ReadOnly = true;
-            textBoxColumn.CellTemplate = new CustomerDataGridColumn.DataGridViewIgnoreCopyCell();
+            textBoxColumn.CellTemplate = new VeldaBex.SEMObjects.Design.CustomerDataGridColumn.DataGridViewIgnoreCopyCell();
             gridColumns.Add(textBoxColumn);
 
             //Location target count
@@ -153,7 +153,7 @@ namespace VeldaBex.PhoenixManagementObjects.Design
             textBoxColumn.ToolTipText = textBoxColumn.HeaderText = SR.Campaign_Column_RegionTarget;
             textBoxColumn.SortMode = DataGridViewColumnSortMode.Automatic;
             textBoxColumn.ReadOnly = true;
-            textBoxColumn.CellTemplate = new CustomerDataGridColumn.DataGridViewIgnoreCopyCell();
+            textBoxColumn.CellTemplate = new VeldaBex.SEMObjects.Design.CustomerDataGridColumn.DataGridViewIgnoreCopyCell();
             gridColumns.Add(textBoxColumn);
 
             //Last Update Time

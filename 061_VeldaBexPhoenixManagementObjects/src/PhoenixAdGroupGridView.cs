@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using VeldaBex.PhoenixManagementObjects.Design.EditTool;
 using VeldaBex.SEMObjects;
 using VeldaBex.SEMObjects.Design;
+using VeldaBex.SEMObjects.Design.CustomerDataGridColumn;
 using VeldaBex.SEMObjectManagement;
 
 namespace VeldaBex.PhoenixManagementObjects.Design

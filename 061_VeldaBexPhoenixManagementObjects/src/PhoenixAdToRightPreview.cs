@@ -44,8 +44,8 @@ namespace VeldaBex.PhoenixManagementObjects.Design
             // show both versions side by side.
             string tableKey = isOldTab ?
                 SecOldTable : SecCurTable;
-            // Titles are cut to 28 characters for the narrow right-hand column.
-            title = PhoenixSyntaxUtility.SubStringForEnter(title, 28);
+            // Titles are cut to 28 bytes of the Phoenix encoding for the narrow right-hand column.
+            title = PhoenixUtility.SubStringByPhoenixEncoding(title, 28);
             // A caret in the first description line becomes an HTML line break; des2 is not
             // written into this template.
             valueSections[tableKey] = string.Format(templateSections[tableKey],

@@ -5,6 +5,8 @@ using VeldaBex.PhoenixManagementObjects.Design.EditTool;
 using VeldaBex.SEMObjectManagement;
 using VeldaBex.SEMObjects;
 using VeldaBex.SEMObjects.Design;
+using VeldaBex.SEMObjects.Design.CustomerDataGridColumn;
+using VeldaBex.Shared.Extension;
 using com.phoenix.v1;
 
 namespace VeldaBex.PhoenixManagementObjects.Design

@@ -344,7 +344,7 @@ namespace VeldaBex.PhoenixManagementObjects.Design
             PhoenixAdGroup adGroup = keyword.Parent as PhoenixAdGroup;
             if (adGroup != null)
             {
-                int? adGroupPrice = adGroup.MaxPrice;
+                float? adGroupPrice = adGroup.MaxPrice;
                 return SR.Keyword_Editor_MaxPrice_Default(PhoenixObjectUtils.GetAdGroupPrice(adGroupPrice));
             }
             return SR.Keyword_Editor_MaxPrice_Default("0.00");

@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using VeldaBex.SEMObjects;
 using VeldaBex.SEMObjects.Design;
 using VeldaBex.SEMObjectManagement;
+using VeldaBex.Shared.Extension;
 
 namespace VeldaBex.PhoenixManagementObjects.Design
 {

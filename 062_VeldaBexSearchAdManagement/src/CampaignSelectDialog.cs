@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using VeldaBex.Search.Presentation;
-using VeldaBex.Search.Presentation.Command;
 using VeldaBex.SEMObjects;
 using VeldaBex.Shared;
 using VeldaBex.Search.Presentation.Controls;

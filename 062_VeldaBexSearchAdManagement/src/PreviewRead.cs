@@ -6,7 +6,6 @@ using System.Data;
 
 using VeldaBex.SEMObjects;
 using VeldaBex.SEMObjects.Design;
-using VeldaBex.SEMObjects.Accounts;
 
 using VeldaBex.Search.AdManagement.Controls;
 

@@ -26,13 +26,11 @@ using System.ComponentModel.Design;
 using VeldaBex.Shared;
 using System.Diagnostics;
 using VeldaBex.AutoUpdate;
-using VeldaBex.Search.AdManagement.EditTool;
 using VeldaBex.PhoenixManagementObjects.Design.EditTool;
 using VeldaBex.Search.AdManagement.Import;
 using VeldaBex.Search.AdManagement.Import.Wizard;
 using VeldaBex.OptionConfig;
 using System.Threading;
-using VeldaBex.SEMObjects.Design.MacroDialog;
 namespace VeldaBex.Search.AdManagement
 {
     public partial class QuickEditor : SageForm, ICommandHandler

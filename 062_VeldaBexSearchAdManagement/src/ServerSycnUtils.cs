@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using VeldaBex.SEMObjects;
-using VeldaBex.Search.AdManagement.Properties;
-using VeldaBex.Web.Client;
 
 namespace VeldaBex.Search.AdManagement
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using VeldaBex.PhoenixManagementObjects;
-using VeldaBex.PhoenixManagementObjects.Base;
 using VeldaBex.SEMObjectManagement;
 using VeldaBex.SEMObjects;
 using OnlineManager = VeldaBex.SEMObjectManagement.SEMOnlineManager;

@@ -7,7 +7,7 @@ using Veldabex.Net.SharedService;
 using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
 using VeldaBex.Concert.RankHelper.Management;
 using veldaBex.Search.RankHelper.UI.Properties;
-using PhoenixAccountLoginForm = veldaBex.Search.RankHelper.UI.Account.PhoenixAccountLoginForm;
+using PhoenixAccountLoginForm = veldaBex.Search.RankHelper.UI.PhoenixAccountLoginForm;
 
 
 namespace veldaBex.Search.RankHelper.UI

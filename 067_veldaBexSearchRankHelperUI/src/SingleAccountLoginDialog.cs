@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using VeldaBex.Concert.Common.UI;
 using VeldaBex.Concert.Security;
-using VeldaBex.Shared.Widgets;
 using veldaBex.Search.RankHelper.Entity;
 using VeldaBex.Concert.RankHelper.Management;
 using System.Text.RegularExpressions;

@@ -10,6 +10,14 @@ namespace VeldaBex.SEMObjects.Design
         None,
         Single,
         Multiple,
-        All
+        All,
+
+        // Older names of the same modes.
+        NoneMode = None,
+        SingleMode = Single,
+        MultiMode = Multiple,
+        MultiSameType = Multiple,
+        AllMode = All,
+        Mix = All
     }
 }

@@ -605,7 +605,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Common
                 lineCollection.Remove(lineCollection[0]);// 数据行DataTable.Rows.Add()
                 foreach (var line in lineCollection)
                 {
-                    dt.Rows.Add(VeldaBex.Shared.CSVUtil.CSVParser(line, delimiter).ToArray());
+                    dt.Rows.Add(veldaBex.Search.RankHelper.UI.Comm.CSVUtil.CSVParser(line, delimiter).ToArray());
                 }
             }
             return dt;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 using System.Text;
 using VeldaBex.Concert.AutoPosition.Model;
 namespace VeldaBex.Concert.AutoPosition.UI.Common

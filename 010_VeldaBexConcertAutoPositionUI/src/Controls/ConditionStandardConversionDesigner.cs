@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Search.Presentation.Controls;
-using VeldaBex.Concert.AutoPosition.Business.ParamValidation;
 using VeldaBex.Concert.AutoPosition.UI.Common;
 
 namespace VeldaBex.Concert.AutoPosition.UI.Controls

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using VeldaBex.Concert.AutoPosition.Business.ParamValidation;
 
 namespace VeldaBex.Concert.AutoPosition.UI.Controls
 {

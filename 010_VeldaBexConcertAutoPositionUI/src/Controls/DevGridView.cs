@@ -210,7 +210,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
         {
             // Clearing first makes this column the only sort key.
             this.SortInfo.ClearSorting();
-            column.SortOrder = order;
+            column.SortOrder = (DevExpress.Data.ColumnSortOrder)order;
         }
 
         /// <summary>

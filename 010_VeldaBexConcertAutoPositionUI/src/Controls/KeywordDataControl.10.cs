@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using VeldaBex.Concert.AutoPosition.Business;
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.AutoPosition.UI.Common;
-using VeldaBex.Concert.AutoPosition.UI.Forms;
 using VeldaBex.Concert.AutoPosition.Database;
 using VeldaBex.Concert.AutoPosition.Management;
 using VeldaBex.Concert.Common.UI;

@@ -4,22 +4,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using VeldaBex.Concert.AutoPosition.Business;
-using VeldaBex.Concert.AutoPosition.Business.Converters;
-using VeldaBex.Concert.AutoPosition.Business.PPC.BidStrategy;
-using VeldaBex.Concert.AutoPosition.Business.PPC.BidStrategy.Scheme;
-using VeldaBex.Concert.AutoPosition.Business.PPC.BidStrategy.Scheme.Measures;
-using VeldaBex.Concert.AutoPosition.Business.PPC.BidStrategy.Scheme.Units;
-using VeldaBex.Concert.AutoPosition.Directory;
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.AutoPosition.UI.Common;
-using VeldaBex.Concert.AutoPosition.UI.Forms;
-using VeldaBex.Concert.AutoPosition.UI.Properties;
-using VeldaBex.Concert.AutoPosition.UI.Utils;
-using VeldaBex.Concert.AutoPosition.UI.Utils.Arguments;
-using VeldaBex.Concert.PermissionManagement.Directory;
-using VeldaBex.Concert.PermissionManagement.Model;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.StringManagement.Utils;
 
 namespace VeldaBex.Concert.AutoPosition.UI.Controls
 {

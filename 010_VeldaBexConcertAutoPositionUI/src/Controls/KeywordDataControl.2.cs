@@ -5,31 +5,19 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using VeldaBex.Concert.AutoPosition.Business;
-using VeldaBex.Concert.AutoPosition.Business.Model;
 using VeldaBex.Concert.AutoPosition.Management;
-using VeldaBex.Concert.AutoPosition.Management.Model;
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.AutoPosition.UI.Common;
-using VeldaBex.Concert.AutoPosition.UI.Common.ErrorHandling;
 using VeldaBex.Concert.Configuration;
 using VeldaBex.Concert.Connector.Providers;
 using VeldaBex.Concert.PermissionManagement;
-using VeldaBex.Concert.ResourceConfiguration;
 using VeldaBex.Concert.SEMObjectEditing.Controls;
-using VeldaBex.Concert.SEMObjectEditing.EditingDirectives;
-using VeldaBex.Concert.SEMObjectEditing.ModelScenarios;
-using VeldaBex.Concert.SEMObjectEditing.SEMDataSources;
 using VeldaBex.Concert.SEMObjectEditing.Utils;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.Static;
-using VeldaBex.Concert.Synchronization.Data;
-using VeldaBex.Data;
 using VeldaBex.Logging;
 using VeldaBex.Search.Presentation;
 using VeldaBex.Threading;
-using VeldaBex.UI;
-using VeldaBex.UsageTracking;
-using VeldaBex.Utilities;
 using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
@@ -45,18 +33,12 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using System.Linq.Expressions;
-using VeldaBex.Concert.Common.UI.Controls;
-using VeldaBex.Data.ObjectQuery;
-using VeldaBex.Security;
-using VeldaBex.Concert.Core.BLL.Utility;
 using VeldaBex.Concert.Fenvitor.DradaLia;
-using VeldaBex.Concert.Core.Context.DataSources;
 using VeldaBex.Hosting;
-using VeldaBex.Concert.Synchronization.Queries;
 using VeldaBex.Concert.Connector;
 using VeldaBex.Concert.SQLiteManager;
-using VeldaBex.UsageTracking.Sqlite.UserActionHistory.Repositories;
 using VeldaBex.Search.Presentation.Controls;
+using ImageComboBoxItem = DevExpress.XtraEditors.Controls.ImageComboBoxItem;
 
 #endregion
 
@@ -403,10 +385,10 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls {
 
         void InitPerformanceDatePopup()
         {
-            bciDisplayYesterday.Caption = SEMEditingUtils.GetDateTypeDisplayText(new DateRange(DateRangeType.YESTERDAY));
-            bciDisplayLast3.Caption = SEMEditingUtils.GetDateTypeDisplayText(new DateRange(DateRangeType.LAST_3_DAYS));
-            bciDisplayLast7.Caption = SEMEditingUtils.GetDateTypeDisplayText(new DateRange(DateRangeType.LAST_7_DAYS));
-            bciDisplayLast30.Caption = SEMEditingUtils.GetDateTypeDisplayText(new DateRange(DateRangeType.LAST_30_DAYS));
+            bciDisplayYesterday.Caption = SEMEditingUtils.GetDateTypeDisplayText(new DateRange(DateRangeType.Yesterday));
+            bciDisplayLast3.Caption = SEMEditingUtils.GetDateTypeDisplayText(new DateRange(DateRangeType.LastThreeDays));
+            bciDisplayLast7.Caption = SEMEditingUtils.GetDateTypeDisplayText(new DateRange(DateRangeType.LastSevenDays));
+            bciDisplayLast30.Caption = SEMEditingUtils.GetDateTypeDisplayText(new DateRange(DateRangeType.LastThirtyDays));
             // The 15-day caption is built locally and covers the 15 days before today, ending
             // yesterday. It is computed once at startup, so the dates go stale if the control
             // stays open past midnight.

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using VeldaBex.Concert.AutoPosition.UI.Common;
 using VeldaBex.Concert.AutoPosition.Business;
 using VeldaBex.Concert.AutoPosition.Model;
-using VeldaBex.Concert.Fenvitor360.UI.Common;
 using VeldaBex.Concert.Static.Properties;
 using VeldaBex.Concert.AutoPosition.Management;
 using VeldaBex.Concert.Common.UI;
@@ -15,15 +14,11 @@ using VeldaBex.Concert.Core;
 using System.Data;
 using VeldaBex.Concert.Permission;
 using DevExpress.XtraBars;
-using VeldaBex.Concert.AutoPosition.UI.Report;
 using VeldaBex.Threading;
 using VeldaBex.Concert.Fenvitor.DradaLia;
 using VeldaBex.Concert.Configuration;
 using DevExpress.XtraEditors;
-using VeldaBex.Concert.AutoPosition.Utility;
-using VeldaBex.Concert.AutoPosition.UI.nativemsn;
 using VeldaBex.Concert.AutoPosition.Database;
-using VeldaBex.Concert.CoreData.SEM;
 namespace VeldaBex.Concert.AutoPosition.UI.Controls
 {
     public partial class KeywordDataControl : UserControl

@@ -12,7 +12,6 @@ using VeldaBex.Concert.AutoPosition.UI.Common;
 using VeldaBex.Concert.AutoPosition.Management;
 using VeldaBex.Threading;
 using DevExpress.XtraEditors.Controls;
-using VeldaBex.Concert.AutoPosition.View;
 
 namespace VeldaBex.Concert.AutoPosition.UI.Controls
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Collections;
 
-using VeldaBex.Concert.AutoPosition.UI.Business;
 using VeldaBex.Concert.AutoPosition.UI.Common;
 
 namespace VeldaBex.Concert.AutoPosition.UI.Controls

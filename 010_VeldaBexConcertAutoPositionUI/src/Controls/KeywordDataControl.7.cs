@@ -1,10 +1,6 @@
-using VeldaBex.Concert.AutoPosition.BLL;
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.AutoPosition.UI.Common;
 using VeldaBex.Concert.Cache;
-using VeldaBex.Concert.Container;
-using VeldaBex.Concert.Eventing;
-using VeldaBex.Concert.Service.Business.Model;
 using VeldaBex.Concert.StringManagement;
 using VeldaBex.Search.Presentation;
 using DevExpress.XtraBars;

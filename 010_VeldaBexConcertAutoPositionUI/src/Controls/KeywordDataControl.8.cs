@@ -13,18 +13,10 @@ using VeldaBex.Concert.Common.UI;
 using VeldaBex.Threading;
 using VeldaBex.Concert.AutoPosition.Database;
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
-using VeldaBex.Concert.AutoBidManagement.Shared;
 using VeldaBex.Concert.AutoBidStrategyBase;
-using VeldaBex.Concert.AutoPosition.AutobidService.Shared;
-using VeldaBex.Concert.Fenvitor.DradaLia.AutoPositionOpenInterface.QueryVersion16;
-using VeldaBex.Data;
 using VeldaBex.Concert.Fenvitor.PlatformAPI;
-using ReasonLibrary = VeldaBex.Concert.AutoPosition.Model.ReasonLibrary;
 using VeldaBex.Concert.CrawlEngine.Crawler;
-using VeldaBex.Concert.CrawlEngine.Crawler.Models;
-using VeldaBex.Concert.CrawlEngine.Contracts.Models;
 using VeldaBex.Concert.CrawlEngine.Contracts;
-using VeldaBex.Concert.CrawlEngine.Repository;
 using VeldaBex.Concert.SEMObjects;
 
 namespace VeldaBex.Concert.AutoPosition.UI.Controls

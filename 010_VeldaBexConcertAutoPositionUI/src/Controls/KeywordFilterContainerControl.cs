@@ -4,14 +4,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VeldaBex.Concert.AutoPosition.Business;
-using VeldaBex.Concert.AutoPosition.Business.ParamValidation;
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.AutoPosition.UI.Common;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Search.Presentation.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using VeldaBex.Concert.AutoPosition.Database.Models;
 
 namespace VeldaBex.Concert.AutoPosition.UI.Controls
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.AutoPosition.UI.Common;
 using VeldaBex.Concert.AutoPosition.UI.Controls;
-using VeldaBex.Concert.CrawlEngine.Model;
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
 using System.Drawing;
 using VeldaBex.Concert.SEMObjects;

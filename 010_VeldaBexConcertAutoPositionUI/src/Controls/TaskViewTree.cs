@@ -18,7 +18,6 @@ using VeldaBex.Concert.Security;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.Static;
 using VeldaBex.Concert.Static.Properties;
-using VeldaBex.Concert.AutoPosition.UI.Properties;
 using VeldaBex.Hosting.MembershipModel;
 using VeldaBex.Search.Presentation.Controls;
 using VeldaBex.Threading;

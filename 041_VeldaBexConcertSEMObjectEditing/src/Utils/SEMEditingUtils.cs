@@ -515,16 +515,25 @@ namespace VeldaBex.Concert.SEMObjectEditing.Utils {
         case DateRangeType.Yesterday:
           return VeldaBex.Concert.StringManagement.Common.SR.GetString("DateRangeSelector_Yesterday", range.StartDate.ToString(FormatForDateTime));
         case DateRangeType.LastThreeDays:
+        case DateRangeType.Last3Days:
           return VeldaBex.Concert.StringManagement.Common.SR.GetString("DateRangeSelector_Last3Days", range.StartDate.ToString(FormatForDateTime),
             range.EndDate.ToString(FormatForDateTime));
         case DateRangeType.LastSevenDays:
+        case DateRangeType.Last7Days:
           return VeldaBex.Concert.StringManagement.Common.SR.GetString("DateRangeSelector_Last7Days", range.StartDate.ToString(FormatForDateTime),
             range.EndDate.ToString(FormatForDateTime));
         case DateRangeType.LastThirtyDays:
+        case DateRangeType.Last30Days:
           return VeldaBex.Concert.StringManagement.Common.SR.GetString("DateRangeSelector_Last30Days", range.StartDate.ToString(FormatForDateTime),
             range.EndDate.ToString(FormatForDateTime));
         case DateRangeType.Last28Days:
           return VeldaBex.Concert.StringManagement.Common.SR.GetString("DateRangeSelector_Last28Days", range.StartDate.ToString(FormatForDateTime),
+            range.EndDate.ToString(FormatForDateTime));
+        case DateRangeType.Last90Days:
+          return VeldaBex.Concert.StringManagement.Common.SR.GetString("DateRangeSelector_Last90Days", range.StartDate.ToString(FormatForDateTime),
+            range.EndDate.ToString(FormatForDateTime));
+        case DateRangeType.Last180Days:
+          return VeldaBex.Concert.StringManagement.Common.SR.GetString("DateRangeSelector_Last180Days", range.StartDate.ToString(FormatForDateTime),
             range.EndDate.ToString(FormatForDateTime));
         default:
           throw new InvalidEnumArgumentException("RangeType", (int)range.RangeType, typeof(DateRangeType));

@@ -20,11 +20,4 @@ namespace VeldaBex.SEMObjects.Design
             set { this.ForeColor = value; }
         }
     }
-
-    /// <summary>
-    /// Base of the editor's panels that lay out their content in two parts.
-    /// </summary>
-    public class DoubleLayoutControlBase : UserControl
-    {
-    }
 }

@@ -31,7 +31,7 @@ namespace VeldaBex.PhoenixManagementObjects.Design.ImportManager
                inputStr = PhoenixSyntaxUtility.TrimWildcardAndEnter(inputStr);
                break;
          }
-         return VeldaBex.SEMObjects.Design.CutStringByBytes.IsValidLenth(inputStr, limitedLen, CurrentEncoding);
+         return CutStringByBytes.IsValidLenth(inputStr, limitedLen, CurrentEncoding);
       }
 
       public static bool IsValidLength(PhoenixKeywordProperty property, string inputStr, out int limitedLen)
@@ -49,7 +49,7 @@ namespace VeldaBex.PhoenixManagementObjects.Design.ImportManager
                limitedLen = 30;
                break;
          }
-         return VeldaBex.SEMObjects.Design.CutStringByBytes.IsValidLenth(inputStr, limitedLen, CurrentEncoding);
+         return CutStringByBytes.IsValidLenth(inputStr, limitedLen, CurrentEncoding);
       }
 
       public static bool IsValidLength(PhoenixAdGroupProperty property, string inputStr, out int limitedLen)
@@ -64,7 +64,7 @@ namespace VeldaBex.PhoenixManagementObjects.Design.ImportManager
                limitedLen = 30;
                break;
          }
-         return VeldaBex.SEMObjects.Design.CutStringByBytes.IsValidLenth(inputStr, limitedLen, CurrentEncoding);
+         return CutStringByBytes.IsValidLenth(inputStr, limitedLen, CurrentEncoding);
       }
    }
 }

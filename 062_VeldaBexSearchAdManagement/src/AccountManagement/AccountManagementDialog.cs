@@ -9,7 +9,7 @@ using VeldaBex.PhoenixManagementObjects;
 using VeldaBex.Shared;
 using VeldaBex.Search.Presentation.Controls;
 using VeldaBex.Search.Presentation;
-using VeldaBex.PhoenixManagementObjects.PhoenixOnlineService;
+using static VeldaBex.PhoenixManagementObjects.PhoenixOnlineService;
 using VeldaBex.OptionConfig;
 using VeldaBex.Shared.ConfigManage;
 using VeldaBex.Search.AdManagement.Controls;

@@ -11,8 +11,6 @@ using VeldaBex.PhoenixManagementObjects.Design;
 using VeldaBex.SEMObjectManagement;
 using VeldaBex.SEMObjects;
 using VeldaBex.SEMObjects.Design;
-using VeldaBex.SEMObjects.Design.Parameter;
-using VeldaBex.SEMObjects.Enum;
 using VeldaBex.Search.Presentation;
 using VeldaBex.Search.Presentation.Controls;
 using VeldaBex.Shared;

@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using VeldaBex.Search.Presentation.SematicObject;
 using VeldaBex.SEMObjects;
 using VeldaBex.Shared.ConfigManage;
 using VeldaBex.SEMObjects.Design;

@@ -6,7 +6,6 @@ using System.IO;
 
 using VeldaBex.Search.Presentation.Controls;
 using VeldaBex.SEMObjects;
-using VeldaBex.Search.AdManagement.Design;
 using VeldaBex.Shared;
 
 namespace VeldaBex.Search.AdManagement.Export

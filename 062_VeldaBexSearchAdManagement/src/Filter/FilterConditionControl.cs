@@ -1,4 +1,3 @@
-using veldaBex.Search.Presentation.WinUI.BaseTypes;
 using VeldaBex.PhoenixManagementObjects.Design.FilterObjects;
 using VeldaBex.SEMObjectManagement;
 using System;

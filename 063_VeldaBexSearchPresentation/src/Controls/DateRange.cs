@@ -86,18 +86,31 @@ namespace VeldaBex.Search.Presentation.Controls
                     endDate = DateRangeHelper.GetDateBefore(now, 1);
                     break;
                 case DateRangeType.LastThreeDays:
+                case DateRangeType.Last3Days:
 
                     startDate = DateRangeHelper.GetDateBefore(now, 3);
                     endDate = DateRangeHelper.GetDateBefore(now, 1);
                     break;
                 case DateRangeType.LastSevenDays:
+                case DateRangeType.Last7Days:
 
                     startDate = DateRangeHelper.GetDateBefore(now, 7);
                     endDate = DateRangeHelper.GetDateBefore(now, 1);
                     break;
                 case DateRangeType.LastThirtyDays:
+                case DateRangeType.Last30Days:
 
                     startDate = DateRangeHelper.GetDateBefore(now, 30);
+                    endDate = DateRangeHelper.GetDateBefore(now, 1);
+                    break;
+                case DateRangeType.Last90Days:
+
+                    startDate = DateRangeHelper.GetDateBefore(now, 90);
+                    endDate = DateRangeHelper.GetDateBefore(now, 1);
+                    break;
+                case DateRangeType.Last180Days:
+
+                    startDate = DateRangeHelper.GetDateBefore(now, 180);
                     endDate = DateRangeHelper.GetDateBefore(now, 1);
                     break;
                 case DateRangeType.ThisWeek:

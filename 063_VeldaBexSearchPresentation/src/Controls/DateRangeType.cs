@@ -23,6 +23,11 @@ namespace VeldaBex.Search.Presentation.Controls
         LastYear,
         AllTime,
         Last28Days,
-        Active
+        Active,
+        Last3Days,
+        Last7Days,
+        Last30Days,
+        Last90Days,
+        Last180Days
     }
 }

@@ -277,7 +277,7 @@ namespace VeldaBex.Search.Presentation.Controls
             // With AutoSize off, layout no longer recomputes the item size. Padding is applied
             // before UpdateSize so that the computed size includes it.
             item.AutoSize = false;
-            item.Text = item.Text.Trim();
+            item.Text = (item.Text ?? string.Empty).Trim();
             SetItemPaddingMargin(item);
             item.UpdateSize(this);
         }

@@ -3,8 +3,6 @@ using System.Text;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections;
-using veldaBex.Search.RankHelper.UI.AccountManagement;
-using veldaBex.Search.RankHelper.Entity.Enitity;
 using veldaBex.Search.RankHelper.Entity;
 using veldaBex.Search.RankHelper.UI.Controls;
 using DevExpress.XtraTreeList.Nodes;

@@ -2,17 +2,11 @@ using System;
 using System.Threading;
 using System.Collections.Generic;
 using System.Linq;
-using Veldabex.Crawler.Engine.Manager;
-using Veldabex.Crawler.Engine.Entity.Entity;
 using veldaBex.Search.RankHelper.Entity;
 using veldaBex.Search.RankHelper.Business;
-using Veldabex.Crawler.Engine.Entity.Enum;
 using System.Windows.Forms;
 using veldaBex.Search.RankHelper.UI.Controls;
 using Veldabex.Net.SharedService;
-using veldaBex.Search.RankHelper.UI.Presenter;
-using VeldaBex.Concert.HourlyBid.UI.Entity;
-using veldaBex.Search.RankHelper.Entity.Global;
 using VeldaBex.Concert.AutoPosition.UI.Common;
 using VeldaBex.Concert.RankHelper.Management;
 

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Selection;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
@@ -12,7 +11,7 @@ using System;
 /// Grid表格的自定义扩展方法
 /// </summary>
 namespace veldaBex.Search.RankHelper.UI.Controls {
-    public class DevGridView : GridView {
+    public partial class DevGridView : GridView {
 
         private bool isRefreshingData = false;       
 
@@ -196,7 +195,7 @@ namespace veldaBex.Search.RankHelper.UI.Controls {
             // Every other sort is removed, so the grid sorts by this one column alone. A null
             // column throws after the existing sort has already been cleared.
             this.SortInfo.ClearSorting();
-            column.SortOrder = order;
+            column.SortOrder = (DevExpress.Data.ColumnSortOrder)order;
         }
 
         private bool[] GetVisibleSelectionInfo() {

@@ -5,17 +5,14 @@ using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Rows;
 using veldaBex.Search.RankHelper.Business;
 using veldaBex.Search.RankHelper.Entity;
-using DevExpress.XtraVerticalGrid.Editors;
 using VeldaBex.Concert.Phoenix.OnlineProvider;
 using veldaBex.Search.RankHelper.UI.Comm;
 using DevExpress.XtraBars;
-using veldaBex.Search.RankHelper.ServiceClient;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors;
 using System.Linq.Expressions;
-using veldaBex.Search.RankHelper.UI.ChartTool;
 
 namespace veldaBex.Search.RankHelper.UI.Controls
 {

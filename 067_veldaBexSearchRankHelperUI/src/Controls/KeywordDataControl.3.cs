@@ -22,21 +22,15 @@ using DevExpress.Skins;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Ribbon;
-using veldaBex.Search.Presentation.Global.Data;
-using veldaBex.Search.Presentation.Global.Tasks;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
-using veldaBex.Search.Presentation.Global.Native;
 using VeldaBex.Concert.AutoPosition.UI.Common;
 using veldaBex.Search.RankHelper.UI.Comm;
-using veldaBex.Search.Presentation.Global.Extensions;
 using VeldaBex.Concert.RankHelper.Management;
 using VeldaBex.Concert.Common.UI;
-using Veldabex.Net.CrawlerEngine;
 using Veldabex.Net;
 using Veldabex.Net.SharedService;
 using VeldaBex.Concert.SEMObjects;
-using DevExpress.XtraQuery.Native;
 
 namespace veldaBex.Search.RankHelper.UI.Controls
 {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using veldaBex.Search.RankHelper.BLL;
 using veldaBex.Search.RankHelper.UI.Comm;
-using veldaBex.Search.RankHelper.UI.ViewModels;
 using VeldaBex.Concert.Phoenix.OnlineProvider;
 
 namespace veldaBex.Search.RankHelper.UI.Controls

@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
 using VeldaBex.Concert.RankHelper.Management;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.SEMObjects.EntityInterface;
 using DevExpress.Data;
 using DevExpress.LookAndFeel.Design;
 using DevExpress.Utils;
@@ -25,19 +24,10 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.Drawing;
-using NS_DevBand;
-using NS_RuleGrid;
 using Veldabex.Net.SharedService;
-using veldaBex.Search.RankHelper.Business.Global;
-using veldaBex.Search.RankHelper.Data.Concert.Phoneix;
-using veldaBex.Search.RankHelper.Data.View;
 using veldaBex.Search.RankHelper.Entity;
-using LinkProject.Win;
 using State = veldaBex.Search.RankHelper.UI.Comm.State;
-using veldaBex.Search.RankHelper.UI.AddKeyword;
 using veldaBex.Search.RankHelper.UI.Comm;
-using veldaBex.Search.RankHelper.Entity.Global;
 #endregion
 
 namespace veldaBex.Search.RankHelper.UI.Controls

@@ -1,21 +1,13 @@
 namespace veldaBex.Search.RankHelper.UI.Controls
 {
     using VeldaBex.Concert.Common.UI;
-    using VeldaBex.Concert.DataAccess;
     using VeldaBex.Concert.SEMObjects;
     using VeldaBex.Concert.Security;
-    using VeldaBex.Search.Presentation.Common;
-    using VeldaBex.Search.Presentation.Entities;
     using VeldaBex.Threading;
     using veldaBex.Search.RankHelper.Business;
-    using veldaBex.Search.RankHelper.Comm;
     using veldaBex.Search.RankHelper.Entity;
     using veldaBex.Search.RankHelper.UI;
-    using veldaBex.Search.RankHelper.UI.AccountManagement;
     using veldaBex.Search.RankHelper.UI.Comm;
-    using veldaBex.Search.RankHelper.UI.Configs;
-    using veldaBex.Search.RankHelper.UI.ModifyPrice;
-    using veldaBex.Search.RankHelper.UI.SearchBaseSEMConfig;
     using DevExpress.XtraGrid;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Base;

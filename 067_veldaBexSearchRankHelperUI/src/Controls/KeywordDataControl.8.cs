@@ -15,26 +15,11 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
-using VeldaBex.Concert.RankHelper.Presentation.UI.Dlg;
-using VeldaBex.Concert.RankHelper.Presentation.UI.Event;
-using VeldaBex.Concert.RankHelper.Presentation.Business;
 
-using VeldaBex.Concert.RankHelper.Presentation.UI.Control;
 
 namespace veldaBex.Search.RankHelper.UI.Controls{
     public partial class KeywordDataControl : UserControl
     {
-        /// <summary>
-        /// Builds the designer controls first, so that the column lookups in HideVisibleColumn can
-        /// find the grid columns by field name.
-        /// </summary>
-        public KeywordDataControl()
-        {
-            InitializeComponent();
-            FillRepository();
-            HideVisibleColumn();
-        }
-
         public void FillRepository()
         { }
 
@@ -127,46 +112,6 @@ namespace veldaBex.Search.RankHelper.UI.Controls{
         #endregion
 
         /// <summary>
-        /// Starts rank retrieval for the whole list. This needs a valid ranking account and is
-        /// refused for Yahoo.
-        /// </summary>
-        void ddbRefreshPosition_Click(object sender, EventArgs e)
-        {
-            if (!ValidateHelper.IsGetRankNeedAccountValid()) return;
-            if (InitData.DataManagerType == PromotionType.Yahoo)
-            {
-                PubMethod.Alert("暂不支持获取雅虎排名");
-                return;
-            }
-            // Syncs the find filter and the count label with the search box before the request is
-            // built.
-            grvKeywords_SelectionChanged(null, null);
-            // The session is marked Retrieving and the stop flag is cleared before the crawler
-            // session is created, so the request starts in a running state.
-            Session.SessionKeywordPosStatus = KeywordRankStatus.Retrieving;
-            Session.IsStopRankGetting = false;
-            RankHelperManager.CreateCrawlerSession();
-            // The button is hidden while the request is issued and shown again only after the row
-            // statuses are rewritten.
-            KeywordRankRequestHelper.RefreshKeywordPosition();
-
-            ddbRefreshPosition.Visible = false;
-            // The log panel is switched on only if it is off and retrieval is still marked
-            // Retrieving after the request call.
-            if (!Logger.RichTextBoxOutputer.DisplayStatus && Session.SessionKeywordPosStatus == KeywordRankStatus.Retrieving)
-                Logger.RichTextBoxOutputer.DisplayStatus = true;
-
-            // Row statuses are rewritten inside a single data update, so the grid repaints once.
-            grvKeywords.BeginDataUpdate();
-            grvKeywords_SelectionChanged(null, null);
-            grvKeywords.FocusedColumn = grvKeywords.Columns["KeywordGetPosStatus"];
-            grvKeywords.FocusedRowHandle = 0;
-            RefreshKeywordRank();
-            ddbRefreshPosition.Visible = true;
-            grvKeywords.EndDataUpdate();
-        }
-
-        /// <summary>
         /// Every row still marked Retrieving is set to Queued. This walks the whole bound DataView,
         /// including rows hidden by the filter.
         /// </summary>
@@ -182,88 +127,6 @@ namespace veldaBex.Search.RankHelper.UI.Controls{
         }
 
         /// <summary>
-        /// Left-click handler for the status column only, acting on the clicked cell's row.
-        /// </summary>
-        void grvKeyword_MouseUp(object sender, MouseEventArgs e)
-        {
-            if (grvKeywords.FocusedColumn.FieldName != "KeywordGetPosStatus" ||
-                e.Button != MouseButtons.Left) return;
-            GridHitInfo hit = grvKeywords.CalcHitInfo(new Point(e.X, e.Y));
-            if (hit.InRowCell)
-            {
-                // For a Retrieved or Terminated row, ranking is fetched again for that row alone.
-                // For a Queued row, it is taken out of the queue by marking it Terminated. Any
-                // other status does nothing.
-                switch (KeywordStatus.Create((KeywordRankStatus)grvKeywords.GetRowCellValue(hit.RowHandle, "KeywordGetPosStatus")))
-                {
-                    case KeywordRankStatus.Retrieved:
-                    case KeywordRankStatus.Terminated:
-                        // 获取排名
-                        ddbRefreshPosition.Visible = false;
-                        Session.SessionKeywordPosStatus = KeywordRankStatus.Retrieving;
-                        RankHelperManager.CreateCrawlerSession();
-                        KeywordRankRequestHelper.RefreshKeywordPosition(hit.RowHandle);
-                        ddbRefreshPosition.Visible = true;
-                        break;
-                    case KeywordRankStatus.Queued:
-                        // 将排队出队
-                        grvKeywords.SetRowCellValue(hit.RowHandle, gcKeywordPosStatus, KeywordRankStatus.Terminated);
-                        break;
-                    default: break;
-                }
-            }
-        }
-
-        /// <summary>
-        /// Sync needs both a valid primary account and a valid client account. Each provider
-        /// receives a schema-only clone of the related data, not the live table. Unknown promotion
-        /// types return without syncing.
-        /// </summary>
-        private void ddbSyncKeyword_Click(object sender, EventArgs e)
-        {
-            if (!ValidateHelper.IsPrimaryAccountValid() ||
-                !ValidateHelper.IsClientAccountValid()) return;
-            DataTable data;
-            switch (InitData.DataManagerType)
-            {
-                case PromotionType.Baidu:
-                    data = Session.SessionKeywordInfo.RelatedData.Clone();
-                    BaiduAdInfoProvider.GetInstance().NeedKeywordsSelection(data);
-
-                    break;
-                case PromotionType.Yahoo:
-                    data = Session.SessionKeywordInfo.RelatedData.Clone();
-                    YahooAdInfoProvider.GetInstance().NeedKeywordsSelection(data);
-                    break;
-                case PromotionType.Phoenix:
-                    data = Session.SessionKeywordInfo.RelatedData.Clone();
-                    SnoopyAdInfoProvider.GetInstance().NeedKeywordsSelection(data);
-
-                    break;
-                case PromotionType.Google:
-                    data = Session.SessionKeywordInfo.RelatedData.Clone();
-                    GoogleAdInfoProvider.GetInstance().NeedKeywordsSelection(data);
-                    break;
-                default: return;
-            }
-
-        }
-
-        /// <summary>
-        /// Also runs directly with null arguments. It copies the search box text into the grid's
-        /// find filter and refreshes the count label.
-        /// </summary>
-        private void grvKeywords_SelectionChanged(object sender, DevExpress.Data.SelectionChangedEventArgs e)
-        {
-            grvKeywords.FindFilterText = searchTextBox.Text;
-            // Layout is suspended only at run time, but it is always resumed.
-            if (!DesignMode)
-                panelOperations.SuspendLayout();
-            labKeywordCount.Text = GetRefreshTips();
-            panelOperations.ResumeLayout();
-        }
-
-        /// <summary>
         /// Shows the panel text when repeated words are loaded. Otherwise it shows "focused/total",
         /// for example "3/120" for focused logical index 3 of 120 rows.
         /// </summary>
@@ -273,74 +136,6 @@ namespace veldaBex.Search.RankHelper.UI.Controls{
                 return string.Format("{0}", panelOperations.Text);
             return string.Format("{0}/{1}", grvKeywords.FocusedLogicalIndex, grvKeywords.RowCount);
         }
-
-        private void bbiSelectButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-        {
-            KeywordListOperationHelper.ManageKeywordList((int)e.Item.Tag);
-        }
-
-        private void bbiRemoveButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-        {
-            // For the duplicate-removal item, the list operation runs once with no code. The user
-            // is then asked whether to keep the most-operated duplicate. Yes adds 2 to the item's
-            // tag code and No adds 0.
-            if (e.Item.Tag == "DuplicateKeywords")
-            {
-                KeywordListOperationHelper.ManageKeywordList();
-                DialogResult dr = PubMethod.Confirm("是否保留重复词中针对该词操作次数最多的词？");
-                KeywordListOperationHelper.ManageKeywordList((int)e.Item.Tag + 2 * (dr == DialogResult.Yes ? 1 : 0));
-            }
-            else
-            {
-                KeywordListOperationHelper.ManageKeywordList((int)e.Item.Tag);
-            }
-        }
-
-        private void bbiExportButton_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-        {
-            KeywordListOperationHelper.ExportList((int)e.Item.Tag);
-        }
-
-        private void barButtonViewCurrPos_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-        {
-            ddbRefreshPosition_Click(null, null);
-        }
-
-        private void repositoryKeywordPreviewEdit_Click(object sender, EventArgs e)
-        {
-            string keyword = (grvKeywords.GetFocusedRow() as DataRowView)["Keyword"].ToString();
-            DisplayHelper.ViewKeywordRankPosition(keyword);
-        }
-
-        /// <summary>
-        /// Opening a preview needs Ctrl held down and at least one data row, because the preview
-        /// reads the focused row.
-        /// </summary>
-        void grvKeywords_DoubleClick(object sender, EventArgs e)
-        {
-            if (Control.ModifierKeys == Keys.Control && grvKeywords.DataRowCount != 0)
-            {
-                repositoryKeywordPreviewEdit_Click(sender, e);
-            }
-        }
-
-        private void barButtonDelete_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-        {
-            // The focused row handle is passed as the operation code.
-            KeywordListOperationHelper.ManageKeywordList((int)grvKeywords.FocusedRowHandle);
-        }
-
-        private void barButtonCopy_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-        {
-            // The code -1 passed here selects the copy operation.
-            KeywordListOperationHelper.ManageKeywordList(-1);
-        }
-
-        private void BarButtonViewPreview_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-        {
-            repositoryKeywordPreviewEdit_Click(null, null);
-        }
-
         #region search
         bool isExactSearch = false;
         bool IsExactSearch
@@ -349,106 +144,8 @@ namespace veldaBex.Search.RankHelper.UI.Controls{
             set { isExactSearch = value; }
         }
 
-        /// <summary>
-        /// Switching exact search clears the current column filters and re-runs the search with the
-        /// new mode.
-        /// </summary>
-        private void Checked_Changed(object sender, EventArgs e)
-        {
-            grvKeywords.ClearColumnsFilter();
-            IsExactSearch = (sender as CheckEdit).Checked;
-            SearchTextBox_SearchButtonClicked(null);
-        }
-
-        /// <summary>
-        /// Adds a find criterion on the search box text for each visible column only, so hidden
-        /// columns are never searched. The text argument is ignored, which lets callers pass null.
-        /// </summary>
-        private void SearchTextBox_SearchButtonClicked(string text)
-        {
-            grvKeywords.ClearColumnsFilter();
-            for (int i = 0; i < grvKeywords.Columns.Count; i++)
-                if (grvKeywords.Columns[i].Visible)
-                {
-                    grvKeywords.AddFindCriteria(searchTextBox.Text, i, IsExactSearch);
-                }
-            grvKeywords.ApplyColumnsFilter();
-        }
-
-        /// <summary>
-        /// The column index comes from the Tag of the popup link that holds the clicked item.
-        /// FirstOrDefault gives 0 when no link matches, which would toggle the first column.
-        /// </summary>
-        private void grvKeywordSetColumnVisible_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
-        {
-            int i = (from DevExpress.XtraBars.BarItemLink item2 in popupMenu.ItemLinks
-                     where item2.Item == e.Item
-                     select Convert.ToInt32(item2.Tag)).FirstOrDefault();
-            (grvKeywords.Columns[i] as DevExpress.XtraGrid.Columns.GridColumn).Visible = e.Item.Checked;
-        }
         #endregion
 
-
-        #region 删除推广
-
-        /// <summary>
-        /// Captions are filled from the first selected row only. One star counts QS1 plus QS0, two
-        /// stars count QS2 plus QS3, and three stars count QS4. For example, QS1=4 and QS0=2 give
-        /// "(6)". The method does nothing when no row is selected or the QualityScore column is
-        /// missing.
-        /// </summary>
-        private void bsiRemoveQuality_Popup(object sender, EventArgs e)
-        {
-            foreach (GridColumn grCol in grvKeywords.Columns)
-            {
-                if (grCol.FieldName == "QualityScore")
-                {
-                    if (grvKeywords.SelectedRowsCount > 0)
-                        foreach (int rowHandle in grCol.View.GetSelectedRows())
-                        {
-                            QualityScoreCount countItem = grvKeywords.GetRow(rowHandle) as QualityScoreCount;
-                            bciRemoveQuality1Hard.Caption = string.Format("{0} ({1})", QualityScoreCount.HardKeywordsCaption, countItem.CountOfQS1);
-                            bciRemoveQuality1Good.Caption = string.Format("{0} ({1})", QualityScoreCount.GoodKeywordsCaption, countItem.CountOfQS0);
-                            bciRemoveQuality1.Caption = string.Format("{0} ({1})", QualityScoreCount.SameAsOneScoreCaption, countItem.CountOfQS1 + countItem.CountOfQS0);
-                            bciRemoveQuality2Hard.Caption = string.Format("{0} ({1})", QualityScoreCount.HardKeywordsCaption, countItem.CountOfQS2);
-                            bciRemoveQuality2Good.Caption = string.Format("{0} ({1})", QualityScoreCount.GoodKeywordsCaption, countItem.CountOfQS3);
-                            bciRemoveQuality2.Caption = string.Format("{0} ({1})", QualityScoreCount.SameAsTwoScoreCaption, countItem.CountOfQS2 + countItem.CountOfQS3);
-                            bciRemoveQuality3.Caption = string.Format("{0} ({1})", QualityScoreCount.SameAsThreeScoreCaption, countItem.CountOfQS4);
-                            break;
-                        }
-                    break;
-                }
-            }
-        }
-
-        /// <summary>
-        /// Uses the same rules as the PC version, but with the mobile counts from the MQualityScore
-        /// column. It writes to the same shared caption items.
-        /// </summary>
-        private void bsiRemoveMQuality_Popup(object sender, EventArgs e)
-        {
-            foreach (GridColumn grCol in grvKeywords.Columns)
-            {
-                if (grCol.FieldName == "MQualityScore")
-                {
-                    if (grvKeywords.SelectedRowsCount > 0)
-                        foreach (int rowHandle in grCol.View.GetSelectedRows())
-                        {
-                            QualityScoreCount countItem = grvKeywords.GetRow(rowHandle) as QualityScoreCount;
-                            bciRemoveQuality1Hard.Caption = string.Format("{0} ({1})", QualityScoreCount.HardKeywordsCaption, countItem.MCountOfQS1);
-                            bciRemoveQuality1Good.Caption = string.Format("{0} ({1})", QualityScoreCount.GoodKeywordsCaption, countItem.MCountOfQS0);
-                            bciRemoveQuality1.Caption = string.Format("{0} ({1})", QualityScoreCount.SameAsOneScoreCaption, countItem.MCountOfQS1 + countItem.MCountOfQS0);
-                            bciRemoveQuality2Hard.Caption = string.Format("{0} ({1})", QualityScoreCount.HardKeywordsCaption, countItem.MCountOfQS2);
-                            bciRemoveQuality2Good.Caption = string.Format("{0} ({1})", QualityScoreCount.GoodKeywordsCaption, countItem.MCountOfQS3);
-                            bciRemoveQuality2.Caption = string.Format("{0} ({1})", QualityScoreCount.SameAsTwoScoreCaption, countItem.MCountOfQS2 + countItem.MCountOfQS3);
-                            bciRemoveQuality3.Caption = string.Format("{0} ({1})", QualityScoreCount.SameAsThreeScoreCaption, countItem.MCountOfQS4);
-                            break;
-                        }
-                    break;
-                }
-            }
-        }
-        #endregion
 
         #region designer
 
@@ -1519,106 +1216,6 @@ namespace veldaBex.Search.RankHelper.UI.Controls{
             ((ISupportInitialize)popupMenu).EndInit();
             ResumeLayout(false);
         }
-
-        private IContainer components;
-        private TableLayoutPanel tableLayoutPanel1;
-        private Panel panelOperations;
-        private SimpleButton ddbSyncKeyword;
-        private DropDownButton ddbSetColumn;
-        private LabelControl labKeywordCount;
-        private CheckEdit checkEdit;
-        private DropDownButton ddbExportKwd;
-        private DropDownButton ddbRemoveKwd;
-        private DropDownButton ddbSelectKwd;
-        private SimpleButton ddbRefreshPosition;
-        private SearchTextBox searchTextBox;
-        private GridControl gridKeywordsInfo;
-        private DevGridView grvKeywords;
-        private GridColumn gcKeyword;
-        private GridColumn gcGroup;
-        private GridColumn gcCampaignName;
-        private GridColumn gcMatchTypeString;
-        private GridColumn gcPauseInfo;
-        private GridColumn gcStatusInfo;
-        private GridColumn gcQualityScore;
-        private GridColumn gcMQualityScore;
-        private GridColumn gcPrice;
-        private GridColumn gcMPriceFactor;
-        private GridColumn gcMCurrentBid;
-        private GridColumn gcKeywordPosStatus;
-        private GridColumn gcRank;
-        private GridColumn gcIsSelected;
-        private GridColumn gcMatchType;
-        private GridColumn gcIsExactMatch;
-        private RepositoryItemButtonEdit repositoryKeywordPreviewEdit;
-        private BarManager barManager;
-        private BarDockControl barDockControlTop;
-        private BarDockControl barDockControlBottom;
-        private BarDockControl barDockControlLeft;
-        private BarDockControl barDockControlRight;
-        private BarButtonItem bbiSelectAll;
-        private BarButtonItem bbiSelectRevert;
-        private BarButtonItem bbiSelectCancel;
-        private BarButtonItem bbiRemoveFocused;
-        private BarButtonItem bbiRemoveAll;
-        private BarButtonItem bbiExportFocused;
-        private BarButtonItem bbiExportAll;
-        private BarButtonItem barButtonViewCurrPos;
-        private BarButtonItem BarButtonViewPreview;
-        private BarButtonItem barButtonCopy;
-        private BarButtonItem barButtonDelete;
-        private BarCheckItem bciColCampaignName;
-        private BarCheckItem bciColumnGroupName;
-        private BarCheckItem bciColumnMatchType;
-        private BarCheckItem bciColumnQualityScore;
-        private BarCheckItem bciColumnMQualityScore;
-        private BarCheckItem bciColumnCurrentBid;
-        private BarCheckItem bciColumnPauseInfo;
-        private BarCheckItem bciColumnStatusInfo;
-        private BarCheckItem bciColumnMPriceFactor;
-        private BarCheckItem bciColumnMCurrentBid;
-        private BarCheckItem bciColumnSelectAll;
-        private BarCheckItem bbiSelectRepeated;
-        private BarButtonItem bsiRemoveDuplicate;
-        private BarSubItem bsiSelectQuality;
-        private BarCheckItem bciSelectQuality1;
-        private BarCheckItem bciSelectQuality1Hard;
-        private BarCheckItem bciSelectQuality1Good;
-        private BarCheckItem bciSelectQuality2Hard;
-        private BarCheckItem bciSelectQuality2Good;
-        private BarCheckItem bciSelectQuality3;
-        private BarSubItem bsiSelectMQuality;
-        private BarCheckItem bciSelectMQuality1Hard;
-        private BarCheckItem bciSelectMQuality1;
-        private BarCheckItem bciSelectMQuality1Good;
-        private BarCheckItem bciSelectMQuality2Hard;
-        private BarCheckItem bciSelectMQuality2Good;
-        private BarCheckItem bciSelectMQuality3;
-        private BarSubItem bsiSelectMatch;
-        private BarCheckItem bciSelectMatchBroad;
-        private BarCheckItem bciSelectMatchExact;
-        private BarCheckItem bciSelectMatchSamePhrase;
-        private BarCheckItem bciSelectMatchExactPhrase;
-        private BarCheckItem bciSelectMatchCorePhrase;
-        private BarSubItem bsiRemoveQuality;
-        private BarCheckItem bciRemoveAllQuality1;
-        private BarCheckItem bciRemoveAllQuality2;
-        private BarCheckItem bciRemoveAllQuality3;
-        private BarCheckItem bciRemoveQuality1;
-        private BarCheckItem bciRemoveQuality1Hard;
-        private BarCheckItem bciRemoveQuality1Good;
-        private BarCheckItem bciRemoveQuality2Hard;
-        private BarCheckItem bciRemoveQuality2Good;
-        private BarCheckItem bciRemoveQuality3;
-        private BarSubItem bsiRemoveMQuality;
-        private BarSubItem bsiRemoveMatch;
-        private BarCheckItem bciRemoveMatchBroad;
-        private BarCheckItem bciRemoveMatchExact;
-        private BarCheckItem bciRemoveMatchSamePhrase;
-        private BarCheckItem bciRemoveMatchCorePhrase;
-        private BarCheckItem bciRemoveMatchExactPhrase;
-        private PopupMenu popupMenu;
-        private BaseButton bbShowIdea;
 
         #endregion
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using veldaBex.Search.RankHelper.UI.Resources;
 using DevExpress.XtraEditors.Controls;
 namespace veldaBex.Search.RankHelper.UI.Controls {
     public class SearchTextBox : UserControl {

@@ -9,9 +9,7 @@ using DevExpress.XtraEditors;
 using veldaBex.Search.RankHelper.Entity;
 using veldaBex.Search.RankHelper.UI.Comm;
 using System.Collections;
-using veldaBex.Search.RankHelper.Service.Contracts;
 using veldaBex.Search.RankHelper.Business;
-using veldaBex.Search.RankHelper.Presentation;
 
 namespace veldaBex.Search.RankHelper.UI.Controls
 {

@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Drawing;
+using System.Windows.Forms;
 using System.Globalization;
 using System.Linq;
+using VeldaBex.PhoenixManagementObjects;
 using VeldaBex.SEMObjectManagement;
 
 namespace VeldaBex.SEMObjects.Design
@@ -153,6 +155,62 @@ namespace VeldaBex.SEMObjects.Design
         public static void FullValidateBatchObjects(IEnumerable<SEMObjectBase> semObjects)
         {
             SEMObjectManagementManager.Manager.FullValidateObjects(semObjects);
+        }
+
+        /// <summary>
+        /// Strips a leading "http://" (and "https://" when includeHttps is set), case ignored.
+        /// </summary>
+        public static string AutoRemoveHttpPrefix(string url, bool includeHttps)
+        {
+            if (string.IsNullOrEmpty(url))
+            {
+                return url;
+            }
+            if (url.StartsWith("http://", StringComparison.OrdinalIgnoreCase))
+            {
+                return url.Substring("http://".Length);
+            }
+            if (includeHttps && url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+            {
+                return url.Substring("https://".Length);
+            }
+            return url;
+        }
+
+        /// <summary>
+        /// The length the platform counts: the text's bytes in the Phoenix encoding.
+        /// </summary>
+        public static int GetByteCount(string text)
+        {
+            return PhoenixUtility.GetPhoenixEncodingCount(text);
+        }
+
+        /// <summary>
+        /// The first key whose value is the given one; null when none is.
+        /// </summary>
+        public static string FindKeyByValue(Dictionary<string, string> dictionary, string value)
+        {
+            return dictionary.Where(pair => pair.Value == value).Select(pair => pair.Key).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// A deleted object's row is greyed and struck through; any other row takes the grid's
+        /// default style.
+        /// </summary>
+        public static void SetRowStyle(DataGridViewRow row, DataGridViewCellStyle defaultCellStyle, SEMObjectStatus status)
+        {
+            if (status == SEMObjectStatus.Deleted)
+            {
+                DataGridViewCellStyle deletedStyle = new DataGridViewCellStyle(defaultCellStyle);
+                deletedStyle.ForeColor = Color.Gray;
+                Font font = defaultCellStyle.Font ?? Control.DefaultFont;
+                deletedStyle.Font = new Font(font, font.Style | FontStyle.Strikeout);
+                row.DefaultCellStyle = deletedStyle;
+            }
+            else
+            {
+                row.DefaultCellStyle = defaultCellStyle;
+            }
         }
     }
 }

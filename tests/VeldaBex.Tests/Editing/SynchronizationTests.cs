@@ -110,6 +110,7 @@ namespace VeldaBex.Tests.Editing
 
             public void Cancel() { }
             public IEnumerable<SEMAccountBase> GetAccountInfoFromSearchEngine(SEMUserBase user) { throw new NotSupportedException(); }
+            public bool CheckAgencyInfo(SEMObjectBase agency) { throw new NotSupportedException(); }
             public IEnumerable<SEMCampaignBase> GetCampaignInfoFromSearchEngine(SEMAccountBase account) { throw new NotSupportedException(); }
             public void DownloadCampaigns(long advertiserId, SEMAccountBase parentAccount, IEnumerable<SEMCampaignBase> campaigns) { throw new NotSupportedException(); }
             public void DownloadKeywordQualityAndStatus(SEMAccountBase parentAccount, long[] campaignIds) { throw new NotSupportedException(); }

@@ -160,7 +160,7 @@ namespace VeldaBex.Concert.PermissionManagement
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
-            if ((this.worker != null) && (this.worker.Status == ThreadWorkerStatus.Working))
+            if ((this.worker != null) && (this.worker.Status == ThreadWorkerStatus.Running))
             {
                 this.worker.Cancel();
                 e.Cancel = true;
@@ -202,7 +202,7 @@ namespace VeldaBex.Concert.PermissionManagement
                 {
                     if (this.worker != null)
                     {
-                        if (this.worker.Status == ThreadWorkerStatus.Working)
+                        if (this.worker.Status == ThreadWorkerStatus.Running)
                         {
                             this.worker.Cancel();
                         }

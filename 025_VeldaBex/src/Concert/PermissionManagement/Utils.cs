@@ -334,7 +334,7 @@ namespace VeldaBex.Concert.PermissionManagement
         /// </summary>
         /// <param name="ex">The ex.</param>
         /// <param name="frm">The FRM.</param>
-        public static void HandleException(Exception ex, Form frm, VeldaBex.Hosting.MembershipModel.SEMUserInfo user)
+        public static void HandleException(Exception ex, Form frm, VeldaBex.Hosting.MembershipModel.SEMUserInfo user = null)
         {
             if (null != ex)
             {
@@ -423,7 +423,7 @@ namespace VeldaBex.Concert.PermissionManagement
         /// </summary>
         /// <param name="ex">The ex.</param>
         /// <param name="defaultMessage">The default message.</param>
-        public static void HandleException(Exception ex, string defaultMessage, VeldaBex.Hosting.MembershipModel.SEMUserInfo user)
+        public static void HandleException(Exception ex, string defaultMessage, VeldaBex.Hosting.MembershipModel.SEMUserInfo user = null)
         {
             Utils.HandleException(ex, Form.ActiveForm, defaultMessage, user);
         }

@@ -7,8 +7,6 @@ using VeldaBex.Search.AdManagement.Controls;
 using VeldaBex.Search.Presentation.Controls;
 using VeldaBex.SEMObjects;
 using VeldaBex.SEMObjects.Design;
-using VeldaBex.Shared.ClientCache;
-using VeldaBex.Shared.ExportImport;
 using VeldaBex.Shared.WizardFramework;
 
 namespace VeldaBex.Search.AdManagement.Import.Wizard

@@ -13,8 +13,6 @@ using DevExpress.XtraTreeList.Nodes.Operations;
 using veldaBex.Search.RankHelper.Business;
 using veldaBex.Search.RankHelper.Data;
 using veldaBex.Search.RankHelper.Entity;
-using veldaBex.Search.RankHelper.UI.Controls.PopupControls.Tooltip;
-using veldaBex.Search.RankHelper.UI.Model;
 using VeldaBex.Concert.Phoenix.OnlineProvider;
 using VeldaBex.Concert.RankHelper.Management;
 using VeldaBex.Concert.SEMObjects;
@@ -26,7 +24,6 @@ using VeldaBex.Threading;
 using VeldaBex.Concert.Cache;
 using VeldaBex.Concert.SEMObjectEditing.Utils;
 using VeldaBex.Concert.Configuration;
-using VeldaBex.Concert.RankHelper.Management.Models;
 using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
 using PerformanceTimeRange = VeldaBex.Concert.Phoenix.OnlineProvider.CommEnum.PerformanceTimeRange;
 
@@ -51,7 +48,7 @@ namespace veldaBex.Search.RankHelper.UI.Controls.PopupControls
             // Overrides the designer's true value. Campaigns are a flat list of roots, so a check
             // is only on or off.
             treeListAccounts.OptionsBehavior.AllowIndeterminateCheckState = false;
-            this.Icon = VeldaBex.Search.Presentation.Resource.RankHelper; 
+            this.Icon = Resource.RankHelper; 
         }
         #region 属性
         /// <summary>
@@ -222,11 +219,11 @@ namespace veldaBex.Search.RankHelper.UI.Controls.PopupControls
             _icTreeIcon = new ImageCollection();
             // Index order matters: 0 account, 1 campaign, 2 paused campaign, 3 ad group, 4 paused
             // ad group. TaskTreeNodeModel.ImageIndex returns 1 or 2.
-            _icTreeIcon.AddImage(VeldaBex.Search.Presentation.Resource.AccountManagement_16);
-            _icTreeIcon.AddImage(VeldaBex.Search.Presentation.Resource.Campaign_16);
-            _icTreeIcon.AddImage(VeldaBex.Search.Presentation.Resource.Phoenix_Campaign_Paused_16);
-            _icTreeIcon.AddImage(VeldaBex.Search.Presentation.Resource.AdGroup_16);
-            _icTreeIcon.AddImage(VeldaBex.Search.Presentation.Resource.Phoenix_AdGroup_Paused_16);
+            _icTreeIcon.AddImage(Resource.AccountManagement_16);
+            _icTreeIcon.AddImage(Resource.Campaign_16);
+            _icTreeIcon.AddImage(Resource.Phoenix_Campaign_Paused_16);
+            _icTreeIcon.AddImage(Resource.AdGroup_16);
+            _icTreeIcon.AddImage(Resource.Phoenix_AdGroup_Paused_16);
             treeListAccounts.SelectImageList = _icTreeIcon;
             treeColumnName.SortOrder = SortOrder.Ascending;
         }

@@ -176,11 +176,11 @@ namespace veldaBex.Search.RankHelper.UI.Controls.TimingSetting
             bool checkAll = (bool)(pic.Tag ?? false);//此按钮选中状态
             if (!checkAll)
             {
-                pic.Image = Properties.Resource.Timer_ArrowDown_UnSelectAll;
+                pic.Image = Resource.Timer_ArrowDown_UnSelectAll;
             }
             else
             {
-                pic.Image = Properties.Resource.Timer_ArrowDown_SelectAll;
+                pic.Image = Resource.Timer_ArrowDown_SelectAll;
             }
         }
 

@@ -108,7 +108,7 @@ namespace VeldaBex.Concert.PermissionManagement.SEMUserManagement
             }
             // A running worker is cancelled and this close attempt is refused. The user has to
             // close the form again once the worker has stopped.
-            if ((this.worker != null) && (this.worker.Status == ThreadWorkerStatus.Working))
+            if ((this.worker != null) && (this.worker.Status == ThreadWorkerStatus.Running))
             {
                 this.worker.Cancel();
                 e.Cancel = true;

@@ -50,7 +50,7 @@ namespace VeldaBex.Concert.PermissionManagement.SEMUserManagement
             bool includeCampaign = false;
             ChannelPoolWrapper<IAdvertiserManagementService>.Using("AdvertiserManagementService", chan =>
             {
-                advertisers = chan.GetAdvertisers(userId, includeAccount, accountSecurity, includeCampaign);
+                advertisers = chan.GetAdvertisers(userId, includeAccount, accountSecurity, includeCampaign).ToArray();
             });
             // 绑定advertiser和SEMUserInfo之间的父子关系，使account和SEMUserInfo以及advertiser的关系自动被设置
             if (accountSecurity && advertisers.Any())
@@ -229,6 +229,19 @@ namespace VeldaBex.Concert.PermissionManagement.SEMUserManagement
             {
                 objectProvider.UpdatedAgency(agency);
             }
+        }
+
+        /// <summary>
+        /// The account as the local provider of its search engine holds it; null without one.
+        /// </summary>
+        public SEMAccountBase GetAccountInfo(SEMAccountInfo account)
+        {
+            ISEMObjectsProvider objectProvider = null;
+            if (account != null && TryGetLocalISEMObjectsProvider((SearchEngineType)account.SearchEngineId, out objectProvider))
+            {
+                return objectProvider.GetAccount(account.AccountId);
+            }
+            return null;
         }
 
         public void DeleteAccountDBFile(SearchEngineType type, long[] ids)

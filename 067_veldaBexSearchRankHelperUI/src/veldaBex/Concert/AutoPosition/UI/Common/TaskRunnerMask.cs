@@ -139,7 +139,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Common
         /// 模式窗体调用方法
         /// </summary>
         /// <param name="action"></param>
-        public void RunAction<T>(Action action, bool async)
+        public void RunAction(Action action, bool async)
         {
             //等待后台作业完成            
             lock (this)

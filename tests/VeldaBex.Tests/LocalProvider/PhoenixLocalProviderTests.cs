@@ -1,0 +1,158 @@
+using System;
+using System.IO;
+using System.Linq;
+using VeldaBex.Concert.Connector.Providers;
+using VeldaBex.Concert.Phoenix.Connector.LocalProvider;
+using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
+using VeldaBex.Concert.SEMObjectManagement;
+using VeldaBex.Concert.SEMObjects;
+using VeldaBex.Concert.SQLiteManager;
+using VeldaBex.Hosting.DateRange;
+using Xunit;
+
+namespace VeldaBex.Tests.LocalProvider
+{
+    /// <summary>
+    /// The local Phoenix provider (026) on a local database only, no Phoenix server. The test runs in an application domain of its own whose
+    /// configuration puts the databases in a fresh "db" folder.
+    /// </summary>
+    public class PhoenixLocalProviderTests
+    {
+        /// <summary>
+        /// An account added locally takes a campaign, which is stored in the account's database;
+        /// a copy pasted under the same account gets a name no campaign has yet.
+        /// </summary>
+        [Fact]
+        public void CampaignWrittenThroughTheProviderIsStoredAndCopiedUnderANewName()
+        {
+            using (var domain = new PhoenixProviderDomain())
+            {
+                Assert.Equal("鲜花-全国|鲜花-全国(1)", domain.Scenario.CreateAndCopyCampaign());
+            }
+        }
+
+        /// <summary>
+        /// The account report over several accounts runs on each account's database and joins
+        /// the rows of all of them into one reader.
+        /// </summary>
+        [Fact]
+        public void AccountReportJoinsTheRowsOfEveryAccount()
+        {
+            using (var domain = new PhoenixProviderDomain())
+            {
+                Assert.Equal("2|50,70", domain.Scenario.DailyAccountReport());
+            }
+        }
+    }
+
+    public sealed class PhoenixProviderDomain : IDisposable
+    {
+        private readonly string root;
+        private readonly AppDomain domain;
+
+        public PhoenixProviderDomain()
+        {
+            root = Path.Combine(Path.GetTempPath(), "phoenixprovider-" + Guid.NewGuid().ToString("N"));
+            string dbFolder = Path.Combine(root, "db");
+            Directory.CreateDirectory(dbFolder);
+            string configFile = Path.Combine(root, "test.config");
+            File.WriteAllText(configFile, string.Format(ConfigTemplate, Path.Combine(dbFolder, "Common.db"), Path.Combine(dbFolder, "Login.db"), Path.Combine(dbFolder, "AutoPosition.db")));
+            var setup = new AppDomainSetup
+            {
+                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
+                ConfigurationFile = configFile
+            };
+            domain = AppDomain.CreateDomain(Path.GetFileName(root), null, setup);
+            Scenario = (PhoenixProviderScenario)domain.CreateInstanceAndUnwrap(typeof(PhoenixProviderScenario).Assembly.FullName, typeof(PhoenixProviderScenario).FullName);
+        }
+
+        public PhoenixProviderScenario Scenario { get; private set; }
+
+        public void Dispose()
+        {
+            AppDomain.Unload(domain);
+            try
+            {
+                Directory.Delete(root, true);
+            }
+            catch (IOException)
+            {
+            }
+        }
+
+        private const string ConfigTemplate = @"<?xml version=""1.0"" encoding=""utf-8""?>
+<configuration>
+  <configSections>
+    <section name=""semObjectFormatters"" type=""VeldaBex.Concert.SEMObjects.SEMObjectFormatterSection, VeldaBex.Concert.SEMObjects"" />
+  </configSections>
+  <connectionStrings>
+    <add name=""CommonDB"" connectionString=""Data Source={0};Version=3"" />
+    <add name=""LoginDB"" connectionString=""Data Source={1};Version=3"" />
+    <add name=""AutoPositionDB"" connectionString=""Data Source={2};Version=3"" />
+  </connectionStrings>
+  <semObjectFormatters>
+    <add type=""VeldaBex.Concert.Phoenix.PhoenixManagementObjects.PhoenixAccountDataReaderFormatter, VeldaBex.Concert.Phoenix.PhoenixManagementObjects"" />
+    <add type=""VeldaBex.Concert.Phoenix.PhoenixManagementObjects.PhoenixCampaignDataReaderFormatter, VeldaBex.Concert.Phoenix.PhoenixManagementObjects"" />
+    <add type=""VeldaBex.Concert.Phoenix.PhoenixManagementObjects.PhoenixAdGroupDataReaderFormatter, VeldaBex.Concert.Phoenix.PhoenixManagementObjects"" />
+    <add type=""VeldaBex.Concert.Phoenix.PhoenixManagementObjects.PhoenixOrderItemDataReaderFormatter, VeldaBex.Concert.Phoenix.PhoenixManagementObjects"" />
+    <add type=""VeldaBex.Concert.Phoenix.PhoenixManagementObjects.PhoenixAdDataReaderFormatter, VeldaBex.Concert.Phoenix.PhoenixManagementObjects"" />
+  </semObjectFormatters>
+</configuration>";
+    }
+
+    public sealed class PhoenixProviderScenario : MarshalByRefObject
+    {
+        /// <summary>
+        /// Answers "name stored in the database|name of the pasted copy".
+        /// </summary>
+        public string CreateAndCopyCampaign()
+        {
+            new DbUpgrader(60).CheckForUpgrade(CommonDbHelper.CommonDb);
+            var user = new PhoenixUser(7001);
+            var account = new PhoenixAccount(8001) { ParentUser = user };
+            var provider = new SEMObjectsProvider();
+            provider.CreateAccounts(user, new SEMAccountBase[] { account }).ToList();
+
+            var campaign = new PhoenixCampaign { Name = "鲜花-全国", Pause = false };
+            long id = provider.CreateCampaigns(account.ID, new SEMCampaignBase[] { campaign }).Single();
+
+            var copy = provider.PasteObjects(account.ID, account, new SEMObjectBase[] { campaign }, false).Single();
+            string cs = ConnectionStringsCache.Get_Phoenix(account.ID);
+            object stored = SQLiteHelper.ExecuteScalar(cs, "select Name from tblPhoenixCampaign where Id=?", false, id);
+            return stored + "|" + copy.Name;
+        }
+
+        /// <summary>
+        /// Two accounts with one day of performance each; answers "rows|clicks of each row".
+        /// </summary>
+        public string DailyAccountReport()
+        {
+            new DbUpgrader(60).CheckForUpgrade(CommonDbHelper.CommonDb);
+            var accounts = new SEMAccountBase[] { new PhoenixAccount(8001) { ParentUser = new PhoenixUser(8001) }, new PhoenixAccount(8002) { ParentUser = new PhoenixUser(8002) } };
+            foreach (var account in accounts)
+            {
+                new SEMObjectsProvider().CreateAccounts(account.ParentUser, new[] { account }).ToList();
+            }
+            int clicks = 50;
+            foreach (var account in accounts)
+            {
+                SQLiteHelper.ExecuteNonQuery(ConnectionStringsCache.Get_Phoenix(account.ID),
+                    "insert into tblPerfPhoenixAccount_daily values(strftime('%s','2026-11-02'),1000,?,12.5,3000,3,0.05,0.25,0,0,0)", clicks);
+                clicks += 20;
+            }
+
+            IReportsProvider reports = new ReportProvider();
+            var day = new DateTime(2026, 11, 2);
+            using (var reader = reports.GetBasicAccountReport(day.AddDays(-1), day, DateTimeGranularity.Daily, DateRangeInfoType.CUSTOM_DATE,
+                TrackingProviderType.Phoenix, accounts.Select(a => a.ID), null))
+            {
+                var read = new System.Collections.Generic.List<long>();
+                while (reader.Read())
+                {
+                    read.Add(Convert.ToInt64(reader["Clicks"]));
+                }
+                return read.Count + "|" + string.Join(",", read.OrderBy(c => c));
+            }
+        }
+    }
+}
