@@ -171,7 +171,7 @@ namespace VeldaBex.Concert.AutoPosition.Database {
 			{
 				var accountId = keyPair.Key;
 				var keywordList = GetAfsKeywords(accountId, keyPair.Value,
-					SEMObjectDetailType.Fenvitor_Keyword, null);
+					SEMObjectDetailType.FenvitorKeyword, null);
 				keywords.AddRange(keywordList);
 			}
 			return keywords;
@@ -188,7 +188,7 @@ namespace VeldaBex.Concert.AutoPosition.Database {
 			// Account scope passes the account id as the only object id; the campaign permission
 			// filter is applied inside the shared overload.
 			var keywordList = GetAfsKeywords(accountId, new long[] { accountId },
-					SEMObjectDetailType.Fenvitor_Account, keywordTexts);
+					SEMObjectDetailType.FenvitorAccount, keywordTexts);
 
 			var filteredKeywordList = keywordList;
 
@@ -250,7 +250,7 @@ namespace VeldaBex.Concert.AutoPosition.Database {
 			}
 
 			var keywordList = GetAfsKeywords(accountId, campaignIds,
-					SEMObjectDetailType.Fenvitor_Campaign, keywordTexts);
+					SEMObjectDetailType.FenvitorCampaign, keywordTexts);
 
 			var filteredKeywordList = keywordList;
 
@@ -327,7 +327,7 @@ namespace VeldaBex.Concert.AutoPosition.Database {
 			var jointId = objectIds.Concat();
 			string filterWordClause = string.Empty;
 			
-			if (objectDetailType == SEMObjectDetailType.Fenvitor_Account)
+			if (objectDetailType == SEMObjectDetailType.FenvitorAccount)
 			{
 				if (fullController)
 				{
@@ -340,15 +340,15 @@ namespace VeldaBex.Concert.AutoPosition.Database {
 					filterWordClause = " AND t3.Id IN (" + campaignIds.Concat() + ")";
 				}
 			}
-			else if (objectDetailType == SEMObjectDetailType.Fenvitor_Campaign)
+			else if (objectDetailType == SEMObjectDetailType.FenvitorCampaign)
 			{
 				filterWordClause = " AND t3.Id IN (" + jointId + ")";
 			}
-			else if (objectDetailType == SEMObjectDetailType.Fenvitor_AdGroup)
+			else if (objectDetailType == SEMObjectDetailType.FenvitorAdGroup)
 			{
 				filterWordClause = " AND t2.Id IN (" + jointId + ")";
 			}
-			else if (objectDetailType == SEMObjectDetailType.Fenvitor_Keyword)
+			else if (objectDetailType == SEMObjectDetailType.FenvitorKeyword)
 			{
 				filterWordClause = " AND t1.Id IN (" + jointId + ")";
 			}

@@ -50,35 +50,22 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             map[SEMObjectDetailType.Account] = ObjectKind.Account;
             map[SEMObjectDetailType.Fenvitor] = ObjectKind.Account;
             map[SEMObjectDetailType.FenvitorAccount] = ObjectKind.Account;
-            map[SEMObjectDetailType.Fenvitor_Account] = ObjectKind.Account;
-            map[SEMObjectDetailType.FENVITOR_Account] = ObjectKind.Account;
             map[SEMObjectDetailType.Campaign] = ObjectKind.Campaign;
             map[SEMObjectDetailType.FenvitorCampaign] = ObjectKind.Campaign;
-            map[SEMObjectDetailType.Fenvitor_Campaign] = ObjectKind.Campaign;
-            map[SEMObjectDetailType.FENVITOR_Campaign] = ObjectKind.Campaign;
-            map[SEMObjectDetailType.FENVITOR_CAMPAIGN] = ObjectKind.Campaign;
             map[SEMObjectDetailType.AdGroup] = ObjectKind.AdGroup;
             map[SEMObjectDetailType.Adgroup] = ObjectKind.AdGroup;
             map[SEMObjectDetailType.FenvitorAdGroup] = ObjectKind.AdGroup;
-            map[SEMObjectDetailType.FenvitorAdgroup] = ObjectKind.AdGroup;
             map[SEMObjectDetailType.FenvitorGroup] = ObjectKind.AdGroup;
-            map[SEMObjectDetailType.Fenvitor_AdGroup] = ObjectKind.AdGroup;
-            map[SEMObjectDetailType.FENVITOR_AdGroup] = ObjectKind.AdGroup;
             map[SEMObjectDetailType.Keyword] = ObjectKind.Keyword;
             map[SEMObjectDetailType.OrderItem] = ObjectKind.Keyword;
             map[SEMObjectDetailType.FenvitorKeyword] = ObjectKind.Keyword;
-            map[SEMObjectDetailType.FenvitorKeyWord] = ObjectKind.Keyword;
-            map[SEMObjectDetailType.Fenvitor_Keyword] = ObjectKind.Keyword;
-            map[SEMObjectDetailType.FENVITOR_KEYWORD] = ObjectKind.Keyword;
             map[SEMObjectDetailType.Ad] = ObjectKind.Ad;
             map[SEMObjectDetailType.FenvitorAd] = ObjectKind.Ad;
             map[SEMObjectDetailType.FenvitorCreative] = ObjectKind.Ad;
             map[SEMObjectDetailType.Fenvitor_TextAd] = ObjectKind.Ad;
-            map[SEMObjectDetailType.FENVITOR_Ad] = ObjectKind.Ad;
             map[SEMObjectDetailType.SublinkAd] = ObjectKind.SublinkAd;
             map[SEMObjectDetailType.FenvitorSublink] = ObjectKind.SublinkAd;
             map[SEMObjectDetailType.FenvitorSublinkAd] = ObjectKind.SublinkAd;
-            map[SEMObjectDetailType.Fenvitor_SublinkAd] = ObjectKind.SublinkAd;
             return map;
         }
 

@@ -42,7 +42,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 						AccountId=accountId,
 						Price = 0.30,
 						Pause = true,
-						Status=FenvitorAdGroupStatus.Available,
+						Status=FenvitorAdGroupStatus.Eligible,
 						NegativeWords=null,
 						ExactNegativeWords=null
 					};

@@ -68,7 +68,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             string commandText = string.Format("select {0} from tblFenvitorAgency", " LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,UserName,Password,ApiKey,Id ");
             var agencys = SQLiteHelper.ReadValues<SEMObjectBase>(
                 CommonDbHelper.LoginDb, commandText,
-                (reader => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.Fenvitor_Agency, reader)));
+                (reader => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.FenvitorAgency, reader)));
             return agencys;
         }
 
@@ -103,7 +103,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 
             // The cached copy is dropped after the write so the next read loads the re-encrypted
             // values from the database.
-            string cacheKey = CacheHelper.GetFenvitorObjectCacheKey(SEMObjectDetailType.Fenvitor_Agency, agency.ID);
+            string cacheKey = CacheHelper.GetFenvitorObjectCacheKey(SEMObjectDetailType.FenvitorAgency, agency.ID);
             CacheService.Instance.Remove(cacheKey);
         }
 
@@ -128,7 +128,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             string commandText = string.Format("select {0} from tblFenvitorUser", " LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,UserName,Password,ApiKey,Id,ParentId ");
             var users = SQLiteHelper.ReadValues<SEMUserBase>(
                 CommonDbHelper.LoginDb, commandText,
-                (reader => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.Fenvitor_User, reader) as SEMUserBase));
+                (reader => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.FenvitorUser, reader) as SEMUserBase));
             return users;
         }
 
@@ -139,7 +139,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             string commandText = string.Format("select {0} from tblFenvitorUser WHERE ID IN ({1})", " LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,UserName,Password,ApiKey,Id,ParentId ", CuteHelper.Concat(userIds));
             var users = SQLiteHelper.ReadValues<SEMUserBase>(
                 CommonDbHelper.LoginDb, commandText,
-                (reader => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.Fenvitor_User, reader) as SEMUserBase));
+                (reader => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.FenvitorUser, reader) as SEMUserBase));
             return users;
         }
 
@@ -153,7 +153,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 
             foreach(long userId in userIds)
             {
-                string cacheKey = CacheHelper.GetFenvitorObjectCacheKey(SEMObjectDetailType.Fenvitor_User, userId);
+                string cacheKey = CacheHelper.GetFenvitorObjectCacheKey(SEMObjectDetailType.FenvitorUser, userId);
                 CacheService.Instance.Remove(cacheKey);
             }
         }
@@ -169,7 +169,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             };
             SQLiteHelper.ExecuteNonQuery(CommonDbHelper.LoginDb, commandText, paramValues);
 
-            string cacheKey = CacheHelper.GetFenvitorObjectCacheKey(SEMObjectDetailType.Fenvitor_User, user.ID);
+            string cacheKey = CacheHelper.GetFenvitorObjectCacheKey(SEMObjectDetailType.FenvitorUser, user.ID);
             CacheService.Instance.Remove(cacheKey);
         }
 
@@ -235,7 +235,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                     SQLiteHelper.ReadValues<SEMAccountBase>(
                     connectionString, commandText, 
                     (reader => SEMObjectBase.LoadFromDataReader(
-                        SEMObjectDetailType.Fenvitor_Account, reader) as SEMAccountBase));
+                        SEMObjectDetailType.FenvitorAccount, reader) as SEMAccountBase));
                 accounts.AddRange(accountInCurrent);
             }
             return accounts;
@@ -250,7 +250,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             var accountInCurrent = SQLiteHelper.ReadValues<SEMAccountBase>(
                 connString, commandText,
                 (reader => SEMObjectBase.LoadFromDataReader(
-                    SEMObjectDetailType.Fenvitor_Account, reader) as SEMAccountBase),
+                    SEMObjectDetailType.FenvitorAccount, reader) as SEMAccountBase),
                     accountId);
             return accountInCurrent.FirstOrDefault();
         }
@@ -270,7 +270,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                     SQLiteHelper.ReadValues<SEMAccountBase>(
                     connString, commandText,
                     (reader => SEMObjectBase.LoadFromDataReader(
-                        SEMObjectDetailType.Fenvitor_Account, reader) as SEMAccountBase));
+                        SEMObjectDetailType.FenvitorAccount, reader) as SEMAccountBase));
                 accounts.AddRange(accountInCurrent);
             }
             return accounts;
@@ -306,7 +306,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                     SQLiteHelper.ReadValues<SEMAccountBase>(
                     connString, commandText,
                     (reader => SEMObjectBase.LoadFromDataReader(
-                        SEMObjectDetailType.Fenvitor_Account, reader) as SEMAccountBase));
+                        SEMObjectDetailType.FenvitorAccount, reader) as SEMAccountBase));
                 accounts.AddRange(accountInCurrent);
             }
             return accounts;
@@ -333,7 +333,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                     SQLiteHelper.ReadValues<SEMAccountBase>(
                     connectionString, commandText,
                     (reader => SEMObjectBase.LoadFromDataReader(
-                        SEMObjectDetailType.Fenvitor_Account, reader) as SEMAccountBase));
+                        SEMObjectDetailType.FenvitorAccount, reader) as SEMAccountBase));
                 accounts.AddRange(accountInCurrent);
             }
             return accounts;
@@ -356,7 +356,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                     SQLiteHelper.ReadValues<SEMAccountBase>(
                     connString, commandText,
                     (reader => SEMObjectBase.LoadFromDataReader(
-                        SEMObjectDetailType.Fenvitor_Account, reader) as SEMAccountBase));
+                        SEMObjectDetailType.FenvitorAccount, reader) as SEMAccountBase));
                 accounts.AddRange(accountInCurrent);
             }
             return accounts;
@@ -375,14 +375,14 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                     string connString = ConnectionStringsCache.Get_Fenvitor(id);
                     SQLiteHelper.ExecuteNonQuery(connString, commandText, id);
 
-                    string cacheKey = CacheHelper.GetFenvitorObjectCacheKey(SEMObjectDetailType.Fenvitor_Account, id);
+                    string cacheKey = CacheHelper.GetFenvitorObjectCacheKey(SEMObjectDetailType.FenvitorAccount, id);
                     CacheService.Instance.Remove(cacheKey);
                 }
             }
 
             // Runs even when no ids are given, so cached users, whose account lists may now be
             // stale, are cleared on every call.
-            RemoveChildrenCacheObjects(SEMObjectDetailType.Fenvitor_User);
+            RemoveChildrenCacheObjects(SEMObjectDetailType.FenvitorUser);
         }
 
         public void PermanentlyDeleteAccounts(long[] accountIds)

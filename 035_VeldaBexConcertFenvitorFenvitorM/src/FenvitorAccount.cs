@@ -166,7 +166,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         {
             get
             {
-                return SearchEngineType.FENVITOR;
+                return SearchEngineType.Fenvitor;
             }
         }
 
@@ -174,7 +174,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         {
             get
             {
-                return SEMObjectDetailType.FENVITOR_Account;
+                return SEMObjectDetailType.FenvitorAccount;
             }
         }
 
@@ -182,7 +182,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         {
             get
             {
-                return SEMObjectDetailType.FENVITOR_Campaign;
+                return SEMObjectDetailType.FenvitorCampaign;
             }
         }
 

@@ -147,7 +147,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         Active,
         Unknown,
         Deleted,
-        Available = Eligible
+        Available
     }
 
 

@@ -408,7 +408,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         {
             get
             {
-                return SearchEngineType.FENVITOR;
+                return SearchEngineType.Fenvitor;
             }
         }
 
@@ -416,7 +416,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         {
             get
             {
-                return SEMObjectDetailType.FENVITOR_Ad;
+                return SEMObjectDetailType.FenvitorAd;
             }
         }
 
@@ -432,7 +432,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         {
             get
             {
-                return SEMObjectDetailType.FENVITOR_AdGroup;
+                return SEMObjectDetailType.FenvitorAdGroup;
             }
         }
 

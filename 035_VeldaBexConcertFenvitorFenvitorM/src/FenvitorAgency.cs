@@ -54,7 +54,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
 
         public override SearchEngineType SearchEngineID
         {
-            get { return SearchEngineType.FENVITOR; }
+            get { return SearchEngineType.Fenvitor; }
         }
 
 

@@ -8,7 +8,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
     {
         public override SEMObjectDetailType BindingObjectType
         {
-            get { return SEMObjectDetailType.FENVITOR_CAMPAIGN; }
+            get { return SEMObjectDetailType.FenvitorCampaign; }
         }
 
         /// <summary>

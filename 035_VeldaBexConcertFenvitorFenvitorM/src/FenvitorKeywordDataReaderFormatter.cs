@@ -7,7 +7,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
     {
         public override SEMObjectDetailType BindingObjectType
         {
-            get { return SEMObjectDetailType.FENVITOR_KEYWORD; }
+            get { return SEMObjectDetailType.FenvitorKeyword; }
         }
 
         /// <summary>

@@ -193,7 +193,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
 
         public override SearchEngineType SearchEngineID
         {
-            get { return SearchEngineType.FENVITOR; }
+            get { return SearchEngineType.Fenvitor; }
         }
 
         public override SEMObjectDetailType ObjectDetailType
@@ -208,7 +208,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
 
         public override SEMObjectDetailType ParentObjectDetailType
         {
-            get { return SEMObjectDetailType.FENVITOR_AdGroup; }
+            get { return SEMObjectDetailType.FenvitorAdGroup; }
         }
 
         #endregion

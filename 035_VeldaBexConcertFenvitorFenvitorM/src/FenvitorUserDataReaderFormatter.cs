@@ -15,7 +15,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         /// </summary>
         public override SEMObjectDetailType BindingObjectType
         {
-            get { return SEMObjectDetailType.Fenvitor_User; }
+            get { return SEMObjectDetailType.FenvitorUser; }
         }
 
         /// <summary>

@@ -138,7 +138,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
 
                     break;
 
-                case SEMObjectDetailType.FenvitorAdgroup:
+                case SEMObjectDetailType.FenvitorAdGroup:
                     // Failures left over from an earlier call are cleared, so the collection below
                     // sees only this call's failures.
                     if (ServiceFactory.GroupService.Failures != null && ServiceFactory.GroupService.Failures.Count > 0)

@@ -71,7 +71,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                     // Unlike the other cases, an empty list is returned as a fresh empty array
                     // rather than as a cast view of lstSEM.
                     return lstSEM.Count > 0 ? lstSEM.Cast<SEMObjectBase>() : new SEMObjectBase[] { };
-                case SEMObjectDetailType.FenvitorKeyWord:
+                case SEMObjectDetailType.FenvitorKeyword:
                     var keywordSEMs = DoFunctionCall(() => ServiceFactory.KeywordService.GetInfoByIdList(idsList));
                     CheckResHeaderAndThrow(ServiceFactory.KeywordService.Failures, failureString, queryEx);
                     lstSEM.AddRange(ConvertKeywords(parent, keywordSEMs).Cast<SEMObjectBase>());
@@ -198,7 +198,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                             return new SEMObjectBase[] { };
                         }
                     }
-                case SEMObjectDetailType.FenvitorKeyWord:
+                case SEMObjectDetailType.FenvitorKeyword:
                     // Incremental mode takes keyword ids only from the recorded change list for
                     // the parent's campaign (parent.ParentID), keyed by ad group id.
                     if (IsOverWrite == false)

@@ -89,7 +89,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
         /// </summary>
         public override bool CanPaste()
         {
-            return (AppUtils.CanPaste(SEMObjectDetailType.Fenvitor_AdGroup) &&
+            return (AppUtils.CanPaste(SEMObjectDetailType.FenvitorAdGroup) &&
                     base.CanPaste());
         }
 
@@ -345,13 +345,13 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
                     {
                         this.ExportObjectsPerformance(SelectedItems, exportAds
                             ? SEMObjectDetailType.Fenvitor_TextAd
-                            : SEMObjectDetailType.Fenvitor_Keyword);
+                            : SEMObjectDetailType.FenvitorKeyword);
                     }
                     else
                     {
                         this.ExportObjects(SelectedItems, exportAds
                             ? SEMObjectDetailType.Fenvitor_TextAd
-                            : SEMObjectDetailType.Fenvitor_Keyword);
+                            : SEMObjectDetailType.FenvitorKeyword);
                     }
                 }
             }
@@ -401,10 +401,10 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
                 case SEMObjectDetailType.Fenvitor_TextAd:
                     caption = SR.GetString("ExportObjects_Ad_Title");
                     break;
-                case SEMObjectDetailType.Fenvitor_Keyword:
+                case SEMObjectDetailType.FenvitorKeyword:
                     caption = SR.GetString("ExportObjects_Keyword_Title");
                     break;
-                case SEMObjectDetailType.Fenvitor_SublinkAd:
+                case SEMObjectDetailType.FenvitorSublinkAd:
                     caption = "比翼子链";
                     break;
                 default:
@@ -431,13 +431,13 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
                         // contain a {0} placeholder.
                         message = SR.GetString(message, count);
                         break;
-                    case SEMObjectDetailType.Fenvitor_Keyword:
+                    case SEMObjectDetailType.FenvitorKeyword:
                         message = exportAll
                         	    ? "ExportObjects_AdGroup_PromptExportKeywordsOfAll"
                         	    : "ExportObjects_AdGroup_PromptExportKeywordsOfSelected";
                         message = SR.GetString(message, count);
                         break;
-                    case SEMObjectDetailType.Fenvitor_SublinkAd:
+                    case SEMObjectDetailType.FenvitorSublinkAd:
                         message = (exportAll) ?
                             string.Format("导出全部 {0} 个推广组的比翼子链。\r\n\r\n您要继续吗？", count) :
                             string.Format("导出选择的 {0} 个推广组的比翼子链。\r\n\r\n您要继续吗？", count);
@@ -477,7 +477,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
                 case SEMObjectDetailType.Fenvitor_TextAd:
                     caption = SR.GetString("ExportPerformance_Ad_Title");
                     break;
-                case SEMObjectDetailType.Fenvitor_Keyword:
+                case SEMObjectDetailType.FenvitorKeyword:
                     caption = SR.GetString("ExportPerformance_Keyword_Title");
                     break;
                 default:
@@ -498,7 +498,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
 				                    ? "ExportPerformance_AdGroup_PromptExportAdsOfAll"
 				                    : "ExportPerformance_AdGroup_PromptExportAdsOfSelected";
                         break;
-                    case SEMObjectDetailType.Fenvitor_Keyword:
+                    case SEMObjectDetailType.FenvitorKeyword:
                         message = exportAll
 				                    ? "ExportPerformance_AdGroup_PromptExportKeywordsOfAll"
 				                    : "ExportPerformance_AdGroup_PromptExportKeywordsOfSelected";
@@ -534,7 +534,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
         {
             var manager = new FenvitorKeywordImportManager(this.GetObjectProvider())
             {
-                ObjectDetailType = SEMObjectDetailType.Fenvitor_Keyword,
+                ObjectDetailType = SEMObjectDetailType.FenvitorKeyword,
             };
             AppUtils.Import(manager);
         }
@@ -552,14 +552,14 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
         {
             var manager = new FenvitorSublinkAdImportManager(this.GetObjectProvider())
             {
-                ObjectDetailType = SEMObjectDetailType.Fenvitor_SublinkAd,
+                ObjectDetailType = SEMObjectDetailType.FenvitorSublinkAd,
             };
             AppUtils.Import(manager);
         }
 
         private void ExportKeywordAll(object sender, EventArgs e)
         {
-            this.ExportObjects(SEMObjectDetailType.Fenvitor_Keyword, true);
+            this.ExportObjects(SEMObjectDetailType.FenvitorKeyword, true);
         }
 
         private void ExportTextAdAll(object sender, EventArgs e)
@@ -569,12 +569,12 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
 
         private void ExportSublinkAdAll(object sender, EventArgs e)
         {
-            this.ExportObjects(SEMObjectDetailType.Fenvitor_SublinkAd, true);
+            this.ExportObjects(SEMObjectDetailType.FenvitorSublinkAd, true);
         }
 
         private void ExportKeywordPerformanceAll(object sender, EventArgs e)
         {
-            this.ExportPerformance(SEMObjectDetailType.Fenvitor_Keyword, true);
+            this.ExportPerformance(SEMObjectDetailType.FenvitorKeyword, true);
         }
 
         private void ExportTextAdPerformanceAll(object sender, EventArgs e)
@@ -584,7 +584,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
 
         private void ExportKeywordSelected(object sender, EventArgs e)
         {
-            this.ExportObjects(SEMObjectDetailType.Fenvitor_Keyword, false);
+            this.ExportObjects(SEMObjectDetailType.FenvitorKeyword, false);
         }
 
         private void ExportTextAdSelected(object sender, EventArgs e)
@@ -594,12 +594,12 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
 
         private void ExportSublinkAdSelected(object sender, EventArgs e)
         {
-            this.ExportObjects(SEMObjectDetailType.Fenvitor_SublinkAd, false);
+            this.ExportObjects(SEMObjectDetailType.FenvitorSublinkAd, false);
         }
 
         private void ExportKeywordPerformanceSelected(object sender, EventArgs e)
         {
-            this.ExportPerformance(SEMObjectDetailType.Fenvitor_Keyword, false);
+            this.ExportPerformance(SEMObjectDetailType.FenvitorKeyword, false);
         }
 
         private void ExportTextAdPerformanceSelected(object sender, EventArgs e)
