@@ -21,6 +21,14 @@ namespace VeldaBex.Concert.AutoPosition.Business
         public bool isLimit;
 
         /// <summary>
+        /// The task's keyword sync before a run, as the bidding window calls it (no cookie).
+        /// </summary>
+        public bool SEMSyncObject(AutoPositionTask task, IEnumerable<AutoPositionKeyword> autoPositionKeywords)
+        {
+            return SEMSyncObject(task.ID, autoPositionKeywords, null);
+        }
+
+        /// <summary>
         /// The account's tasks as stored in the local task databases.
         /// </summary>
         public IEnumerable<AutoPositionTask> GetAllTasksByLocal(long accountId)

@@ -94,7 +94,7 @@ namespace VeldaBex.Concert.AutoPosition.Management
         /// 批量同步所有任务
         /// </summary>
         /// <param name="ignores"></param>
-        public void SaveAll(long[] ignores)
+        public void SaveAll(params long[] ignores)
         {
             this.TaskPool.HiberAll(ignores);
         }

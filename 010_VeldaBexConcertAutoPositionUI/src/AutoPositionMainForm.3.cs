@@ -55,7 +55,7 @@ namespace VeldaBex.Concert.AutoPosition.UI {
             AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
             Application.ThreadException += Application_ThreadException;
             VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy.ServiceFactory.Initialize(System.Configuration.ConfigurationManager.AppSettings["FenvitorApiUrl"]);
-            _upgrader = new DbUpgrader(60);
+            _upgrader = new DbUpgrader(61);
             VeldaBex.Concert.StringManagement.Config.Instance.LoadResource();
             ThemeLoader.Load();
         }

@@ -28,12 +28,10 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
                     switch (fieldName.ToLowerInvariant())
                     {
                         case "localstatus":
-                            // This is a direct unbox, so the column type must match the type under
-                            // the enum. Otherwise it throws InvalidCastException.
-                            acc.LocalStatus = (SEMObjectStatus)field;
+                            acc.LocalStatus = (SEMObjectStatus)Convert.ToByte(field);
                             break;
                         case "localstate":
-                            acc.LocalState = (SEMObjectState)field;
+                            acc.LocalState = (SEMObjectState)Convert.ToInt64(field);
                             break;
                         case "lastupdatetime":
                             // Goes through text, so it depends on the current culture's date

@@ -27,10 +27,10 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
                     switch (fieldName.ToLowerInvariant())
                     {
                         case "localstatus":
-                            agency.LocalStatus = (SEMObjectStatus)field;
+                            agency.LocalStatus = (SEMObjectStatus)Convert.ToByte(field);
                             break;
                         case "localstate":
-                            agency.LocalState = (SEMObjectState)field;
+                            agency.LocalState = (SEMObjectState)Convert.ToInt64(field);
                             break;
                         case "lastupdatetime":
                             agency.LastUpdateTime = DateTime.Parse(field.ToString());

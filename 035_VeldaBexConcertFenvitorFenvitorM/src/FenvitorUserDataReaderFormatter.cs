@@ -39,12 +39,12 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
                 switch (reader.GetName(i).ToLowerInvariant())
                 {
                     case "localstatus":
-                        // These are direct unboxing casts, so the stored type must match exactly;
-                        // a numeric id column must come back as a 64-bit long, or the cast throws.
-                        fenvitorUser.LocalStatus = (SEMObjectStatus)value;
+                        // The status columns are converted; a numeric id column must come back as
+                        // a 64-bit long, or its cast throws.
+                        fenvitorUser.LocalStatus = (SEMObjectStatus)Convert.ToByte(value);
                         break;
                     case "localstate":
-                        fenvitorUser.LocalState = (SEMObjectState)value;
+                        fenvitorUser.LocalState = (SEMObjectState)Convert.ToInt64(value);
                         break;
                     case "lastupdatetime":
                         fenvitorUser.LastUpdateTime = DateTime.Parse(value.ToString());

@@ -83,6 +83,14 @@ namespace VeldaBex.Concert.SEMObjects
         /// </summary>
         public int Conversions { get; set; }
         /// <summary>
+        /// conversions counted as consultations
+        /// </summary>
+        public int ConversionConsults { get; set; }
+        /// <summary>
+        /// conversions counted as orders
+        /// </summary>
+        public int ConversionOrders { get; set; }
+        /// <summary>
         /// revenue of current ad
         /// </summary>
         public decimal Revenue { get; set; }

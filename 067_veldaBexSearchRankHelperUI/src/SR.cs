@@ -1759,6 +1759,10 @@ namespace veldaBex.Search.RankHelper.UI
         /// <summary>
         /// veldabexUserName fills {0}. Null becomes an empty string.
         /// </summary>
+        public static string UserSetting_SaveRecord(string veldabexUserName) {
+            return Keys.GetString(Keys.UserSetting_SaveRecord, veldabexUserName);
+        }
+
         public static string UserSetting_AccountToGetPosition_UserName(string veldabexUserName) {
             return Keys.GetString(Keys.UserSetting_AccountToGetPosition_UserName, veldabexUserName);
         }
@@ -1921,6 +1925,7 @@ namespace veldaBex.Search.RankHelper.UI
             /// The UserSetting_AccountToGetPosition_* entries are all formatted with one user-name
             /// argument, so each resource should use {0}.
             /// </summary>
+            public const string UserSetting_SaveRecord = "UserSetting_SaveRecord";
             public const string UserSetting_AccountToGetPosition_UserName = "UserSetting_AccountToGetPosition_UserName";
             public const string UserSetting_AccountToGetPosition_Password = "UserSetting_AccountToGetPosition_Password";
             public const string UserSetting_AccountToGetPosition_Question = "UserSetting_AccountToGetPosition_Question";

@@ -23,6 +23,8 @@ namespace VeldaBex.Hosting.MembershipModel
         /// <summary>
         /// 禁止
         /// </summary>
-        Denied = 4
+        Denied = 4,
+
+        None = 8
     }
 }

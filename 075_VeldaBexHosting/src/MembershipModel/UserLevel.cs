@@ -20,6 +20,7 @@ namespace VeldaBex.Hosting.MembershipModel
         /// <summary>
         /// 成员
         /// </summary>
-        Member = 0
+        Member = 0,
+        Normal = 3
     }
 }

@@ -16,6 +16,7 @@ namespace VeldaBex.Hosting.MembershipModel
         /// <summary>
         /// 客户
         /// </summary>
-        Customer = 2
+        Customer = 2,
+        Advertiser = 3
     }
 }
