@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using VeldaBex.Concert.AccountNavigatorApp.Binders;
 using VeldaBex.Concert.AccountNavigatorApp.Controls;
-using VeldaBex.Concert.AccountNavigatorApp.Properties;
 using VeldaBex.Concert.AccountNavigatorApp.Providers;
 using VeldaBex.Concert.Common;
 using VeldaBex.Concert.Common.UI;

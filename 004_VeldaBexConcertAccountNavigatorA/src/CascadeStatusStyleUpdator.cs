@@ -4,7 +4,6 @@ using System.Drawing;
 using VeldaBex.Concert.Connector.Providers;
 using VeldaBex.Concert.SEMObjects;
 using System.Windows.Forms;
-using veldaBex.Search.Presentation.Containers;
 using VeldaBex.ObjectContainer;
 
 namespace VeldaBex.Concert.AccountNavigatorApp

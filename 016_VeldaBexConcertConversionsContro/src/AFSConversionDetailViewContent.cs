@@ -7,11 +7,9 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using VeldaBex.Concert.Conversions.Properties;
 using VeldaBex.Concert.StringManagement.Conversions;
 using VeldaBex.Hosting.TrackingObjectModel;
 using DevExpress.Data.Filtering;
-using DevExpress.XtraGrid.Localization;
 
 namespace VeldaBex.Concert.Conversions.Controls
 {

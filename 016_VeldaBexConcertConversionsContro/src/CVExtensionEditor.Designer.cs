@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using VeldaBex.Concert.Conversions.Properties;
 using DevExpress.XtraEditors.Controls;
 
 namespace VeldaBex.Concert.Conversions.Controls {

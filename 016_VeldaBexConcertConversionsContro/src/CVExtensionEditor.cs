@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using VeldaBex.Concert.Conversions.Properties;
-using VeldaBex.Concert.Conversions.Views;
 using VeldaBex.Concert.StringManagement.Conversions;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using VeldaBex.Hosting.BusinessLogicObjectModel;
 using VeldaBex.Hosting.TrackingObjectModel;
-using VeldaBex.Concert.Conversions.Properties;
 
 namespace VeldaBex.Concert.Conversions.Controls
 {

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using VeldaBex.Concert.Conversions.Properties;
 using VeldaBex.Concert.StringManagement.Conversions;
 
 using VeldaBex.Hosting.TrackingObjectModel;

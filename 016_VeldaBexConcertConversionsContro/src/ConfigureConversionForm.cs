@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using VeldaBex.Hosting.StringObjectModel;
 using VeldaBex.Concert.StringManagement;
 using VeldaBex.Hosting.TrackingObjectModel;
-using VeldaBex.Concert.Conversions.Provider.Common;
 
 namespace VeldaBex.Concert.Conversions.Controls
 {

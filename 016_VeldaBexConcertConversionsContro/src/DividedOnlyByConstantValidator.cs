@@ -6,7 +6,6 @@ using System.Data;
 
 using VeldaBex.Hosting.TrackingObjectModel;
 using VeldaBex.Concert.StringManagement.Conversions;
-using VeldaBex.Concert.Conversions.Properties;
 
 
 namespace VeldaBex.Concert.Conversions.Controls

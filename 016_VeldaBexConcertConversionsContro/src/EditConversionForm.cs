@@ -9,7 +9,6 @@ using VeldaBex.Search.Presentation.Controls;
 using VeldaBex.Concert.Common.UI;
 using VeldaBex.Concert.Connector.Providers;
 using VeldaBex.Concert.Conversions.Providers;
-using VeldaBex.Concert.Conversions.Properties;
 using VeldaBex.Concert.Static;
 
 using VeldaBex.Hosting.TrackingObjectModel;

@@ -12,7 +12,6 @@ using VeldaBex.Hosting.TrackingObjectModel;
 using VeldaBex.Concert.Common;
 using System.Diagnostics;
 using VeldaBex.Threading;
-using VeldaBex.Concert.Conversions.Properties;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using VeldaBex.Concert.StringManagement.Conversions;

@@ -2,35 +2,20 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ASCC = VeldaBex.Concert.Common.Comparison;
-using ASCO = VeldaBex.Concert.Common.ComparisonOperand;
 
 using VeldaBex.Concert.Core;
 
-using veldaBex.Concert.MainConsole.Presenter.DataSheet;
-using veldaBex.Concert.MainConsole.Presenter.Navigation;
-using veldaBex.Concert.MainConsole.Presenter.Search;
-using veldaBex.Concert.MainConsole.Presenter.Utility;
 using VeldaBex.Concert.Static;
-using VeldaBex.Concert.Conversion.Provider;
 using VeldaBex.Concert.StringManagement;
 using VeldaBex.Concert.Connector.Providers;
 using VeldaBex.Concert.Common.UI;
-using VeldaBex.Concert.Conversion.RPCWrapper;
-using VeldaBex.Concert.Hosting.Tracking.BusinessObject;
-using VeldaBex.Concert.Hosting.Tracking.RPCServices;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.Data.Controls;
-using VeldaBex.Concert.Hosting.Tracking.RPCDataTypes;
-using VeldaBex.Concert.Hosting.Tracking.Query;
 
 using VeldaBex.Hosting;
 using VeldaBex.Hosting.TrackingObjectModel;
-using VeldaBex.Hosting.Query;
-using VeldaBex.Hosting.Service;
 using VeldaBex.Common;
 using VeldaBex.ApplicationServices;
 

@@ -1,4 +1,3 @@
-using VeldaBex.Concert.Core.Contracts;
 using System.ComponentModel;
 
 namespace VeldaBex.Concert.Conversions.Controls

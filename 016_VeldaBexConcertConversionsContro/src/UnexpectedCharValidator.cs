@@ -4,7 +4,6 @@ using System.Linq;
 using VeldaBex.Hosting.TrackingObjectModel;
 using VeldaBex.Concert.StringManagement.Conversions;
 using VeldaBex.Concert.Conversions.Extensions;
-using VeldaBex.Concert.Conversions.Properties;
 
 namespace VeldaBex.Concert.Conversions.Controls
 {

@@ -1,6 +1,5 @@
 using System.Linq;
 using VeldaBex.Concert.Conversions.Extensions;
-using VeldaBex.Concert.Conversions.Properties;
 using VeldaBex.Concert.StringManagement.Conversions;
 
 

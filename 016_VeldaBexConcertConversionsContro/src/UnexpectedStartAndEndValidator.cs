@@ -1,5 +1,4 @@
 using System.Linq;
-using VeldaBex.Concert.Conversions.Properties;
 using VeldaBex.Concert.StringManagement.Conversions;
 
 

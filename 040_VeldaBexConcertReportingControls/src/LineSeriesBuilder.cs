@@ -1,6 +1,5 @@
 using System;
 using DevExpress.XtraCharts;
-using VeldaBex.Concert.SEMObjects.Entity;
 using VeldaBex.Concert.Reporting;
 
 namespace VeldaBex.Concert.Reporting.Controls

@@ -6,7 +6,6 @@ namespace VeldaBex.Concert.AccountNavigatorApp.Controls
     using VeldaBex.Concert.Core;
     using VeldaBex.Concert.Core.Command;
     using VeldaBex.Search.Presentation.Controls;
-    using VeldaBex.Concert.AccountNavigatorApp.Properties;
     using VeldaBex.Concert.AccountNavigatorApp.Binders;
 
     /// <summary>

@@ -3,7 +3,6 @@ using VeldaBex.Concert.SEMObjects;
 using System.Drawing;
 
 using VeldaBex.Concert.Core.Command;
-using VeldaBex.Concert.AccountNavigatorApp.Commands;
 
 namespace VeldaBex.Concert.AccountNavigatorApp
 {

@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using VeldaBex.Concert.Core;
-using VeldaBex.Concert.Core.Binding;
 using VeldaBex.Concert.Fenvitor.Reporting.Controls;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.Static;
 
 using VeldaBex.Concert.Connector;
-using VeldaBex.Concert.Connector.Models;
-using VeldaBex.Concert.Connector.SqlProviders;
 using VeldaBex.Concert.StringManagement;
 using VeldaBex.Concert.Reporting;
 using VeldaBex.Concert.Reporting.Controls;

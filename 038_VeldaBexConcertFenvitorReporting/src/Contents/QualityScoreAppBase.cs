@@ -1,7 +1,6 @@
 using System;
 using VeldaBex.Concert.Core;
 using VeldaBex.Concert.Core.Command;
-using VeldaBex.Concert.Core.Binding;
 using VeldaBex.Concert.Fenvitor.Reporting.Controls;
 using VeldaBex.Concert.Static;
 using VeldaBex.Concert.SEMObjects;

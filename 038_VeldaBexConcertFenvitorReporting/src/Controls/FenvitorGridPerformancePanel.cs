@@ -7,10 +7,8 @@ using VeldaBex.Concert.Reporting;
 using VeldaBex.Concert.Reporting.Controls;
 
 using VeldaBex.Concert.Fenvitor.Handlers;
-using VeldaBex.Concert.Fenvitor.Handlers.Fenvitor;
 using VeldaBex.Concert.Fenvitor.Reporting.Contents;
 using VeldaBex.Search.Presentation;
-using VeldaBex.Concert.Reporting.Controls.Internal;
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
 
 namespace VeldaBex.Concert.Fenvitor.Reporting.Controls
