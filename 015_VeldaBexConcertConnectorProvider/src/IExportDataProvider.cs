@@ -19,6 +19,8 @@ namespace VeldaBex.Concert.Connector.Providers
 
         DataTable ExportAds(long accountId, IEnumerable<long> ids, SEMObjectType objTypeFilter, IProgressReporter reporter);
 
+        DataTable ExportSublinkAds(long accountId, IEnumerable<long> ids, SEMObjectType objTypeFilter, IProgressReporter reporter);
+
         /// <summary>
         /// The performance exports also take a date range.
         /// </summary>

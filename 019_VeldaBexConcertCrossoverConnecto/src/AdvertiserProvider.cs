@@ -33,8 +33,10 @@ namespace VeldaBex.Concert.Crossover.Connector.LocalProvider
                 return results;
             }
 
-            ISEMObjectsProvider phoenixProvider = SingleObjectContainer.Instance.Get<ISEMObjectsProvider>("Phoenix");
-            ISEMObjectsProvider sogouProvider = SingleObjectContainer.Instance.Get<ISEMObjectsProvider>("Sogou");
+            // Each engine's provider is looked up when one of its accounts needs it: this program
+            // registers only the Fenvitor catalog, so users of that engine alone need no other.
+            var phoenixProvider = new Lazy<ISEMObjectsProvider>(() => SingleObjectContainer.Instance.Get<ISEMObjectsProvider>("Phoenix"));
+            var sogouProvider = new Lazy<ISEMObjectsProvider>(() => SingleObjectContainer.Instance.Get<ISEMObjectsProvider>("Sogou"));
             ISEMObjectsProvider fenvitorProvider = SingleObjectContainer.Instance.Get<ISEMObjectsProvider>("Fenvitor");
             List<SEMObjectBase> un_phoenixusers = new List<SEMObjectBase>();
             List<SEMObjectBase> un_phoenixaccounts = new List<SEMObjectBase>();
@@ -69,7 +71,7 @@ namespace VeldaBex.Concert.Crossover.Connector.LocalProvider
                         {
                             // A known account only refreshes its user's details. The account
                             // itself is not touched.
-                            phoenixProvider.UpdatedUser(user as SEMUserBase);
+                            phoenixProvider.Value.UpdatedUser(user as SEMUserBase);
                         }
                     }
                     else if (user.SearchEngineID == SearchEngineType.Sogou)
@@ -84,7 +86,7 @@ namespace VeldaBex.Concert.Crossover.Connector.LocalProvider
                         }
                         else
                         {
-                            sogouProvider.UpdatedUser(user as SEMUserBase);
+                            sogouProvider.Value.UpdatedUser(user as SEMUserBase);
                         }
                     }
                     else if (user.SearchEngineID == SearchEngineType.Fenvitor)
@@ -121,8 +123,8 @@ namespace VeldaBex.Concert.Crossover.Connector.LocalProvider
                             // The user is created immediately before its account, so the account
                             // has a parent in the store. This runs once per queued account,
                             // including repeats for the same user.
-                            phoenixProvider.CreateUser(user);
-                            phoenixProvider.CreateAccounts(user, new SEMAccountBase[] { account as SEMAccountBase });
+                            phoenixProvider.Value.CreateUser(user);
+                            phoenixProvider.Value.CreateAccounts(user, new SEMAccountBase[] { account as SEMAccountBase });
                         }
                     }
                     else if (account.SearchEngineID == SearchEngineType.Sogou)
@@ -130,8 +132,8 @@ namespace VeldaBex.Concert.Crossover.Connector.LocalProvider
                         SEMUserBase user = un_phoenixusers.Where(obj => obj.ID == account.ParentID).FirstOrDefault() as SEMUserBase;
                         if (user != null)
                         {
-                            sogouProvider.CreateUser(user);
-                            sogouProvider.CreateAccounts(user, new SEMAccountBase[] { account as SEMAccountBase });
+                            sogouProvider.Value.CreateUser(user);
+                            sogouProvider.Value.CreateAccounts(user, new SEMAccountBase[] { account as SEMAccountBase });
                         }
                     }
                     else if (account.SearchEngineID == SearchEngineType.Fenvitor)

@@ -16,7 +16,10 @@ namespace VeldaBex.Concert.Handlers
         Create = 2,
         Update = 4,
         Delete = 8,
-        Select = 16
+        Select = 16,
+        Download = 32,
+        UpdateStatus = 64,
+        Bottom = 128
     }
 
     [Flags]

@@ -152,6 +152,14 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         /// Same as ExportKeywords but for ads: one row per ad with its campaign and ad group
         /// settings, and a column-less empty table when nothing matches.
         /// </summary>
+        /// <summary>
+        /// Phoenix accounts have no sublink ads.
+        /// </summary>
+        public DataTable ExportSublinkAds(long accountId, IEnumerable<long> ids, SEMObjectType objTypeFilter, IProgressReporter reporter)
+        {
+            throw new NotSupportedException();
+        }
+
         public DataTable ExportAds(long accountId, IEnumerable<long> ids, SEMObjectType objTypeFilter, IProgressReporter reporter)
         {
             StringBuilder sb = new StringBuilder("SELECT ");

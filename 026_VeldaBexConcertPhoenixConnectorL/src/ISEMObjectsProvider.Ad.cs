@@ -209,7 +209,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
             var toObject = new Func<IDataReader, SEMAdBase>((r) =>
             {
-                return SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PHOENIXAD, r) as SEMAdBase;
+                return SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixAd, r) as SEMAdBase;
             });
             // 1000 is only the starting capacity, and the list grows past it.
             var list = new List<SEMAdBase>(1000);

@@ -337,7 +337,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 // with the returned IDs.
                 if (objIdList != null && objIdList.Any())
                 {
-                    UpdateNewObjectIds(account.ID, SEMObjectDetailType.Keyword, successObjects, objIdList);
+                    UpdateNewObjectIds(account.ID, SEMObjectDetailType.PhoenixKeyword, successObjects, objIdList);
                     OnUploadProgressChanged(SEMObjectDetailType.Keyword, objIdList.Count(), JOBDETAIL_PROGRESS_EXTERALTYPE_NEW);
                 }
                 return;
@@ -351,7 +351,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             }
 
             //update object id in local
-            UpdateNewObjectIds(account.ID, SEMObjectDetailType.Keyword, orderItems, objIdList);
+            UpdateNewObjectIds(account.ID, SEMObjectDetailType.PhoenixKeyword, orderItems, objIdList);
 
 
             if (IsCanceled())

@@ -325,13 +325,13 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
             ObjectSyncProvider.isDownloadJob = false;
             // Loads the changed objects into uploadObject, and later steps read the
-            // PHOENIXCAMPAIGN entry from it, so this call must come before validation and upload.
+            // PhoenixCampaign entry from it, so this call must come before validation and upload.
             OnLoadChangedObject(parentAccount.ID, SEMObjectType.SEMCampaign, campaigns.Select(obj => obj.ID), null);
 
             // Validation runs on the loaded changed campaigns, not on the caller's list, and must
             // finish before OnValidationComplete and the job start.
             ValidateAndSaveInvalidObjects(
-                uploadObject[SEMObjectDetailType.PHOENIXCAMPAIGN].Cast<PhoenixCampaign>());
+                uploadObject[SEMObjectDetailType.PhoenixCampaign].Cast<PhoenixCampaign>());
 
             OnValidationComplete();
 
@@ -342,7 +342,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
             UploadCampaigns(
                 parentAccount,
-                uploadObject[SEMObjectDetailType.PHOENIXCAMPAIGN].Cast<SEMCampaignBase>());
+                uploadObject[SEMObjectDetailType.PhoenixCampaign].Cast<SEMCampaignBase>());
 
             OnJobCompleted();
         }
@@ -355,7 +355,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             }
 
             // Every element must be a Phoenix ad group before any state is changed.
-            if (adGroups.Any(a => a.ObjectDetailType != SEMObjectDetailType.PHOENIXADGROUP))
+            if (adGroups.Any(a => a.ObjectDetailType != SEMObjectDetailType.PhoenixAdGroup))
             {
                 throw new ArgumentException("campaigns has some element that is not phoenix campaign");
             }
@@ -373,7 +373,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             OnLoadChangedObject(accountId, SEMObjectType.SEMAdGroup, null, adGroups.Select(obj => obj.ID));
             // Ad groups are validated and uploaded through their loaded parent campaigns, one
             // UploadAdGroups call per campaign.
-            ValidateAndSaveInvalidObjects(accountId, uploadObject[SEMObjectDetailType.PHOENIXCAMPAIGN].Cast<PhoenixCampaign>());
+            ValidateAndSaveInvalidObjects(accountId, uploadObject[SEMObjectDetailType.PhoenixCampaign].Cast<PhoenixCampaign>());
 
             OnValidationComplete();
 
@@ -383,7 +383,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             this.InitOnlineService();
 
             // upload adgroup objects of specified campaigns            
-            var campaigns = uploadObject[SEMObjectDetailType.PHOENIXCAMPAIGN].Cast<PhoenixCampaign>();
+            var campaigns = uploadObject[SEMObjectDetailType.PhoenixCampaign].Cast<PhoenixCampaign>();
             foreach (var campaign in campaigns)
             {
                 this.UploadAdGroups(campaign, campaign.AdGroups.Cast<SEMAdGroupBase>());
@@ -487,14 +487,14 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
                 // The list built from the error IDs is reported as the objects of the exception
                 // and counted as ERRORNEW progress.
-                OnJobException(account.ID, e, SEMObjectDetailType.PHOENIXAD, succeed);
-                this.OnUploadProgressChanged(SEMObjectDetailType.PHOENIXAD, succeed.Count(), ObjectSyncProvider.JOBDETAIL_PROGRESS_EXTERALTYPE_ERRORNEW);
+                OnJobException(account.ID, e, SEMObjectDetailType.PhoenixAd, succeed);
+                this.OnUploadProgressChanged(SEMObjectDetailType.PhoenixAd, succeed.Count(), ObjectSyncProvider.JOBDETAIL_PROGRESS_EXTERALTYPE_ERRORNEW);
                 // If some IDs were still returned before the failure, they are stored against the
                 // remaining ads and counted as new.
                 if (newIds != null && newIds.Any())
                 {
-                    UpdateNewObjectIds(account.ID, SEMObjectDetailType.PHOENIXAD, failed, newIds);
-                    this.OnUploadProgressChanged(SEMObjectDetailType.PHOENIXAD, newIds.Count(), ObjectSyncProvider.JOBDETAIL_PROGRESS_EXTERALTYPE_NEW);
+                    UpdateNewObjectIds(account.ID, SEMObjectDetailType.PhoenixAd, failed, newIds);
+                    this.OnUploadProgressChanged(SEMObjectDetailType.PhoenixAd, newIds.Count(), ObjectSyncProvider.JOBDETAIL_PROGRESS_EXTERALTYPE_NEW);
                 }
 
                 return;
@@ -502,8 +502,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
             // On success the returned IDs are written back to the local store for the ads in the
             // order they were sent.
-            UpdateNewObjectIds(account.ID, SEMObjectDetailType.PHOENIXAD, ads, newIds);
-            this.OnUploadProgressChanged(SEMObjectDetailType.PHOENIXAD, newIds.Count(), ObjectSyncProvider.JOBDETAIL_PROGRESS_EXTERALTYPE_NEW);
+            UpdateNewObjectIds(account.ID, SEMObjectDetailType.PhoenixAd, ads, newIds);
+            this.OnUploadProgressChanged(SEMObjectDetailType.PhoenixAd, newIds.Count(), ObjectSyncProvider.JOBDETAIL_PROGRESS_EXTERALTYPE_NEW);
         }
 
         /// <summary>
@@ -519,11 +519,11 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             {
 
                     //PhoenixAd
-                case SEMObjectDetailType.PHOENIXAD:
+                case SEMObjectDetailType.PhoenixAd:
                     dbUpdater = new PhoenixAdIdUpdater();
                     break;
                     //PhoenixKeyword
-                case SEMObjectDetailType.PHOENIXKEYWORD:
+                case SEMObjectDetailType.PhoenixKeyword:
                     dbUpdater = new PhoenixKeywordIdUpdater();
                     break;
                 default:
@@ -551,7 +551,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 // object, marked as Fail, and the job is closed as failed without reaching the
                 // update step.
                 OnJobException(parentAccount.ID, e,
-                    SEMObjectDetailType.PHOENIXACCOUNT, new SEMObjectBase[] { parentAccount.ParentUser });
+                    SEMObjectDetailType.PhoenixAccount, new SEMObjectBase[] { parentAccount.ParentUser });
                 this.OnDownloadProgressChanged(this, ObjectDownloadFileStatus.Fail);
                 OnJobFailed();
 

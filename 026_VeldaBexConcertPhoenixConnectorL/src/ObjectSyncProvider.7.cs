@@ -80,10 +80,10 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
             foreach (PhoenixCampaign campaign in phoenixCampaigns)
             {
-                // uploadObject must already hold an AdGroup entry, which OnLoadChangedObject adds.
+                // uploadObject must already hold a PhoenixAdGroup entry, which OnLoadChangedObject adds.
                 // The Where is lazy and is read again on each enumeration, so ToList below takes
                 // one fixed snapshot.
-                objects = uploadObject[SEMObjectDetailType.AdGroup].Where(obj => obj.ParentID == campaign.ID);
+                objects = uploadObject[SEMObjectDetailType.PhoenixAdGroup].Where(obj => obj.ParentID == campaign.ID);
                 // Where never returns null, so only Any decides between the two branches. A
                 // campaign without changed ad groups gets an empty list instead of keeping its old
                 // one.
@@ -245,10 +245,10 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
             // Cast is lazy, so each entry is enumerated from the provider's sequences only when it
             // is read.
-            uploadObject.Add(SEMObjectDetailType.Campaign, campaigns.Cast<SEMObjectBase>());
-            uploadObject.Add(SEMObjectDetailType.AdGroup, adgroups.Cast<SEMObjectBase>());
-            uploadObject.Add(SEMObjectDetailType.Ad, ads.Cast<SEMObjectBase>());
-            uploadObject.Add(SEMObjectDetailType.Keyword, keywords.Cast<SEMObjectBase>());
+            uploadObject.Add(SEMObjectDetailType.PhoenixCampaign, campaigns.Cast<SEMObjectBase>());
+            uploadObject.Add(SEMObjectDetailType.PhoenixAdGroup, adgroups.Cast<SEMObjectBase>());
+            uploadObject.Add(SEMObjectDetailType.PhoenixAd, ads.Cast<SEMObjectBase>());
+            uploadObject.Add(SEMObjectDetailType.PhoenixKeyword, keywords.Cast<SEMObjectBase>());
         }
         #endregion
     }

@@ -145,7 +145,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         private void UploadAccountChildren(PhoenixAccount account)
         {
             if (IsCanceled()) return;
-            UploadCampaigns(account, uploadObject[SEMObjectDetailType.Campaign].Cast<SEMCampaignBase>());
+            UploadCampaigns(account, uploadObject[SEMObjectDetailType.PhoenixCampaign].Cast<SEMCampaignBase>());
         }
         #endregion
 
@@ -160,7 +160,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             {
                 OnValidationError(phoenixAccounts, results);
             }
-            ValidateAndSaveInvalidObjects(phoenixAccounts.ID, uploadObject[SEMObjectDetailType.Campaign].Cast<PhoenixCampaign>());
+            ValidateAndSaveInvalidObjects(phoenixAccounts.ID, uploadObject[SEMObjectDetailType.PhoenixCampaign].Cast<PhoenixCampaign>());
         }
         #endregion
 

@@ -36,7 +36,16 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             { ObjectKind.Ad, "LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,Id,ParentId,CampaignId,Status,Pause,Title,Description1,Description2,LinkUrl,ShowUrl,PhoenixAccountId,MobileLinkUrl,MobileShowUrl" },
         };
 
-        // Several detail type names share one value, so the map is filled by assignment.
+        // The detail types the Phoenix data reader formatters are registered under.
+        private static readonly Dictionary<ObjectKind, SEMObjectDetailType> phoenixTypes = new Dictionary<ObjectKind, SEMObjectDetailType>
+        {
+            { ObjectKind.Account, SEMObjectDetailType.PhoenixAccount },
+            { ObjectKind.Campaign, SEMObjectDetailType.PhoenixCampaign },
+            { ObjectKind.AdGroup, SEMObjectDetailType.PhoenixAdGroup },
+            { ObjectKind.Keyword, SEMObjectDetailType.PhoenixOrderItem },
+            { ObjectKind.Ad, SEMObjectDetailType.PhoenixAd },
+        };
+
         private static readonly Dictionary<SEMObjectDetailType, ObjectKind> kinds = CreateKinds();
 
         private static Dictionary<SEMObjectDetailType, ObjectKind> CreateKinds()
@@ -44,28 +53,21 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             var map = new Dictionary<SEMObjectDetailType, ObjectKind>();
             map[SEMObjectDetailType.Account] = ObjectKind.Account;
             map[SEMObjectDetailType.PhoenixAccount] = ObjectKind.Account;
-            map[SEMObjectDetailType.PHOENIXACCOUNT] = ObjectKind.Account;
             map[SEMObjectDetailType.PhoenixBaseAccount] = ObjectKind.Account;
             map[SEMObjectDetailType.Campaign] = ObjectKind.Campaign;
             map[SEMObjectDetailType.PhoenixCampaign] = ObjectKind.Campaign;
-            map[SEMObjectDetailType.PHOENIXCAMPAIGN] = ObjectKind.Campaign;
             map[SEMObjectDetailType.PhoenixPlan] = ObjectKind.Campaign;
+            map[SEMObjectDetailType.PhoenixCampaignWithStats] = ObjectKind.Campaign;
             map[SEMObjectDetailType.AdGroup] = ObjectKind.AdGroup;
             map[SEMObjectDetailType.PhoenixAdGroup] = ObjectKind.AdGroup;
-            map[SEMObjectDetailType.PhoenixAdgroup] = ObjectKind.AdGroup;
-            map[SEMObjectDetailType.PHOENIXADGROUP] = ObjectKind.AdGroup;
-            map[SEMObjectDetailType.Phoenix_AdGroup] = ObjectKind.AdGroup;
             map[SEMObjectDetailType.Keyword] = ObjectKind.Keyword;
             map[SEMObjectDetailType.OrderItem] = ObjectKind.Keyword;
             map[SEMObjectDetailType.PhoenixKeyword] = ObjectKind.Keyword;
-            map[SEMObjectDetailType.PhoenixKeyWord] = ObjectKind.Keyword;
-            map[SEMObjectDetailType.PHOENIXKEYWORD] = ObjectKind.Keyword;
             map[SEMObjectDetailType.PhoenixOrderItem] = ObjectKind.Keyword;
             map[SEMObjectDetailType.PhoenixOrderItem_Keyword] = ObjectKind.Keyword;
             map[SEMObjectDetailType.Ad] = ObjectKind.Ad;
             map[SEMObjectDetailType.Creative] = ObjectKind.Ad;
             map[SEMObjectDetailType.PhoenixAd] = ObjectKind.Ad;
-            map[SEMObjectDetailType.PHOENIXAD] = ObjectKind.Ad;
             map[SEMObjectDetailType.PhoenixCreative] = ObjectKind.Ad;
             map[SEMObjectDetailType.PhoenixSEMAd] = ObjectKind.Ad;
             map[SEMObjectDetailType.PhoenixOrder_Ad] = ObjectKind.Ad;
@@ -80,6 +82,15 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 throw new NotSupportedException(detailType.ToString());
             }
             return kind;
+        }
+
+        /// <summary>
+        /// The Phoenix detail type to read the rows of an object type with
+        /// (SEMObjectBase.LoadFromDataReader).
+        /// </summary>
+        public static SEMObjectDetailType GetPhoenixDetailType(SEMObjectDetailType detailType)
+        {
+            return phoenixTypes[GetKind(detailType)];
         }
 
         public static string GetTableByDetailType(SEMObjectDetailType detailType)

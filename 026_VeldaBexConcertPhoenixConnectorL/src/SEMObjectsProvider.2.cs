@@ -330,7 +330,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             }
 
             var sqliteConnectionString = ConnectionStringsCache.Get_Phoenix(accountId);
-            Func<IDataReader, SEMCampaignBase> valueFunc = r => { return SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.Campaign, r) as SEMCampaignBase; };
+            Func<IDataReader, SEMCampaignBase> valueFunc = r => { return SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixCampaign, r) as SEMCampaignBase; };
 
             var result = SQLiteManager.SQLiteHelper.ReadValues(sqliteConnectionString, sqlFilter.GetQueryString(), valueFunc);
 
@@ -369,7 +369,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 sqlFilter.Filter += string.Format(@" OR Id IN ({0})", CuteHelper.Concat(campaignIds));    
             }
             var sqliteConnectionString = ConnectionStringsCache.Get_Phoenix(accountId);
-            Func<IDataReader, SEMCampaignBase> valueFunc = r => { return SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.Campaign, r) as SEMCampaignBase; };
+            Func<IDataReader, SEMCampaignBase> valueFunc = r => { return SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixCampaign, r) as SEMCampaignBase; };
 
             var result = SQLiteManager.SQLiteHelper.ReadValues(sqliteConnectionString, sqlFilter.GetQueryString(), valueFunc);
 

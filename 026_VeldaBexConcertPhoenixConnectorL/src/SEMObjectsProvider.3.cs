@@ -96,7 +96,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             }
             // The cached child list of the campaign is dropped only after the commit, so a later
             // read reloads it with the new groups.
-            var childrenKey = CacheHelper.GetPhoenixChildrenCacheKey(SEMObjectDetailType.PHOENIXCAMPAIGN, campaignId);
+            var childrenKey = CacheHelper.GetPhoenixChildrenCacheKey(SEMObjectDetailType.PhoenixCampaign, campaignId);
             CacheService.Instance.Remove(childrenKey);
             return result.Keys;
         }
@@ -193,7 +193,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
             var list = SQLiteHelper.ReadValues<SEMAdGroupBase>(connectionStringsInfo, filtertMain.GetQueryString(), (r) =>
             {
-                return SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PHOENIXADGROUP, r) as SEMAdGroupBase;
+                return SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixAdGroup, r) as SEMAdGroupBase;
             });
             return list;
         }
@@ -242,7 +242,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             var connectionStringsInfo = ConnectionStringsCache.Get_Phoenix(accountId);
             var list = SQLiteHelper.ReadValues<SEMAdGroupBase>(connectionStringsInfo, filtertMain.GetQueryString(), (r) =>
             {
-                return SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PHOENIXADGROUP, r) as SEMAdGroupBase;
+                return SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixAdGroup, r) as SEMAdGroupBase;
             });
             return list;
         }
@@ -269,10 +269,10 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
             foreach (var adGroupId in adGroupIds)
             {
-                var key = CacheHelper.GetPhoenixObjectCacheKey(SEMObjectDetailType.PHOENIXADGROUP, adGroupId);
+                var key = CacheHelper.GetPhoenixObjectCacheKey(SEMObjectDetailType.PhoenixAdGroup, adGroupId);
                 CacheService.Instance.Remove(key);
             }
-            RemoveChildrenCacheObjects(SEMObjectDetailType.PHOENIXCAMPAIGN);
+            RemoveChildrenCacheObjects(SEMObjectDetailType.PhoenixCampaign);
         }
         /// <summary>
         /// Updates existing groups in one transaction, first backing up the rows that are still
@@ -350,10 +350,10 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 //Remove cache
                 foreach (var id in ids)
                 {
-                    var key = CacheHelper.GetPhoenixObjectCacheKey(SEMObjectDetailType.PHOENIXADGROUP, id);
+                    var key = CacheHelper.GetPhoenixObjectCacheKey(SEMObjectDetailType.PhoenixAdGroup, id);
                     CacheService.Instance.Remove(key);
                 }
-                RemoveChildrenCacheObjects(SEMObjectDetailType.PHOENIXCAMPAIGN);
+                RemoveChildrenCacheObjects(SEMObjectDetailType.PhoenixCampaign);
             }
         }
     }

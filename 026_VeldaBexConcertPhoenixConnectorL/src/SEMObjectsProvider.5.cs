@@ -118,7 +118,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             {
                 while (reader.Read())
                 {
-                    var obj = SEMObjectBase.LoadFromDataReader(detailType, reader);
+                    var obj = SEMObjectBase.LoadFromDataReader(ProviderHelper.GetPhoenixDetailType(detailType), reader);
                     result.Add(obj);
                 }
             }
@@ -308,7 +308,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                         {
                             if (reader.Read())
                             {
-                                obj = SEMObjectBase.LoadFromDataReader(objType, reader);
+                                obj = SEMObjectBase.LoadFromDataReader(ProviderHelper.GetPhoenixDetailType(objType), reader);
                             }
                         }
                     }
@@ -416,7 +416,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                                     }
                                     else
                                     {
-                                        SEMObjectBase origin = SEMObjectBase.LoadFromDataReader(objectDetailType, reader);
+                                        SEMObjectBase origin = SEMObjectBase.LoadFromDataReader(ProviderHelper.GetPhoenixDetailType(objectDetailType), reader);
                                         // The account id is set from the argument, since it is not
                                         // read from the backup row.
                                         origin.AccountId = accountId;

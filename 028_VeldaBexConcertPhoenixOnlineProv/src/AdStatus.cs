@@ -28,6 +28,14 @@ namespace VeldaBex.Concert.Phoenix.OnlineProvider
         /// <summary>
         /// 待审核
         /// </summary>
-        UnderReview = 55
+        UnderReview = 55,
+
+        EligibleRestricted = 56,
+
+        NotEligibleDeclined = 57,
+
+        PartnerToBeActivated = 58,
+
+        PartnerUnderReview = 59
     }
 }

@@ -18,6 +18,12 @@ namespace VeldaBex.Concert.Phoenix.OnlineProvider
         /// <summary>
         /// 推广计划暂停
         /// </summary>
-        CampaignPaused = 33
+        CampaignPaused = 33,
+
+        Active = 34,
+
+        Deleted = 35,
+
+        InActive = 36
     }
 }

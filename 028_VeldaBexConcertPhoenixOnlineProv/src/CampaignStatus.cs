@@ -28,6 +28,16 @@ namespace VeldaBex.Concert.Phoenix.OnlineProvider
         /// <summary>
         /// 账户预算用完下线
         /// </summary>
-        AccountBudgetHasRunOut = 25
+        AccountBudgetHasRunOut = 25,
+
+        Active = 26,
+
+        All = 27,
+
+        Deleted = 28,
+
+        InActive = 29,
+
+        OutDated = 30
     }
 }

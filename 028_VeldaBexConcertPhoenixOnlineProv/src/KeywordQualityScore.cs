@@ -13,6 +13,16 @@ namespace VeldaBex.Concert.Phoenix.OnlineProvider
 
         AveragePerfect = 4,
 
-        Perfect = 5
+        Perfect = 5,
+
+        AngularMonitoringExpression = 6,
+
+        AngularMonitoringRange = 7,
+
+        AngularMonitoringScope = 8,
+
+        DynamicMonitoringRange = 9,
+
+        DynamicMonitoringScope = 10
     }
 }

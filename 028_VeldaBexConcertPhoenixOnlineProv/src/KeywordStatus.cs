@@ -76,6 +76,22 @@ namespace VeldaBex.Concert.Phoenix.OnlineProvider
 
         ValidButPricingNeedsToBeImproved = 65,
 
-        ValidPricedLow = 66
+        ValidPricedLow = 66,
+
+        Declined = 67,
+
+        EligibleCompeted = 68,
+
+        EligibleDeactivated = 69,
+
+        EligibleDestinationURLChanged = 70,
+
+        EligibleDisplayURLChanged = 71,
+
+        EligibleRedirectChanged = 72,
+
+        EligibleRepaired = 73,
+
+        Retrial = 74
     }
 }

@@ -3,7 +3,6 @@ using VeldaBex.Concert.SEMObjectEditing;
 using DevExpress.XtraGrid.Views.Grid;
 using VeldaBex.Concert.Handlers;
 using VeldaBex.Concert.SEMObjectEditing.Filter;
-using VeldaBex.Concert.SEMObjectEditing.Editor;
 
 namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp
 {

@@ -24,7 +24,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp
         /// A price may be at most six characters long, e.g. "999.99".
         /// </summary>
         public const int MAX_PRICE_LENGTH = 6;
-        public const int DEFAULT_MATCHTYPE = (int)PKeywordMatchType.Broad;
+        public const int DEFAULT_MATCHTYPE = (int)PKeywordMatchType.AbroadMatch;
         /// <summary>
         /// 11 is both the quality score given to new keywords and the first key in
         /// KeywordQualityOptions.
@@ -34,9 +34,9 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp
         static PhoenixKeywordEditingUtils()
         {
             MatchTypeOptions = new Dictionary<int, string>();
-            MatchTypeOptions.Add((int)PKeywordMatchType.Broad, SR.GetString("Common_MatchTypeBroad"));
-            MatchTypeOptions.Add((int)PKeywordMatchType.Exact, SR.GetString("Common_MatchTypeExact"));
-            MatchTypeOptions.Add((int)PKeywordMatchType.Phrase, SR.GetString("Common_MatchTypePhrase"));
+            MatchTypeOptions.Add((int)PKeywordMatchType.AbroadMatch, SR.GetString("Common_MatchTypeBroad"));
+            MatchTypeOptions.Add((int)PKeywordMatchType.ExactMatch, SR.GetString("Common_MatchTypeExact"));
+            MatchTypeOptions.Add((int)PKeywordMatchType.PhraseMatch, SR.GetString("Common_MatchTypePhrase"));
 
             KeywordStatusOptions = new Dictionary<int, string>();
             KeywordStatusOptions.Add((int)PKeywordStatus.Eligible, ObjectExtensionUtils.GetKeywordStatus((int)PKeywordStatus.Eligible));

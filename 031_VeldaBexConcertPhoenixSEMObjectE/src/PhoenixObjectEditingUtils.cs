@@ -231,7 +231,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp
                         inte.EndMinute = 0;
                         list.Add(inte);
                         sw.ScheduleIntervals = list;
-                        sw.ScheduleStatus = ScheduleStatus.Custom;
+                        sw.ScheduleStatus = ScheduleStatus.Customed;
                         collection.Add(sw);
                     }
                 }
@@ -242,7 +242,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp
                     {
                         var sw = new ScheduleTypeWraper();
                         sw.DayOfWeek = day;
-                        sw.ScheduleStatus = ScheduleStatus.ClosedForAllTime;
+                        sw.ScheduleStatus = ScheduleStatus.Disabled;
                         collection.Add(sw);
                     }
                 }
@@ -253,7 +253,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp
                 {
                     var sw = new ScheduleTypeWraper();
                     sw.DayOfWeek = (DayOfWeek)day;
-                    sw.ScheduleStatus = ScheduleStatus.ClosedForAllTime;
+                    sw.ScheduleStatus = ScheduleStatus.Disabled;
                     collection.Add(sw);
                 }
             }
@@ -269,7 +269,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp
         public static ScheduleType[] ConvertScheduleTypeToObject(IEnumerable<ScheduleTypeWraper> schedules)
         {
             List<ScheduleType> collection = new List<ScheduleType>();
-            if (schedules.All((schedule) => schedule.ScheduleStatus == ScheduleStatus.AlwaysOpenForAllTime))
+            if (schedules.All((schedule) => schedule.ScheduleStatus == ScheduleStatus.Enabled))
             {
                 foreach (var schedule in schedules)
                 {
@@ -281,14 +281,14 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp
                 }
                 return collection.ToArray();
             }
-            else if (schedules.All((schedule) => schedule.ScheduleStatus == ScheduleStatus.ClosedForAllTime))
+            else if (schedules.All((schedule) => schedule.ScheduleStatus == ScheduleStatus.Disabled))
             {
                 return null;
             }
 
             foreach (var schedule in schedules)
             {
-                if (schedule.ScheduleStatus == ScheduleStatus.AlwaysOpenForAllTime)
+                if (schedule.ScheduleStatus == ScheduleStatus.Enabled)
                 {
                     ScheduleType value = new ScheduleType();
                     value.weekDay = GetDayOfWeek(schedule.DayOfWeek);
@@ -296,7 +296,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp
                     value.endHour = 24;
                     collection.Add(value);
                 }
-                else if (schedule.ScheduleStatus == ScheduleStatus.Custom)
+                else if (schedule.ScheduleStatus == ScheduleStatus.Customed)
                 {
                     foreach (var interval in schedule.ScheduleIntervals)
                     {
@@ -503,7 +503,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp
                     // text when more than one object is selected, and is blank otherwise.
                     if (e.Index == -1)
                     {
-                        if (selectObject != null && selectObject.SelectMode > SelectMode.Single)
+                        if (selectObject != null && selectObject.SelectMode > SourceMode.Single)
                         {
                             canvas.DrawString(SR.GetString("Editor_Various"), e.Font, new SolidBrush(Color.Gray), new Rectangle(Point.Empty, bitmap.Size));
                         }

@@ -65,7 +65,15 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         /// <summary>
         /// 每次点击费用
         /// </summary>
-        CPC
+        CPC,
+
+        Cost = 16,
+
+        Cpc = 17,
+
+        Ctr = 18,
+
+        RegionTarget = 19
     }
 
     /// <summary>
@@ -124,7 +132,15 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         /// <summary>
         /// 每次点击费用
         /// </summary>
-        CPC
+        CPC,
+
+        Clicks2Exposures = 13,
+
+        Cost = 14,
+
+        Exposures = 15,
+
+        PricePerClick = 16
     }
 
     /// <summary>
@@ -147,7 +163,11 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         Active,
         Unknown,
         Deleted,
-        Available
+        Available,
+
+        Invalid = 7,
+
+        Ok = 8
     }
 
 
@@ -223,7 +243,29 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         /// <summary>
         /// 点击价格，即每次点击费用
         /// </summary>
-        CPC
+        CPC,
+
+        AdGroupName = 17,
+
+        AdGroupStatus = 18,
+
+        CampaignName = 19,
+
+        CampaignStatus = 20,
+
+        Description = 21,
+
+        IsPasuse = 22,
+
+        IsPaused = 23,
+
+        LinkUrl = 24,
+
+        ParentAdGroupName = 25,
+
+        ParentCampaignName = 26,
+
+        ShowUrl = 27
     }
 
     /// <summary>
@@ -255,6 +297,18 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         Passed,
         NoPassed,
         Waiting,
-        Deleted
+        Deleted,
+
+        Acitve = 10,
+
+        AuditDenied = 11,
+
+        Auditing = 12,
+
+        Available = 13,
+
+        Exhausted = 14,
+
+        Pend = 15
     }
 }

@@ -126,7 +126,17 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         /// <summary>
         /// 投放特性类型
         /// </summary>
-        StatusExtension
+        StatusExtension,
+
+        AutoTrackingConversionRate = 28,
+
+        AutoTrackingCostPerConversion = 29,
+
+        CampaignName = 30,
+
+        ExactNagativeKeywords = 31,
+
+        NagativeKeywords = 32
     }
 
     /// <summary>
@@ -164,6 +174,18 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         Complete,
         Deleted,
         Unqualified,
-        Enabled = Eligible
+        Enabled = 18,
+
+        Audit = 12,
+
+        DailyBudgetTwoTimes = 13,
+
+        EffectRatioInsufficient = 14,
+
+        Ok = 15,
+
+        Pause = 16,
+
+        WithdrawalOfFunds = 17
     }
 }

@@ -26,6 +26,22 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         Impressions,
         TotalCost,
         CTR,
-        CPC
+        CPC,
+
+        Cost = 21,
+
+        Ctr = 22,
+
+        MaxPrice = 23,
+
+        ParentAdGroupName = 24,
+
+        ParentCampaignName = 25,
+
+        PcCpc = 26,
+
+        PriceRmb = 27,
+
+        Word = 28
     }
 }

@@ -16,6 +16,26 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         NoPassed = 8,
         Waiting = 9,
         Invalid = 10,
-        Deleted = 11
+        Deleted = 11,
+
+        AuditDenied = 12,
+
+        Auditing = 13,
+
+        Available = 14,
+
+        Effective = 15,
+
+        Exhausted = 16,
+
+        Pause = 17,
+
+        PriceTooLow = 18,
+
+        RequestPending = 19,
+
+        ReserveDenied = 20,
+
+        Silence = 21
     }
 }

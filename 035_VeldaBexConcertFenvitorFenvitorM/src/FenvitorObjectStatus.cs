@@ -7,6 +7,14 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
     {
         ENABLE,
         PAUSE,
-        DISENABLE
+        DISENABLE,
+
+        Deleted = 3,
+
+        Ok = 4,
+
+        Pause = 5,
+
+        Special = 6
     }
 }

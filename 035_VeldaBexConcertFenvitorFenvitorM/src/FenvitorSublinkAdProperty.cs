@@ -15,6 +15,30 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         FenvitorAdGroupStatus,
         FenvitorCampaignName,
         FenvitorAdGroupName,
-        FenvitorCampaignStatus
+        FenvitorCampaignStatus,
+
+        AdGroupName = 11,
+
+        AdGroupStatus = 12,
+
+        CampaignName = 13,
+
+        CampaignStatus = 14,
+
+        CreativeId = 15,
+
+        IsEnabled = 16,
+
+        IsPasuse = 17,
+
+        LinkUrl = 18,
+
+        ParentAdGroupName = 19,
+
+        ParentCampaignName = 20,
+
+        Paused = 21,
+
+        Title = 22
     }
 }

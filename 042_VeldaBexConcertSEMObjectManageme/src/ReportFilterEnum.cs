@@ -101,5 +101,6 @@ namespace VeldaBex.Concert.SEMObjectManagement
 		GoogleAnalytics,
 		SFN,
 		HsDynamicTracking,
+		Fenvitor,
 	}
 }

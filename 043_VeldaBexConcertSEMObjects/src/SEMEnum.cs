@@ -277,7 +277,11 @@ namespace VeldaBex.Concert.SEMObjects
         /// <summary>
         /// 未知
         /// </summary>
-        UnKnow
+        UnKnow,
+
+        TextNoRef = 7,
+
+        Text_Url = 8
     }
 
     /// <summary>

@@ -37,7 +37,7 @@ namespace VeldaBex.Concert.SEMObjects {
 		/// </summary>
 		/// <param name="value"></param>
 		/// <returns></returns>
-		public static string GetHttpPrefix(string value) {
+		public static string GetHttpPrefix(this string value) {
 			if (string.IsNullOrEmpty(value)) {
 				return string.Empty;
 			}
@@ -55,7 +55,7 @@ namespace VeldaBex.Concert.SEMObjects {
 		/// </summary>
 		/// <param name="value"></param>
 		/// <returns></returns>
-		public static bool IsHttpPrefix(string value) {
+		public static bool IsHttpPrefix(this string value) {
 			if (string.IsNullOrEmpty(value)) {
 				return false;
 			}
@@ -177,7 +177,7 @@ namespace VeldaBex.Concert.SEMObjects {
 			return image;
 		}
 
-		public static string AutoHttpPrefix(string urlString) {
+		public static string AutoHttpPrefix(this string urlString) {
 			if (!string.IsNullOrEmpty(urlString)) {
 				if (!urlString.StartsWith(PREFIX_HTTP, StringComparison.InvariantCultureIgnoreCase) && !urlString.StartsWith(PREFIX_HTTPS, StringComparison.InvariantCultureIgnoreCase)) {
 					urlString = PREFIX_HTTP + urlString;

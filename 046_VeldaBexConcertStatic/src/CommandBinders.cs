@@ -11,5 +11,13 @@ namespace VeldaBex.Concert.Static {
 		public const string OptimizationNavigatorContextMenu = "IntelligenceNavigatorContextMenu";
 
         public const string ReportNavigatorContextMenu = "ReportNavigatorContextMenu";
+
+        /// <summary>
+        /// Names of the account upload and download commands that the account tools register.
+        /// </summary>
+        public static class ExternalAccountCommandConstants {
+            public const string UploadCampaignCommand = "UploadCampaignCommand";
+            public const string DownloadCampaignCommand = "DownloadCampaignCommand";
+        }
     }
 }

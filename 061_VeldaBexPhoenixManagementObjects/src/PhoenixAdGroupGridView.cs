@@ -23,11 +23,11 @@ namespace VeldaBex.PhoenixManagementObjects.Design
         { }
 
         public PhoenixAdGroupGridView(SEMObjectBase parent, string filter)
-            : base(SEMObjectDetailType.Phoenix_AdGroup, null, parent, filter)
+            : base(SEMObjectDetailType.PhoenixAdGroup, null, parent, filter)
         { }
 
         public PhoenixAdGroupGridView(QuickEditorSourceObject sourceObj)
-            : base(sourceObj, SEMObjectDetailType.Phoenix_AdGroup, null)
+            : base(sourceObj, SEMObjectDetailType.PhoenixAdGroup, null)
         { }
 
         protected override void EnterCell(DataGridViewCellEventArgs e)

@@ -7,13 +7,10 @@ using System.Text;
 using VeldaBex.Concert.Core;
 using VeldaBex.Concert.Core.Command;
 using VeldaBex.Concert.SEMObjectEditing;
-using VeldaBex.Concert.SEMObjectEditing.Auto;
 using VeldaBex.Concert.SEMObjectEditing.Controls;
 using VeldaBex.Concert.SEMObjectEditing.ContentBase;
-using VeldaBex.Concert.SEMObjectEditing.Data;
 using VeldaBex.Concert.SEMObjectEditing.Filter;
 using VeldaBex.Concert.SEMObjectEditing.Import;
-using VeldaBex.Concert.SEMObjectEditing.Common;
 using VeldaBex.Concert.SEMObjectEditing.Utils;
 using VeldaBex.Concert.SEMObjectManagement;
 using VeldaBex.Concert.SEMObjects;
@@ -31,8 +28,6 @@ using DevExpress.Utils.Drawing;
 using System.Drawing.Drawing2D;
 using DevExpress.Data;
 using System.Windows.Forms;
-using VeldaBex.Concert.Common.Permissions;
-using VeldaBex.Concert.Permissions;
 using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
 using VeldaBex.Concert.Handlers;
 using VeldaBex.Concert.StringManagement.Common;
@@ -42,12 +37,10 @@ using VeldaBex.Concert.StringManagement.Phoenix;
 using VeldaBex.Concert.Phoenix.AutoBidApp;
 using DevExpress.XtraGrid.Columns;
 using VeldaBex.Concert.Common.UI;
-using VeldaBex.Concert.Core.Apps;
 using VeldaBex.Concert.Security;
 using VeldaBex.Shared;
 using VeldaBex.Concert.Conversions.Providers;
 using VeldaBex.Hosting.TrackingPublisher;
-using VeldaBex.Concert.Conversions.Properties;
 using SR = VeldaBex.Concert.StringManagement.Phoenix.SR;
 
 #endregion
@@ -101,7 +94,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Contents
             var adapter = new PhoenixKeywordGridViewTriggerAndResultAdapter<Condition>(gridView);
             // The adapter is registered as a querier on the ad group handler, so it receives ad
             // group query results.
-            PhoenixObjectHandlerService.Instance.AdGroupHandler.ResultHandlers.Add(adapter, HandlerType.Querier);
+            PhoenixObjectHandlerService.Instance.AdGroupHandler.ResultHandlers.Add(adapter, HandlerType.Query);
             return adapter;
         }
 
@@ -406,7 +399,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Contents
 
         protected void AdvanceURLEdit(object sender, EventArgs e)
         {
-            shell.AdvanceEdit(AdvanceEditingType.URL);
+            shell.AdvanceEdit(AdvanceEditingType.URLEdit);
         }
 
         protected void AdvanceAppendEdit(object sender, EventArgs e)
@@ -421,7 +414,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Contents
 
         protected void AdvanceBidEdit(object sender, EventArgs e)
         {
-            shell.AdvanceEdit(AdvanceEditingType.Bid);
+            shell.AdvanceEdit(AdvanceEditingType.KeywordBidEdit);
         }
 
         private void DoExport(bool exportPerformance)
@@ -536,7 +529,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Contents
                     {
                         // An exception here is shown to the user and not rethrown, so the update
                         // and the button refresh below still run.
-                        VeldaBex.Concert.Conversions.Properties.Utils.HandleException(Form.ActiveForm, e);
+                        VeldaBex.Concert.Conversions.Utils.HandleException(Form.ActiveForm, e);
                     }
 
             }, false, true);

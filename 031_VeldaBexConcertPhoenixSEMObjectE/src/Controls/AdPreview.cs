@@ -1,8 +1,6 @@
 using System.Windows.Forms;
-using VeldaBex.Concert.Handlers.Phoenix;
 using System.Windows.Forms.Design;
 using VeldaBex.Concert.StringManagement;
-using VeldaBex.Concert.Phoenix.AutoBidApp.Data;
 using VeldaBex.Concert.Design;
 using System.Runtime.CompilerServices;
 using System.Linq.Expressions;

@@ -70,7 +70,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls
                         // For URL properties the protocol prefix stays in front of the text added
                         // before the value. Text added after a URL, and any non-URL property, is
                         // joined plainly.
-                        if (this.IsAppendBefore && (description.PropertyType == SEMObjectPropertyValueType.Url))
+                        if (this.IsAppendBefore && (description.PropertyType == SEMObjectPropertyValueType.URLProperty))
                         {
                             if (this.AppendText.IsHttpPrefix())
                             {
@@ -369,26 +369,26 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls
                 {
                     if (this.OperationType == SEMObjectDetailType.CreativeDetail)
                     {
-                        source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.LinkUrl.ToString(), PhoenixSR.GetString("AdColumn_LinkUrl"), SEMObjectPropertyValueType.Url));
-                        source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.ShowUrl.ToString(), PhoenixSR.GetString("AdColumn_ShowUrl"), SEMObjectPropertyValueType.Url));
-                        source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.MLinkUrl.ToString(), PhoenixSR.GetString("AdColumn_MLinkUrl"), SEMObjectPropertyValueType.Url));
-                        source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.MShowUrl.ToString(), PhoenixSR.GetString("AdColumn_MShowUrl"), SEMObjectPropertyValueType.Url));
+                        source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.LinkUrl.ToString(), PhoenixSR.GetString("AdColumn_LinkUrl"), SEMObjectPropertyValueType.URLProperty));
+                        source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.ShowUrl.ToString(), PhoenixSR.GetString("AdColumn_ShowUrl"), SEMObjectPropertyValueType.URLProperty));
+                        source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.MLinkUrl.ToString(), PhoenixSR.GetString("AdColumn_MLinkUrl"), SEMObjectPropertyValueType.URLProperty));
+                        source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.MShowUrl.ToString(), PhoenixSR.GetString("AdColumn_MShowUrl"), SEMObjectPropertyValueType.URLProperty));
                     }
                     else if (this.OperationType == SEMObjectDetailType.RelationDetail)
                     {
-                        source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.LinkUrl.ToString(), PhoenixSR.GetString("AdColumn_LinkUrl"), SEMObjectPropertyValueType.Url));
-                        source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.MLinkUrl.ToString(), PhoenixSR.GetString("AdColumn_MLinkUrl"), SEMObjectPropertyValueType.Url));
+                        source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.LinkUrl.ToString(), PhoenixSR.GetString("AdColumn_LinkUrl"), SEMObjectPropertyValueType.URLProperty));
+                        source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.MLinkUrl.ToString(), PhoenixSR.GetString("AdColumn_MLinkUrl"), SEMObjectPropertyValueType.URLProperty));
                     }
                 }
                 else if ((string.Compare(propertyName, UrlReplaceOptions.PCShowAndLinkUrl.ToString(), true) == 0) && (this.OperationType == SEMObjectDetailType.CreativeDetail))
                 {
-                    source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.LinkUrl.ToString(), PhoenixSR.GetString("AdColumn_LinkUrl"), SEMObjectPropertyValueType.Url));
-                    source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.ShowUrl.ToString(), PhoenixSR.GetString("AdColumn_ShowUrl"), SEMObjectPropertyValueType.Url));
+                    source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.LinkUrl.ToString(), PhoenixSR.GetString("AdColumn_LinkUrl"), SEMObjectPropertyValueType.URLProperty));
+                    source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.ShowUrl.ToString(), PhoenixSR.GetString("AdColumn_ShowUrl"), SEMObjectPropertyValueType.URLProperty));
                 }
                 else if ((string.Compare(propertyName, UrlReplaceOptions.MobileShowAndLinkUrl.ToString(), true) == 0) && (this.OperationType == SEMObjectDetailType.CreativeDetail))
                 {
-                    source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.MLinkUrl.ToString(), PhoenixSR.GetString("AdColumn_MLinkUrl"), SEMObjectPropertyValueType.Url));
-                    source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.MShowUrl.ToString(), PhoenixSR.GetString("AdColumn_MShowUrl"), SEMObjectPropertyValueType.Url));
+                    source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.MLinkUrl.ToString(), PhoenixSR.GetString("AdColumn_MLinkUrl"), SEMObjectPropertyValueType.URLProperty));
+                    source.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.MShowUrl.ToString(), PhoenixSR.GetString("AdColumn_MShowUrl"), SEMObjectPropertyValueType.URLProperty));
                 }
                 else
                 {

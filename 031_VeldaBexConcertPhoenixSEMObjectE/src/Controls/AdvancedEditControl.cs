@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using VeldaBex.Concert.SEMObjectEditing;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.Phoenix.AutoBidApp.Data;
-using VeldaBex.Concert.SEMObjectEditing.AdvancedEdit;
-using VeldaBex.Concert.Handlers.Phoenix.XtraGridSupport;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 
@@ -20,7 +17,9 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls
         Replace = 1,
         Append = 2,
         Delete = 4,
-        DeleteParam = 8
+        DeleteParam = 8,
+        UnChanged = 0,
+        All = Replace | Append | Delete | DeleteParam
     }
 
     public enum UrlReplaceOptions

@@ -6,7 +6,6 @@ using DevExpress.Utils;
 using DevExpress.Data.Filtering;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.Data.Filtering.Exceptions;
 using VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension;
 
 namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls

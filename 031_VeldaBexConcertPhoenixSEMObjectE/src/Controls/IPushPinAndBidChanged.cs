@@ -1,6 +1,5 @@
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.SEMObjectEditing;
-using VeldaBex.Concert.SEMObjectEditing.AdvancedEdit;
 using System.Collections.Generic;
 using VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Editors;
 

@@ -144,7 +144,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls
                     }
                 }
                 // All wins: the other ids in the list are then ignored.
-                if (lstTarget.Contains(PMO::RegionTarget.All))
+                if (lstTarget.Contains(PMO::RegionTarget.全部地域))
                 {
                     resAll.Activate();
                 }
@@ -164,7 +164,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls
         {
             if (allowNone)
                 return null;
-            return new int[] { (int)PMO::RegionTarget.All };
+            return new int[] { (int)PMO::RegionTarget.全部地域 };
         }
 
         /// <summary>

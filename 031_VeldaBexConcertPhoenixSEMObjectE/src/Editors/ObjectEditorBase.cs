@@ -136,16 +136,16 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Editors
             {
                 switch (SelectedObject.SelectMode)
                 {
-                    case VeldaBex.Concert.SEMObjectEditing.SourceMode.SingleMode:
+                    case VeldaBex.Concert.SEMObjectEditing.SourceMode.Single:
                         SetSingleModelValue();
                         break;
-                    case VeldaBex.Concert.SEMObjectEditing.SourceMode.MutiMode:
+                    case VeldaBex.Concert.SEMObjectEditing.SourceMode.Multiple:
                         SetMutiModelValue();
                         break;
-                    case VeldaBex.Concert.SEMObjectEditing.SourceMode.AllMode:
+                    case VeldaBex.Concert.SEMObjectEditing.SourceMode.All:
                         SetAllModeValue();
                         break;
-                    case VeldaBex.Concert.SEMObjectEditing.SourceMode.NoneMode:
+                    case VeldaBex.Concert.SEMObjectEditing.SourceMode.None:
                         SetNoneModelValue();
                         break;
                     default:

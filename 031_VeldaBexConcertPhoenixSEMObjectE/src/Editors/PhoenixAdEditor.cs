@@ -63,16 +63,16 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Editors
         static PhoenixAdEditor()
         {
             // init display text property mapping
-            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.Title.ToString(), SR.GetString("AdColumn_Title"), SEMObjectPropertyValueType.String));
-            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.Description1.ToString(), SR.GetString("AdColumn_Description1"), SEMObjectPropertyValueType.String));
-            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.Description2.ToString(),  SR.GetString("AdColumn_Description2"), SEMObjectPropertyValueType.String));
-            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.LinkUrl.ToString(), SR.GetString("AdColumn_LinkUrl"), SEMObjectPropertyValueType.Url));
-            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.ShowUrl.ToString(), SR.GetString("AdColumn_ShowUrl"), SEMObjectPropertyValueType.Url));
-            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(UrlReplaceOptions.PCShowAndLinkUrl.ToString(), SR.GetString("AdColumn_LinkUrlandShowUrl"), SEMObjectPropertyValueType.Url));
-            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.MLinkUrl.ToString(), SR.GetString("AdColumn_MLinkUrl"), SEMObjectPropertyValueType.Url));
-            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.MShowUrl.ToString(), SR.GetString("AdColumn_MShowUrl"), SEMObjectPropertyValueType.Url));
-            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(UrlReplaceOptions.MobileShowAndLinkUrl.ToString(), SR.GetString("AdColumn_MLinkUrlandMShowUrl"), SEMObjectPropertyValueType.Url));
-            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(UrlReplaceOptions.AllUrl.ToString(), SR.GetString("AdColumn_AllLinkUrlandShowUrl"), SEMObjectPropertyValueType.Url));
+            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.Title.ToString(), SR.GetString("AdColumn_Title"), SEMObjectPropertyValueType.TextProperty));
+            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.Description1.ToString(), SR.GetString("AdColumn_Description1"), SEMObjectPropertyValueType.TextProperty));
+            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.Description2.ToString(),  SR.GetString("AdColumn_Description2"), SEMObjectPropertyValueType.TextProperty));
+            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.LinkUrl.ToString(), SR.GetString("AdColumn_LinkUrl"), SEMObjectPropertyValueType.URLProperty));
+            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.ShowUrl.ToString(), SR.GetString("AdColumn_ShowUrl"), SEMObjectPropertyValueType.URLProperty));
+            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(UrlReplaceOptions.PCShowAndLinkUrl.ToString(), SR.GetString("AdColumn_LinkUrlandShowUrl"), SEMObjectPropertyValueType.URLProperty));
+            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.MLinkUrl.ToString(), SR.GetString("AdColumn_MLinkUrl"), SEMObjectPropertyValueType.URLProperty));
+            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(PhoenixAdProperty.MShowUrl.ToString(), SR.GetString("AdColumn_MShowUrl"), SEMObjectPropertyValueType.URLProperty));
+            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(UrlReplaceOptions.MobileShowAndLinkUrl.ToString(), SR.GetString("AdColumn_MLinkUrlandMShowUrl"), SEMObjectPropertyValueType.URLProperty));
+            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(UrlReplaceOptions.AllUrl.ToString(), SR.GetString("AdColumn_AllLinkUrlandShowUrl"), SEMObjectPropertyValueType.URLProperty));
         }
 
         #region UserInput
@@ -718,7 +718,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Editors
             string propertyNewValue = String.Empty;
             // Prepending to a URL must keep the scheme prefix at the front, so it is handled
             // separately from plain text. Appending after a URL is plain concatenation.
-            if (isAppendBefore && property.PropertyType == SEMObjectPropertyValueType.Url)
+            if (isAppendBefore && property.PropertyType == SEMObjectPropertyValueType.URLProperty)
             {
                 // When appendText carries its own prefix, it replaces the prefix that
                 // GetHttpPrefix reports for the current value.

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using VeldaBex.Concert.SEMObjectEditing.Controls;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
-using VeldaBex.Concert.SEMObjectEditing.Event;
 using VeldaBex.Concert.StringManagement.Phoenix;
 using VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls;
 using VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension;
@@ -67,16 +66,16 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Editors {
 		}
 		private void InitializeControlDefaultValue() {
 			adgroupNameTextBox.SetControlBaseValue(
-				defaultInputText: SR.GetString(SR.Keys.AdGroupEditor_DefaultInputName),
-				multiObjectDefaultInputText: SR.GetString(SR.Keys.Editor_Various),
-				domainKey: PhoenixAdGroupProperty.Name.ToString(),
-				maxByteLength: 100);
+				defaultSingleDisplayText: SR.GetString(SR.Keys.AdGroupEditor_DefaultInputName),
+				defaultMultiDisplayText: SR.GetString(SR.Keys.Editor_Various),
+				propertyName: PhoenixAdGroupProperty.Name.ToString(),
+				maxLength: 100);
 			adgroupBidPriceNumericUpDown.SetControlBaseValue(
-				mode: EditorMode.Single,
-				defaultSingleValue: "0.00",
-				defaultMultiInputText: SR.GetString(SR.Keys.Editor_Various),
-				domainKey: PhoenixAdGroupProperty.BidPrice.ToString(),
-				maxByteLength: 10);
+				editorMode: EditorMode.Single,
+				defaultSingleDisplayText: "0.00",
+				defaultMultiDisplayText: SR.GetString(SR.Keys.Editor_Various),
+				propertyName: PhoenixAdGroupProperty.BidPrice.ToString(),
+				maxLength: 10);
 			cboPause.DrawItem += adgroupStatusChoiceComboBox_DrawItem;
 			cboPause.DataSource = new BindingSource { DataSource = PhoenixObjectEditingUtils.StatusOptions };
 			cboPause.DisplayMember = "Value";

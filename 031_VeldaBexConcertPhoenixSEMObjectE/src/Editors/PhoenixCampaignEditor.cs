@@ -7,10 +7,8 @@ using System.Windows.Forms;
 using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
 using VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension;
 using VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls;
-using VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Util;
 using VeldaBex.Concert.SEMObjectEditing.Controls;
 using VeldaBex.Concert.StringManagement.Phoenix;
-using VeldaBex.Concert.Conversion.Provider;
 
 namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Editors
 {

@@ -75,24 +75,24 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Editors
                 new SEMObjectPropertyDescription(
                     PhoenixKeywordProperty.Keyword.ToString(),
                     SR.GetString("KeywordProperty_Keyword"),
-                    SEMObjectPropertyValueType.String));
+                    SEMObjectPropertyValueType.TextProperty));
             DisplayTextPropertyMapping.Add(
                 new SEMObjectPropertyDescription(
                     PhoenixKeywordProperty.PcLinkUrl.ToString(),
                     SR.GetString("KeywordProperty_LinkUrl"),
-                    SEMObjectPropertyValueType.URL));
+                    SEMObjectPropertyValueType.URLProperty));
             DisplayTextPropertyMapping.Add(
                 new SEMObjectPropertyDescription(
                     PhoenixKeywordProperty.MobileLinkUrl.ToString(),
                     SR.GetString("KeywordProperty_MLinkUrl"),
-                    SEMObjectPropertyValueType.URL));
+                    SEMObjectPropertyValueType.URLProperty));
             // AllUrl comes from UrlReplaceOptions, not PhoenixKeywordProperty. It is offered next
             // to the real URL properties.
             DisplayTextPropertyMapping.Add(
                 new SEMObjectPropertyDescription(
                     UrlReplaceOptions.AllUrl.ToString(),
                     SR.GetString("KeywordProperty_AllUrl"),
-                    SEMObjectPropertyValueType.URL));
+                    SEMObjectPropertyValueType.URLProperty));
         }
         #endregion
 
@@ -485,7 +485,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Editors
             // A missing value counts as empty, so appending to it gives just appendText.
             string old = (obj.GetPropertyValue(property.PropertyName) ?? string.Empty).ToString();
             string newValue = string.Empty;
-            if (isAppendBefore && property.PropertyType == SEMObjectPropertyValueType.URL)
+            if (isAppendBefore && property.PropertyType == SEMObjectPropertyValueType.URLProperty)
             {
                 if (SEMObjectExtensionUtils.IsHttpPrefix(appendText))
                 {

@@ -710,7 +710,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Export
         /// </summary>
         private IEnumerable<IEnumerable<SEMObjectBase>> BuildExportObjectsFromCampaign(PhoenixCampaign campaign)
         {
-            var adGroups = provider.GetAdGroups(campaign.AccountId, new long[] { campaign.ID }, campaign.ObjectType);
+            var adGroups = provider.GetAdGroups(campaign.AccountId, new long[] { campaign.ID }, campaign.ObjectType, null);
             foreach (var adgroup in adGroups.Cast<PhoenixAdGroup>())
             {
                 yield return BuildExportObjectsFromAdGroup(adgroup);
@@ -724,11 +724,11 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Export
         {
             if ((int)exportParameter.ExportObjectType == (int)SEMObjectType.ALKeyword)
             {
-                return provider.GetKeywords(adgroup.AccountId, new long[] {adgroup.ID}, adgroup.ObjectType).Cast<SEMObjectBase>();
+                return provider.GetKeywords(adgroup.AccountId, new long[] {adgroup.ID}, adgroup.ObjectType, null).Cast<SEMObjectBase>();
             }
             if ((int)exportParameter.ExportObjectType == (int)SEMObjectType.ALAd)
             {
-                return provider.GetAds(adgroup.AccountId, new long[] { adgroup.ID }, adgroup.ObjectType).Cast<SEMObjectBase>();
+                return provider.GetAds(adgroup.AccountId, new long[] { adgroup.ID }, adgroup.ObjectType, null).Cast<SEMObjectBase>();
             }
             return new SEMObjectBase[] {};
         }

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text;
-using VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Objects;
 using VeldaBex.Concert.Phoenix.SEMObjectEditingApp.ExternalData.Export;
 using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
+using VeldaBex.Concert.Phoenix.OnlineProvider;
 
 namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.ExternalData
 {

@@ -4,7 +4,6 @@ using System.Text;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
-using VeldaBex.Concert.SEMObjectEditing.Wrappers;
 using VeldaBex.Concert.StringManagement.Phoenix;
 using DevExpress.XtraEditors.Repository;
 using VeldaBex.Concert.Core;

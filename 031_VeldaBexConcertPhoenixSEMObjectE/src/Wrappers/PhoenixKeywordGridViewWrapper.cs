@@ -3,14 +3,10 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using VeldaBex.Concert.Common;
 using VeldaBex.Concert.Common.UI;
-using VeldaBex.Concert.Phoenix.CommonObjects;
-using VeldaBex.Concert.Phoenix.CommonObjects.Extension;
 using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
 using VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension;
 using VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls;
 using VeldaBex.Concert.Phoenix.SEMObjectEditingApp.CustomColumnFilterPopup;
-using VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Enum;
-using VeldaBex.Concert.Phoenix.StringManagement;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.SEMObjectEditing;
 using VeldaBex.Concert.StringManagement;
@@ -458,8 +454,8 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Wrappers
 
             // Column Name: Tracking Status
             var colTrackingStatusEidtor = ColumnEditors.CreateComboBoxEditor(DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor,
-                                                                             new ImageComboBoxItem("已跟踪", true),
-                                                                             new ImageComboBoxItem("未跟踪", false));
+                                                                             new[] { new ImageComboBoxItem("已跟踪", true),
+                                                                             new ImageComboBoxItem("未跟踪", false) });
             colTrackingStatus = new GridColumn()
             {
                 Caption = SR.GetString("KeywordGrid_TrackingStatusCaption"),

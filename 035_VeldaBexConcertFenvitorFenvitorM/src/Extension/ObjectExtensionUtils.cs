@@ -17,7 +17,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.Extension
     /// </summary>
     public static class ObjectExtensionUtils
     {
-        public static Image GetImageAndToolTipByLocalStatus(SEMObjectStatus status, out string tooltip)
+        public static Image GetImageAndToolTipByLocalStatus(this SEMObjectStatus status, out string tooltip)
         {
             Theme theme = ThemeService.Default.Theme;
             Image image = null;
@@ -41,7 +41,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.Extension
             return image;
         }
 
-        public static Image GetImageAndToolTipByState(SEMObjectState state, out string tooltip)
+        public static Image GetImageAndToolTipByState(this SEMObjectState state, out string tooltip)
         {
             Theme theme = ThemeService.Default.Theme;
             Image image = null;
@@ -78,7 +78,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.Extension
 
         #region Status texts
 
-        public static string GetCampaignStatus(FenvitorCampaignStatus status)
+        public static string GetCampaignStatus(this FenvitorCampaignStatus status)
         {
             return status.ToString();
         }
@@ -88,7 +88,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.Extension
             return status.ToString();
         }
 
-        public static string GetKeywordStatus(FenvitorKeywordStatus status)
+        public static string GetKeywordStatus(this FenvitorKeywordStatus status)
         {
             return status.ToString();
         }
@@ -113,11 +113,118 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.Extension
             }
         }
 
+        public static string GetCampaignStatus(this FenvitorCampaignStatus? status)
+        {
+            return status.HasValue ? GetCampaignStatus(status.Value) : string.Empty;
+        }
+
+        public static string GetCampaignStatus(this int status)
+        {
+            return GetCampaignStatus((FenvitorCampaignStatus)status);
+        }
+
+        public static string GetAdGroupStatus(FenvitorAdGroupStatus? status)
+        {
+            return status.HasValue ? GetAdGroupStatus(status.Value) : string.Empty;
+        }
+
+        public static string GetAdStatus(this FenvitorAdStatus? status)
+        {
+            return status.HasValue ? GetAdStatus(status.Value) : string.Empty;
+        }
+
+        public static string GetSublinkAdStatus(this FenvitorSublinkAdStatus? status)
+        {
+            return status.HasValue ? GetSublinkAdStatus(status.Value) : string.Empty;
+        }
+
+        public static string GetMatchType(this FenvitorKeywordMatchType? matchType)
+        {
+            return matchType.HasValue ? GetMatchType(matchType.Value) : string.Empty;
+        }
+
+        /// <summary>
+        /// Unrecognised or empty text gives null, so only the three labels round-trip.
+        /// </summary>
+        public static FenvitorKeywordMatchType? SetMatchType(this string value)
+        {
+            foreach (FenvitorKeywordMatchType matchType in new[] { FenvitorKeywordMatchType.EXACT, FenvitorKeywordMatchType.PHRASE, FenvitorKeywordMatchType.BROAD })
+            {
+                if (!string.IsNullOrEmpty(value) && string.Compare(value, GetMatchType(matchType), StringComparison.InvariantCultureIgnoreCase) == 0)
+                    return matchType;
+            }
+            return null;
+        }
+
+        public static string GetPause(this bool? pause)
+        {
+            if (pause.HasValue)
+                return pause.Value ? SR.GetString("Common_StatusDisable") : SR.GetString("Common_StatusEnable");
+
+            return SR.GetString("Common_StatusDisable");
+        }
+
+        public static bool? SetPause(this string value)
+        {
+            if (string.IsNullOrEmpty(value))
+                return null;
+
+            if (string.Compare(value, SR.GetString("Common_StatusEnable"), StringComparison.InvariantCultureIgnoreCase) == 0)
+                return false;
+
+            if (string.Compare(value, SR.GetString("Common_StatusDisable"), StringComparison.InvariantCultureIgnoreCase) == 0)
+                return true;
+
+            return null;
+        }
+
+        public static Image GetImageAndTooltipByEditingStatus(this SEMObjectStatus value, out string tooltip)
+        {
+            Image image = GetImageAndToolTipByLocalStatus(value, out tooltip);
+            if (string.IsNullOrEmpty(tooltip))
+                tooltip = SR.GetString("EditingStatus_Original");
+
+            return image;
+        }
+
+        public static Image GetImageAndTooltipByValidationStatus(this SEMObjectState value, out string tooltip)
+        {
+            Image image = GetImageAndToolTipByState(value, out tooltip);
+            if (string.IsNullOrEmpty(tooltip))
+                tooltip = SR.GetString("ValidationStatus_Normal");
+
+            return image;
+        }
+
+        /// <summary>
+        /// The editing statuses a grid can filter on.
+        /// </summary>
+        public static List<SEMObjectStatus> ListSEMObjectStatus = new List<SEMObjectStatus>
+        {
+            SEMObjectStatus.New,
+            SEMObjectStatus.Deleted,
+            SEMObjectStatus.Modified,
+            SEMObjectStatus.None
+        };
+
+        /// <summary>
+        /// The validation states a grid can filter on.
+        /// </summary>
+        public static List<SEMObjectState> ListSEMObjectState = new List<SEMObjectState>
+        {
+            SEMObjectState.Locked,
+            SEMObjectState.UploadFailed,
+            SEMObjectState.DownloadFailed,
+            SEMObjectState.ValidateWarned,
+            SEMObjectState.ValidateFailed,
+            SEMObjectState.OK
+        };
+
         #endregion
 
         #region Schedule, negative keywords, regions
 
-        public static string GetSchedule(List<Schedule> schedules)
+        public static string GetSchedule(this List<Schedule> schedules)
         {
             if (schedules != null && schedules.Count > 0)
                 return SR.GetString("Common_SetCountDescription", schedules.Count);
@@ -217,7 +324,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.Extension
         /// A strip of five 16-pixel stars, the first "score" of them gold. Cached per score; the
         /// images are shared, so callers must not dispose them.
         /// </summary>
-        public static Image GetQualityScoreImage(int? qualityScoreValue)
+        public static Image GetQualityScoreImage(this int? qualityScoreValue)
         {
             int score = GetQualityScore(qualityScoreValue);
             Image image;

@@ -74,6 +74,15 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
 
         #endregion
 
+        /// <summary>
+        /// Accounts are not created in the editor.
+        /// </summary>
+        protected override bool TryCreateNew(out FenvitorAccount newItem)
+        {
+            newItem = null;
+            return false;
+        }
+
         protected override void RegisterCommands()
         {
             base.RegisterCommands();
@@ -86,14 +95,14 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
                 {
                     CampaignPasteCommand.Execute(obj, sender);
                 })
-                .Bind("AccountNavigatorContextMenu", String.Concat(commandGroupName, ".", (Int32)CommandGroups.Editing))
+                .Bind("AccountNavigatorContextMenu", String.Concat(commandGroupName, ".", (Int32)CommandGroups.Editing.CopyPaste))
                 .Image(ThemeService.Default.Theme.GetPixel16Image("Paste_16"), null)
                 .Tag(true)
                 .Trace("Fenvitor", "Campaign", "Paste");
 
             // Assigned after the fluent chain because the builder returns the command bag, whose
             // permission is set separately.
-            navPaste.Permission = AdvertiserFunctionalPermission.Paste;
+            navPaste.Permission = AdvertiserFunctionalPermission.Editing;
         }
 
         public override Boolean CanPaste()

@@ -5,11 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using VeldaBex.Concert.Common.Object;
 using VeldaBex.Concert.Common.UI;
-using VeldaBex.Concert.Connector;
-using VeldaBex.Concert.Connector.Request;
-using VeldaBex.Concert.Connector.Response;
 using VeldaBex.Concert.Core;
 using VeldaBex.Concert.Core.Command;
 using VeldaBex.Concert.Design;
@@ -27,7 +23,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.SEMObjectEditing.Utils.CustomizationParam;
 using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Import;
 using VeldaBex.Concert.SEMObjectEditing.Import;
 using VeldaBex.Concert.StringManagement.Fenvitor;
@@ -115,12 +110,12 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
 
         protected void AdvanceAppendEdit(object sender, EventArgs e)
         {
-            this.shell.AdvanceEdit(AdvanceEditingType.ValueAppend);
+            this.shell.AdvanceEdit(AdvanceEditingType.TextAppend);
         }
 
         protected void AdvanceReplaceEdit(object sender, EventArgs e)
         {
-            this.shell.AdvanceEdit(AdvanceEditingType.ValueReplace);
+            this.shell.AdvanceEdit(AdvanceEditingType.TextReplace);
         }
 
         protected override void UpdateProperty(FenvitorAd[] items, string commandText)

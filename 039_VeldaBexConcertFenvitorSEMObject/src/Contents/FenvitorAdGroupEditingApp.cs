@@ -2,29 +2,18 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
 {
     using VeldaBex.Concert.Common;
     using VeldaBex.Concert.Common.UI;
-    using VeldaBex.Concert.Connector.Fenvitor.Adapters;
-    using VeldaBex.Concert.Connector.Types;
     using VeldaBex.Concert.Core;
     using VeldaBex.Concert.Core.Command;
-    using VeldaBex.Concert.Design.Commands;
     using VeldaBex.Concert.Handlers;
-    using VeldaBex.Concert.Parsing;
     using VeldaBex.Concert.Fenvitor.Handlers;
     using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
-    using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Commands;
     using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors;
     using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Import;
     using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.ObjectUtils;
-    using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.FenvitorIntelliSenseFactories;
-    using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Resources;
     using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.TriggerAndAdapter;
-    using VeldaBex.Concert.SEMObjectEditing.Commands;
     using VeldaBex.Concert.SEMObjectEditing.ContentBase;
     using VeldaBex.Concert.SEMObjectEditing.Controls;
-    using VeldaBex.Concert.SEMObjectEditing.DynamicProperties;
-    using VeldaBex.Concert.SEMObjectEditing.Editors;
     using VeldaBex.Concert.SEMObjectEditing.Utils;
-    using VeldaBex.Concert.SEMObjectClipboard;
     using VeldaBex.Concert.SEMObjectManagement;
     using VeldaBex.Concert.SEMObjects;
     using VeldaBex.Concert.StringManagement.Fenvitor;
@@ -313,7 +302,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
 
         protected void AdvanceBidEdit(object sender, EventArgs e)
         {
-            this.shell.AdvanceEdit(SEMObjectEditing.Utils.AdvanceEditingType.FenvitorBidEditing);
+            this.shell.AdvanceEdit(SEMObjectEditing.Utils.AdvanceEditingType.AdGroupBidEdit);
         }
 
         /// <summary>

@@ -22,6 +22,7 @@ using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Import;
 using VeldaBex.Concert.SEMObjectEditing.Utils;
 using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.ObjectUtils;
 using VeldaBex.Concert.Security;
+using VeldaBex.Concert.Static;
 
 namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
 {

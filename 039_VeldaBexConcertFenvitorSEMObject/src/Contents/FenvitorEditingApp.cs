@@ -217,7 +217,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
                                 + SEMObjectUtils.GetObjectDetailTypeText(exportObjectType)
                                 + " " + DateTime.Now.ToString("MM-dd-yyyy");
             String dialogTitle = String.Format("Export {0}", SEMObjectUtils.GetObjectDetailTypeText(exportObjectType));
-            DialogResult dr = ExportUtility.ShowSaveFileDialog(objectInfo, ExportUtility.FileFilterExportAccount, ExportFileType.Excel, dialogTitle, out fileName);
+            DialogResult dr = ExportUtility.ShowSaveFileDialog(objectInfo, ExportUtility.FileFilterExportAccount, ExportFileType.XLS, dialogTitle, out fileName);
 
             if (dr == DialogResult.OK)
             {
@@ -248,7 +248,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
                                 + SEMObjectUtils.GetObjectDetailTypeText(exportObjectType)
                                 + " performance " + DateTime.Now.ToString("MM-dd-yyyy");
             String dialogTitle = String.Format("Export {0} Performance", SEMObjectUtils.GetObjectDetailTypeText(exportObjectType));
-            DialogResult dr = ExportUtility.ShowSaveFileDialog(objectInfo, ExportUtility.FileFilterExportAccount, ExportFileType.Excel, dialogTitle, out fileName);
+            DialogResult dr = ExportUtility.ShowSaveFileDialog(objectInfo, ExportUtility.FileFilterExportAccount, ExportFileType.XLS, dialogTitle, out fileName);
 
             if (dr == DialogResult.OK)
             {

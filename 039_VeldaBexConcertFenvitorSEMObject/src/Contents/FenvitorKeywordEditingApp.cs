@@ -117,7 +117,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
             // The grid adapter also listens for ad group status updates and campaign additions, so
             // keyword rows can react to changes made on their parents.
             FenvitorObjectHandlerService.Instance.AdGroupHandler.ResultHandlers.Add(adapter, HandlerType.UpdateStatus);
-            FenvitorObjectHandlerService.Instance.CampaignHandler.ResultHandlers.Add(adapter, HandlerType.Add);
+            FenvitorObjectHandlerService.Instance.CampaignHandler.ResultHandlers.Add(adapter, HandlerType.Create);
             return adapter;
         }
 
@@ -433,22 +433,22 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
 
         protected void AdvanceURLEdit(object sender, EventArgs e)
         {
-            shell.AdvanceEdit(AdvanceEditingType.DestinationUrl);
+            shell.AdvanceEdit(AdvanceEditingType.URLEdit);
         }
 
         protected void AdvanceAppendEdit(object sender, EventArgs e)
         {
-            shell.AdvanceEdit(AdvanceEditingType.Append);
+            shell.AdvanceEdit(AdvanceEditingType.TextAppend);
         }
 
         protected void AdvanceReplaceEdit(object sender, EventArgs e)
         {
-            shell.AdvanceEdit(AdvanceEditingType.Replace);
+            shell.AdvanceEdit(AdvanceEditingType.TextReplace);
         }
 
         protected void AdvanceBidEdit(object sender, EventArgs e)
         {
-            shell.AdvanceEdit(AdvanceEditingType.FenvitorKeywordPrice);
+            shell.AdvanceEdit(AdvanceEditingType.KeywordBidEdit);
         }
 
         #endregion

@@ -7,17 +7,13 @@ using System.IO;
 using VeldaBex.Concert.Core.Command;
 using VeldaBex.Concert.SEMObjectEditing.ContentBase;
 using VeldaBex.Concert.Handlers;
-using VeldaBex.Concert.Core.Log;
 using VeldaBex.Concert.SEMObjectEditing.Utils;
 using VeldaBex.Concert.SEMObjectManagement;
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
-using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.UI;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.StringManagement.Fenvitor;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Windows.Forms;
-using VeldaBex.Concert.SEMObjectEditing.Editor;
-using VeldaBex.Concert.SEMObjectEditing.Editor.Security;
 using VeldaBex.Concert.SEMObjectEditing.Controls;
 using VeldaBex.Concert.Common.UI;
 using System.Windows;
@@ -26,7 +22,6 @@ using VeldaBex.Concert.Fenvitor.Handlers;
 using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Import;
 using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.TriggerAndAdapter;
 using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors;
-using VeldaBex.Concert.SEMObjectEditing.Controls.Performance;
 
 namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
 {
@@ -126,17 +121,17 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
 
         protected void AdvanceURLEdit(object sender, EventArgs e)
         {
-            shell.AdvanceEdit(AdvanceEditingType.URL);
+            shell.AdvanceEdit(AdvanceEditingType.URLEdit);
         }
 
         protected void AdvanceAppendEdit(object sender, EventArgs e)
         {
-            shell.AdvanceEdit(AdvanceEditingType.Append);
+            shell.AdvanceEdit(AdvanceEditingType.TextAppend);
         }
 
         protected void AdvanceReplaceEdit(object sender, EventArgs e)
         {
-            shell.AdvanceEdit(AdvanceEditingType.Replace);
+            shell.AdvanceEdit(AdvanceEditingType.TextReplace);
         }
 
         //Update object property
@@ -225,7 +220,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
         public override bool CanPaste()
         {
             // Pasting needs both sublink ad data to be available and the base check to pass.
-            return AppUtils.CanPaste(FenvitorSEMObjectDetailType.SublinkAd) && base.CanPaste();
+            return AppUtils.CanPaste(SEMObjectDetailType.FenvitorSublinkAd) && base.CanPaste();
         }
 
         //Add object
@@ -275,11 +270,11 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
                     // Nothing is exported unless the user answers Yes.
                     if (exportPerformance)
                     {
-                        ExportObjectsPerformance(SelectedItems, FenvitorSEMObjectDetailType.SublinkAd);
+                        ExportObjectsPerformance(SelectedItems, SEMObjectDetailType.FenvitorSublinkAd);
                     }
                     else
                     {
-                        ExportObjects(SelectedItems, FenvitorSEMObjectDetailType.SublinkAd);
+                        ExportObjects(SelectedItems, SEMObjectDetailType.FenvitorSublinkAd);
                     }
                 }
             }
@@ -331,7 +326,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
                     title,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    ExportObjects(exportingAds, FenvitorSEMObjectDetailType.SublinkAd);
+                    ExportObjects(exportingAds, SEMObjectDetailType.FenvitorSublinkAd);
                 }
             }
             else
@@ -361,7 +356,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Contents
                     title,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    ExportObjectsPerformance(exportingAds, FenvitorSEMObjectDetailType.AdGroup);
+                    ExportObjectsPerformance(exportingAds, SEMObjectDetailType.FenvitorAdGroup);
                 }
             }
             else

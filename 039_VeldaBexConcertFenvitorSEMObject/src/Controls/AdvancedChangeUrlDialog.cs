@@ -9,6 +9,7 @@ using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.StringManagement.Phoenix;
 using VeldaBex.Search.Presentation.Controls;
 using DevExpress.XtraEditors;
+using SimpleButton = DevExpress.XtraEditors.SimpleButton;
 
 namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
 {

@@ -3,7 +3,6 @@ using VeldaBex.Concert.Handlers;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
 using System.Windows.Forms;
-using VeldaBex.Search.Presentation.Utility;
 using DevExpress.XtraGrid.Views.Grid;
 using VeldaBex.Concert.StringManagement;
 

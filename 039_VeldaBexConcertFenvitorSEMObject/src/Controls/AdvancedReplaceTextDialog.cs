@@ -8,11 +8,9 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using VeldaBex.Concert.Common.UI;
 using VeldaBex.Concert.Design;
-using VeldaBex.Concert.SEMObjectManagement.Configuration;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Search.Presentation;
 using VeldaBex.Search.Presentation.Controls;
-using VeldaBex.Concert.Handlers.SEMObjectHandlers;
 using VeldaBex.Concert.StringManagement.Phoenix;
 
 namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls

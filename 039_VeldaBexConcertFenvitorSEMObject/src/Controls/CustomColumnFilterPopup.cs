@@ -33,4 +33,22 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
         /// </summary>
         bool AutoDispose { get; }
     }
+
+    /// <summary>
+    /// Arguments of the custom column filter popup: the column whose filter popup opens, the
+    /// popup a handler supplies, and whether it handled the column.
+    /// </summary>
+    public class CustomColumnFilterPopupEventArgs : EventArgs
+    {
+        public CustomColumnFilterPopupEventArgs(GridColumn column)
+        {
+            Column = column;
+        }
+
+        public GridColumn Column { get; private set; }
+
+        public ICustomColumnFilterPopup CustomPopup { get; set; }
+
+        public bool Handled { get; set; }
+    }
 }

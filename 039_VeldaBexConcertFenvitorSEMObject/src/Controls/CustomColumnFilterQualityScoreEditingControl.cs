@@ -15,7 +15,7 @@ using System.Drawing.Drawing2D;
 
 namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
 {
-    public class CustomColumnFilterQualityScoreEditingControl : SEMObjectManagement.Controls.CustomColumnFilterEditingControl
+    public class CustomColumnFilterQualityScoreEditingControl : CustomColumnFilterEditingControl
     {
         const int TotalCount = 11;
         Dictionary<int, CheckEdit> valueEditMapping;

@@ -8,7 +8,6 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
 	using DevExpress.XtraEditors;
 	using System.Text;
 	using System.Collections.Generic;
-	using VeldaBex.Concert.Fenvitor.SEMObjects.AddInObjects;
 
 	/// <summary>
 	/// FenvitorSubLinkPreviewerBase 的摘要说明。

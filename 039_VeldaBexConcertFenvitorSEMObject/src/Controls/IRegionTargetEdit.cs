@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using VeldaBex.Search.Presentation.Utility;
 
 namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
 {

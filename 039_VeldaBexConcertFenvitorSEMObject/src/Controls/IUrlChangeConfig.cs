@@ -25,6 +25,8 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
         /// 变更等于参数删除
         /// </summary>
         DeleteParam = 0x08,
+        None = 0,
+        All = Replace | Append | Delete | DeleteParam,
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.DOM;
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.Extension;
 namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
 {

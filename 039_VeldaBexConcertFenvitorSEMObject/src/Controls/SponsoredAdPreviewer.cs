@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
-using VeldaBex.Concert.SEMObjectEditingApp.Controls;
+using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.Fenvitor.SEMObjects;
 using System.Drawing;
 
 namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using VeldaBex.Concert.SEMObjectEditingApp.Controls;
+using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.Fenvitor.SEMObjects;
 using System.Drawing;
 
 namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls

@@ -1,5 +1,5 @@
 using System;
-using VeldaBex.Concert.SEMObjectEditingApp.Controls;
+using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls;
 
 namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
 {

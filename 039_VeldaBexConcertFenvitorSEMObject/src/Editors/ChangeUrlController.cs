@@ -1,7 +1,6 @@
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
 using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls;
 using VeldaBex.Concert.SEMObjects;
-using VeldaBex.Concert.SEMObjects.Utility;
 using System.Collections.Generic;
 using System.Linq;
 

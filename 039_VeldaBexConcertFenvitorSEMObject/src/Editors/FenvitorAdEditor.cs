@@ -624,7 +624,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
 				// Prefix insertion handles both LinkUrl and ShowUrl this way, since
 				// DisplayTextPropertyMapping types both as LinkUrl. Suffixes go at the end for
 				// every type.
-				if (property.PropertyType == SEMObjectPropertyValueType.LinkUrl)
+				if (property.PropertyType == SEMObjectPropertyValueType.URLProperty)
 				{
 					// add URL prefix
 					if (appendText.IsHttpPrefix())
@@ -846,16 +846,16 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
         {
             new SEMObjectPropertyDescription(FenvitorAdProperty.Title.ToString(),
                 SR.GetString("AdColumn_Title"),
-                SEMObjectPropertyValueType.String),
+                SEMObjectPropertyValueType.TextProperty),
             new SEMObjectPropertyDescription(FenvitorAdProperty.Description1.ToString(),
                 SR.GetString("AdColumn_Description1"),
-                SEMObjectPropertyValueType.String),
+                SEMObjectPropertyValueType.TextProperty),
 	        new SEMObjectPropertyDescription(FenvitorAdProperty.LinkUrl.ToString(),
                 "链接网址",
-                SEMObjectPropertyValueType.LinkUrl),
+                SEMObjectPropertyValueType.URLProperty),
 	        new SEMObjectPropertyDescription(FenvitorAdProperty.ShowUrl.ToString(),
                 "显示网址",
-                SEMObjectPropertyValueType.LinkUrl)
+                SEMObjectPropertyValueType.URLProperty)
         };
 
 		#endregion Properties

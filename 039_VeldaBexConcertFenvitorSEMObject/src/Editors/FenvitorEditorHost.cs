@@ -160,7 +160,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
         {
             switch (type)
             {
-                case AdvanceEditingType.TextAppended:
+                case AdvanceEditingType.TextAppend:
                     var appendableControl = this.EditorControl as ITextAppendable;
                     if (appendableControl == null)
                     {
@@ -169,7 +169,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
                     appendableControl.AppendText();
                     break;
 
-                case AdvanceEditingType.TextReplaced:
+                case AdvanceEditingType.TextReplace:
                     var replaceableControl = this.EditorControl as ITextReplaceable;
                     if (replaceableControl == null)
                     {
@@ -178,7 +178,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
                     replaceableControl.ReplaceText();
                     break;
 
-                case AdvanceEditingType.UrlChanged:
+                case AdvanceEditingType.URLEdit:
                     var urlChangeableControl = this.EditorControl as IUrlChangeable;
                     if (urlChangeableControl == null)
                     {
@@ -187,7 +187,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
                     urlChangeableControl.ChangeUrl();
                     break;
 
-                case AdvanceEditingType.BidAdjusted:
+                case AdvanceEditingType.AdGroupBidEdit:
                     var bidChangeableControl = this.EditorControl as IBidChangeable;
                     if (bidChangeableControl == null)
                     {
@@ -195,8 +195,8 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
                     }
                     bidChangeableControl.ChangeBid();
                     break;
-                // BidChanged and BidAdjusted both end in the same ChangeBid call.
-                case AdvanceEditingType.BidChanged:
+                // KeywordBidEdit and AdGroupBidEdit both end in the same ChangeBid call.
+                case AdvanceEditingType.KeywordBidEdit:
                     var bidChangeableControl2 = this.EditorControl as IBidChangeable;
                     if (bidChangeableControl2 == null)
                     {

@@ -97,8 +97,8 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
         static FenvitorKeywordEditor()
         {
             DisplayTextPropertyMapping = new List<SEMObjectPropertyDescription>();
-            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(FenvitorKeywordProperty.Word.ToString(), SR.GetString("KeywordProperty_Keyword"), SEMObjectPropertyValueType.String));
-            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(FenvitorKeywordProperty.DestinationUrl.ToString(), "链接网址", SEMObjectPropertyValueType.Url));
+            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(FenvitorKeywordProperty.Word.ToString(), SR.GetString("KeywordProperty_Keyword"), SEMObjectPropertyValueType.TextProperty));
+            DisplayTextPropertyMapping.Add(new SEMObjectPropertyDescription(FenvitorKeywordProperty.DestinationUrl.ToString(), "链接网址", SEMObjectPropertyValueType.URLProperty));
         }
 
         private FenvitorKeyword SelectedKeyword { get { return SelectedObject.ActiveObject as FenvitorKeyword; } }
@@ -315,7 +315,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
 
                     // A count of 1 is how an earlier Deleted-only list is detected. This assumes
                     // StatusOptions never has exactly one entry.
-                    if (cmbStatus.DataSource.Count == 1)
+                    if (((BindingSource)cmbStatus.DataSource).Count == 1)
                     {
                         cmbStatus.DataSource = new BindingSource
                         {
@@ -362,7 +362,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
 
             var targetKeywords = SelectedObject.SelectedObjects.Cast<FenvitorKeyword>().ToArray();
 
-            if (cmbStatus.DataSource.Count == 1)
+            if (((BindingSource)cmbStatus.DataSource).Count == 1)
             {
                 cmbStatus.DataSource = new BindingSource
                     {
@@ -514,7 +514,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
 
             string newText = string.Empty;
 
-            if (isAppendBefore && property.PropertyType == SEMObjectPropertyValueType.Url)//针对前插文本 destinationUrl的特殊处理
+            if (isAppendBefore && property.PropertyType == SEMObjectPropertyValueType.URLProperty)//针对前插文本 destinationUrl的特殊处理
             {
                 if (SEMObjectExtensionUtils.IsHttpPrefix(appendText))
                 {
@@ -713,19 +713,19 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
 
                 switch (changeType)
                 {
-                    case Controls.UrlChangeType.Replace:
+                    case UrlChangeType.Replace:
                         result = SEMObjectExtensionUtils.AutoHttpPrefix(changeText);
                         break;
-                    case Controls.UrlChangeType.Append:
+                    case UrlChangeType.Append:
                         // A null current value is treated as empty, so the result is changeText
                         // alone.
                         result += changeText;
                         break;
-                    case Controls.UrlChangeType.Delete:
+                    case UrlChangeType.Delete:
                         // The event list then holds null for this object.
                         result = null;
                         break;
-                    case Controls.UrlChangeType.DeleteParam:
+                    case UrlChangeType.DeleteParam:
                         result = regex.Replace(result, p =>
                         {
                             var g = p.Value;

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using VeldaBex.Concert.SEMObjectEditing;
-using VeldaBex.Concert.SEMObjectEditing.FilterModels;
-using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Views;
 using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls;
 
 

@@ -9,7 +9,6 @@ using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.Extension;
 using System.Data;
 using VeldaBex.Concert.SEMObjectManagement;
-using VeldaBex.Concert.Core.Utils;
 using VeldaBex.Concert.StringManagement.Fenvitor;
 using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.ExternalData;
 using VeldaBex.Concert.Fenvitor.Handlers;

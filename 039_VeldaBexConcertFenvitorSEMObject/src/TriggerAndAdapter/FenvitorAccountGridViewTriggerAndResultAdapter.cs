@@ -1,7 +1,6 @@
 using DevExpress.XtraGrid.Views.Grid;
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
 using VeldaBex.Concert.SEMObjectEditing;
-using VeldaBex.Concert.SEMObjectManagement.Trigger.Conditions;
 
 
 namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.TriggerAndAdapter

@@ -5,7 +5,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
-using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Providers;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils;
 using VeldaBex.Concert.StringManagement.Fenvitor;

@@ -10,7 +10,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
 using VeldaBex.Concert.Fenvitor.Handlers;
-using VeldaBex.Concert.SEMObjectEditingApp;
+using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp;
 using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.ObjectUtils;
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.Extension;
 using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls;

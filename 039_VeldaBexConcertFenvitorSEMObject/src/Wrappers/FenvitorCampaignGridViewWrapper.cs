@@ -10,7 +10,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using VeldaBex.Concert.Handlers.Fenvitor;
 
 
 using DevExpress.XtraEditors;

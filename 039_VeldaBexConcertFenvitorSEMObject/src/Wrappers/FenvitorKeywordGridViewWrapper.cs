@@ -8,7 +8,6 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
    using VeldaBex.Concert.Common.UI;
    using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
    using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.Extension;
-   using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.ColumnEditor;
    using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls;
    using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.CustomColumnFilterPopup;
    using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.ObjectUtils;
@@ -299,9 +298,9 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
            // created below. Reordering the blocks reorders the columns; for example, the keyword
            // name gets 2 and the status gets 3.
            var num = 2;
-           ColumnEditors.CreateComboBoxEditor(TextEditStyles.DisableTextEditor,
+           ColumnEditors.CreateComboBoxEditor(TextEditStyles.DisableTextEditor, new[] {
                new ImageComboBoxItem("已跟踪", true),
-               new ImageComboBoxItem("未跟踪", false)
+               new ImageComboBoxItem("未跟踪", false) }
                );
 
            // The keyword name column is also the column returned for new rows, so both fields must

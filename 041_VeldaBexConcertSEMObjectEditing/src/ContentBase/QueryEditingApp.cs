@@ -676,6 +676,15 @@ namespace VeldaBex.Concert.SEMObjectEditing.ContentBase
 
         }
 
+        protected override void PasteItem(object sender, EventArgs e)
+        {
+            this.PasteItems();
+        }
+
+        protected override void AddBinders()
+        {
+        }
+
         public void SelectItems(SEMObjectBase[] items)
         {
             // A null input clears the selection.

@@ -10,6 +10,14 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls {
     NullableNumber = 2,
     Float = 3,
     Double = 4,
-    Int64 = 5
+    Int64 = 5,
+    Single = 6,
+    InheritMultiple = 7,
+    InputWithCheck = 8,
+    NumInput = 9,
+    AllowEmpty = 10,
+    Decimal = 11,
+    NumberOnly = 12,
+    Unlimited = 13
   }
 }

@@ -7,5 +7,5 @@ namespace VeldaBex.Concert.SEMObjectEditing.Filter {
   /// <summary>
   /// Which kind of attribute a filter condition tests.
   /// </summary>
-  public enum AttributeType { ObjectStatus, ObjectProperty, Performance }
+  public enum AttributeType { ObjectStatus, ObjectProperty, Performance, String, Status, Number, Enum, Integer }
 }

@@ -29,7 +29,15 @@ namespace VeldaBex.Concert.SEMObjectEditing.Filter {
     /// <summary>
     /// 性能数据
     /// </summary>
-    PerfData
+    PerfData,
+    Include,
+    Equal,
+    StrictEqual,
+    MoreThan,
+    RelativeMatch,
+    StringBeginWith,
+    StringContains,
+    Unknown
   }
 
 }

@@ -776,5 +776,36 @@ namespace VeldaBex.Concert.StringManagement.Fenvitor
         {
             return(Path.Combine(base.GetPath(),Fenvitor));
         }
+
+        /// <summary>
+        /// Keys the editing apps read by their full names.
+        /// </summary>
+        public const string CampaignEditing_CampaignContentName = "CampaignEditing_CampaignContentName";
+        public const string CampaignEditing_CampaignContentRibbonTitle = "CampaignEditing_CampaignContentRibbonTitle";
+        public const string ExportObjects_Ad_Title = "ExportObjects_Ad_Title";
+        public const string ExportObjects_Campaign_PromptExportAdsOfAll = "ExportObjects_Campaign_PromptExportAdsOfAll";
+        public const string ExportObjects_Campaign_PromptExportAdsOfSelected = "ExportObjects_Campaign_PromptExportAdsOfSelected";
+        public const string ExportObjects_Campaign_PromptExportKeywordsOfAll = "ExportObjects_Campaign_PromptExportKeywordsOfAll";
+        public const string ExportObjects_Campaign_PromptExportKeywordsOfSelected = "ExportObjects_Campaign_PromptExportKeywordsOfSelected";
+        public const string ExportObjects_Keyword_Title = "ExportObjects_Keyword_Title";
+        public const string ExportPerformance_Ad_Title = "ExportPerformance_Ad_Title";
+        public const string ExportPerformance_Campaign_PromptExportAdsOfAll = "ExportPerformance_Campaign_PromptExportAdsOfAll";
+        public const string ExportPerformance_Campaign_PromptExportAdsOfSelected = "ExportPerformance_Campaign_PromptExportAdsOfSelected";
+        public const string ExportPerformance_Campaign_PromptExportKeywordsOfAll = "ExportPerformance_Campaign_PromptExportKeywordsOfAll";
+        public const string ExportPerformance_Campaign_PromptExportKeywordsOfSelected = "ExportPerformance_Campaign_PromptExportKeywordsOfSelected";
+        public const string ExportPerformance_Campaign_PromptNoCampaignExists = "ExportPerformance_Campaign_PromptNoCampaignExists";
+        public const string ExportPerformance_Campaign_PromptNoCampaignSelected = "ExportPerformance_Campaign_PromptNoCampaignSelected";
+        public const string ExportPerformance_Keyword_Title = "ExportPerformance_Keyword_Title";
+
+        /// <summary>
+        /// Keys by their full names, as the editors pass them to GetString.
+        /// </summary>
+        public static class Keys
+        {
+            public const string AdvanceEditing_AppendText = "AdvanceEditing_AppendText";
+            public const string AdvanceEditing_ChangeURL = "AdvanceEditing_ChangeURL";
+            public const string AdvanceEditing_ReplaceText = "AdvanceEditing_ReplaceText";
+            public const string Editor_Various = "Editor_Various";
+        }
     }
 }

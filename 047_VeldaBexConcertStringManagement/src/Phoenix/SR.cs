@@ -944,5 +944,15 @@ namespace VeldaBex.Concert.StringManagement.Phoenix
             public const string Detail_Top100Keyword = "Report_Detail_Top100Keyword";
         }
         #endregion
+
+        /// <summary>
+        /// Keys by their full names, as the editors pass them to GetString.
+        /// </summary>
+        public static class Keys
+        {
+            public const string AdGroupEditor_DefaultInputName = "AdGroupEditor_DefaultInputName";
+            public const string AdvanceEditing_ChangeBid = "AdvanceEditing_ChangeBid";
+            public const string Editor_Various = "Editor_Various";
+        }
     }
 }

@@ -812,10 +812,10 @@ namespace VeldaBex.Search.AdManagement.Controls
             switch (semObj.ObjectDetailType)
             {
                 case SEMObjectDetailType.PhoenixCampaign:
-                    types = new SEMObjectDetailType[] { SEMObjectDetailType.PhoenixAdGroup, SEMObjectDetailType.SEMCreative, SEMObjectDetailType.PhoenixKeyWord };
+                    types = new SEMObjectDetailType[] { SEMObjectDetailType.PhoenixAdGroup, SEMObjectDetailType.SEMCreative, SEMObjectDetailType.PhoenixKeyword };
                     break;
                 case SEMObjectDetailType.PhoenixAdGroup:
-                    types = new SEMObjectDetailType[] { SEMObjectDetailType.SEMCreative, SEMObjectDetailType.PhoenixKeyWord };
+                    types = new SEMObjectDetailType[] { SEMObjectDetailType.SEMCreative, SEMObjectDetailType.PhoenixKeyword };
                     break;
                 default:
                     break;

@@ -34,6 +34,7 @@ namespace VeldaBex.Hosting.DateRange
         LastWeek,
         LastMonth,
         AllTime = ALL_TIME,
-        BaiduActualData = CUSTOM_DATE
+        BaiduActualData = CUSTOM_DATE,
+        BasicReport = 0x4000
     }
 }

@@ -14,6 +14,7 @@ namespace VeldaBex.Hosting.DateRange
         Summary = 6,
         Total = Summary,
         Day = Daily,
-        DateTime = 7
+        DateTime = 7,
+        Millisecond = 8
     }
 }

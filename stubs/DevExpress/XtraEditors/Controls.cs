@@ -102,7 +102,7 @@ namespace DevExpress.XtraEditors
 
     public partial class SplitContainerControl : Panel, ISupportInitialize
     {
-        private readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, Panel1MinSize = 0, Panel2MinSize = 0 };
+        private readonly SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, Panel1MinSize = 0, Panel2MinSize = 0, FixedPanel = FixedPanel.Panel1 };
         private bool collapsed;
         private SplitCollapsePanel collapsePanel;
 

@@ -32,6 +32,32 @@ namespace VeldaBex.Tests.LocalProvider
         }
 
         /// <summary>
+        /// A campaign stored through the provider is read back from the account's database as a
+        /// Phoenix campaign, through the formatter registered under its Phoenix type.
+        /// </summary>
+        [Fact]
+        public void StoredCampaignIsReadBackAsPhoenixCampaign()
+        {
+            using (var domain = new PhoenixProviderDomain())
+            {
+                Assert.Equal("PhoenixCampaign|鲜花-全国", domain.Scenario.CreateAndReadCampaign());
+            }
+        }
+
+        /// <summary>
+        /// Reverting an ad group renamed after its download restores the downloaded name and
+        /// returns the ad group read back from its table.
+        /// </summary>
+        [Fact]
+        public void RevertedAdGroupIsReadBackWithItsDownloadedName()
+        {
+            using (var domain = new PhoenixProviderDomain())
+            {
+                Assert.Equal("鲜花-玫瑰|鲜花-玫瑰", domain.Scenario.RenameAndRevertAdGroup());
+            }
+        }
+
+        /// <summary>
         /// The account report over several accounts runs on each account's database and joins
         /// the rows of all of them into one reader.
         /// </summary>
@@ -120,6 +146,41 @@ namespace VeldaBex.Tests.LocalProvider
             string cs = ConnectionStringsCache.Get_Phoenix(account.ID);
             object stored = SQLiteHelper.ExecuteScalar(cs, "select Name from tblPhoenixCampaign where Id=?", false, id);
             return stored + "|" + copy.Name;
+        }
+
+        /// <summary>
+        /// Answers "detail type|name" of the campaign read back by its id.
+        /// </summary>
+        public string CreateAndReadCampaign()
+        {
+            new DbUpgrader(60).CheckForUpgrade(CommonDbHelper.CommonDb);
+            var account = new PhoenixAccount(8101) { ParentUser = new PhoenixUser(7101) };
+            var provider = new SEMObjectsProvider();
+            provider.CreateAccounts(account.ParentUser, new SEMAccountBase[] { account }).ToList();
+            long id = provider.CreateCampaigns(account.ID, new SEMCampaignBase[] { new PhoenixCampaign { Name = "鲜花-全国", Pause = false } }).Single();
+
+            var read = provider.GetCampaigns(account.ID, new[] { id }, SEMObjectType.CampaignList, null).Single();
+            return read.ObjectDetailType + "|" + read.Name;
+        }
+
+        /// <summary>
+        /// An ad group stored as downloaded (its backup row written), then renamed locally and
+        /// reverted; answers "name returned by the revert|name stored".
+        /// </summary>
+        public string RenameAndRevertAdGroup()
+        {
+            new DbUpgrader(60).CheckForUpgrade(CommonDbHelper.CommonDb);
+            var account = new PhoenixAccount(8201) { ParentUser = new PhoenixUser(7201) };
+            var provider = new SEMObjectsProvider();
+            provider.CreateAccounts(account.ParentUser, new SEMAccountBase[] { account }).ToList();
+            long campaignId = provider.CreateCampaigns(account.ID, new SEMCampaignBase[] { new PhoenixCampaign { Name = "鲜花-全国", Pause = false } }).Single();
+            long id = provider.CreateAdGroups(account.ID, campaignId, new SEMAdGroupBase[] { new PhoenixAdGroup { Name = "鲜花-玫瑰", Pause = false } }).Single();
+            string cs = ConnectionStringsCache.Get_Phoenix(account.ID);
+            SQLiteHelper.ExecuteNonQuery(cs, "update tblPhoenixAdGroup set LocalStatus=0, LocalState=0; replace into tblPhoenixAdGroup_bak select * from tblPhoenixAdGroup");
+
+            provider.UpdateObjectSingleProperty(account.ID, SEMObjectDetailType.PhoenixAdGroup, new[] { id }, "Name", "鲜花-月季");
+            var reverted = provider.RevertObjects(account.ID, SEMObjectDetailType.PhoenixAdGroupWithStats, new[] { id }, false).Single();
+            return reverted.Name + "|" + SQLiteHelper.ExecuteScalar(cs, "select Name from tblPhoenixAdGroup where Id=?", false, id);
         }
 
         /// <summary>

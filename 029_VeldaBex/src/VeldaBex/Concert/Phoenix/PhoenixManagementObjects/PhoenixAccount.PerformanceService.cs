@@ -44,7 +44,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         account.LocalStatus = (SEMObjectStatus)value;
                         break;
                     case "localstate":
-                        account.LocalState = (SEMObjectState)value;
+                        account.LocalState = (SEMObjectState)Convert.ToInt64(value);
                         break;
                     case "lastupdatetime":
                         account.LastUpdateTime = DateTime.Parse(value.ToString());

@@ -122,7 +122,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
 
         public override SEMObjectDetailType ParentObjectDetailType
         {
-            get { return SEMObjectDetailType.PhoenixAdgroup; }
+            get { return SEMObjectDetailType.PhoenixAdGroup; }
         }
 
         [Browsable(false)]

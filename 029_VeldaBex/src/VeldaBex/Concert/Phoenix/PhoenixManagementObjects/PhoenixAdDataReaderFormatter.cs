@@ -34,7 +34,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         ad.LocalStatus = (VeldaBex.Concert.SEMObjects.SEMObjectStatus)value;
                         break;
                     case "localstate":
-                        ad.LocalState = (VeldaBex.Concert.SEMObjects.SEMObjectState)value;
+                        ad.LocalState = (VeldaBex.Concert.SEMObjects.SEMObjectState)Convert.ToInt64(value);
                         break;
                     case "lastupdatetime":
                         ad.LastUpdateTime = DateTime.Parse(value.ToString());

@@ -119,7 +119,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
 
         public override SEMObjectDetailType ObjectDetailType
         {
-            get { return SEMObjectDetailType.PhoenixAdgroup; }
+            get { return SEMObjectDetailType.PhoenixAdGroup; }
         }
 
         public override SEMObjectDetailType ChildObjectDetailType

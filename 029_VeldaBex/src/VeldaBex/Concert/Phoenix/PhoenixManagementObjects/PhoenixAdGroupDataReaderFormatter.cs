@@ -32,7 +32,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         adgroup.LocalStatus = (SEMObjectStatus)obj;
                         break;
                     case "localstate":
-                        adgroup.LocalState = (SEMObjectState)obj;
+                        adgroup.LocalState = (SEMObjectState)Convert.ToInt64(obj);
                         break;
                     case "lastupdatetime":
                         adgroup.LastUpdateTime = DateTime.Parse(obj.ToString());

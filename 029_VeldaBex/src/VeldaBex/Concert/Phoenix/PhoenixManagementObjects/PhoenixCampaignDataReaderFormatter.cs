@@ -36,7 +36,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                             break;
 
                         case "localstate":
-                            result.LocalState = (SEMObjectState)fieldValue;
+                            result.LocalState = (SEMObjectState)Convert.ToInt64(fieldValue);
                             break;
                         case "lastupdatetime":
                             // The date goes through its string form and is parsed with the current

@@ -42,7 +42,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                             user.LocalStatus = (SEMObjectStatus) value;
                             break;
                         case "localstate":
-                            user.LocalState = (SEMObjectState) value;
+                            user.LocalState = (SEMObjectState)Convert.ToInt64(value);
                             break;
                         case "lastupdatetime":
                             user.LastUpdateTime = DateTime.Parse(value.ToString());

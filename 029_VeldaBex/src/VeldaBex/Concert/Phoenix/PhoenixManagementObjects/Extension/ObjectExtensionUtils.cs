@@ -122,7 +122,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
 
         #region Campaign
 
-        public static string GetCampaignStatus(int status)
+        public static string GetCampaignStatus(this int status)
         {
             switch ((PCampaignStatus)status)
             {
@@ -165,7 +165,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
 
         #region AdGroup
 
-        public static string GetAdGroupStatus(int status)
+        public static string GetAdGroupStatus(this int status)
         {
             switch ((PAdgroupStatus)status)
             {
@@ -202,7 +202,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
         /// Returns the disabled label for null, so an unset pause flag looks the same as a paused
         /// object.
         /// </summary>
-        public static string GetPause(bool? pause)
+        public static string GetPause(this bool? pause)
         {
             if (pause.HasValue)
                 return pause.Value ? SR.GetString("Common_StatusDisable") : SR.GetString("Common_StatusEnable");
@@ -215,7 +215,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
         /// Empty or unrecognised text gives null rather than an error, so a round trip through
         /// GetPause turns null into true.
         /// </summary>
-        public static bool? SetPause(string value)
+        public static bool? SetPause(this string value)
         {
             if (string.IsNullOrEmpty(value))
                 return null;
@@ -233,7 +233,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
         /// Only 1 and 2 have labels; any other value that is present throws, while null gives an
         /// empty string.
         /// </summary>
-        public static string GetShowProp(int? showProp)
+        public static string GetShowProp(this int? showProp)
         {
             if (showProp.HasValue)
             {
@@ -380,7 +380,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
         /// Null is shown as broad match, which matches the default. Values outside the three match
         /// types throw.
         /// </summary>
-        public static string GetMatchType(int? matchType)
+        public static string GetMatchType(this int? matchType)
         {
             if (matchType.HasValue)
             {
@@ -400,7 +400,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
         /// Unrecognised or empty text gives null, not broad match, so GetMatchType and this method
         /// only round-trip for the three labels.
         /// </summary>
-        public static int? SetMatchType(string value)
+        public static int? SetMatchType(this string value)
         {
             if (string.IsNullOrEmpty(value))
                 return null;
@@ -502,7 +502,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
         /// </summary>
         private static Dictionary<int?, Image> _qualityScoreImage = new Dictionary<int?, Image>();
 
-        public static Image GetQualityScoreImage(int? qualityScoreValue)
+        public static Image GetQualityScoreImage(this int? qualityScoreValue)
         {
             Image image;
             // Null is cached under key 0. This only works while 0 and null produce the same

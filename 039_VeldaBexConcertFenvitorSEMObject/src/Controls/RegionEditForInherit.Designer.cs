@@ -1,0 +1,59 @@
+namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
+{
+    partial class RegionEditForInherit
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.tvwAll = new DevExpress.XtraTreeList.TreeList();
+            ((System.ComponentModel.ISupportInitialize)(this.tvwAll)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // tvwAll
+            // 
+            this.tvwAll.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
+            this.tvwAll.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tvwAll.Location = new System.Drawing.Point(0, 0);
+            this.tvwAll.Name = "tvwAll";
+            this.tvwAll.OptionsBehavior.Editable = false;
+            this.tvwAll.OptionsSelection.EnableAppearanceFocusedCell = false;
+            this.tvwAll.OptionsSelection.EnableAppearanceFocusedRow = false;
+            this.tvwAll.OptionsView.ShowCheckBoxes = true;
+            this.tvwAll.OptionsView.ShowColumns = false;
+            this.tvwAll.OptionsView.ShowFocusedFrame = false;
+            this.tvwAll.OptionsView.ShowHorzLines = false;
+            this.tvwAll.OptionsView.ShowIndicator = false;
+            this.tvwAll.OptionsView.ShowVertLines = false;
+            this.tvwAll.Size = new System.Drawing.Size(356, 239);
+            this.tvwAll.TabIndex = 1;
+            this.tvwAll.BeforeCheckNode += new DevExpress.XtraTreeList.CheckNodeEventHandler(this.tvwAll_BeforeCheckNode);
+            // 
+            // RegionEditForInherit
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.tvwAll);
+            this.Name = "RegionEditForInherit";
+            this.Size = new System.Drawing.Size(356, 239);
+            ((System.ComponentModel.ISupportInitialize)(this.tvwAll)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private DevExpress.XtraTreeList.TreeList tvwAll;
+    }
+}
