@@ -89,7 +89,7 @@ namespace VeldaBex.Tests.AutoBid
 
         /// <summary>
         /// The main window's UpgradeDB, which creates the common and task-common databases, then
-        /// a downloaded account's database (db\13\fenvitor_id.db) for each account used.
+        /// a downloaded account's database (db\7\fenvitor_id.db) for each account used.
         /// </summary>
         private static void UpgradeDB()
         {

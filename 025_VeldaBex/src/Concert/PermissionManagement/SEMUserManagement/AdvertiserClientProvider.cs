@@ -103,6 +103,7 @@ namespace VeldaBex.Concert.PermissionManagement.SEMUserManagement
                 case (int)SearchEngineType.FenvitorOnline:
                     CheckPassword(semUserInfo);
                     break;
+                case (int)SearchEngineType.Fenvitor:
                 case (int)SearchEngineType.BaiduApi:
                     accounts = CheckPassword(semUserInfo);
                     // Baidu returns the login's accounts; the first one's ID becomes the user ID
@@ -160,6 +161,7 @@ namespace VeldaBex.Concert.PermissionManagement.SEMUserManagement
                 case (int)SearchEngineType.FenvitorOnline:
                      CheckPassword(semUserInfo);
                      break;
+                case (int)SearchEngineType.Fenvitor:
                 case (int)SearchEngineType.BaiduApi:
                    CheckPassword(semUserInfo);
                     break;

@@ -215,7 +215,7 @@ namespace VeldaBex.Concert.PermissionManagement.SEMUserManagement
                 UserName = userName,
                 Password = this.txtPassword.Text,
                 Token = this.txtToken.Text,
-                SearchEngineId = (int)SearchEngineType.BaiduApi,
+                SearchEngineId = (int)SearchEngineType.Fenvitor,
                 AccountInfos = new SEMAccountInfo[0]
             };
             if (this.OKButtonClicked != null)
