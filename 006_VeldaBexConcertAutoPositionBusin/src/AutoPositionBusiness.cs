@@ -249,8 +249,11 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// </summary>
         public void UpdateTaskNegativeKeywords(long taskId, string[] negativeKeywords, bool isNegativeKeywordFilterEnabled, bool isNegativeKeywordShowed, bool isNegativeKeywordRankShowed)
         {
-            var dal = new AutoPositionDal();
-            dal.UpdateTaskNegativeKeywords(taskId, negativeKeywords, isNegativeKeywordFilterEnabled, isNegativeKeywordShowed, isNegativeKeywordRankShowed);
+            var dal = new FenvitorAutoPositionDal();
+            UpdateTaskComplexProperty(taskId, "NegativeKeywords", negativeKeywords);
+            dal.UpdateTaskSingleProperty(taskId, "IsNegativeKeywordFilterEnabled", isNegativeKeywordFilterEnabled);
+            dal.UpdateTaskSingleProperty(taskId, "IsNegativeKeywordShowed", isNegativeKeywordShowed);
+            dal.UpdateTaskSingleProperty(taskId, "IsNegativeKeywordRankShowed", isNegativeKeywordRankShowed);
         }
         #endregion
 
@@ -421,7 +424,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         public void UpdateKeywordsAutoBidSetting(int taskId, IEnumerable<AutoPositionKeyword> positionKeywords)
         {
             FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
-            dal.UpdateKeywordsDesiredPosition(taskId, positionKeywords);
+            dal.UpdateKeywords(taskId, positionKeywords);
         }
         /// <summary>
         /// 更新关键词当前排名
@@ -442,8 +445,8 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <param name="positions"></param>
         public void UpdateKeywordsPcCurrentPosition(int taskId, IEnumerable<CurrentPositionLite> positions, bool saveDistribution)
         {
-            AutoPositionDal dal = new AutoPositionDal();
-            dal.UpdateKeywordsCurrentPosition(taskId, positions, BidDevice.PC, saveDistribution);
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
+            dal.UpdateKeywordsCurrentPosition(taskId, positions, BidDevice.Computer);
         }
         /// <summary>
         /// 更新Mobile排名
@@ -452,8 +455,8 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <param name="positions"></param>
         public void UpdateKeywordsMobileCurrentPosition(int taskId, IEnumerable<CurrentPositionLite> positions, bool saveDistribution)
         {
-            AutoPositionDal dal = new AutoPositionDal();
-            dal.UpdateKeywordsCurrentPosition(taskId, positions, BidDevice.Mobile, saveDistribution);
+            FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
+            dal.UpdateKeywordsCurrentPosition(taskId, positions, BidDevice.Phone);
         }
 
         /// <summary>
@@ -583,8 +586,8 @@ namespace VeldaBex.Concert.AutoPosition.Business
 
         public IDictionary<long, SEMObjectPerformance> GetKeywordsPerformance(long accountId, IEnumerable<long> keywordIds)
         {
-            var dal = new AutoPositionDal();
-            return dal.GetPhoenixKeywordsPerformance(accountId, keywordIds);
+            var dal = new FenvitorAutoPositionDal();
+            return dal.GetFenvitorKeywordsPerformance(accountId, keywordIds);
         }
         public SEMUserBase GetUsers(long accountId)
         {
@@ -799,7 +802,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <param name="dt"></param>
         public void SaveBiddingSummary(int taskId, DataTable dt)
         {
-            var dal = new AutoPositionDal();
+            var dal = new FenvitorAutoPositionDal();
             dal.WriteBiddingStats(taskId, dt);
         }
 
@@ -809,7 +812,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         /// <returns></returns>
         public DataTable GetHistorySummary(int taskId, int limitCount)
         {
-            var dal = new AutoPositionDal();
+            var dal = new FenvitorAutoPositionDal();
             return dal.GetHistoricalBiddingStats(taskId, limitCount);
         }
 

@@ -36,14 +36,14 @@ namespace VeldaBex.Concert.AutoPosition.Database {
 			 */ 
 			//1
 			StringBuilder script = new StringBuilder("select TaskId,KeywordId,KeywordName,AccountId,AccountName" + 
-			",CampaignId,CampaignName,CampaignStatus,AdGroupId,AdGroupName,AdGroupStatus,Pause,KeywordStatus,QualityScore,MatchType,Area,Epsilon,Status,PriceProtection,ReachedPositionHandleType,CurrentBid,OriginalBid,LastBid,NewBid,CurrentPosition,PositionType,MinBid,PromotionMaxBid,TopMaxBid,RightMaxBid,DisplayOriginalBid,IsSearchInvalid,OriginalPosition,PcOriginalPositionType,PcPositionType,PcCurrentPosition,PcOriginalPosition from tblKeyword where taskId=?");
+			",CampaignId,CampaignName,CampaignStatus,AdGroupId,AdGroupName,AdGroupStatus,Pause,KeywordStatus,QualityScore,MatchType,Area,Epsilon,Status,PriceProtection,ReachedPositionHandleType,CurrentBid,OriginalBid,LastBid,NewBid,CurrentPosition,PositionType,MinBid,PromotionMaxBid,TopMaxBid,RightMaxBid,DisplayOriginalBid,IsSearchInvalid,OriginalPosition,PcOriginalPositionType,PcPositionType,PcCurrentPosition,PcOriginalPosition,MCurrentPosition,MPositionType from tblKeyword where taskId=?");
 
 			// A null or empty id list means no id filter, so every keyword of the task is loaded.
 			if (keywordIds != null && keywordIds.Any()) {
 				script.Append(string.Format(" AND KeywordId IN ({0})", keywordIds.Concat()));
 			}
 
-			string connStr = ConnectionStringsCache.Get_Phoenix(accountId);
+			string connStr = ConnectionStringsCache.Get_Fenvitor(accountId);
 			// LoadKeyword is given null here, so each row builds a new keyword object that the
 			// second query later fills in.
 			var keywordList = SQLiteHelper.ReadValues(

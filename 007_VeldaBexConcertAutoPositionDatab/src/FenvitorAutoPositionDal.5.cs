@@ -317,7 +317,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
         }
         public string GetMainDomains(long accountId)
         {
-            var dbConnectionString = ConnectionStringsCache.Get_Phoenix(accountId);
+            var dbConnectionString = ConnectionStringsCache.Get_Fenvitor(accountId);
             // Returns the first HospitalName from the account's database, or null when there is
             // none.
             var res = dbConnectionString.ReadValues("select HospitalName  from tblHospitalInfo", p => p.GetString(0));

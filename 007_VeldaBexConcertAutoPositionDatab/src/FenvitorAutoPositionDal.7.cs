@@ -131,7 +131,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
         private static readonly int[] invalidErroCode = new[] { 30805030, 30805031, 30805032 };
 
 
-         static  string getTaskById = @"select t.ID as TaskId,t.Name as TaskName,{0} as AccountId, {1} as SearchEngineId,datetime(CreateTime,'unixepoch','localtime') as CreateTime,datetime(LastRun,'unixepoch','localtime') as  LastRun,r.TaskStatus as TaskStatus,r.RunStatus as RunStatus,IsCancelingTask,IsAchieveIgnored,MatchTypeFilter,QualityScoreFilter,NegativeKeywordFilter,NegativeKeywords,IsNegativeKeywordFilterEnabled,IsNegativeKeywordShowed,IsNegativeKeywordRankShowed,PerformanceFilter,SpillModel,TriggerType,Epsilon,ReachedPositionHandleType,AreaId,PromotionDesiredPosition,TopDesiredPosition,RightDesiredPosition,PromotionMaxBid,TopMaxBid,RightMaxBid,MinBid,t.TimesAlreadyRun,t.TimesToRun,KeywordsNImpressionsStatistics ,datetime(LastUpdatedAt,'unixepoch','localtime') as LastUpdatedAt,datetime(LastRunBegin,'unixepoch','localtime') as LastRunBegin,datetime(LastRunEnd,'unixepoch','localtime') as LastRunEnd,datetime(NextRunAt,'unixepoch','localtime') as NextRunAt,AutoRunTime,r.TimesToRun,r.TimesAlreadyRun,HandleType from tblTask t inner join tblTaskRun r on t.Id=r.TaskId";
+         static  string getTaskById = @"select t.ID as TaskId,t.Name as TaskName,{0} as AccountId, {1} as SearchEngineId,datetime(CreateTime,'unixepoch','localtime') as CreateTime,datetime(LastRun,'unixepoch','localtime') as  LastRun,r.TaskStatus as TaskStatus,r.RunStatus as RunStatus,IsCancelingTask,IsAchieveIgnored,MatchTypeFilter,QualityScoreFilter,NegativeKeywordFilter,NegativeKeywords,IsNegativeKeywordFilterEnabled,IsNegativeKeywordShowed,IsNegativeKeywordRankShowed,PerformanceFilter,SpillModel,TriggerType,Epsilon,ReachedPositionHandleType,AreaId,PromotionDesiredPosition,TopDesiredPosition,RightDesiredPosition,PromotionMaxBid,TopMaxBid,RightMaxBid,MinBid,t.TimesAlreadyRun,t.TimesToRun,KeywordsNImpressionsStatistics ,datetime(LastUpdatedAt,'unixepoch','localtime') as LastUpdatedAt,datetime(LastRunBegin,'unixepoch','localtime') as LastRunBegin,datetime(LastRunEnd,'unixepoch','localtime') as LastRunEnd,datetime(NextRunAt,'unixepoch','localtime') as NextRunAt,AutoRunTime,r.TimesToRun,r.TimesAlreadyRun,HandleType,DeviceType,IsLocalBid from tblTask t inner join tblTaskRun r on t.Id=r.TaskId";
        
 
         private static void RunCommand(long taskId, string commandText, params object[] parameters)
@@ -307,7 +307,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
                             break;
 
                         case "devicetype":
-                            reader.GetInt32(i);
+                            taskValue.BidDevice = (BidDevice)reader.GetInt32(i);
                             break;
                         case "reviewinterval":
                             break;
@@ -387,6 +387,14 @@ namespace VeldaBex.Concert.AutoPosition.Database
                         keywordValue.AccountId = reader.GetInt64(i);
                         break;
 
+                    case "accountname":
+                        keywordValue.AccountName = reader.GetString(i);
+                        break;
+
+                    case "area":
+                        keywordValue.Area = reader.GetString(i);
+                        break;
+
                     case "campaignid":
                         keywordValue.CampaignId = reader.GetInt64(i);
                         break;
@@ -408,7 +416,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
                         break;
 
                     case "adgroupstatus":
-                        keywordValue.AdgroupStatus = reader.GetString(i);
+                        keywordValue.AdgroupStatus = reader[i].ToString();
                         break;
 
                     case "keywordid":
@@ -437,10 +445,11 @@ namespace VeldaBex.Concert.AutoPosition.Database
 
                     case "positiontype":
                         keywordValue.PcPositionType = reader.GetInt32(i);
+                        keywordValue.PositionType = (PositionType)keywordValue.PcPositionType;
                         break;
 
                     case "currentposition":
-                        keywordValue.PcCurrentPosition = reader.GetInt32(i);
+                        keywordValue.PcCurrentPosition = keywordValue.CurrentPosition = reader.GetInt32(i);
                         break;
 
                     case "originalposition":
@@ -510,9 +519,11 @@ namespace VeldaBex.Concert.AutoPosition.Database
                         break;
 
                     case "mpositiontype":
+                        keywordValue.MobliePositionType = reader.GetInt32(i);
                         break;
 
                     case "mcurrentposition":
+                        keywordValue.MoblieCurrentPosition = reader.GetInt32(i);
                         break;
 
                     case "moriginalposition":

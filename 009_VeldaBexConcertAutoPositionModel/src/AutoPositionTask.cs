@@ -71,7 +71,14 @@ namespace VeldaBex.Concert.AutoPosition.Model
 
         public PerformanceFilter[] PerformanceFilter { get; set; }
 
-        public string[] NegativeKeywordFilter { get; set; }
+        /// <summary>
+        /// The negative keywords under the name the keyword filters read.
+        /// </summary>
+        public string[] NegativeKeywordFilter
+        {
+            get { return NegativeKeywords; }
+            set { NegativeKeywords = value; }
+        }
 
         public string[] NegativeKeywords { get; set; }
 

@@ -48,7 +48,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
             if (task != null && cmbDevice.SelectedItem != null)
             {
                 task.BidDevice = (BidDevice)cmbDevice.SelectedItem;
-                new AutoPositionBusiness().UpdateTaskSingleProperty(task.ID, "BidDevice", (int)task.BidDevice);
+                new AutoPositionBusiness().UpdateTaskSingleProperty(task.ID, "DeviceType", (int)task.BidDevice);
             }
             DialogResult = DialogResult.OK;
         }

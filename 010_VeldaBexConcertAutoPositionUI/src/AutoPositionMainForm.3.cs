@@ -341,7 +341,11 @@ namespace VeldaBex.Concert.AutoPosition.UI {
         }
 
         private void barButtonDomainSetting_ItemClick(object sender, ItemClickEventArgs e) {
-
+            var business = new AutoPositionBusiness();
+            using (var hospital = new veldaBex.Search.RankHelper.UI.Hospital((business.GetDomains(CurrentAccountId) ?? new string[0]).ToList())) {
+                if (hospital.ShowDialog(this) == DialogResult.OK)
+                    business.SaveDomains(CurrentAccountId, hospital.Hospitals.ToArray());
+            }
         }
 
         private void repositoryItemReviewSettingLink_Click(object sender, EventArgs e) {

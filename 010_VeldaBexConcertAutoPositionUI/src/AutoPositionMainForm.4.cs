@@ -254,11 +254,12 @@ namespace VeldaBex.Concert.AutoPosition.UI
         private void bbiOpenPath_ItemClick(object sender, ItemClickEventArgs e)
         {
             string path = ProgramInfo.GetAppDictionary();
-            System.Diagnostics.Process.Start("explorer.exe", path);
+            System.Diagnostics.Process.Start(path);
         }
 
         private void bbiOpenLog_ItemClick(object sender, ItemClickEventArgs e)
         {
+            System.Diagnostics.Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log"));
         }
 
         private void bbiHelp_ItemClick(object sender, ItemClickEventArgs e)

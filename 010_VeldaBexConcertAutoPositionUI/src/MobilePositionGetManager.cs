@@ -35,6 +35,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
 
         protected override void UpdateKeywordsCurrentPosition(int taskId, IEnumerable<CurrentPositionLite> positions)
         {
+            new Business.AutoPositionBusiness().UpdateKeywordsMobileCurrentPosition(taskId, positions, false);
         }
     }
 }

@@ -36,6 +36,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
 
         protected override void UpdateKeywordsCurrentPosition(int taskId, IEnumerable<CurrentPositionLite> positions)
         {
+            new Business.AutoPositionBusiness().UpdateKeywordsPcCurrentPosition(taskId, positions, false);
         } 
     }
 }

@@ -65,7 +65,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         {
             string sql =
                 "select LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch'),UserName,Password,Token,Id,ParentId from tblPhoenixUser";
-            Func<IDataReader, SEMUserBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixBaseUser, r) as SEMUserBase;
+            Func<IDataReader, SEMUserBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixUser, r) as SEMUserBase;
             IEnumerable<SEMUserBase> users = SQLiteHelper.ReadValues(CommonDbHelper.LoginDb, sql, func);
             return users;
         }
@@ -74,7 +74,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         {
             string sql =
                "select LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch'),UserName,Password,Token,Id,ParentId from tblPhoenixUser WHERE ID IN (" + CuteHelper.Concat(userIds) + ");";
-            Func<IDataReader, SEMUserBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixBaseUser, r) as SEMUserBase;
+            Func<IDataReader, SEMUserBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixUser, r) as SEMUserBase;
             IEnumerable<SEMUserBase> users = SQLiteHelper.ReadValues(CommonDbHelper.LoginDb, sql, func);
             return users;
         }
@@ -168,7 +168,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 sqlCmd += " where parentId = " + userId.Value;
             }
             IDictionary<long, string> allCache = ConnectionStringsCache.GetAll_Phoenix();
-            Func<IDataReader, SEMAccountBase> x = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixBaseAccount, r) as SEMAccountBase;
+            Func<IDataReader, SEMAccountBase> x = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixAccount, r) as SEMAccountBase;
             // Each account lives in its own database file, so listing accounts means querying
             // every registered file. The result holds no more than the files contain, in
             // registration order.
@@ -189,7 +189,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             var parameters = new object[] { accountId };
             string dbFilePath = ConnectionStringsCache.Get_Phoenix(accountId);
 
-            Func<IDataReader, SEMAccountBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixBaseAccount, r) as SEMAccountBase;
+            Func<IDataReader, SEMAccountBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixAccount, r) as SEMAccountBase;
             // Only the first row is returned. An account with no registered path or no row yields
             // null.
             var accounts = SQLiteHelper.ReadValues(dbFilePath, sqlCmd, func, parameters);
@@ -200,7 +200,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         {
             List<SEMAccountBase> accounts = new List<SEMAccountBase>();
             string sqlCmd = string.Format("select {0} from tblPhoenixAccount", " LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,Id,ParentId,Budget,RegionTarget,ExcludeIp,datetime(StartDate,'unixepoch') AS StartDate,datetime(LastDownloadDate,'unixepoch') AS LastDownloadDate,Quota,RQuota,Balance,Cost,Payment,OpenDomains,Type,BudgetType,BudgetOfflineTime,WeeklyBudget,RegDomain ");
-            Func<IDataReader, SEMAccountBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixBaseAccount, r) as SEMAccountBase;
+            Func<IDataReader, SEMAccountBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixAccount, r) as SEMAccountBase;
 
             foreach (long accountId in accountIds)
             {
@@ -236,7 +236,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
          {
             sqlCmd += " where parentId = " + userId.Value;
          }
-         Func<IDataReader, SEMAccountBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixBaseAccount, r) as SEMAccountBase;
+         Func<IDataReader, SEMAccountBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixAccount, r) as SEMAccountBase;
 
          // Only the managed accounts' databases are read. Rows whose ParentId differs from userId
          // are dropped by the where clause.
@@ -263,7 +263,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             // arguments do not narrow the query.
             string sqlCmd = string.Format("select {0} from vwBaseExtendedPhoenixAccount t", " LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,Id,ParentId,Budget,RegionTarget,ExcludeIp,datetime(StartDate,'unixepoch') AS StartDate,datetime(LastDownloadDate,'unixepoch') AS LastDownloadDate,Quota,RQuota,Balance,Cost,Payment,OpenDomains,Type,BudgetType,BudgetOfflineTime,WeeklyBudget,RegDomain ");
 
-            Func<IDataReader, SEMAccountBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixBaseAccount, r) as SEMAccountBase;
+            Func<IDataReader, SEMAccountBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixAccount, r) as SEMAccountBase;
 
             foreach (var dbFile in dbFileList.Values)
             {
@@ -279,7 +279,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             IDictionary<long, string> dbFileList = ConnectionStringsCache.GetAll_Phoenix();
             string sqlCmd = string.Format("select {0} from vwBaseExtendedPhoenixAccount t", " LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,Id,ParentId,Budget,RegionTarget,ExcludeIp,datetime(StartDate,'unixepoch') AS StartDate,datetime(LastDownloadDate,'unixepoch') AS LastDownloadDate,Quota,RQuota,Balance,Cost,Payment,OpenDomains,Type,BudgetType,BudgetOfflineTime,WeeklyBudget,RegDomain ");
 
-            Func<IDataReader, SEMAccountBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixBaseAccount, r) as SEMAccountBase;
+            Func<IDataReader, SEMAccountBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixAccount, r) as SEMAccountBase;
 
             foreach (var accountId in accountIds)
             {

@@ -6,7 +6,8 @@ using VeldaBex.Concert.SEMObjects;
 namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 {
     /// <summary>
-    /// Services that sited Fenvitor objects ask for: the syntax validation of property values.
+    /// Services that sited Fenvitor objects ask for: the syntax validation of property values and
+    /// the management service that finds their parents and children.
     /// </summary>
     internal static class FenvitorServiceContainer
     {
@@ -21,6 +22,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
         {
             var services = new ServiceContainer();
             services.AddService(typeof(ISEMObjectSyntaxValidation), SEMObjectValidationEngine.ValidationEngine);
+            services.AddService(typeof(ISEMObjectManagement), new FenvitorObjectManagement());
             return services;
         }
     }

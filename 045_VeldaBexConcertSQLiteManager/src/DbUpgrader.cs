@@ -998,8 +998,10 @@ namespace VeldaBex.Concert.SQLiteManager
         }
 
         /// <summary>
-        /// The sublink ads of Fenvitor accounts (tables and view the local provider reads), and the
-        /// per-task group bidding rows of the task-common database, keyed by account and task.
+        /// The sublink ads of Fenvitor accounts (tables and view the local provider reads), their
+        /// hospital names (read by the task DAL as the account's main domains), and the
+        /// per-task group bidding rows of the task-common database, keyed by account and task, with
+        /// the accounts' specified-domains-only flag.
         /// </summary>
         private void UpgradeFrom60To61(string connectionString)
         {
@@ -1011,7 +1013,8 @@ namespace VeldaBex.Concert.SQLiteManager
                 "t3.ParentId as FenvitorAccountId,t2.Name as FenvitorAdGroupName,t3.Name as FenvitorCampaignName," +
                 "t1.Status as SublinkAdStatus,t2.Status as AdGroupStatus,t3.Status as CampaignStatus " +
                 "from tblFenvitorSublinkAd t1 inner join tblFenvitorAdGroup t2 on t1.ParentId=t2.Id inner join " +
-                "tblFenvitorCampaign t3 on t2.ParentId=t3.Id;"
+                "tblFenvitorCampaign t3 on t2.ParentId=t3.Id;",
+                "create table if not exists tblHospitalInfo(HospitalName text);"
             };
 
             if (!IsTaskDb(connectionString))
@@ -1033,6 +1036,7 @@ namespace VeldaBex.Concert.SQLiteManager
                             "drop table tblGroupBidding_old;"
                         });
                     }
+                    UpgradeHelper.AddColumn(CommonDbHelper.TaskCommonDb, new ColumnInfo("tblAccountDomains", "SpecifiedDomainsOnly", "bit not null default (0)"));
                 }
                 else if (GetSearchEngineType(connectionString) == (int)SearchEngineType.Fenvitor)
                 {

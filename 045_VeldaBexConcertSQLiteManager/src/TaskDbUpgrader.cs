@@ -109,6 +109,14 @@ namespace VeldaBex.Concert.SQLiteManager
 
         private void UpgradeFrom1To2(string connectionString)
         {
+            // The device, local-bid and mobile-position columns the task DAL reads and writes.
+            UpgradeHelper.AddColumns(connectionString, new[] {
+                new ColumnInfo("tblTask", "DeviceType", "int not null default (1)"),
+                new ColumnInfo("tblTask", "IsLocalBid", "bit not null default 0"),
+                new ColumnInfo("tblKeyword", "CompetitorDomain", "TEXT NOT NULL DEFAULT (' ')"),
+                new ColumnInfo("tblKeyword", "MPositionType", "int not null default (-1)"),
+                new ColumnInfo("tblKeyword", "MCurrentPosition", "int"),
+                new ColumnInfo("tblKeyword", "AdvertisementDistribution", "int") });
         }
         public void UpgradeTaskDbs()
         {

@@ -331,7 +331,7 @@ namespace VeldaBex.Search.AdManagement
             onlineManager.StatusChanged += new EventHandler(downloadManager_StatusChanged);
             onlineManager.ProgressChanging += new EventHandler<SEMManagementProgressEventArgs>(downloadManager_ProgressChanging);
 
-            theme = PresentationServiceContainer.GetService<ThemeService>().RuntimeTheme;
+            theme = PresentationServiceContainer.GetService<ThemeService>().Theme;
 
             this.Icon = theme.GetPixel16Icon("Download_16.png");
             downloadTask = OnlineTaskObject.DownloadTask;
@@ -358,10 +358,10 @@ namespace VeldaBex.Search.AdManagement
                     case OnlineManagerStatus.Working:
                         SetCancelButtonEnabled(true);
                         break;
-                    case OnlineManagerStatus.Success:
-                    case OnlineManagerStatus.Canceling:
+                    case OnlineManagerStatus.WorkCompleted:
+                    case OnlineManagerStatus.CancelPending:
                     case OnlineManagerStatus.Canceled:
-                    case OnlineManagerStatus.Null:
+                    case OnlineManagerStatus.NotNeedWork:
                         SetCancelButtonEnabled(false);
                         break;
 
@@ -400,8 +400,8 @@ namespace VeldaBex.Search.AdManagement
                 case OnlineManagerStatus.Working:
                     SetCancelButtonEnabled(true);
                     break;
-                case OnlineManagerStatus.Success:
-                case OnlineManagerStatus.Null:
+                case OnlineManagerStatus.WorkCompleted:
+                case OnlineManagerStatus.NotNeedWork:
                     SetCancelButtonEnabled(false);
                     SetProgressBar(100, 100);
                     RefreshUIByProgress(null);
@@ -413,7 +413,7 @@ namespace VeldaBex.Search.AdManagement
                     EnableForm();
                     CloseForm();
                     break;
-                case OnlineManagerStatus.Canceling:
+                case OnlineManagerStatus.CancelPending:
                     SetCancelButtonEnabled(false);
                     // The whole form is disabled while cancellation completes. It is enabled again
                     // on Canceled, just before closing.
@@ -470,7 +470,7 @@ namespace VeldaBex.Search.AdManagement
 
             if (onlineManager.Status != OnlineManagerStatus.Canceled)
             {
-                if (onlineManager.Status == OnlineManagerStatus.Null)
+                if (onlineManager.Status == OnlineManagerStatus.NotNeedWork)
                 {
                     SageMessageBox.Show(this, SR.Download_Recent_Changed_Null_Result, SR.MessageBox_Caption_Information, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -545,7 +545,7 @@ namespace VeldaBex.Search.AdManagement
             // so a work account must be set.
             if (string.IsNullOrEmpty(message))
             {
-                if (onlineManager.Status == OnlineManagerStatus.Canceling)
+                if (onlineManager.Status == OnlineManagerStatus.CancelPending)
                 {
                     lblCurrentInfo.Text = SR.Download_IsCanceling;
                 }

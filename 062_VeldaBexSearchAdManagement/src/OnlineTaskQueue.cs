@@ -563,11 +563,11 @@ namespace VeldaBex.Search.AdManagement
         public void Cancel()
         {
             // This throws if OnlineManager has not been assigned.
-            if (this.onlineManager.Status == OnlineManagerStatus.Running)
+            if (this.onlineManager.Status == OnlineManagerStatus.Working)
             {
                 lock (this.onlineManager)
                 {
-                    if (this.onlineManager.Status == OnlineManagerStatus.Running)
+                    if (this.onlineManager.Status == OnlineManagerStatus.Working)
                     {
                         this.ClearQueue();
                         this.onlineManager.Cancel();

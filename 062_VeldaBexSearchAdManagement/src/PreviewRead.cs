@@ -510,7 +510,7 @@ namespace VeldaBex.Search.AdManagement
             // is not set here.
             this.convertPreview = new ImportPreview(new List<SEMObjectBase>(),
                 importManager.TemplateParameter.DetailType,
-                ImportPreviewType.Converted, false, importManager.GetNeedColumns(), false);
+                ImportPreviewType.Converted, false, importManager.GetNeedColumnsByTemplateParameter(), false);
             this.panelBrowsing.Controls.Add(this.convertPreview);
             this.LayOutControls(this.panelBrowsing);
         }

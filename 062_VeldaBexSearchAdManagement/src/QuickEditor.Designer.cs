@@ -263,7 +263,6 @@ namespace VeldaBex.Search.AdManagement
             resources.ApplyResources(this.menuStrip1, "menuStrip1");
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.StyleName = "MenuToolStrip";
-            this.menuStrip1.Version = "1.0.0";
             //
             // ToolStripMenuItemFile
             //

@@ -22,6 +22,7 @@ using VeldaBex.Search.AdManagement.Export;
 
 using VeldaBex.Shared.ConfigManage;
 using VeldaBex.Shared.MenuManage;
+using MenuCommandService = VeldaBex.Shared.MenuManage.MenuCommandService;
 using System.ComponentModel.Design;
 using VeldaBex.Shared;
 using System.Diagnostics;
@@ -156,7 +157,7 @@ namespace VeldaBex.Search.AdManagement
             DialogService dialogService = new DialogService(this.Handle);
             PresentationServiceContainer.AddService(dialogService);
 
-            theme = PresentationServiceContainer.GetService<ThemeService>().RuntimeTheme;
+            theme = PresentationServiceContainer.GetService<ThemeService>().Theme;
             BaiduLogo.Image = theme.GetNonstandardImage("Logo_Baidu.png");
 
             singletonService = PresentationServiceContainer.GetService<SingletonService>();
@@ -209,8 +210,6 @@ namespace VeldaBex.Search.AdManagement
             TaskRunner.TaskRunnerInstance.RunWorderStarted += new EventHandler<DoWorkEventArgs>(TaskRunnerInstance_RunWorderStarted);
 
             SEMObjectManagementManager.Manager.CurrentAccountChanged += new EventHandler<CurrentAccountEventArg>(Manager_CurrentAccountChanged);
-            // Replaces the version set on the menu strip in the designer.
-            this.menuStrip1.Version = "1.0.2";
         }
 
         /// <summary>
@@ -1626,12 +1625,12 @@ namespace VeldaBex.Search.AdManagement
             {
                 case SEMObjectType.Campaign:
                     this.editorPane.SwitchCurrentPage(SEMObjectType.Campaign);
-                    (this.editorPane.CurrentPage as SEMObjectGenericTabPage).PageGridView.NeedSelectFirst = true;
+                    (this.editorPane.CurrentPage as SEMObjectGenericTabPage).PageGridView.SelecFirstRow();
                     OnSEMObjectTreeNodeChanged(QuickEditorSourceObject.Instance.CurrentParent);
                     break;
                 case SEMObjectType.AdGroup:
                     this.editorPane.SwitchCurrentPage(SEMObjectType.AdGroup);
-                    (this.editorPane.CurrentPage as SEMObjectGenericTabPage).PageGridView.NeedSelectFirst = true;
+                    (this.editorPane.CurrentPage as SEMObjectGenericTabPage).PageGridView.SelecFirstRow();
                     OnSEMObjectTreeNodeChanged(QuickEditorSourceObject.Instance.CurrentParent);
                     break;
                 default:

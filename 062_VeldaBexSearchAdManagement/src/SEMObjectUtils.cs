@@ -56,7 +56,7 @@ namespace VeldaBex.Search.AdManagement
 		{
 			var themeService = VeldaBex.Search.Presentation.PresentationServiceContainer.GetService<VeldaBex.Search.Presentation.ThemeService>();
 			// Every engine gets the same Baidu icon index; the engine argument is not consulted.
-			return themeService.RuntimeTheme.GetPixel16ImageIndex("Baidu_Professional_16.png");
+			return themeService.Theme.GetPixel16ImageIndex("Baidu_Professional_16.png");
 		}
 
 		public static bool CanUpload(bool selected)

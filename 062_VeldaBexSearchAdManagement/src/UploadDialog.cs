@@ -87,7 +87,7 @@ namespace VeldaBex.Search.AdManagement
         private void InitData()
         {
             this.DisableCloseButton();
-            this.theme = PresentationServiceContainer.GetService<ThemeService>().RuntimeTheme;
+            this.theme = PresentationServiceContainer.GetService<ThemeService>().Theme;
             this.Icon = theme.GetPixel16Icon("Upload_16.png");
             this.imgError = theme.GetPixel16Image("Error_16.png");
             uploadTask = OnlineTaskObject.UploadTask;
@@ -400,12 +400,12 @@ namespace VeldaBex.Search.AdManagement
         {
             if (this.isCanceled)
                 return;
-            // On Completed, the dialog stays open with the results. Export is enabled only if
-            // there are errors. On Error, IsPublishComplete is set before closing, so closing asks
+            // On WorkCompleted, the dialog stays open with the results. Export is enabled only if
+            // there are errors. On Canceled, IsPublishComplete is set before closing, so closing asks
             // nothing.
             switch (this.onlineManager.Status)
             {
-                case OnlineManagerStatus.Completed:
+                case OnlineManagerStatus.WorkCompleted:
                     RefreshPublishProgressStatus(uploadInfo.PublishCompleteCount, uploadInfo.TotalPublishCount);
                     RefreshTitleMessage(SR.Upload_PublishComplete);
                     RefreshCloseButtonText();
@@ -413,7 +413,7 @@ namespace VeldaBex.Search.AdManagement
                         SetExportButtonStatus(true);
                     IsPublishComplete = true;
                     break;
-                case OnlineManagerStatus.Error:
+                case OnlineManagerStatus.Canceled:
                     IsPublishComplete = true;
                     CloseForm();
                     break;

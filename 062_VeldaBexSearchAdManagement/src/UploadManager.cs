@@ -191,7 +191,7 @@ namespace VeldaBex.Search.AdManagement
 
                     if (pwsoex != null)
                     {
-                        foreach (KeyValuePair<SEMObjectBase, string> keyValuePair in pwsoex.FailedObjectMessages)
+                        foreach (KeyValuePair<SEMObjectBase, string> keyValuePair in pwsoex.FailedObjectsWithMessage)
                         {
                             // Each CRLF-separated line becomes its own message;
                             // StringSplitOptions.None keeps empty lines, so a trailing "\r\n" adds
@@ -226,7 +226,7 @@ namespace VeldaBex.Search.AdManagement
         }
 
         /// <summary>
-        /// Paused and Finished both clear CurrentAccount; NoConnectivity leaves it set.
+        /// Canceled and WorkCompleted both clear CurrentAccount; CancelPending leaves it set.
         /// </summary>
         private void onlineManager_StatusChanged(object sender, System.EventArgs e)
         {
@@ -234,18 +234,18 @@ namespace VeldaBex.Search.AdManagement
             {
                 switch (onlineManager.Status)
                 {
-                    case OnlineManagerStatus.Paused:
+                    case OnlineManagerStatus.Canceled:
                         CurrentAccount = null;
                         break;
-                    case OnlineManagerStatus.Finished:
+                    case OnlineManagerStatus.WorkCompleted:
                         CurrentAccount = null;
 
-                        // Finished sets the completed count to the total, so progress ends at
+                        // WorkCompleted sets the completed count to the total, so progress ends at
                         // TotalPublishCount even when the events counted fewer.
                         this.UploadInfo.PublishCompleteCount = this.UploadInfo.TotalPublishCount;
                         break;
 
-                    case OnlineManagerStatus.NoConnectivity:
+                    case OnlineManagerStatus.CancelPending:
                         break;
                 }
             }

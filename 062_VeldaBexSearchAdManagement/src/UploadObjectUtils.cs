@@ -42,7 +42,7 @@ namespace VeldaBex.Search.AdManagement
             // The filter selects objects whose LocalStatus is not 0, meaning objects the store
             // reports as changed.
             filterExpression = new FilterExpression(FilterLogicalOperator.And);
-            FilterElement newlocalElement = new FilterElement("LocalStatus", 0, FilterComparer.NotEquals);
+            FilterElement newlocalElement = new FilterElement("LocalStatus", 0, FilterComparer.NotEqual);
             filterExpression.AddFilterElement(newlocalElement);
             validateSemanticService = (ISEMObjectSemanticValidation)SEMObjectServicesContainer.GeneralServiceContainer.GetService(typeof(ISEMObjectSemanticValidation));
             validateSyntaxService = (ISEMObjectSyntaxValidation)SEMObjectServicesContainer.GeneralServiceContainer.GetService(typeof(ISEMObjectSyntaxValidation));
@@ -243,7 +243,7 @@ namespace VeldaBex.Search.AdManagement
         void ValidateObject(SEMObjectBase semObject)
         {
             IEnumerable<SEMObjectValidationResult> result;
-            if (!validateSyntaxService.TryValidate(semObject, out result))
+            if (!validateSyntaxService.TryValidate(semObject.AccountId, semObject, out result))
             {
                 if (result.Count(res => res is SEMObjectValidationError) > 0)
                 {
@@ -259,7 +259,7 @@ namespace VeldaBex.Search.AdManagement
                     return;
                 }
             }
-            if (!validateSemanticService.TryValidate(semObject, out result))
+            if (!validateSemanticService.TryValidate(semObject.AccountId, semObject, out result))
             {
                 if (result.Count(res => res is SEMObjectValidationError) > 0)
                 {

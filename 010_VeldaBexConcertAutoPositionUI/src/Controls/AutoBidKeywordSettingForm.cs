@@ -209,6 +209,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
 
                 AutoPositionBusiness biz = new AutoPositionBusiness();
                 long taskId = _keywords.FirstOrDefault().TaskId;
+                biz.UpdateKeywordsAutoBidSetting((int)taskId, _keywords);
             }
             else
             {

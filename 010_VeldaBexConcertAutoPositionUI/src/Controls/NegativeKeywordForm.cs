@@ -168,6 +168,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                                 item.IsNegativeKeywordFilterEnabled = this.checkBoxEnable.Checked;
                                 item.IsNegativeKeywordShowed = this.ckbShowNegativeKeywords.Checked;
                                 item.IsNegativeKeywordRankShowed = this.ckbShowNegativeKeywordsRank.Checked;
+                                bll.UpdateTaskNegativeKeywords(item.ID, lines, item.IsNegativeKeywordFilterEnabled, item.IsNegativeKeywordShowed, item.IsNegativeKeywordRankShowed);
                             }
                             else if (!t.Contains(item))
                             {
@@ -184,6 +185,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                         this._task.IsNegativeKeywordFilterEnabled = this.checkBoxEnable.Checked;
                         this._task.IsNegativeKeywordShowed = this.ckbShowNegativeKeywords.Checked;
                         this._task.IsNegativeKeywordRankShowed = this.ckbShowNegativeKeywordsRank.Checked;
+                        bll.UpdateTaskNegativeKeywords(this._task.ID, lines, this._task.IsNegativeKeywordFilterEnabled, this._task.IsNegativeKeywordShowed, this._task.IsNegativeKeywordRankShowed);
                     }
                     else if (!t.Contains(this._task))
                     {

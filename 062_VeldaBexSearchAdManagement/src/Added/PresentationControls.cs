@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace VeldaBex.Search.Presentation.Controls
@@ -7,6 +8,11 @@ namespace VeldaBex.Search.Presentation.Controls
     /// </summary>
     public class SageProgressBar : ProgressBar
     {
+        public Color BarColor
+        {
+            get { return this.ForeColor; }
+            set { this.ForeColor = value; }
+        }
     }
 
     /// <summary>

@@ -9,7 +9,21 @@ namespace VeldaBex.Shared.WizardFramework
     /// </summary>
     public class WizardPage : UserControl
     {
+        public WizardPage()
+        {
+        }
+
+        public WizardPage(WizardFrameForm wizard)
+        {
+            this.Wizard = wizard;
+        }
+
         public WizardFrameForm Wizard { get; set; }
+
+        /// <summary>
+        /// The title the wizard shows above this page.
+        /// </summary>
+        public string PageTitle { get; set; }
 
         public virtual void OnEnterWizardPage()
         {

@@ -76,7 +76,7 @@ namespace VeldaBex.Search.AdManagement.Controls
             this.dicObjTypeImages = new Dictionary<SEMObjectDetailType, int>();
             this.dicObjStatusImages = new Dictionary<SEMObjectImageStatus, int>();
 
-            var theme = PresentationServiceContainer.GetService<ThemeService>().RuntimeTheme;
+            var theme = PresentationServiceContainer.GetService<ThemeService>().Theme;
 
             this.dicObjTypeImages.Add(SEMObjectDetailType.PhoenixAccount, theme.GetPixel16ImageIndex("Account_16.png"));
             this.dicObjTypeImages.Add(SEMObjectDetailType.Campaign, theme.GetPixel16ImageIndex("Campaign_16.png"));

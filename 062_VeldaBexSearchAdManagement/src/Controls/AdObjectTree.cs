@@ -153,7 +153,7 @@ namespace VeldaBex.Search.AdManagement.Controls
             dicObjTypeImages = new Dictionary<SEMObjectDetailType, int>();
             dicObjStatusImages = new Dictionary<SEMObjectImageStatus, int>();
 
-            Theme runtimeTheme = PresentationServiceContainer.GetService<ThemeService>().RuntimeTheme;
+            Theme runtimeTheme = PresentationServiceContainer.GetService<ThemeService>().Theme;
 
             dicObjTypeImages.Add(SEMObjectDetailType.PhoenixAccount, runtimeTheme.GetPixel16ImageIndex("Account_16.png"));
             dicObjTypeImages.Add(SEMObjectDetailType.PhoenixCampaign, runtimeTheme.GetPixel16ImageIndex("Campaign_16.png"));
@@ -444,7 +444,7 @@ namespace VeldaBex.Search.AdManagement.Controls
                         accountTreeNode = CreateAdObjectTreeNode(SEMObjectManagementManager.Manager.CurrentAccount, dicObjTypeImages[SEMObjectManagementManager.Manager.CurrentAccount.ObjectDetailType]);
                         // The account gets a placeholder and is marked expanded, unless accounts
                         // are the leaf level or the account lost its relation.
-                        if (_leafLevel != SEMObjectType.SEMAccount && (SEMObjectLocalState.LostRelation & SEMObjectManagementManager.Manager.CurrentAccount.LocalState) != SEMObjectLocalState.LostRelation)
+                        if (_leafLevel != SEMObjectType.SEMAccount && (ObjectState.Locked & SEMObjectManagementManager.Manager.CurrentAccount.LocalState) != ObjectState.Locked)
                         {
                             accountTreeNode.Nodes.Add(CreateDelayLoadTreeNode());
                             accountTreeNode.Expand();
@@ -639,7 +639,7 @@ namespace VeldaBex.Search.AdManagement.Controls
                 foreach (SEMObjectBase child in children)
                 {
                     node = CreateAdObjectTreeNode(child, dicObjTypeImages[child.ObjectDetailType]);
-                    if (child.ObjectType != _leafLevel && (SEMObjectLocalState.LostRelation & child.LocalState) != SEMObjectLocalState.LostRelation)
+                    if (child.ObjectType != _leafLevel && (ObjectState.Locked & child.LocalState) != ObjectState.Locked)
                     {
                         node.Nodes.Add(CreateDelayLoadTreeNode());
                     }
@@ -740,27 +740,27 @@ namespace VeldaBex.Search.AdManagement.Controls
         private SEMObjectImageStatus? GetImageStatus(SEMObjectBase semObj)
         {
             SEMObjectImageStatus? imageStatus = null;
-            if ((SEMObjectLocalState.LostRelation & semObj.LocalState) == SEMObjectLocalState.LostRelation)
+            if ((ObjectState.Locked & semObj.LocalState) == ObjectState.Locked)
             {
                 return SEMObjectImageStatus.Locked;
             }
-            if ((SEMObjectLocalState.DownloadExceptionOccurred & semObj.LocalState) ==
-                 SEMObjectLocalState.DownloadExceptionOccurred ||
-                (SEMObjectLocalState.DescendantDownloadFaield & semObj.LocalState) ==
-                 SEMObjectLocalState.DescendantDownloadFaield)
+            if ((ObjectState.DownLoadError & semObj.LocalState) ==
+                 ObjectState.DownLoadError ||
+                (ObjectState.DownErrorState & semObj.LocalState) ==
+                 ObjectState.DownErrorState)
             {
                 return SEMObjectImageStatus.DownloadError;
             }
-            if ((SEMObjectLocalState.UploadExceptionOccurred & semObj.LocalState) ==
-                 SEMObjectLocalState.UploadExceptionOccurred ||
-                (SEMObjectLocalState.DescendantUploadFaield & semObj.LocalState) ==
-                 SEMObjectLocalState.DescendantUploadFaield)
+            if ((ObjectState.UploadError & semObj.LocalState) ==
+                 ObjectState.UploadError ||
+                (ObjectState.UpErrorState & semObj.LocalState) ==
+                 ObjectState.UpErrorState)
             {
                 return SEMObjectImageStatus.UploadError;
             }
-            if ((SEMObjectLocalState.RequiredFieldOrAttribute == (SEMObjectLocalState.RequiredFieldOrAttribute
+            if ((ObjectState.ContainError == (ObjectState.ContainError
                                                                   & semObj.LocalState)) ||
-                (SEMObjectLocalState.DescendantRequiredField == (SEMObjectLocalState.DescendantRequiredField
+                (ObjectState.ContainErrorState == (ObjectState.ContainErrorState
                                                                  & semObj.LocalState)))
             {
                 switch (semObj.ObjectDetailType)
@@ -776,9 +776,9 @@ namespace VeldaBex.Search.AdManagement.Controls
                         break;
                 }
             }
-            else if ((SEMObjectLocalState.ChangedInvalid == (SEMObjectLocalState.ChangedInvalid
+            else if ((ObjectState.Warning == (ObjectState.Warning
                                                              & semObj.LocalState)) ||
-                     (SEMObjectLocalState.DescendatChangedInvalid == (SEMObjectLocalState.DescendatChangedInvalid
+                     (ObjectState.WarnState == (ObjectState.WarnState
                                                                       & semObj.LocalState)))
             {
                 switch (semObj.ObjectDetailType)
@@ -1155,7 +1155,7 @@ namespace VeldaBex.Search.AdManagement.Controls
         {
             if (IsEffectiveSEMObject(adObject))
             {
-                if ((SEMObjectLocalState.LostRelation & adObject.LocalState) == SEMObjectLocalState.LostRelation)
+                if ((ObjectState.Locked & adObject.LocalState) == ObjectState.Locked)
                 {
                     // A node that lost its relation is found even if its path is not loaded yet.
                     // Its children are dropped and no placeholder is added, so it cannot be

@@ -29,7 +29,7 @@ namespace VeldaBex.Search.AdManagement.Controls
         {
             // The validator is fetched once from the shared service container, and the cast throws
             // if the registered service is of another type.
-            syntaxValidation = (ISEMObjectSyntaxValidation)((ServiceContainer)VeldaBex.SEMObjectManagement.SEMObjectServicesContainer.GeneralServiceContainer).GetService(typeof(VeldaBex.SEMObjects.ISEMObjectSyntaxValidation));
+            syntaxValidation = (ISEMObjectSyntaxValidation)((ServiceContainer)VeldaBex.SEMObjectManagement.SEMObjectServicesContainer.GeneralServiceContainer).GetService(typeof(ISEMObjectSyntaxValidation));
             SEMObjectComparer = new SEMObjectComparer();
         }
 
@@ -113,7 +113,7 @@ namespace VeldaBex.Search.AdManagement.Controls
         public void SyntaxValidation(SEMObjectBase obj)
         {
             IEnumerable<SEMObjectValidationResult> results = null;
-            bool syntaxValidationResult = syntaxValidation.TryValidate(obj, out results);
+            bool syntaxValidationResult = syntaxValidation.TryValidate(obj.AccountId, obj, out results);
             if (!syntaxValidationResult)
             {
                 // A failed validation only marks the object as Invalid. The returned validation

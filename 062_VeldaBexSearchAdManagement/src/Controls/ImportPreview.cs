@@ -627,7 +627,7 @@ namespace VeldaBex.Search.AdManagement.Controls
                             // The ignored-keyword title depends on the static
                             // ReadExcelEngine.OperateType as it stands when this control is built;
                             // a later change does not update the title.
-                            if (ReadExcelEngine.OperateType == ExcelDataPreview.OperateTypes.Delete)
+                            if (ReadExcelEngine.OperateType == DestinationType.Delete)
                             {
                                 this.Title = SR.Import_IgnoredDeleteKeywords(count.ToString());
                             }

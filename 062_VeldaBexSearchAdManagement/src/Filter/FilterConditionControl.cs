@@ -190,15 +190,15 @@ namespace VeldaBex.Search.AdManagement.Filter
             switch (conditionObject.AttributeObject.OperatorType)
             {
                 //Enum = 0,
-                case OperatorType.Enum:
+                case OperatorType.ListProperty:
                     cbOperaor.DataSource = FilterHelper.FilterObjects.OperatorType.ListProperty;
                     break;
                 //Numeric = 1,
-                case OperatorType.Numerice:
+                case OperatorType.NumericProperty:
                     cbOperaor.DataSource = FilterHelper.FilterObjects.OperatorType.NumericProperty;
                     break;
                 //Text = 2
-                case OperatorType.Text:
+                case OperatorType.TextProperty:
                     cbOperaor.DataSource = FilterHelper.FilterObjects.OperatorType.TextProperty;
                     break;
             }
@@ -216,13 +216,13 @@ namespace VeldaBex.Search.AdManagement.Filter
             switch (conditionObject.AttributeObject.OperatorType)
             {
                 //Enum = 0,
-                case OperatorType.Enum:
+                case OperatorType.ListProperty:
                     return FilterHelper.FilterObjects.OperatorType.ListProperty.FirstOrDefault(oper => (FilterComparer)oper.Value == filterComparer);
                 //Numeric = 1,
-                case OperatorType.Numerice:
+                case OperatorType.NumericProperty:
                     return FilterHelper.FilterObjects.OperatorType.NumericProperty.FirstOrDefault(oper => (FilterComparer)oper.Value == filterComparer);
                 //Text = 2
-                case OperatorType.Text:
+                case OperatorType.TextProperty:
                     return FilterHelper.FilterObjects.OperatorType.TextProperty.FirstOrDefault(oper => (FilterComparer)oper.Value == filterComparer);
             }
             return null;
@@ -266,9 +266,9 @@ namespace VeldaBex.Search.AdManagement.Filter
                     break;
 
                 //Text = 11,
-                //Word = 12,
+                //AnyText = 12,
                 case ValueObjectType.Text:
-                case ValueObjectType.Word:
+                case ValueObjectType.AnyText:
                     (currentControl as FilterConditionValueTextControl).Value = obj.ToString();
                     break;
             }
@@ -360,9 +360,9 @@ namespace VeldaBex.Search.AdManagement.Filter
                         this.Height = 32;
                         break;
                     //Text = 11,
-                    //Word = 12,
+                    //AnyText = 12,
                     case ValueObjectType.Text:
-                    case ValueObjectType.Word:
+                    case ValueObjectType.AnyText:
                         FilterConditionValueTextControl textControl;
                         if (dicControls.ContainsKey(currentType.Value))
                         {
@@ -385,7 +385,7 @@ namespace VeldaBex.Search.AdManagement.Filter
         }
 
         /// <summary>
-        /// Covers only the ten list-valued types. It returns null for Currency, Text and Word, so
+        /// Covers only the ten list-valued types. It returns null for Currency, Text and AnyText, so
         /// it is only called from the enum branch of InitValueControl.
         /// </summary>
         private IEnumerable<VeldaBex.PhoenixManagementObjects.Design.FilterObjects.ObjectBase> GetCollectionByValueType(ValueObjectType type)
@@ -478,7 +478,7 @@ namespace VeldaBex.Search.AdManagement.Filter
                     conditions.Add(condition);
                     break;
 
-                // Text and Word produce the same shape of condition. Only the stored
+                // Text and AnyText produce the same shape of condition. Only the stored
                 // ValueObjectType differs.
                 case ValueObjectType.Text:
                     FilterConditionValueTextControl textControl = dicControls[currentType.Value] as FilterConditionValueTextControl;
@@ -503,8 +503,8 @@ namespace VeldaBex.Search.AdManagement.Filter
                     };
                     conditions.Add(condition);
                     break;
-                //Word = 12
-                case ValueObjectType.Word:
+                //AnyText = 12
+                case ValueObjectType.AnyText:
                     FilterConditionValueTextControl wordControl = dicControls[currentType.Value] as FilterConditionValueTextControl;
                     condition = new ConditionObject()
                     {

@@ -12,9 +12,21 @@ namespace VeldaBex.Search.AdManagement.Filter
     /// </summary>
     public sealed class FilterToolStripRender : RalreNexStripRenderer
     {
+        private readonly IStyledStrip owner;
+
+        public FilterToolStripRender(IStyledStrip owner) : base(owner)
+        {
+            this.owner = owner;
+        }
+
         #region Properties 
 
         public bool ShowImageMargin { get; set; }
+
+        private ToolStripStyle ToolStripStyle
+        {
+            get { return owner.ToolStripStyle; }
+        }
 
 
         #endregion
@@ -51,7 +63,7 @@ namespace VeldaBex.Search.AdManagement.Filter
         protected override void OnRenderItemText(ToolStripItemTextRenderEventArgs e)
         {
             ToolStripItem toolStripItem = e.Item;
-            string text = GraphicsUtils.FilterString(e.Text);
+            string text = e.Text;
             Rectangle textRect;
             Color textColor;
 
@@ -71,13 +83,11 @@ namespace VeldaBex.Search.AdManagement.Filter
                 // would take; right-aligned text first gains 15, so its net shift is 10 left.
                 if (!ShowImageMargin) textRect.X -= 25;
 
-                GraphicsUtils.DrawString(e.Graphics, text, toolStripItem.Font, textColor, textRect, e.TextFormat);
+                TextRenderer.DrawText(e.Graphics, text, toolStripItem.Font, textRect, textColor, e.TextFormat);
             }
             else
             {
-                textRect = GetTextRectangleFromTextItem(toolStripItem);
-                textColor = GetStyleColor(toolStripItem).TextColor;
-                GraphicsUtils.DrawString(e.Graphics, text, toolStripItem.Font, textColor, textRect, e.TextFormat);
+                base.OnRenderItemText(e);
             }
         }
         #endregion

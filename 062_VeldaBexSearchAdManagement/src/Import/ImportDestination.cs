@@ -51,7 +51,7 @@ namespace VeldaBex.Search.AdManagement.Import
                 this.TemplateParameter.EngineType = titleObject.Account.SearchEngineID;
                 this.TemplateParameter.Expara.Negative = false;
                 this.TemplateParameter.Expara.NegativeLevel = NegativeLevel.Campaign;
-                this.TemplateParameter.Expara.NegativeType = NegativeType.Exact;
+                this.TemplateParameter.Expara.NegativeType = NegativeType.Keyword;
                 this.TemplateParameter.Expara.CampaignLevel = false;
                 this.TemplateParameter.DetailType = titleObject.DetailType;
                 this.TemplateParameter.ObjectType = titleObject.ObjectType;

@@ -57,7 +57,7 @@ namespace VeldaBex.Search.AdManagement.Import
         public static SEMObjectBase DestParent { get; set; }
 
         public static DestinationType OperateType { get; set; } = DestinationType.Import;
-        public static NegativeLevel NegativeLevel { get; set; } = NegativeLevel.Account;
+        public static NegativeLevel NegativeLevel { get; set; } = NegativeLevel.Campaign;
 
         private static DuplicateManagerBase duplicateManager;
 
@@ -87,7 +87,7 @@ namespace VeldaBex.Search.AdManagement.Import
             paraTemplate.Expara.Negative = (paraTemplate.ObjectType == SEMObjectType.NegativeKeyword
                                         || titleObject.ObjectType == SEMObjectType.NegativeSite);
             paraTemplate.Expara.NegativeLevel = NegativeLevel;
-            paraTemplate.Expara.NegativeType = (titleObject.ObjectType == SEMObjectType.NegativeSite ? NegativeType.Placement
+            paraTemplate.Expara.NegativeType = (titleObject.ObjectType == SEMObjectType.NegativeSite ? NegativeType.Website
                                                                                                 : NegativeType.Keyword);
             paraTemplate.Expara.isBasicReport = ReadExcelEngine.IsBasicReport;
             paraTemplate.EngineType = paraTemplate.DestParent.SearchEngineID;
@@ -165,7 +165,7 @@ namespace VeldaBex.Search.AdManagement.Import
         /// </summary>
         private static bool ValidateSheet(SheetParameter sheetPara, bool isImport)
         {
-            templateColumns = ImportManager.GetNeedColumns();
+            templateColumns = ImportManager.GetNeedColumnsByTemplateParameter();
             startRow = 0;
             startColumn = 0;
             //读取sheet中的数据
@@ -333,7 +333,7 @@ namespace VeldaBex.Search.AdManagement.Import
         {
             FilterExpression filterExpression = new FilterExpression(FilterLogicalOperator.And);
             FilterElement computedStatus = new FilterElement("LocalStatus", "Deleted",
-                FilterComparer.NotEquals);
+                FilterComparer.NotEqual);
             filterExpression.AddFilterElement(computedStatus);
             return filterExpression.ToString();
         }
@@ -509,7 +509,7 @@ namespace VeldaBex.Search.AdManagement.Import
                     result = SEMObjectManagementManager.Manager.GetDuplicateChildObjects(
                     parent,
                     detailType,
-                    subnames);
+                    subnames, null);
 
                     if (result.TotalCount <= 0)
                     {
@@ -725,7 +725,7 @@ namespace VeldaBex.Search.AdManagement.Import
                     PhoenixOrderItem orderObj = semObj as PhoenixOrderItem;
                     if (!orderObj.MatchType.HasValue)
                     {
-                        orderObj.MatchType = com.phoenix.v1.KeywordTypeMatchType.Broad;
+                        orderObj.MatchType = com.phoenix.v1.KeywordTypeMatchType.broad;
                     }
                     if (!orderObj.Pause.HasValue)
                     {
@@ -796,7 +796,7 @@ namespace VeldaBex.Search.AdManagement.Import
                     {
                         break;
                     }
-                    SEMObjectManagementManager.Manager.UpdateObjects(sourceList);
+                    SEMObjectManagementManager.Manager.UpdateObjects(sourceList, null, (object)null);
                     total += sourceList.Count;
                     OnReadProcessChanged(ImportProcess.Updating, total, readObj.UpdateObjects.Count());
                 }
@@ -1066,7 +1066,7 @@ namespace VeldaBex.Search.AdManagement.Import
                 if (cache.Parent is PhoenixAdGroup)
                 {
                     PhoenixAdGroup parentAdGroup = (PhoenixAdGroup)cache.Parent;
-                    SEMObjectCollection<SEMOrderItemBase> keywords = parentAdGroup.Keywords;
+                    var keywords = parentAdGroup.Keywords;
                     var keywordObj = keywords.FirstOrDefault(o => o.ID == cache.ID);
                     if (keywordObj != null)
                     {

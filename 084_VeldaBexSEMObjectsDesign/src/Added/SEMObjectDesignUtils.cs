@@ -14,7 +14,7 @@ namespace VeldaBex.SEMObjects.Design
     /// Helpers the editor's grids, editors and import share: menu images and command ids, object
     /// lookups, validation and text helpers.
     /// </summary>
-    public static class SEMObjectDesignUtils
+    public static partial class SEMObjectDesignUtils
     {
         private static readonly Guid CommandGroup = new Guid("5b7f1e2a-3c4d-4e8f-9a0b-1c2d3e4f5a6b");
 

@@ -313,15 +313,16 @@ namespace DevExpress.XtraCharts
                 }
                 if (xy.AxisY.Visible) g.DrawLine(axisPen, plot.Left, plot.Top, plot.Left, plot.Bottom);
                 if (xy.AxisX.Visible) g.DrawLine(axisPen, plot.Left, plot.Bottom, plot.Right, plot.Bottom);
+                int ticks = Math.Max(1, Math.Min(5, plot.Width / 110));
                 if (xy.AxisX.Visible)
                 {
                     if (qualitative)
                         for (int i = 0; i < categories.Count; i++) DrawCentered(g, Convert.ToString(categories[i]), px(i), plot.Bottom + 3);
                     else
-                        for (int i = 0; i <= 5; i++)
+                        for (int i = 0; i <= ticks; i++)
                         {
-                            double v = xMin + (xMax - xMin) * i / 5;
-                            bool dates = visible.Any(s => s.ArgumentScaleType == ScaleType.DateTime);
+                            double v = xMin + (xMax - xMin) * i / ticks;
+                            bool dates = visible.Any(s => s.ArgumentScaleType == ScaleType.DateTime) || data.SelectMany(d => d.Value).Any(p => p.Argument is DateTime);
                             string text = dates ? xy.AxisX.DateTimeOptions.FormatValue(DateTime.FromOADate(v)) : xy.AxisX.NumericOptions.FormatValue(v);
                             if (xy.AxisX.GridLines.Visible) g.DrawLine(gridPen, px(v), plot.Top, px(v), plot.Bottom);
                             DrawCentered(g, text, px(v), plot.Bottom + 3);

@@ -280,6 +280,7 @@ namespace DevExpress.XtraCharts
             Points = new SeriesPointCollection(this);
             ValueDataMembers = new ValueDataMemberCollection();
             PointOptions = new PointOptions();
+            ArgumentScaleType = ScaleType.Auto;
             ShowInLegend = true;
             Visible = true;
             View = CreateView(viewType);

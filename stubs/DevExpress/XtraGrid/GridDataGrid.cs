@@ -87,12 +87,11 @@ namespace DevExpress.XtraGrid
 
         private static DataGridViewComboBoxColumn CreateComboColumn(RepositoryItemComboBox item)
         {
-            var col = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing, DisplayMember = "Value", ValueMember = "Key" };
-            var items = new List<KeyValuePair<object, string>>();
+            // Mono's combo cell maps no value to a display text, so its cells hold the display texts.
+            var col = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing, ValueType = typeof(string) };
             RepositoryItemImageComboBox imageCombo = item as RepositoryItemImageComboBox;
-            if (imageCombo != null) foreach (var ci in imageCombo.Items) items.Add(new KeyValuePair<object, string>(ci.Value, ci.Description));
-            else foreach (object o in item.Items) items.Add(new KeyValuePair<object, string>(o, Convert.ToString(o)));
-            col.DataSource = items;
+            if (imageCombo != null) foreach (var ci in imageCombo.Items) col.Items.Add(ci.Description ?? string.Empty);
+            else foreach (object o in item.Items) col.Items.Add(Convert.ToString(o));
             return col;
         }
 
@@ -230,7 +229,6 @@ namespace DevExpress.XtraGrid
             object value = view.GetRowCellValue(e.RowIndex, c);
             if (Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) e.Value = value is bool ? value : (object)(value != null && value != DBNull.Value && Convert.ToBoolean(value));
             else if (Columns[e.ColumnIndex] is DataGridViewImageColumn) e.Value = value as Image;
-            else if (Columns[e.ColumnIndex] is DataGridViewComboBoxColumn) e.Value = c.ColumnEdit is RepositoryItemImageComboBox ? value : view.GetRowCellDisplayText(e.RowIndex, c);
             else e.Value = view.GetRowCellDisplayText(e.RowIndex, c);
         }
 
@@ -241,6 +239,8 @@ namespace DevExpress.XtraGrid
             GridColumn c = ColumnAt(e.ColumnIndex);
             if (view == null || c == null) return;
             object value = e.Value;
+            RepositoryItemImageComboBox imageCombo = c.ColumnEdit as RepositoryItemImageComboBox;
+            if (imageCombo != null && Columns[e.ColumnIndex] is DataGridViewComboBoxColumn) value = imageCombo.Items.Where(ci => (ci.Description ?? string.Empty) == Convert.ToString(value)).Select(ci => ci.Value).FirstOrDefault() ?? value;
             string error;
             if (!view.RaiseValidatingEditor(ref value, out error)) return;
             if (c.ColumnEdit != null)
@@ -528,6 +528,9 @@ namespace DevExpress.XtraGrid
                 view.DoCustomDrawEmptyForeground(new CustomDrawEventArgs(cache, new Rectangle(0, top, ClientSize.Width, ClientSize.Height - top), new AppearanceObject()));
         }
 
+
+        // Mono's grid rebinds on a new binding context (first asked for by a combo editor) and drops the current cell; this grid binds no data source.
+        protected override void OnBindingContextChanged(EventArgs e) { if (DataSource != null) base.OnBindingContextChanged(e); }
 
         protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)
         {

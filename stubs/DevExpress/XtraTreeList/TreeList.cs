@@ -44,6 +44,9 @@ namespace DevExpress.XtraTreeList
             OptionsSelection = new TreeListOptionsSelection();
             Appearance = new TreeListAppearanceCollection();
             RootValue = 0;
+            KeyFieldName = "ID";
+            ParentFieldName = "ParentID";
+            ImageIndexFieldName = "ImageIndex";
             TreeLevelWidth = 18;
             view = new TreeView { Dock = DockStyle.Fill, HideSelection = false, BorderStyle = System.Windows.Forms.BorderStyle.None, FullRowSelect = true };
             view.BeforeSelect += OnViewBeforeSelect;
@@ -91,7 +94,8 @@ namespace DevExpress.XtraTreeList
         public ShowButtonModeEnum ShowButtonMode { get; set; }
         public ToolTipController ToolTipController { get; set; }
         public object MenuManager { get; set; }
-        public TreeListColumn FocusedColumn { get; set; }
+        private TreeListColumn focusedColumn;
+        public TreeListColumn FocusedColumn { get { return focusedColumn ?? VisibleColumnsInOrder().FirstOrDefault(); } set { focusedColumn = value; } }
         public BaseEdit ActiveEditor { get { return null; } }
         public TreeListNode Selection { get { return focusedNode; } }
 
@@ -195,9 +199,9 @@ namespace DevExpress.XtraTreeList
         {
             if (node == null || column == null) return null;
             object value;
-            if (column.UnboundType != UnboundColumnType.Bound || node.record == null) return node.values.TryGetValue(column, out value) ? value : null;
-            PropertyDescriptor p = FindProperty(column.FieldName);
-            return p == null ? null : p.GetValue(node.record);
+            // A data field of the column's name is read even for an unbound column.
+            PropertyDescriptor p = node.record == null ? null : FindProperty(column.FieldName);
+            return p == null ? (node.values.TryGetValue(column, out value) ? value : null) : p.GetValue(node.record);
         }
 
         internal object GetNodeValue(TreeListNode node, string fieldName)
@@ -211,7 +215,7 @@ namespace DevExpress.XtraTreeList
         internal void SetNodeValue(TreeListNode node, TreeListColumn column, object value)
         {
             if (column == null) return;
-            PropertyDescriptor p = column.UnboundType == UnboundColumnType.Bound && node.record != null ? FindProperty(column.FieldName) : null;
+            PropertyDescriptor p = node.record != null ? FindProperty(column.FieldName) : null;
             if (p != null && !p.IsReadOnly) p.SetValue(node.record, value);
             else node.values[column] = value;
             UpdateViewNode(node);

@@ -35,6 +35,35 @@ namespace VeldaBex.Tests.AutoBid
                 Assert.Equal("2|0|1", store.Scenario.DeleteAccountTasks());
             }
         }
+
+        [Fact]
+        public void RenamedTaskWithEditedSettingsAndNegativeKeywordsReadsBack()
+        {
+            using (var store = new TaskStoreDomain())
+            {
+                Assert.Equal("新竞价|玫瑰专场|3|12.5|0.8|5|Optimal|Mobile|True|免费,批发|True|True|False|Mobile",
+                    store.Scenario.EditTaskAndReadBack());
+            }
+        }
+
+        [Fact]
+        public void EditedKeywordsOfATaskReadBackAsTheGridLoadsThem()
+        {
+            using (var store = new TaskStoreDomain())
+            {
+                Assert.Equal("4001|2|1|3|2|9.5|0.6|1.7", store.Scenario.EditKeywordsAndReadBack());
+            }
+        }
+
+        [Fact]
+        public void GroupBiddingAndDomainsOfAnAccountReadBack()
+        {
+            using (var store = new TaskStoreDomain())
+            {
+                Assert.Equal("True,flowers.example/gifts.example,demo_agency,demo_flowers|True|flowers.example/花店|True",
+                    store.Scenario.SaveAccountSettingsAndReadBack());
+            }
+        }
     }
 
     public sealed class TaskStoreDomain : IDisposable
@@ -93,14 +122,14 @@ namespace VeldaBex.Tests.AutoBid
         /// </summary>
         private static void UpgradeDB()
         {
-            new DbUpgrader(60).CheckForUpgrade(CommonDbHelper.CommonDb);
+            new DbUpgrader(61).CheckForUpgrade(CommonDbHelper.CommonDb);
             new TaskDbUpgrader().UpgradeTaskDbs();
             var accountFolder = Path.Combine(CommonDbHelper.DbRootFolder, ((int)SearchEngineType.Fenvitor).ToString());
             Directory.CreateDirectory(accountFolder);
             foreach (var accountId in new[] { AccountId, 1002 })
             {
                 var connectionString = SQLiteHelper.BuildConnectionString(Path.Combine(accountFolder, "fenvitor_" + accountId + ".db"));
-                new DbUpgrader(60).CheckForUpgrade(connectionString);
+                new DbUpgrader(61).CheckForUpgrade(connectionString);
                 ConnectionStringsCache.Add_Fenvitor(accountId, connectionString);
             }
         }
@@ -162,6 +191,98 @@ namespace VeldaBex.Tests.AutoBid
                 read.Epsilon.ToString(CultureInfo.InvariantCulture),
                 business.GetAllTasksByLocal(AccountId).Count(),
                 string.Join(",", keywordIds));
+        }
+
+        /// <summary>
+        /// A task created without a name, then the window's edits: a new name, the ribbon's
+        /// targets, bids, region, spill model, device and local bidding, and the negative keyword
+        /// dialog; read back by id and by account.
+        /// </summary>
+        public string EditTaskAndReadBack()
+        {
+            UpgradeDB();
+            var business = AutoPositionBusiness.Default;
+            var task = business.CreateDefaultTask("", AccountId, new long[0]);
+            string created = business.GetTaskById(task.ID).Name;
+            business.UpdateTaskSingleProperty(task.ID, "Name", "玫瑰专场");
+            business.UpdateTaskSingleProperty(task.ID, "TopDesiredPosition", 3);
+            business.UpdateTaskSingleProperty(task.ID, "PromotionMaxBid", 12.5m);
+            business.UpdateTaskSingleProperty(task.ID, "MinBid", 0.8m);
+            business.UpdateTaskSingleProperty(task.ID, "AreaId", 5);
+            business.UpdateTaskSingleProperty(task.ID, "SpillModel", SpillModel.Optimal);
+            business.UpdateTaskSingleProperty(task.ID, "DeviceType", (int)BidDevice.Mobile);
+            business.UpdateTaskSingleProperty(task.ID, "IsLocalBid", true);
+            business.UpdateTaskNegativeKeywords(task.ID, new[] { "免费", "批发" }, true, true, false);
+
+            var read = business.GetTaskById(task.ID);
+            return string.Join("|", created, read.Name, read.BaseEntity.TopDesiredPosition,
+                read.BaseEntity.PromotionMaxBid.ToString(CultureInfo.InvariantCulture),
+                read.BaseEntity.MinBid.ToString(CultureInfo.InvariantCulture),
+                read.BaseEntity.AreaId, read.SpillModel, read.BidDevice, read.IsLocalBid,
+                string.Join(",", read.NegativeKeywords), read.IsNegativeKeywordFilterEnabled,
+                read.IsNegativeKeywordShowed, read.IsNegativeKeywordRankShowed,
+                business.GetAllTasksByLocal(AccountId).Single().BidDevice);
+        }
+
+        /// <summary>
+        /// The keyword grid's edits of a task: one keyword removed, the other's PC and mobile
+        /// positions, its own bid limits and its uploaded bid; read back as the grid loads them.
+        /// </summary>
+        public string EditKeywordsAndReadBack()
+        {
+            UpgradeDB();
+            var account = ConnectionStringsCache.Get_Fenvitor(AccountId);
+            SQLiteHelper.ExecuteNonQuery(account, "insert into tblFenvitorCampaign(LocalStatus,LocalState,LastUpdateTime,Id,ParentId,Status,Name) values(0,0,0,?,?,0,?)", 2001L, AccountId, "鲜花-全国");
+            SQLiteHelper.ExecuteNonQuery(account, "insert into tblFenvitorAdGroup(LocalStatus,LocalState,LastUpdateTime,Id,ParentId,Status,Name) values(0,0,0,?,?,0,?)", 3001L, 2001L, "速递");
+            var keywords = new[] { Keyword(4001, "鲜花速递", 1.5m), Keyword(4002, "玫瑰花", 1.2m) };
+            foreach (var keyword in keywords)
+            {
+                SQLiteHelper.ExecuteNonQuery(account, "insert into tblFenvitorKeyword(LocalStatus,LocalState,LastUpdateTime,Id,ParentId,CampaignId,Status,Keyword,MatchType,Price) values(0,0,0,?,?,?,0,?,1,?)",
+                    keyword.KeywordId, 3001L, 2001L, keyword.KeywordName, keyword.CurrentBid);
+            }
+            var business = AutoPositionBusiness.Default;
+            var task = business.CreateDefaultTask("一", AccountId, new long[0]);
+            business.AddKeywords(task, keywords);
+
+            business.DeleteKeywords(task.ID, new long[] { 4002 });
+            business.UpdateKeywordsPcCurrentPosition(task.ID, new[] { new CurrentPositionLite { KeywordId = 4001, CurrentPosition = 2, PositionType = 1 } }, true);
+            business.UpdateKeywordsMobileCurrentPosition(task.ID, new[] { new CurrentPositionLite { KeywordId = 4001, CurrentPosition = 3, PositionType = 2 } }, true);
+            var loaded = business.GetKeywordsByTaskId(AccountId, task.ID).ToList();
+            loaded[0].TopMaxBid = 9.5m;
+            loaded[0].MinBid = 0.6m;
+            business.UpdateKeywordsAutoBidSetting(task.ID, loaded);
+            loaded[0].NewBid = 1.7m;
+            business.UpdateKeywordPrice(loaded);
+
+            var read = business.GetKeywordsByTaskId(AccountId, task.ID).Single();
+            return string.Join("|", read.KeywordId, read.PcCurrentPosition, read.PcPositionType,
+                read.MoblieCurrentPosition, read.MobliePositionType,
+                read.TopMaxBid.ToString(CultureInfo.InvariantCulture), read.MinBid.ToString(CultureInfo.InvariantCulture),
+                read.CurrentBid.ToString(CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>
+        /// An account's group bidding for a task saved, read back and deleted; the account's own
+        /// domains saved as the only ones to match and read back.
+        /// </summary>
+        public string SaveAccountSettingsAndReadBack()
+        {
+            UpgradeDB();
+            var business = AutoPositionBusiness.Default;
+            business.SaveGroupBidding(AccountId, 7, new AutoPositionGroup
+            {
+                IsEnable = true,
+                GroupDomain = new[] { "flowers.example", "gifts.example" },
+                MainAccount = "demo_agency",
+                ChildAccount = "demo_flowers"
+            });
+            var group = business.GetGroupBidding(AccountId, 7);
+            string saved = string.Join(",", group.IsEnable, string.Join("/", group.GroupDomain), group.MainAccount, group.ChildAccount);
+            business.DeleteGroupBidding(AccountId, 7);
+            business.SaveDomains(AccountId, new[] { "flowers.example", "花店" }, true);
+            bool specifiedOnly = false;
+            var domains = business.GetDomains(AccountId, ref specifiedOnly);
+            return string.Join("|", saved, business.GetGroupBidding(AccountId, 7) == null, string.Join("/", domains), specifiedOnly);
         }
 
         /// <summary>

@@ -42,6 +42,7 @@ namespace VeldaBex.Tests.LocalProvider
                 Assert.Equal(new[] { "2001|鲜花-全国|Eligible", "2002|鲜花-节日|Paused" }, read.Campaigns);
                 Assert.Contains("4001|" + 3001, read.Keywords);
                 Assert.Equal(read.KeywordsOnline, read.Keywords.Length);
+                Assert.Equal("demo_flowers|2", read.AccountAsLoaded);
             }
         }
 
@@ -69,6 +70,8 @@ namespace VeldaBex.Tests.LocalProvider
         public string[] Keywords { get; set; }
 
         public int KeywordsOnline { get; set; }
+
+        public string AccountAsLoaded { get; set; }
     }
 
     public sealed class LocalProviderDomain : IDisposable
@@ -117,6 +120,7 @@ namespace VeldaBex.Tests.LocalProvider
     <add name=""AutoPositionDB"" connectionString=""Data Source={2};Version=3"" />
   </connectionStrings>
   <semObjectFormatters>
+    <add type=""VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.FenvitorUserDataReaderFormatter, VeldaBex.Concert.Fenvitor.FenvitorManagementObjects"" />
     <add type=""VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.FenvitorAccountDataReaderFormatter, VeldaBex.Concert.Fenvitor.FenvitorManagementObjects"" />
     <add type=""VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.FenvitorCampaignDataReaderFormatter, VeldaBex.Concert.Fenvitor.FenvitorManagementObjects"" />
     <add type=""VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.FenvitorAdGroupDataReaderFormatter, VeldaBex.Concert.Fenvitor.FenvitorManagementObjects"" />
@@ -138,11 +142,12 @@ namespace VeldaBex.Tests.LocalProvider
         {
             ServiceFactory.Initialize(baseUrl);
             new DbUpgrader(60).CheckForUpgrade(CommonDbHelper.CommonDb);
-            var user = new FenvitorUser { UserName = "demo_flowers", Password = "flowers-123" };
+            var user = new FenvitorUser { UserName = "demo_flowers", Password = "flowers-123", DevToken = "tok" };
             DradaLia.OnlineService.UpdateServiceFactoryAccessKey(user, true);
             account = DradaLia.OnlineService.GetAccounts(user).Cast<FenvitorAccount>().Single();
 
             var provider = new SEMObjectsProvider();
+            provider.CreateUser(user);
             provider.CreateAccounts(user, new SEMAccountBase[] { account }).ToList();
             var files = DradaLia.OnlineService.DownloadObjectsByFile(user, null);
             ProviderHelper.InsertObjectFileToDBNew(files, account.ID, null);
@@ -154,7 +159,11 @@ namespace VeldaBex.Tests.LocalProvider
             int online = ServiceFactory.KeywordService.GetIdListByGroupId(3001, null, null).Count()
                 + ServiceFactory.KeywordService.GetIdListByGroupId(3002, null, null).Count()
                 + ServiceFactory.KeywordService.GetIdListByGroupId(3003, null, null).Count();
-            return new ReadBack { Campaigns = campaigns, Keywords = keywords, KeywordsOnline = online };
+            // The account as the window loads it: its user (whom the download logs in as) and its
+            // campaigns come from the store through the management service it is sited with.
+            var loaded = provider.GetAccount(account.ID);
+            string asLoaded = loaded.ParentUser.Name + "|" + loaded.Campaigns.Count;
+            return new ReadBack { Campaigns = campaigns, Keywords = keywords, KeywordsOnline = online, AccountAsLoaded = asLoaded };
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using VeldaBex.Concert.Connector.Providers;
 using VeldaBex.Concert.Phoenix.Connector.LocalProvider;
+using VeldaBex.Concert.Phoenix.Connector.LocalProvider.ObjectIdsUpdater;
 using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
 using VeldaBex.Concert.SEMObjectManagement;
 using VeldaBex.Concert.SEMObjects;
@@ -69,6 +70,31 @@ namespace VeldaBex.Tests.LocalProvider
                 Assert.Equal("2|50,70", domain.Scenario.DailyAccountReport());
             }
         }
+        /// <summary>
+        /// A user and an account stored through the provider are read back as Phoenix objects
+        /// with their fields.
+        /// </summary>
+        [Fact]
+        public void StoredUserAndAccountAreReadBackAsPhoenixObjects()
+        {
+            using (var domain = new PhoenixProviderDomain())
+            {
+                Assert.Equal("demo_flowers|flowers-123|7301|7301|250", domain.Scenario.CreateAndReadUserAndAccount());
+            }
+        }
+
+        /// <summary>
+        /// After a campaign upload the platform's id replaces the local id of the campaign, in
+        /// its row, in its ad group's parent id and on the object.
+        /// </summary>
+        [Fact]
+        public void CampaignIdUpdaterMovesTheCampaignAndItsAdGroupToTheNewId()
+        {
+            using (var domain = new PhoenixProviderDomain())
+            {
+                Assert.Equal("9000401|1|9000401|0", domain.Scenario.ReplaceCampaignId(9000401));
+            }
+        }
     }
 
     public sealed class PhoenixProviderDomain : IDisposable
@@ -117,6 +143,7 @@ namespace VeldaBex.Tests.LocalProvider
     <add name=""AutoPositionDB"" connectionString=""Data Source={2};Version=3"" />
   </connectionStrings>
   <semObjectFormatters>
+    <add type=""VeldaBex.Concert.Phoenix.PhoenixManagementObjects.PhoenixUserDataReaderFormatter, VeldaBex.Concert.Phoenix.PhoenixManagementObjects"" />
     <add type=""VeldaBex.Concert.Phoenix.PhoenixManagementObjects.PhoenixAccountDataReaderFormatter, VeldaBex.Concert.Phoenix.PhoenixManagementObjects"" />
     <add type=""VeldaBex.Concert.Phoenix.PhoenixManagementObjects.PhoenixCampaignDataReaderFormatter, VeldaBex.Concert.Phoenix.PhoenixManagementObjects"" />
     <add type=""VeldaBex.Concert.Phoenix.PhoenixManagementObjects.PhoenixAdGroupDataReaderFormatter, VeldaBex.Concert.Phoenix.PhoenixManagementObjects"" />
@@ -181,6 +208,44 @@ namespace VeldaBex.Tests.LocalProvider
             provider.UpdateObjectSingleProperty(account.ID, SEMObjectDetailType.PhoenixAdGroup, new[] { id }, "Name", "鲜花-月季");
             var reverted = provider.RevertObjects(account.ID, SEMObjectDetailType.PhoenixAdGroupWithStats, new[] { id }, false).Single();
             return reverted.Name + "|" + SQLiteHelper.ExecuteScalar(cs, "select Name from tblPhoenixAdGroup where Id=?", false, id);
+        }
+
+        /// <summary>
+        /// Answers "user name|password|account id|account's user|budget" as read back.
+        /// </summary>
+        public string CreateAndReadUserAndAccount()
+        {
+            new DbUpgrader(60).CheckForUpgrade(CommonDbHelper.CommonDb);
+            var provider = new SEMObjectsProvider();
+            var user = new PhoenixUser(7301) { UserName = "demo_flowers", Password = "flowers-123", Token = "t" };
+            provider.CreateUser(user);
+            provider.CreateAccounts(user, new SEMAccountBase[] { new PhoenixAccount(user) { Budget = 250 } }).ToList();
+
+            var readUser = (PhoenixUser)provider.GetUsers(new[] { 7301L }).Single();
+            var readAccount = (PhoenixAccount)provider.GetAccounts(7301L).Single();
+            return readUser.UserName + "|" + readUser.Password + "|" + readAccount.ID + "|" + readAccount.ParentID + "|" + readAccount.Budget;
+        }
+
+        /// <summary>
+        /// A local campaign with an ad group, given a new id as the upload does; answers
+        /// "campaign id|rows with the new id|ad group's parent id|rows left with the old id".
+        /// </summary>
+        public string ReplaceCampaignId(long newId)
+        {
+            new DbUpgrader(60).CheckForUpgrade(CommonDbHelper.CommonDb);
+            var account = new PhoenixAccount(8401) { ParentUser = new PhoenixUser(7401) };
+            var provider = new SEMObjectsProvider();
+            provider.CreateAccounts(account.ParentUser, new SEMAccountBase[] { account }).ToList();
+            var campaign = new PhoenixCampaign { Name = "鲜花-全国", Pause = false };
+            long oldId = provider.CreateCampaigns(account.ID, new SEMCampaignBase[] { campaign }).Single();
+            long adGroupId = provider.CreateAdGroups(account.ID, oldId, new SEMAdGroupBase[] { new PhoenixAdGroup { Name = "鲜花-玫瑰", Pause = false } }).Single();
+
+            new PhoenixCampaignIdUpdater().Update(account.ID, new SEMObjectBase[] { campaign }, new[] { newId });
+
+            string cs = ConnectionStringsCache.Get_Phoenix(account.ID);
+            return campaign.ID + "|" + SQLiteHelper.ExecuteScalar(cs, "select count(*) from tblPhoenixCampaign where Id=?", false, newId)
+                + "|" + SQLiteHelper.ExecuteScalar(cs, "select ParentId from tblPhoenixAdGroup where Id=?", false, adGroupId)
+                + "|" + SQLiteHelper.ExecuteScalar(cs, "select count(*) from tblPhoenixCampaign where Id=?", false, oldId);
         }
 
         /// <summary>

@@ -5,8 +5,11 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using VeldaBex.Concert.Common.UI;
+using VeldaBex.Concert.Fenvitor.Connector.LocalProvider;
+using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
 using VeldaBex.Concert.PermissionManagement.SEMUserManagement;
 using VeldaBex.Concert.Security;
+using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.SQLiteManager;
 using VeldaBex.Hosting.MembershipModel;
 using Xunit;
@@ -97,6 +100,8 @@ namespace VeldaBex.Tests.Security
             new DbUpgrader(60).CheckForUpgrade(CommonDbHelper.CommonDb);
             new TaskDbUpgrader().UpgradeTaskDbs();
             SignIn();
+            // The account as adding it from the dialog stores it locally.
+            new SEMObjectsProvider().CreateAccounts(new FenvitorUser { ID = 501L }, new SEMAccountBase[] { new FenvitorAccount { ID = 1001L, ParentID = 501L } }).ToList();
             using (var owner = new Form())
             using (var dialog = new AccountManagementDialog(owner))
             {

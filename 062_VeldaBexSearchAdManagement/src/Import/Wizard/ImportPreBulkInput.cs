@@ -75,7 +75,7 @@ namespace VeldaBex.Search.AdManagement.Import.Wizard
             this.labSampleMessage = new System.Windows.Forms.Label();
             this.tbBulkInput = new VeldaBex.Search.Presentation.Controls.CustomTextBox();
             this.cboxReplace = new System.Windows.Forms.CheckBox();
-            this.importDestination1 = new VeldaBex.Search.AdManagement.Import.Wizard.ImportDestination();
+            this.importDestination1 = new VeldaBex.Search.AdManagement.Import.ImportDestination();
             this.labInputLine = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -293,7 +293,7 @@ namespace VeldaBex.Search.AdManagement.Import.Wizard
             Wizard.Inputs["Source"] = new SheetParameter()
             {
                 SheetData = InputDateToArray(this.tbBulkInput.Lines, this.tbBulkInput.Text.Contains(SplitCharTab), (Wizard.Inputs["TitleObject"] as TitleObject).DetailType),
-                SheetType = SourceType.Exclusiveness
+                SheetType = SourceType.Range
             };
 
             // Pre-scan runs synchronously here. EndPreScan then clears the wait cursor and decides

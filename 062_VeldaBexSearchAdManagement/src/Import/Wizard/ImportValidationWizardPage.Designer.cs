@@ -35,7 +35,7 @@ namespace VeldaBex.Search.AdManagement.Import.Wizard
             this.labelMessage = new System.Windows.Forms.Label();
             this.labelProcess = new System.Windows.Forms.Label();
             this.panelPrescan = new System.Windows.Forms.Panel();
-            this.previewRead = new VeldaBex.Search.AdManagement.Import.Wizard.PreviewRead();
+            this.previewRead = new VeldaBex.Search.AdManagement.PreviewRead();
             this.backgroundWorkerValidate = new System.ComponentModel.BackgroundWorker();
             this.panelBottom.SuspendLayout();
             this.statusStrip.SuspendLayout();

@@ -174,7 +174,7 @@ namespace VeldaBex.Search.AdManagement.Import.Wizard
             // Validation can replace the unrecognized-rows table, so for Excel sources the table
             // captured before validating is put back afterwards. Other source types keep whatever
             // validation leaves.
-            if (SheetParameter.SheetType == SourceType.Excel)
+            if (SheetParameter.SheetType == SourceType.Sheet)
                 ReadExcelEngine.ImportManager.ReadObject.UnRecognizedTable = unrecgTable;
         }
 

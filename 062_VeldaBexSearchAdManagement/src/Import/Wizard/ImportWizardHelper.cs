@@ -163,20 +163,20 @@ namespace VeldaBex.Search.AdManagement.Import.Wizard
                 case DestinationType.Import:
                     form.Text = SR.Bulk_Replace_Form_Title(text);
                     form.TitleText = form.Text;
-                    form.TitleImage = theme.RuntimeTheme.GetPixel32Image("Bulk_Export_32.png");
-                    form.Icon = theme.RuntimeTheme.GetPixel16Icon("Bulk_Export_16.png");
+                    form.TitleImage = theme.Theme.GetPixel32Image("Bulk_Export_32.png");
+                    form.Icon = theme.Theme.GetPixel16Icon("Bulk_Export_16.png");
                     break;
                 case DestinationType.Delete:
                     form.Text = SR.Bulk_Delete_Form_Title(text);
                     form.TitleText = form.Text;
-                    form.TitleImage = theme.RuntimeTheme.GetPixel32Image("Bulk_Delete_32.png");
-                    form.Icon = theme.RuntimeTheme.GetPixel16Icon("Bulk_Delete_16.png");
+                    form.TitleImage = theme.Theme.GetPixel32Image("Bulk_Delete_32.png");
+                    form.Icon = theme.Theme.GetPixel16Icon("Bulk_Delete_16.png");
                     break;
                 case DestinationType.Both:
                     form.Text = SR.Bulk_Replace_Form_Title(text);
                     form.TitleText = form.Text;
-                    form.TitleImage = theme.RuntimeTheme.GetPixel32Image("Bulk_Replace_32.png");
-                    form.Icon = theme.RuntimeTheme.GetPixel16Icon("Bulk_Replace_16.png");
+                    form.TitleImage = theme.Theme.GetPixel32Image("Bulk_Replace_32.png");
+                    form.Icon = theme.Theme.GetPixel16Icon("Bulk_Replace_16.png");
                     break;
             }
         }

@@ -77,6 +77,8 @@ namespace com.phoenix.v1
     public class AccountListType {
         private string usernameField;
         
+        private long useridField;
+        
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
         public string username {
             get {
@@ -84,6 +86,16 @@ namespace com.phoenix.v1
             }
             set {
                 this.usernameField = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public long userid {
+            get {
+                return this.useridField;
+            }
+            set {
+                this.useridField = value;
             }
         }
     }

@@ -83,6 +83,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event SelectionChangedEventHandler SelectionChanged;
         public event EventHandler RowCountChanged;
+        public event EventHandler StartSorting;
         public event EventHandler EndSorting;
         public event EventHandler ColumnFilterChanged;
         public event EventHandler ColumnChanged;
@@ -628,7 +629,7 @@ namespace DevExpress.XtraGrid.Views.Base
         private void OnSortChanged()
         {
             if (sortCount > 0) return;
-            RefreshData();
+            RefreshRows();
             if (GridControl != null && GridControl.MainView == this) GridControl.Grid.UpdateSortGlyphs();
         }
 
@@ -658,7 +659,10 @@ namespace DevExpress.XtraGrid.Views.Base
         public void BeginDataUpdate() { dataUpdateCount++; }
         public void EndDataUpdate() { if (dataUpdateCount > 0 && --dataUpdateCount == 0) RefreshData(); }
 
-        public virtual void RefreshData()
+        public virtual void RefreshData() { RefreshRows(); }
+
+        // A sort runs this directly, so a subclass that mutes the sorting events of RefreshData still raises them for a sort.
+        private void RefreshRows()
         {
             if (dataUpdateCount > 0) return;
             int prevCount = rows.Count;
@@ -674,6 +678,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     if (PassesFilter(i, criteria, words, findColumns)) newRows.Add(i);
             }
             List<GridColumn> sorted = GetSortedColumns();
+            if (sorted.Count > 0 && StartSorting != null) StartSorting(this, EventArgs.Empty);
             if (sorted.Count > 0) newRows.Sort((a, b) => CompareRows(a, b, sorted));
             rows = newRows;
             var live = new HashSet<int>(rows);
