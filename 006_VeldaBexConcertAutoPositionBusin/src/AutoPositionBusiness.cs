@@ -258,10 +258,18 @@ namespace VeldaBex.Concert.AutoPosition.Business
         #endregion
 
         #region Keyword
+        /// <summary>
+        /// Stores the keywords under the task, in the task's area, and adds them to the task's own
+        /// keyword list, which the window reloads its grid from.
+        /// </summary>
         public void AddKeywords(AutoPositionTask task, IEnumerable<AutoPositionKeyword> keywords)
         {
             FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
-            dal.CreateKeywords(task, keywords);
+            var area = new AutoPositionAreas(task.BaseEntity.AreaId).DisplayName;
+            var added = keywords.ToList();
+            added.ForEach(keyword => { keyword.TaskId = task.ID; keyword.Area = area; });
+            dal.CreateKeywords(task, added);
+            (task.Keywords ?? (task.Keywords = new List<AutoPositionKeyword>())).AddRange(added);
         }
         public void DeleteKeywords(int taskId, IEnumerable<long> keywordIds)
         {

@@ -510,6 +510,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 //新建竞价
                 AutoPositionBusiness business = new AutoPositionBusiness();
                 AutoPositionTask task = business.CreateDefaultTask(name, account.AccountId, new List<long>());
+                AutoPositionTaskManager.Instance.Add(task);
                 CustomNode taskNode = new CustomNode(task, account.AccountId, task.ID);
                 sourceNodes.Add(taskNode);
             }
@@ -528,7 +529,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 //添加账户树集合
                 CustomNode accNode = new CustomNode(account, -1, account.ID);
                 sourceNodes.Add(accNode);
-                var accountinfo = business.GetAllTasks(account.AccountId);
+                var accountinfo = AutoPositionTaskManager.Instance.GetAllTasks(account.AccountId);
                 //添加任务树集合
                 if (accountinfo != null && accountinfo.Count() != 0)
                 {
@@ -885,6 +886,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
             string name = GenerateTaskName(account.AccountId);
             //新增竞价
             AutoPositionTask task = business1.CreateDefaultTask(name, account.AccountId, new List<long>());
+            AutoPositionTaskManager.Instance.Add(task);
             var taskNode1 = treeListTasks.FocusedNode;
             //添加竞价
             CustomNode taskNode = new CustomNode(task, account.AccountId, task.ID);
@@ -1086,6 +1088,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
             string name = GenerateTaskName(accid);
             AutoPositionBusiness business = new AutoPositionBusiness();
             AutoPositionTask task = business.CreateDefaultTask(name, accid, new List<long>());
+            AutoPositionTaskManager.Instance.Add(task);
             CustomNode taskNode = new CustomNode(task, accid, task.ID);
             sourceNodes.Add(taskNode);
             sourceNodes.Sort(NodesSortByName);

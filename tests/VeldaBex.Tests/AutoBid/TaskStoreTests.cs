@@ -23,7 +23,7 @@ namespace VeldaBex.Tests.AutoBid
         {
             using (var store = new TaskStoreDomain())
             {
-                Assert.Equal("花店任务|4|2.75|1.5|0.3|1|4001,4002", store.Scenario.CreateAndReadBack());
+                Assert.Equal("花店任务|4|2.75|1.5|0.3|1|4001,4002|2", store.Scenario.CreateAndReadBack());
             }
         }
 
@@ -146,7 +146,6 @@ namespace VeldaBex.Tests.AutoBid
                 CampaignName = "鲜花-全国",
                 AdGroupId = 3001,
                 AdGroupName = "速递",
-                Area = "北京",
                 CurrentBid = bid,
                 OriginalBid = bid,
                 NewBid = bid,
@@ -190,7 +189,8 @@ namespace VeldaBex.Tests.AutoBid
                 read.BaseEntity.MinBid.ToString(CultureInfo.InvariantCulture),
                 read.Epsilon.ToString(CultureInfo.InvariantCulture),
                 business.GetAllTasksByLocal(AccountId).Count(),
-                string.Join(",", keywordIds));
+                string.Join(",", keywordIds),
+                task.Keywords.Count(k => k.Area == new AutoPositionAreas(4).DisplayName));
         }
 
         /// <summary>

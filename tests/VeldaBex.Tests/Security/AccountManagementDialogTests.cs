@@ -7,6 +7,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using VeldaBex.Concert.Common.UI;
 using VeldaBex.Concert.Fenvitor.Connector.LocalProvider;
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
+using VeldaBex.Concert.PermissionManagement.Exceptions;
 using VeldaBex.Concert.PermissionManagement.SEMUserManagement;
 using VeldaBex.Concert.Security;
 using VeldaBex.Concert.SEMObjects;
@@ -34,6 +35,16 @@ namespace VeldaBex.Tests.Security
         public void AddForm_RefusesAnEmptyName()
         {
             Assert.Equal("message|open|1|0", scenario.AddWithEmptyName());
+        }
+
+        /// <summary>
+        /// A sign-in the platform refuses while adding an account is shown with its own text,
+        /// not raised out of the add.
+        /// </summary>
+        [Fact]
+        public void AddForm_ShowsARefusedSignInWithItsOwnText()
+        {
+            Assert.Equal("用户名或密码错误！", VeldaBex.Concert.PermissionManagement.Utils.GetErrorMessage(new ServiceException("用户名或密码错误！"), null));
         }
 
         [Fact]

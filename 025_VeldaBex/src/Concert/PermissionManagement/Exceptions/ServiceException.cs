@@ -3,9 +3,10 @@ using System;
 namespace VeldaBex.Concert.PermissionManagement.Exceptions
 {
     /// <summary>
-    /// An account's ad-platform sign-in was refused (wrong name or password).
+    /// An account's ad-platform sign-in was refused (wrong name or password); its message is shown
+    /// to the user as it stands.
     /// </summary>
-    public class ServiceException : ApplicationException
+    public class ServiceException : PromptingException
     {
         public ServiceException(string message)
             : base(message)
