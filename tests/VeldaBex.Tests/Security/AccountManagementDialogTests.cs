@@ -50,7 +50,11 @@ namespace VeldaBex.Tests.Security
         [Fact]
         public void Remove_TakesTheAccountOffTheListAndTheAdvertiser()
         {
-            Assert.Equal("1|0|0", scenario.RemoveAccount());
+            // A domain of its own: the removal deletes the account's database file.
+            using (var domain = new VendorDomain())
+            {
+                Assert.Equal("1|0|0", domain.Create<AccountDialogScenario>().RemoveAccount());
+            }
         }
     }
 
@@ -108,11 +112,7 @@ namespace VeldaBex.Tests.Security
         /// </summary>
         public string RemoveAccount()
         {
-            new DbUpgrader(60).CheckForUpgrade(CommonDbHelper.CommonDb);
-            new TaskDbUpgrader().UpgradeTaskDbs();
             SignIn();
-            // The account as adding it from the dialog stores it locally.
-            new SEMObjectsProvider().CreateAccounts(new FenvitorUser { ID = 501L }, new SEMAccountBase[] { new FenvitorAccount { ID = 1001L, ParentID = 501L } }).ToList();
             using (var owner = new Form())
             using (var dialog = new AccountManagementDialog(owner))
             {
@@ -143,10 +143,14 @@ namespace VeldaBex.Tests.Security
 
         /// <summary>
         /// What the main window's SetDefaultUser sets: the default user and its advertiser, here
-        /// with one account.
+        /// with one account, stored locally.
         /// </summary>
         private static void SignIn()
         {
+            new DbUpgrader(60).CheckForUpgrade(CommonDbHelper.CommonDb);
+            new TaskDbUpgrader().UpgradeTaskDbs();
+            // The account as adding it from the dialog stores it locally.
+            new SEMObjectsProvider().CreateAccounts(new FenvitorUser { ID = 501L }, new SEMAccountBase[] { new FenvitorAccount { ID = 1001L, ParentID = 501L } }).ToList();
             SecurityService.Default.CurrentUser = new ApplicationUser(360L, "FenvitorDefaultUser", "123456", "默认用户", "360@360.com", UserType.Customer, UserLevel.Member);
             var user = new SEMUserInfo { AdvertiserId = 360L, UserId = 501L, CustomerId = -1, SearchEngineId = 7, UserName = "demo_user" };
             user.AccountInfos = new[]
