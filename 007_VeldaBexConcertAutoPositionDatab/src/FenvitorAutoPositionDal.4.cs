@@ -348,7 +348,7 @@ namespace VeldaBex.Concert.AutoPosition.Database {
 			{
 				filterWordClause = " AND t2.Id IN (" + jointId + ")";
 			}
-			else if (objectDetailType == SEMObjectDetailType.FenvitorKeyword)
+			else if (objectDetailType == SEMObjectDetailType.FenvitorKeyword || objectDetailType == SEMObjectDetailType.Fenvitor_TaskKwId)
 			{
 				filterWordClause = " AND t1.Id IN (" + jointId + ")";
 			}

@@ -137,10 +137,12 @@ namespace VeldaBex.Concert.AutoPosition.Model
     {
         Auto = 0,
         Manual = 1,
-        ManualTrigger,
-        Schedule,
-        Default,
-        HandleRun
+        // The run button, the default task and the scheduler name the two triggers under names of
+        // their own.
+        ManualTrigger = Manual,
+        HandleRun = Manual,
+        Schedule = Auto,
+        Default = Auto
     }
 
     /// <summary>
@@ -164,17 +166,19 @@ namespace VeldaBex.Concert.AutoPosition.Model
         NoSpill = 0,
         Maximum = 1,
         Optimal = 2,
-        RankBased,
-        CareCost,
+        CareCost = 4,
         SideTaskFirst,
         InParallel,
         DontSpill,
-        Adapter,
-        BidRollBack,
-        OptimalBid,
-        OutputPrice,
-        BestPrice,
-        RollbackPrice
+        // The ribbon, the display texts and the default task name the three models the strategies
+        // run (keep bidding at the limit, optimal, roll back) under names of their own.
+        RankBased = Optimal,
+        Adapter = Maximum,
+        BidRollBack = NoSpill,
+        OptimalBid = Optimal,
+        OutputPrice = Maximum,
+        BestPrice = Optimal,
+        RollbackPrice = NoSpill
     }
 
     /// <summary>
@@ -198,9 +202,11 @@ namespace VeldaBex.Concert.AutoPosition.Model
         /// 当前排名>=目标排名
         /// </summary>
         GreaterAndEqualRank = 3,
-        GreaterEqualRank,
-        InnerFolder,
-        第一步不出价,
+        // The ribbon's name for GreaterAndEqualRank; the default task's InnerFolder is the ribbon's
+        // first choice.
+        GreaterEqualRank = GreaterAndEqualRank,
+        InnerFolder = NoSkip,
+        第一步不出价 = 5,
         第一步或第二步不出价,
         不限制,
         到达目标位置

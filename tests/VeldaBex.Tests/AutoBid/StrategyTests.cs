@@ -53,6 +53,7 @@ namespace VeldaBex.Tests.AutoBid
             return new[] { new List<IKeywordModel>(), new List<IKeywordModel>() };
         }
 
+        /// <summary>The ribbon's optimal choice (BestPrice) runs the optimal strategies.</summary>
         [Fact]
         public void AssembleChainsLeftThenRightWithOptimalSpill()
         {
@@ -60,7 +61,7 @@ namespace VeldaBex.Tests.AutoBid
             keyword.TopDesiredPosition = 2;
             keyword.RightDesiredPosition = 3;
 
-            AssembleManagement.AssembleStartegy(Task(SpillModel.Optimal), new[] { keyword });
+            AssembleManagement.AssembleStartegy(Task(SpillModel.BestPrice), new[] { keyword });
 
             var chain = new List<System.Type>();
             for (var s = keyword.Strategy; s != null; s = s.Next) chain.Add(s.GetType());

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using VeldaBex.Concert.AutoPosition.Business;
 using VeldaBex.Concert.AutoPosition.Database;
+using VeldaBex.Concert.AutoPosition.Management;
 using VeldaBex.Concert.AutoPosition.Model;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.SQLiteManager;
@@ -52,6 +53,15 @@ namespace VeldaBex.Tests.AutoBid
             using (var store = new TaskStoreDomain())
             {
                 Assert.Equal("4001|2|1|3|2|9.5|0.6|1.7", store.Scenario.EditKeywordsAndReadBack());
+            }
+        }
+
+        [Fact]
+        public void TaskLoadedByTheTreeKeepsItsKeywordsWhenSaved()
+        {
+            using (var store = new TaskStoreDomain())
+            {
+                Assert.Equal("4001,4002|4001,4002", store.Scenario.ReloadAndSaveTask());
             }
         }
 
@@ -225,10 +235,9 @@ namespace VeldaBex.Tests.AutoBid
         }
 
         /// <summary>
-        /// The keyword grid's edits of a task: one keyword removed, the other's PC and mobile
-        /// positions, its own bid limits and its uploaded bid; read back as the grid loads them.
+        /// A default task holding two keywords of the account's downloaded campaign.
         /// </summary>
-        public string EditKeywordsAndReadBack()
+        private static AutoPositionTask TaskWithDownloadedKeywords()
         {
             UpgradeDB();
             var account = ConnectionStringsCache.Get_Fenvitor(AccountId);
@@ -240,9 +249,32 @@ namespace VeldaBex.Tests.AutoBid
                 SQLiteHelper.ExecuteNonQuery(account, "insert into tblFenvitorKeyword(LocalStatus,LocalState,LastUpdateTime,Id,ParentId,CampaignId,Status,Keyword,MatchType,Price) values(0,0,0,?,?,?,0,?,1,?)",
                     keyword.KeywordId, 3001L, 2001L, keyword.KeywordName, keyword.CurrentBid);
             }
+            var task = AutoPositionBusiness.Default.CreateDefaultTask("一", AccountId, new long[0]);
+            AutoPositionBusiness.Default.AddKeywords(task, keywords);
+            return task;
+        }
+
+        /// <summary>
+        /// The task tree loads an account's tasks through the task manager, which takes their
+        /// keywords from the account's objects, and saves the task it leaves for another.
+        /// </summary>
+        public string ReloadAndSaveTask()
+        {
+            var task = TaskWithDownloadedKeywords();
+            var loaded = AutoPositionTaskManager.Instance.GetAllTasks(AccountId).Single();
+            AutoPositionTaskManager.Instance.Save(task.ID);
+            return string.Join("|", string.Join(",", loaded.Keywords.Select(k => k.KeywordId).OrderBy(i => i)),
+                string.Join(",", new FenvitorAutoPositionDal().GetKeywords(AccountId, task.ID).OrderBy(i => i)));
+        }
+
+        /// <summary>
+        /// The keyword grid's edits of a task: one keyword removed, the other's PC and mobile
+        /// positions, its own bid limits and its uploaded bid; read back as the grid loads them.
+        /// </summary>
+        public string EditKeywordsAndReadBack()
+        {
             var business = AutoPositionBusiness.Default;
-            var task = business.CreateDefaultTask("一", AccountId, new long[0]);
-            business.AddKeywords(task, keywords);
+            var task = TaskWithDownloadedKeywords();
 
             business.DeleteKeywords(task.ID, new long[] { 4002 });
             business.UpdateKeywordsPcCurrentPosition(task.ID, new[] { new CurrentPositionLite { KeywordId = 4001, CurrentPosition = 2, PositionType = 1 } }, true);
