@@ -32,8 +32,9 @@ namespace VeldaBex.Concert.AutoPosition.Model
         Sleep,
         Unknow,
         NotStart,
-        Ctrl_Ready,
-        Crawling,
+        // The state the window's controller gives a task it hands to the task manager to start.
+        Ctrl_Ready = Syncing,
+        Crawling = 28,
         ExcuteBid,
         TaskFinish,
         FAILED,
@@ -52,9 +53,11 @@ namespace VeldaBex.Concert.AutoPosition.Model
     {
         None = 0,
         Create,
-        Pending,
-        Runing,
-        Running,
+        // A keyword at rest (a new one, or one reset after a run) is the one a run takes up: the
+        // window looks for Pending keywords, the task manager builds its run from Runing ones.
+        Pending = None,
+        Runing = None,
+        Running = 4,
         Wait,
         Crawling,
         NotStartd,

@@ -142,7 +142,8 @@ namespace VeldaBex.Tests.AutoBid
         /// <summary>
         /// A whole run: ranks crawled from the stand-in, the task's strategies, bids uploaded
         /// until keyword 4001 ("鲜花速递", second at its seed bid 2.5) holds the first left slot
-        /// asked for, within the task's limit.
+        /// asked for, within the task's limit. The task comes as the window hands it over (syncing,
+        /// its keywords at rest).
         /// </summary>
         [Fact]
         public void TaskRunBidsTheKeywordUpToItsTargetRank()
@@ -157,11 +158,11 @@ namespace VeldaBex.Tests.AutoBid
                 ID = 9103,
                 AccountId = 1001,
                 Name = "鲜花",
-                RunStatus = TaskRunStatus.Ready,
+                RunStatus = TaskRunStatus.Syncing,
                 Epsilon = 0.1m,
                 BaseEntity = new AutoPositionAreaPrice { AreaId = 1, TopDesiredPosition = 1, TopMaxBid = 5m, MinBid = 0.5m }
             };
-            var keyword = new AutoPositionKeyword { KeywordId = 4001, AccountId = 1001, KeywordName = "鲜花速递", CurrentBid = 2.5m, Status = AutoPositionStatus.Runing };
+            var keyword = new AutoPositionKeyword { KeywordId = 4001, AccountId = 1001, KeywordName = "鲜花速递", CurrentBid = 2.5m };
             task.Keywords.Add(keyword);
             var completed = new ManualResetEvent(false);
             LogEventHandler.TaskCompletedEvent onCompleted = id => { if (id == task.ID) completed.Set(); };
