@@ -425,25 +425,26 @@ namespace VeldaBex.Concert.AutoPosition.Database
             // write time. Replace into overwrites a row with a matching key.
             string sql = "replace into tblBiddingSummary values(?,strftime('%s',?),strftime('%s',?), ?,?,?, ?,?,?, ?,?,?, ?,?,?, ?,?,0,0,strftime('%s','now'));";
 
-            // Only the first row of summary is used. A table with no rows fails at Rows[0].
+            // Only the first row of summary is used. A table with no rows fails at Rows[0]. The columns
+            // are the BidStatusDetails names the task manager's summary has.
             object[] values = new object[]{
                         taskId, 
                         summary.Rows[0]["StartTime"], 
                         summary.Rows[0]["EndTime"], 
-                        summary.Rows[0]["KeywordsCount"], 
-                        summary.Rows[0]["SucceededCount"], 
-                        summary.Rows[0]["FailedCount"],
-                        summary.Rows[0]["OriginalBid"], 
-                        summary.Rows[0]["CurrentBid"], 
-                        summary.Rows[0]["AscendBid"], 
-                        summary.Rows[0]["DescendBid"], 
-                        summary.Rows[0]["ChangedBid"],
-                        summary.Rows[0]["Count_PositionAscend"], 
-                        summary.Rows[0]["Count_PositionDescend"], 
-                        summary.Rows[0]["Count_PositionUnchanged"],
-                        summary.Rows[0]["Count_BidAscend"], 
-                        summary.Rows[0]["Count_BidDescend"], 
-                        summary.Rows[0]["Count_BidUnchanged"]
+                        summary.Rows[0]["Total"], 
+                        summary.Rows[0]["Finished"], 
+                        summary.Rows[0]["Failed"],
+                        summary.Rows[0]["Original"], 
+                        summary.Rows[0]["Last"], 
+                        summary.Rows[0]["Up"], 
+                        summary.Rows[0]["Down"], 
+                        summary.Rows[0]["TotalChange"],
+                        summary.Rows[0]["RankUp"], 
+                        summary.Rows[0]["RankDown"], 
+                        summary.Rows[0]["NoChangedRank"],
+                        summary.Rows[0]["PriceUp"], 
+                        summary.Rows[0]["PriceDown"], 
+                        summary.Rows[0]["NoChangedPrice"]
                     };
 
             SQLiteHelper.ExecuteNonQuery(dbConnectionString, sql, values);
@@ -470,7 +471,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
 
             // A null EndTime is read back as 9999-12-31, so it parses as a date instead of failing
             // DateTime.Parse. Rows come newest first by StartTime.
-            const string sqlFormat = @"select datetime(StartTime,'unixepoch') as StartTime,ifnull(datetime(EndTime,'unixepoch'),datetime('9999-12-31T00:00:00.000')) as EndTime,KeywordsCount,SucceededCount,FailedCount,OriginalBid,CurrentBid,AscendBid,DescendBid,ChangedBid,Count_PositionAscend,Count_PositionDescend,Count_PositionUnchanged,Count_BidAscend,Count_BidDescend,Count_BidUnchanged from tblBiddingSummary where TaskId=? ORDER BY StartTime DESC limit ";
+            const string sqlFormat = @"select datetime(StartTime,'unixepoch') as StartTime,ifnull(datetime(EndTime,'unixepoch'),datetime('9999-12-31T00:00:00.000')) as EndTime,KeywordsCount,SucceededCount,FailedCount,OriginalBid,CurrentBid,AscendBid,DescendBid,ChangedBid,Count_PositionAscend,Count_PositionDescend,Count_PositionUnchanged,Count_BidAscend,Count_BidDescend,Count_BidUnchanged,CreatedAt from tblBiddingSummary where TaskId=? ORDER BY StartTime DESC limit ";
 
             // limitCount is an int appended as text, which keeps the LIMIT clause numeric.
             var sql = sqlFormat + limitCount + ";";

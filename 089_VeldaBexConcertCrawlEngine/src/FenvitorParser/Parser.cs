@@ -7,8 +7,9 @@ namespace VeldaBex.Concert.CrawlEngine.FenvitorParser
 {
     /// <summary>
     /// Reads the platform's live rank answer (the JSON FenvitorAPICrawler returns). The answer
-    /// names only the account's own ad: a left (main column) rank gives a Top item, a right rank
-    /// a Right item; with neither the page has no ad of the account.
+    /// names only the account's own ad: a left (main column) rank gives a Promotion item (the
+    /// window's left target), a right rank a Right item; with neither the page has no ad of the
+    /// account.
     /// </summary>
     public class Parser : IParser
     {
@@ -24,7 +25,7 @@ namespace VeldaBex.Concert.CrawlEngine.FenvitorParser
             AdItem item = null;
             if (rank.left != null && rank.left.ranking > 0)
             {
-                item = new AdItem { PositionType = PositionType.Top, Rank = rank.left.ranking };
+                item = new AdItem { PositionType = PositionType.Promotion, Rank = rank.left.ranking };
             }
             else if (rank.right != null && rank.right.ranking > 0)
             {

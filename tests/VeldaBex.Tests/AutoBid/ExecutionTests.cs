@@ -160,7 +160,7 @@ namespace VeldaBex.Tests.AutoBid
                 Name = "鲜花",
                 RunStatus = TaskRunStatus.Syncing,
                 Epsilon = 0.1m,
-                BaseEntity = new AutoPositionAreaPrice { AreaId = 1, TopDesiredPosition = 1, TopMaxBid = 5m, MinBid = 0.5m }
+                BaseEntity = new AutoPositionAreaPrice { AreaId = 1, PromotionDesiredPosition = 1, PromotionMaxBid = 5m, MinBid = 0.5m }
             };
             var keyword = new AutoPositionKeyword { KeywordId = 4001, AccountId = 1001, KeywordName = "鲜花速递", CurrentBid = 2.5m };
             task.Keywords.Add(keyword);

@@ -66,6 +66,15 @@ namespace VeldaBex.Tests.AutoBid
         }
 
         [Fact]
+        public void RunSummaryReadsBackInTheLogSummary()
+        {
+            using (var store = new TaskStoreDomain())
+            {
+                Assert.Equal("3|2", store.Scenario.SaveRunSummaryAndReadBack());
+            }
+        }
+
+        [Fact]
         public void GroupBiddingAndDomainsOfAnAccountReadBack()
         {
             using (var store = new TaskStoreDomain())
@@ -265,6 +274,37 @@ namespace VeldaBex.Tests.AutoBid
             AutoPositionTaskManager.Instance.Save(task.ID);
             return string.Join("|", string.Join(",", loaded.Keywords.Select(k => k.KeywordId).OrderBy(i => i)),
                 string.Join(",", new FenvitorAutoPositionDal().GetKeywords(AccountId, task.ID).OrderBy(i => i)));
+        }
+
+        /// <summary>
+        /// A finished run's summary, built as the task manager builds it (one column per
+        /// BidStatusDetails name), stored and read back as the log summary preview reads it.
+        /// </summary>
+        public string SaveRunSummaryAndReadBack()
+        {
+            UpgradeDB();
+            var business = AutoPositionBusiness.Default;
+            var task = business.CreateDefaultTask("一", AccountId, new long[0]);
+            var summary = new System.Data.DataTable();
+            foreach (string name in Enum.GetNames(typeof(BidStatusDetails)))
+            {
+                summary.Columns.Add(name);
+            }
+            var row = summary.NewRow();
+            foreach (System.Data.DataColumn column in summary.Columns)
+            {
+                row[column] = 0;
+            }
+            row["Total"] = 3;
+            row["Finished"] = 2;
+            row["StartTime"] = "2026-12-01T10:00:00";
+            row["EndTime"] = "2026-12-01T10:05:00";
+            summary.Rows.Add(row);
+
+            business.SaveBiddingSummary(task.ID, summary);
+
+            var read = business.GetHistorySummary(task.ID, 10).Rows[0];
+            return string.Join("|", read[BidStatusDetails.ActiveKeywordCount.ToString()], read[BidStatusDetails.TotalManualKeywordCount.ToString()]);
         }
 
         /// <summary>

@@ -65,10 +65,10 @@ namespace VeldaBex.Tests.Fenvitor
             Assert.Empty(failedHigh);
             Assert.Empty(failedLow);
             Assert.Equal(9.9m, afterHigh.CurrentBid);
-            Assert.Equal(PositionType.Top, afterHigh.PositionType);
+            Assert.Equal(PositionType.Promotion, afterHigh.PositionType);
             Assert.Equal(1, afterHigh.CurrentPosition);
             Assert.Equal(0.5m, keyword.CurrentBid);
-            Assert.Equal(PositionType.Top, keyword.PositionType);
+            Assert.Equal(PositionType.Promotion, keyword.PositionType);
             Assert.Equal(2, keyword.CurrentPosition);
         }
 
