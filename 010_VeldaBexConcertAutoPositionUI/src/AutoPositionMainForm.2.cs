@@ -626,7 +626,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
                 if (negativeKeywordForm.ShowDialog() == DialogResult.OK)
                 {
                     //界面刷新否定词
-                    taskMainControl.RefreshNegativeKeywordsCount(currentTask.NegativeKeywordFilter.Length);
+                    taskMainControl.RefreshNegativeKeywordsCount(currentTask.NegativeKeywordFilter == null ? 0 : currentTask.NegativeKeywordFilter.Length);
                     taskMainControl.ResetNegativeKeywords();
                     taskMainControl.ResetNegativeKeywordsShowStatus();
                 }

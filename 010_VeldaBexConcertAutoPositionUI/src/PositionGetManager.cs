@@ -135,6 +135,8 @@ namespace VeldaBex.Concert.AutoPosition.UI
             {
                 var key = ((AutoBidStrategyBase.IKeywordModel)i.Request.UserState);
                 key.PasteCrawlItem(i);
+                var keyword = (AutoPositionKeyword)key;
+                SetPosition(new GridBindKeyword(keyword), keyword.CurrentPosition, (int)keyword.PositionType, keyword.AdvertisementDistribution);
 
                 if (AfterPositionGot != null)
                 {
@@ -143,6 +145,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
 
                 return key;
             }).ToList();
+            UpdateKeywordsCurrentPosition(taskId, items.Select(k => GetPositionLite((AutoPositionKeyword)k)).ToArray());
 
             lock (this)
             {

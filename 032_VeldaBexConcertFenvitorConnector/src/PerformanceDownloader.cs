@@ -289,7 +289,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                                     builder.Length = 0;
                                     cmdObj.ExecuteNonQuery();
                                     //插入数据
-                                    builder.Append("INSERT INTO tblPerfQihuadgroup_daily (Date, CampaignId,Id,Impressions,Clicks,TotalCost,TotalPosition,Conversions) ")
+                                    builder.Append("INSERT INTO tblPerfFenvitorAdgroup_daily (Date, CampaignId,Id,Impressions,Clicks,TotalCost,TotalPosition,Conversions) ")
                                           .Append("SELECT strftime('%s',Date) AS Date,CampaignId,adGroupId AS Id,")
                                           .Append("ifnull(SUM(Impressions),0) AS Impressions,ifnull(SUM(Clicks),0) AS Clicks,ifnull(SUM(cost), 0) AS TotalCost,")
                                           .Append("0 AS TotalPosition,")

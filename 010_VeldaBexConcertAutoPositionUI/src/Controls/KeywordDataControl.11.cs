@@ -715,7 +715,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 return;
             }
 
-            if (_task.RunStatus == TaskRunStatus.正在获取排名)
+            if (_task.RunStatus == TaskRunStatus.Busy)
             {
                 CancelRefreshPositionNew(_task.ID);
                 _task.RunStatus = TaskRunStatus.正常;
@@ -756,7 +756,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
             if (_mobilePositionManagers.TryGetValue(taskId, out mobilePositionGetManager))
             {
                 mobilePositionGetManager.CancelAll();
-                UnhookPcManagerEvent(mobilePositionGetManager);
+                UnhookMobileManagerEvent(mobilePositionGetManager);
                 dicRefreshingPosition[taskId] = false;
                 _mobilePositionManagers.Remove(taskId);
             }

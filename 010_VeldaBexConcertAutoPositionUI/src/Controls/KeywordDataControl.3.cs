@@ -630,7 +630,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
             //单独获取关键词的排名
             IEnumerable<GridBindKeyword> selectedKeywords = GetSelectedEnabledKeywords(_task.IsNegativeKeywordRankShowed);
             // Rank is fetched for the PC device only.
-            RefreshCurrentPosition(selectedKeywords, BidDevice.Pc); //这里默认先获取电脑端
+            RefreshCurrentPosition(selectedKeywords, BidDevice.PC); //这里默认先获取电脑端
         }
 
         private void barButtonShowView_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

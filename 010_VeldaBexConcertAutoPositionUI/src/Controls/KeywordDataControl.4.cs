@@ -136,10 +136,12 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                             columnValue = EnumerationDisplayText.GetQuailtyScoreText(keyword.QualityScore);
                         }
                     }
-
-                    // Each cell takes the grid's display text, looked up by the column name that
-                    // GetDataColumn copied from the grid column.
-                    columnValue = grvKeywords.GetRowCellDisplayText(i, grvKeywords.Columns.ColumnByName(column.ColumnName));
+                    else
+                    {
+                        // Every other cell takes the grid's display text, looked up by the column
+                        // name that GetDataColumn copied from the grid column.
+                        columnValue = grvKeywords.GetRowCellDisplayText(i, grvKeywords.Columns.ColumnByName(column.ColumnName));
+                    }
                     // A null display text is stored as an empty string, so no cell is left null.
                     row[column] = columnValue ?? string.Empty;
                 }
@@ -176,9 +178,11 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                             columnValue = EnumerationDisplayText.GetQuailtyScoreText(keyword.QualityScore);
                         }
                     }
-
-                    // Values are taken as display text, the same as in a full export.
-                    columnValue = grvKeywords.GetRowCellDisplayText(rowIndex, grvKeywords.Columns.ColumnByName(column.ColumnName));
+                    else
+                    {
+                        // Values are taken as display text, the same as in a full export.
+                        columnValue = grvKeywords.GetRowCellDisplayText(rowIndex, grvKeywords.Columns.ColumnByName(column.ColumnName));
+                    }
                     row[column] = columnValue ?? string.Empty;
                 }
 

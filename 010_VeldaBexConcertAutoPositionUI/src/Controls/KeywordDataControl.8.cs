@@ -57,7 +57,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 AutoBidManagement.BaseForm.SetStateForSyncingKeywords(_task.IsManualRemovingDuplicateKeywords);
                 // While positions are being fetched, the same button is re-enabled and relabelled
                 // so it can cancel the fetch. This overrides the disabled state set above.
-                if(_task.RunStatus== TaskRunStatus.Refreshing)
+                if(_task.RunStatus== TaskRunStatus.Busy)
                 {
                     this.ddbRefreshPosition.Enabled = true;
                     this.ddbRefreshPosition.Text = "取消获取";

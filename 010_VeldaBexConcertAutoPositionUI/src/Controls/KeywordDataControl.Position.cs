@@ -9,17 +9,12 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
     public partial class KeywordDataControl : UserControl
     {
         /// <summary>
-        /// Marks the enabled (not paused) keywords as getting their position and returns them;
-        /// paused keywords are left out.
+        /// Returns the enabled (not paused) keywords; paused keywords are left out. Their bid
+        /// status stays at rest, so a run after the refresh still takes them up.
         /// </summary>
         private GridBindKeyword[] UpdateKeywordsfreshPositionStatus(IEnumerable<GridBindKeyword> keywords, int taskId, BidDevice device)
         {
-            var enabled = keywords.Where(k => !k.Paused).ToArray();
-            foreach (var keyword in enabled)
-            {
-                keyword.Keyword.Status = AutoPositionStatus.SyncPosition;
-            }
-            return enabled;
+            return keywords.Where(k => !k.Paused).ToArray();
         }
 
         /// <summary>

@@ -126,7 +126,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                     // On OK the count label is updated first. The negative keyword list is then
                     // reset before its display status is reset, because the status applies to the
                     // list just reloaded.
-                    this.RefreshNegativeKeywordsCount(_currentTask.NegativeKeywordFilter.Length); //修改了否定关键词
+                    this.RefreshNegativeKeywordsCount(_currentTask.NegativeKeywordFilter == null ? 0 : _currentTask.NegativeKeywordFilter.Length); //修改了否定关键词
                     this.ResetNegativeKeywords(); 
                     this.ResetNegativeKeywordsShowStatus();//修改了关键词过滤
                 }

@@ -131,7 +131,7 @@ namespace VeldaBex.Tests.AutoBid
 </configuration>";
     }
 
-    public sealed class TaskStoreScenario : MarshalByRefObject
+    public sealed partial class TaskStoreScenario : MarshalByRefObject
     {
         private const long AccountId = 1001;
 
@@ -246,7 +246,7 @@ namespace VeldaBex.Tests.AutoBid
         /// <summary>
         /// A default task holding two keywords of the account's downloaded campaign.
         /// </summary>
-        private static AutoPositionTask TaskWithDownloadedKeywords()
+        internal static AutoPositionTask TaskWithDownloadedKeywords()
         {
             UpgradeDB();
             var account = ConnectionStringsCache.Get_Fenvitor(AccountId);

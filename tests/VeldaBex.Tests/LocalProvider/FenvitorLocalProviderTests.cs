@@ -97,6 +97,11 @@ namespace VeldaBex.Tests.LocalProvider
 
         public LocalProviderScenario Scenario { get; private set; }
 
+        public T Create<T>() where T : MarshalByRefObject
+        {
+            return (T)domain.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName);
+        }
+
         public void Dispose()
         {
             AppDomain.Unload(domain);
