@@ -9,9 +9,15 @@ namespace VeldaBex.Concert.AutoPosition.Database
     /// </summary>
     public static class SerializerHelper
     {
+        /// <summary>
+        /// Times are written with the local offset and read back as local times, the form the
+        /// task readers expect (they turn the stored times to local time).
+        /// </summary>
+        private static readonly JsonSerializerSettings Settings = new JsonSerializerSettings { DateTimeZoneHandling = DateTimeZoneHandling.Local };
+
         public static string Serialize(object value)
         {
-            return JsonConvert.SerializeObject(value);
+            return JsonConvert.SerializeObject(value, Settings);
         }
 
         /// <summary>
@@ -23,7 +29,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
             {
                 return default(T);
             }
-            return JsonConvert.DeserializeObject<T>(text);
+            return JsonConvert.DeserializeObject<T>(text, Settings);
         }
 
         public static T Deserialize<T>(string key)

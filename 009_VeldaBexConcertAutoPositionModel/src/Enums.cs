@@ -259,8 +259,10 @@ namespace VeldaBex.Concert.AutoPosition.Model
         Running,
         Normal,
         Enable,
-        Disable,
-        Inactived,
+        // 禁用定时 stores the paused value, the one the schedule's task queries leave out
+        // (TaskStatus<>0).
+        Disable = Pause,
+        Inactived = 6,
         SchedualEnd
     }
 }

@@ -43,7 +43,9 @@ namespace VeldaBex.Concert.AutoPosition.UI
                 return;
             }
             task.AutoRunTime = scheduleControl.GetSchedule();
+            task.TaskStatus = TaskStatus.Enable;
             new AutoPositionBusiness().UpdateTaskRun(task);
+            new AutoPositionBusiness().UpdateNextRunTime(task.ID, CalculateTaskRunTime.GetNextRunTime(task.AutoRunTime, DateTime.Now));
             DialogResult = DialogResult.OK;
         }
     }

@@ -446,14 +446,14 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 action = new Action(() =>
                 {
                     // A task with no AutoRunTime is shown as unset whatever its TaskStatus. Only a
-                    // set time with TaskStatus.Normal counts as enabled.
+                    // set time with TaskStatus.Enable counts as enabled.
                     if (_currentTask.AutoRunTime == null)
                     {
                         lblTaskScheduleEnabled.Text = SR.TaskSchedule_Unset;
                     }
                     else
                     {
-                        if (_currentTask.TaskStatus == TaskStatus.Normal)
+                        if (_currentTask.TaskStatus == TaskStatus.Enable)
                             lblTaskScheduleEnabled.Text = SR.TaskSchedule_Enabled;
                         else
                             lblTaskScheduleEnabled.Text = SR.TaskSchedule_Disabled;

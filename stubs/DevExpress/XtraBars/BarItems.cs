@@ -99,7 +99,17 @@ namespace DevExpress.XtraBars
             var editor = Edit.CreateEditor();
             editor.EditValue = editValue;
             editor.Width = Width;
-            editor.EditValueChanged += (s, e) => EditValue = editor.EditValue;
+            // As in the ribbon, typed text is posted when the editor is left or Enter is pressed;
+            // the other editors post each change at once.
+            if (editor.GetType() == typeof(TextEdit))
+            {
+                editor.Leave += (s, e) => EditValue = editor.EditValue;
+                editor.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) EditValue = editor.EditValue; };
+            }
+            else
+            {
+                editor.EditValueChanged += (s, e) => EditValue = editor.EditValue;
+            }
             var panel = new FlowLayoutPanel { AutoSize = true, WrapContents = false, BackColor = Color.Transparent };
             var label = new Label { AutoSize = true, Anchor = AnchorStyles.Left };
             panel.Controls.Add(label);

@@ -109,6 +109,11 @@ namespace VeldaBex.Tests.AutoBid
 
         public TaskStoreScenario Scenario { get; private set; }
 
+        public T Create<T>()
+        {
+            return (T)domain.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName);
+        }
+
         public void Dispose()
         {
             AppDomain.Unload(domain);
@@ -139,7 +144,7 @@ namespace VeldaBex.Tests.AutoBid
         /// The main window's UpgradeDB, which creates the common and task-common databases, then
         /// a downloaded account's database (db\7\fenvitor_id.db) for each account used.
         /// </summary>
-        private static void UpgradeDB()
+        internal static void UpgradeDB()
         {
             new DbUpgrader(61).CheckForUpgrade(CommonDbHelper.CommonDb);
             new TaskDbUpgrader().UpgradeTaskDbs();

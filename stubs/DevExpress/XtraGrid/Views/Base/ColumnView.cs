@@ -254,7 +254,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         #region Rows and values
 
-        public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < rows.Count; }
+        // A row the list no longer holds (the list was emptied before the view was refreshed) is
+        // not valid, as in the grid.
+        public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < rows.Count && list != null && rows[rowHandle] < list.Count; }
         public int GetVisibleRowHandle(int rowVisibleIndex) { return IsValidRowHandle(rowVisibleIndex) ? rowVisibleIndex : GridControl.InvalidRowHandle; }
         public int GetDataSourceRowIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? rows[rowHandle] : GridControl.InvalidRowHandle; }
         public int GetRowHandle(int dataSourceRowIndex) { int h = rows.IndexOf(dataSourceRowIndex); return h < 0 ? GridControl.InvalidRowHandle : h; }
