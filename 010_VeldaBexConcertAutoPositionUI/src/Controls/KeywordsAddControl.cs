@@ -34,7 +34,16 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
         public void ChangeTask(AutoPositionTask task)
         {
             this.task = task;
-            RefreshAndResetNodes(true);
+            // The task panel changes task on the loading mask's worker; the tree is built on its
+            // own thread.
+            if (InvokeRequired)
+            {
+                Invoke(new Action(() => RefreshAndResetNodes(true)));
+            }
+            else
+            {
+                RefreshAndResetNodes(true);
+            }
         }
 
         public void RefreshSearchScopeTree()
