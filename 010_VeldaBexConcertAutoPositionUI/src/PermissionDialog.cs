@@ -15,6 +15,8 @@ namespace VeldaBex.Concert.AutoPosition.UI
         {
             Text = "权限提示";
             StartPosition = FormStartPosition.CenterScreen;
+            // Opened while the launcher's TopMost splash still stands: stays in front of it.
+            TopMost = true;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = false;
             ClientSize = new Size(380, 200);

@@ -513,9 +513,15 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
             return new ToolsPermissionServiceClient();
         }
 
+        /// <summary>
+        /// The call runs without the caller's synchronization context: Mono's HTTP channel can post
+        /// the reply's completion to it, which never runs while a UI thread waits for the reply.
+        /// </summary>
         private static T CallPermissionService<T>(Func<ToolsPermissionServiceClient, T> call)
         {
             var client = CreatePermissionClient();
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
             try
             {
                 T result = call(client);
@@ -526,6 +532,10 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
             {
                 client.Abort();
                 throw;
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
             }
         }
 

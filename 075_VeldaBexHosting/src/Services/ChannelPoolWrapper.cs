@@ -1,5 +1,6 @@
 using System;
 using System.ServiceModel;
+using System.Threading;
 using VeldaBex.Hosting.Configuration.Security;
 using VeldaBex.Hosting.ErrorHandling;
 
@@ -100,19 +101,32 @@ namespace VeldaBex.Hosting.Services
             }
         }
 
+        /// <summary>
+        /// The call runs without the caller's synchronization context: Mono's HTTP channel can post
+        /// the reply's completion to it, which never runs while a UI thread waits for the reply.
+        /// </summary>
         private static R Invoke<R>(T channel, CustomHeader[] customHeaders, Func<T, R> func)
         {
-            if (customHeaders == null || customHeaders.Length == 0)
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
             {
-                return func(channel);
-            }
-            using (new OperationContextScope((IContextChannel)channel))
-            {
-                foreach (CustomHeader header in customHeaders)
+                if (customHeaders == null || customHeaders.Length == 0)
                 {
-                    OperationContext.Current.OutgoingMessageHeaders.Add(header.CreateMessageHeader());
+                    return func(channel);
                 }
-                return func(channel);
+                using (new OperationContextScope((IContextChannel)channel))
+                {
+                    foreach (CustomHeader header in customHeaders)
+                    {
+                        OperationContext.Current.OutgoingMessageHeaders.Add(header.CreateMessageHeader());
+                    }
+                    return func(channel);
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
             }
         }
 

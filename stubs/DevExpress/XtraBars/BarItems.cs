@@ -34,9 +34,10 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public partial class BarCheckItem : BarItem
+    public class BarCheckItem : BarItem
     {
         private bool isChecked;
+        public bool CloseSubMenuOnClick { get; set; }
         public override bool Checked
         {
             get { return isChecked; }
@@ -131,11 +132,12 @@ namespace DevExpress.XtraBars
         }
     }
 
-    public partial class BarSubItem : BarItem
+    public class BarSubItem : BarItem
     {
         public BarSubItem() { ItemLinks = new BarItemLinkCollection(this); LinksPersistInfo = new LinksInfo(ItemLinks); }
         public BarItemLinkCollection ItemLinks { get; private set; }
         public LinksInfo LinksPersistInfo { get; private set; }
+        public event EventHandler Popup; // declared, not raised
         public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
 
         internal override ToolStripItem CreateToolStripItem(BarItemLink link, LinkStyle style)

@@ -4,8 +4,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
+using DevExpress.Utils.Menu;
 using DevExpress.XtraBars.Ribbon;
 
 namespace DevExpress.XtraBars
@@ -23,11 +25,13 @@ namespace DevExpress.XtraBars
         public IEnumerator GetEnumerator() { return list.ToArray().GetEnumerator(); }
     }
 
-    public partial class BarManager : Component, ISupportInitialize
+    public class BarManager : Component, ISupportInitialize
     {
+        private BarManagerCategoryCollection categories;
         public BarManager() { Items = new BarItems(this); DockControls = new List<BarDockControl>(); }
         public BarManager(IContainer container) : this() { container.Add(this); }
         public bool AllowCustomization { get; set; }
+        public BarManagerCategoryCollection Categories { get { return categories ?? (categories = new BarManagerCategoryCollection(this)); } }
         public List<BarDockControl> DockControls { get; private set; }
         public Control Form { get; set; }
         public object Images { get; set; }
@@ -41,12 +45,16 @@ namespace DevExpress.XtraBars
     {
     }
 
-    public partial class BarManagerCategory
+    public class BarManagerCategory
     {
         public BarManagerCategory() { }
         public BarManagerCategory(string name, Guid guid) { Name = name; Guid = guid; }
         public string Name { get; set; }
         public Guid Guid { get; set; }
+        internal BarManager Manager { get; set; }
+        private List<BarItem> Items() { return Manager == null ? new List<BarItem>() : Manager.Items.Cast<BarItem>().Where(i => i.CategoryGuid == Guid).ToList(); }
+        public int GetItemCount() { return Items().Count; }
+        public BarItem GetItem(int index) { return Items()[index]; }
     }
 
     public partial class BarAndDockingController : Component, ISupportInitialize
@@ -64,7 +72,7 @@ namespace DevExpress.XtraBars
         public bool AllowLinkLighting { get; set; }
     }
 
-    public partial class PopupMenu : Component, ISupportInitialize
+    public class PopupMenu : Component, ISupportInitialize, IDXDropDownControl
     {
         private ContextMenuStrip strip;
         public PopupMenu() { ItemLinks = new BarItemLinkCollection(this); LinksPersistInfo = new LinksInfo(ItemLinks); }
@@ -95,6 +103,9 @@ namespace DevExpress.XtraBars
             FillDropDown(strip.Items);
             if (strip.Items.Count > 0) strip.Show(p);
         }
+
+        // As the drop-down of a DropDownButton.
+        void IDXDropDownControl.Show(Control control, Point position) { ShowPopup(control.PointToScreen(position)); }
 
 
         internal void FillDropDown(ToolStripItemCollection items)

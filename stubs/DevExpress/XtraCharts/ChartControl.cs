@@ -53,11 +53,12 @@ namespace DevExpress.XtraCharts
     }
     public delegate void CustomDrawSeriesPointEventHandler(object sender, CustomDrawSeriesPointEventArgs e);
 
-    public partial class ChartControl : Control, ISupportInitialize
+    public class ChartControl : Control, ISupportInitialize
     {
         private Diagram diagram;
         private readonly List<KeyValuePair<RectangleF, ChartHitInfo>> hitAreas = new List<KeyValuePair<RectangleF, ChartHitInfo>>();
         private ChartHitInfo hot;
+        private RectangleIndents padding;
 
         public ChartControl()
         {
@@ -82,6 +83,7 @@ namespace DevExpress.XtraCharts
         public string PaletteName { get; set; }
         public string AppearanceName { get; set; }
         public object DataSource { get; set; }
+        public new RectangleIndents Padding { get { return padding ?? (padding = new RectangleIndents(this)); } }
 
         public Series[] SeriesSerializable
         {

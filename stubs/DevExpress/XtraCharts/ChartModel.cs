@@ -268,9 +268,10 @@ namespace DevExpress.XtraCharts
         public void AddRange(string[] members) { base.AddRange(members); }
     }
 
-    public partial class Series : ChartElement
+    public class Series : ChartElement
     {
         private SeriesViewBase view;
+        private PointOptions legendPointOptions;
         internal ChartControl chart;
 
         public Series() : this(string.Empty, ViewType.Point) { }
@@ -299,6 +300,11 @@ namespace DevExpress.XtraCharts
         public ScaleType ArgumentScaleType { get; set; }
         public ScaleType ValueScaleType { get; set; }
         public PointOptions PointOptions { get; set; }
+        public PointOptions LegendPointOptions
+        {
+            get { return legendPointOptions ?? (legendPointOptions = new PointOptions()); }
+            set { legendPointOptions = value; }
+        }
         public SeriesLabelBase Label { get; set; }
         public SortingMode SeriesPointsSorting { get; set; }
         public SeriesPointKey SeriesPointsSortingKey { get; set; }
@@ -370,10 +376,11 @@ namespace DevExpress.XtraCharts
         public PointOptions PointOptions { get; private set; }
     }
 
-    public partial class Palette : List<Color>
+    public class Palette : List<Color>
     {
         public Palette(string name, params Color[] colors) { Name = name; AddRange(colors); }
         public string Name { get; private set; }
+        public new PaletteEntry this[int index] { get { return new PaletteEntry(base[index]); } }
     }
 
     public partial class PaletteRepository

@@ -57,7 +57,11 @@ namespace DevExpress.Utils.Menu
         }
     }
 
-    public partial class DXMenuItemCollection : List<DXMenuItem> { }
+    public class DXMenuItemCollection : List<DXMenuItem>
+    {
+        // Returns the new item's index, as grid menu code reads it.
+        public new int Add(DXMenuItem item) { base.Add(item); return Count - 1; }
+    }
 
     public partial class DXSubMenuItem : DXMenuItem
     {

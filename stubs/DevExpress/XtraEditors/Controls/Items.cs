@@ -49,7 +49,7 @@ namespace DevExpress.XtraEditors.Controls
         public new void Insert(int index, object item) { base.Insert(index, item); OnChanged(); }
     }
 
-    public partial class ImageComboBoxItemCollection : List<ImageComboBoxItem>
+    public class ImageComboBoxItemCollection : List<ImageComboBoxItem>
     {
         private readonly RepositoryItemImageComboBox owner;
         public ImageComboBoxItemCollection(RepositoryItemImageComboBox owner) { this.owner = owner; }
@@ -57,6 +57,13 @@ namespace DevExpress.XtraEditors.Controls
         private void OnChanged() { var h = Changed; if (h != null) h(this, System.EventArgs.Empty); }
         public new void Add(ImageComboBoxItem item) { item.Owner = owner; base.Add(item); OnChanged(); }
         public void AddRange(ImageComboBoxItem[] items) { foreach (var i in items) i.Owner = owner; base.AddRange(items); OnChanged(); }
+        public void AddRange(System.Collections.ICollection items)
+        {
+            foreach (object item in items)
+            {
+                Add(item as ImageComboBoxItem ?? new ImageComboBoxItem(item));
+            }
+        }
         public new void Clear() { base.Clear(); OnChanged(); }
         public new void Remove(ImageComboBoxItem item) { base.Remove(item); OnChanged(); }
         public new void RemoveAt(int index) { base.RemoveAt(index); OnChanged(); }

@@ -138,7 +138,7 @@ namespace VeldaBex.Concert.PermissionManagement.SEMUserManagement
             this.chkAgency.TabIndex = 6;
             this.btnAccept.Location = new Point(144, 140);
             this.btnAccept.Name = "btnAccept";
-            this.btnAccept.Size = new Size(75, 23);
+            this.btnAccept.Size = new Size(75, 25);
             this.btnAccept.TabIndex = 7;
             this.btnAccept.Text = "确定";
             this.btnAccept.Tag = this;
@@ -146,7 +146,7 @@ namespace VeldaBex.Concert.PermissionManagement.SEMUserManagement
             this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new Point(239, 140);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new Size(75, 23);
+            this.btnCancel.Size = new Size(75, 25);
             this.btnCancel.TabIndex = 8;
             this.btnCancel.Text = "取消";
             this.AcceptButton = this.btnAccept;

@@ -19,7 +19,7 @@ using DevExpress.XtraGrid.Columns;
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public partial class ColumnView : BaseView
+    public class ColumnView : BaseView
     {
         private object source;
         private IList list;
@@ -259,6 +259,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < rows.Count && list != null && rows[rowHandle] < list.Count; }
         public int GetVisibleRowHandle(int rowVisibleIndex) { return IsValidRowHandle(rowVisibleIndex) ? rowVisibleIndex : GridControl.InvalidRowHandle; }
         public int GetDataSourceRowIndex(int rowHandle) { return IsValidRowHandle(rowHandle) ? rows[rowHandle] : GridControl.InvalidRowHandle; }
+        public int GetListSourceRowIndex(int rowHandle) { return GetDataSourceRowIndex(rowHandle); }
         public int GetRowHandle(int dataSourceRowIndex) { int h = rows.IndexOf(dataSourceRowIndex); return h < 0 ? GridControl.InvalidRowHandle : h; }
         public object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) ? list[rows[rowHandle]] : null; }
         public DataRow GetDataRow(int rowHandle) { DataRowView v = GetRow(rowHandle) as DataRowView; return v == null ? null : v.Row; }

@@ -12,7 +12,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
-    public partial class GridView : ColumnView
+    public class GridView : ColumnView
     {
         private int rowHeight = -1;
 
@@ -88,6 +88,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event CustomDrawEventHandler CustomDrawEmptyForeground;
         public event FooterCellCustomDrawEventHandler CustomDrawFooterCell;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
+        public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator; // declared, not raised
         public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
         public event RowAllowEventHandler GroupRowCollapsing;
         public event PopupMenuShowingEventHandler PopupMenuShowing;

@@ -2,7 +2,7 @@
 // cross-thread access check, which this stand-in does not make.
 namespace DevExpress.Data
 {
-    public partial class CurrencyDataController
+    public class CurrencyDataController
     {
         public static bool DisableThreadingProblemsDetection { get; set; }
     }
