@@ -514,8 +514,8 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
         }
 
         /// <summary>
-        /// The call runs without the caller's synchronization context: Mono's HTTP channel can post
-        /// the reply's completion to it, which never runs while a UI thread waits for the reply.
+        /// The call runs without the caller's synchronization context: under Mono, a call made on the
+        /// window's thread with its context could wait for a reply that had already come, for good.
         /// </summary>
         private static T CallPermissionService<T>(Func<ToolsPermissionServiceClient, T> call)
         {

@@ -102,8 +102,8 @@ namespace VeldaBex.Hosting.Services
         }
 
         /// <summary>
-        /// The call runs without the caller's synchronization context: Mono's HTTP channel can post
-        /// the reply's completion to it, which never runs while a UI thread waits for the reply.
+        /// The call runs without the caller's synchronization context: under Mono, a call made on the
+        /// window's thread with its context could wait for a reply that had already come, for good.
         /// </summary>
         private static R Invoke<R>(T channel, CustomHeader[] customHeaders, Func<T, R> func)
         {
