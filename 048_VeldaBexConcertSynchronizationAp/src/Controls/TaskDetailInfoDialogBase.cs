@@ -90,6 +90,8 @@ namespace VeldaBex.Concert.SynchronizationApp.Controls
             sageTabControl1.TabPages.Add(tabPageInformation);
             sageTabControl1.TabPages.Add(tabPageError);
 
+            // The positions above are for this client size; the anchors keep them when it changes later.
+            ClientSize = new Size(728, 191);
             Controls.Add(sageGridViewJobs);
             Controls.Add(lblExpand);
             Controls.Add(btnClose);
@@ -131,7 +133,7 @@ namespace VeldaBex.Concert.SynchronizationApp.Controls
             tabPageInformation.Text = SR.GetString("TaskDetailInfo_InformationTabPage");
             tabPageError.Text = SR.GetString("TaskDetailInfo_ErrorMessageTabPage");
             lblExpand.Text = SR.GetString("TaskDownloadObjectInfo_ExpandLabel");
-            btnClose.Text = SR.GetString("Controls_Cancel");
+            btnClose.Text = SR.GetString("CancelButtonText");
         }
 
         protected virtual void BuildColumns()
@@ -238,7 +240,7 @@ namespace VeldaBex.Concert.SynchronizationApp.Controls
 
         private void OnAllFinished()
         {
-            btnClose.Text = SR.GetString("Controls_OK");
+            btnClose.Text = SR.GetString("OkayButtonText");
             if (closeWhenFinished)
             {
                 Close();

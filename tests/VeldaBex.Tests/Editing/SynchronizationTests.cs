@@ -30,6 +30,8 @@ namespace VeldaBex.Tests.Editing
             using (var dialog = TaskDetailInfoFactory.CreateTaskDetailInfo(jobs, TaskDetailType.DownloadAccounts, false))
             {
                 dialog.Show();
+                Button close = dialog.Controls.OfType<Button>().Single();
+                Assert.True(dialog.ClientRectangle.Contains(close.Bounds), "the close button lies outside the dialog");
                 var watch = Stopwatch.StartNew();
                 while (dialog.TaskThreadManager.IsRunning && watch.Elapsed < TimeSpan.FromSeconds(20))
                 {
