@@ -147,7 +147,10 @@ namespace VeldaBex.Apps.Common.v1
                                     {
                                         // The second field is stored untrimmed against the id when
                                         // no instance could be obtained.
-                                        badApps[id] = tokens[1];
+                                        lock (badApps)
+                                        {
+                                            badApps[id] = tokens[1];
+                                        }
                                     }
                                 }
                             }
@@ -303,12 +306,12 @@ namespace VeldaBex.Apps.Common.v1
         {
             Assembly assembly;
 
-            // The first lookup skips the lock when the assembly is already cached. The second
+            // Both lookups run under the lock, since another worker may be adding to the cache. The second
             // lookup inside the lock stops two workers from both loading the file, since Add
             // throws on a duplicate key.
-            if (!assembliesCache.TryGetValue(assemblyName, out assembly))
+            lock (assembliesCache)
             {
-                lock (assembliesCache)
+                if (!assembliesCache.TryGetValue(assemblyName, out assembly))
                 {
                     if (!assembliesCache.TryGetValue(assemblyName, out assembly))
                     {
