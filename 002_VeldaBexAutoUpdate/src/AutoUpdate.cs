@@ -163,6 +163,8 @@ namespace VeldaBex.AutoUpdate
                     {
                         SageMessageBox.Show(owner, e.Error.Message, SR.MessageBox_Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     });
+                    UpdateInfo = null;
+                    CancelCallback();
                 }
                 else if (e.Cancelled)
                 {
@@ -170,6 +172,8 @@ namespace VeldaBex.AutoUpdate
                     {
                         SageMessageBox.Show(owner, SR.Cancel_Update, SR.MessageBox_Title_Remand, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     });
+                    UpdateInfo = null;
+                    CancelCallback();
                 }
                 else
                 {
@@ -261,6 +265,10 @@ namespace VeldaBex.AutoUpdate
                         }
                         else 
                         { 
+                            if (!UpdateInfo.UpdateAvailable)
+                            {
+                                DisallowUpdate();
+                            }
                             UpdateInfo = null; 
                         }
                     }
@@ -321,9 +329,9 @@ namespace VeldaBex.AutoUpdate
             Action method = (() =>
             {
                 IsUpdateRequired = isUpdateRequired;
-                CanUpdate = true;
-                // Answering No, or an offer without UpdateAvailable, gives false while CanUpdate
-                // stays true.
+                CanUpdate = updateAvailable;
+                // Answering No gives false while CanUpdate stays true; an offer without
+                // UpdateAvailable gives false with CanUpdate false.
                 update = updateAvailable && DialogResult.Yes == SageMessageBox.Show(owner,
                     IsUpdateRequired ? SR.Find_Required_New_Version(newVersion) : SR.Find_New_Version(newVersion),
                     SR.MessageBox_Title_Remand, MessageBoxButtons.YesNo, IsUpdateRequired ? MessageBoxIcon.Warning : MessageBoxIcon.Question);
