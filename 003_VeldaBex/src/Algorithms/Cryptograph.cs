@@ -87,6 +87,7 @@ namespace VeldaBex.Algorithms
             byte[] encrypted;
             
             // Create the streams used for encryption.
+            lock (this.syncObject)
             using (MemoryStream memory = new MemoryStream())
             {
                 using (CryptoStream cryptoStream = new CryptoStream(memory, this.Encryptor, CryptoStreamMode.Write))
@@ -124,6 +125,7 @@ namespace VeldaBex.Algorithms
                     string plainText = String.Empty;
 
                     //decrypt it
+                    lock (this.syncObject)
                     using (MemoryStream memory = new MemoryStream(binaryCipherText))
                     {
                         using (CryptoStream cryptoStream = new CryptoStream(memory, this.Decryptor, CryptoStreamMode.Read))
