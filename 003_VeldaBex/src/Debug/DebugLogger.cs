@@ -14,6 +14,7 @@ namespace VeldaBex.Debug
             // Debug is fixed here, so this logger accepts every level the dispatcher passes to it.
             this.Level = Logging.Level.Debug;
             this.path = path;
+            EnsurePath();
         }
 
         /// <summary>
