@@ -191,7 +191,13 @@ namespace VeldaBex.Logging
                         logger.WriteLog(logEntity, level);
                     }
                 }
-                foreach (LoggerBase logger in extLoggers.Values)
+                LoggerBase[] extList;
+                lock (syncObject)
+                {
+                    extList = new LoggerBase[extLoggers.Count];
+                    extLoggers.Values.CopyTo(extList, 0);
+                }
+                foreach (LoggerBase logger in extList)
                 {
                     if (logger.AlwaysLog)
                     {
