@@ -32,10 +32,11 @@ namespace VeldaBex
             // A Type argument is used as the type itself, so typeof(Foo) and a Foo instance reach
             // the same cache entry. A null component throws NullReferenceException.
             Type componentType = component is Type ? (component as Type) : component.GetType();
-            // The key is the simple type name plus the property name, e.g. "Order@Price". The
-            // namespace is not part of it.
-            string key = componentType.Name + '@' + propertyName;
+            // The key is the assembly-qualified type name plus the property name, joined by '@'.
+            // The namespace and assembly are part of it.
+            string key = componentType.AssemblyQualifiedName + '@' + propertyName;
             Action<object, object> setter = null;
+            lock (propertySetters)
             if (propertySetters.TryGetValue(key, out setter))
                 return setter;
             else
@@ -64,8 +65,9 @@ namespace VeldaBex
         public static Func<object, object> GetFastPropertyGetter(this object component, string propertyName)
         {
             Type componentType = component is Type ? (component as Type) : component.GetType();
-            string key = componentType.Name + '@' + propertyName;
+            string key = componentType.AssemblyQualifiedName + '@' + propertyName;
             Func<object, object> getter = null;
+            lock (propertyGetters)
             if (propertyGetters.TryGetValue(key, out getter))
                 return getter;
             else
