@@ -143,11 +143,16 @@ namespace VeldaBex.Threading
                     {
                         // Holding the type's lock keeps BeginStart for that type off the
                         // dictionary while slots are removed.
-                        var internalLock = locks[type];
+                        InternalLock internalLock;
+                        Dictionary<string, Value> timers;
+                        lock (categoriesLock)
+                        {
+                            internalLock = locks[type];
+                            timers = timerCategories[type];
+                        }
                         AcquireLock(internalLock);
                         try
                         {
-                            var timers = timerCategories[type];
                             timerSlotNames = timers.Keys.Where(key => timers[key] == null).ToList();
 
                             if (timerSlotNames.Count > 0)
@@ -233,7 +238,9 @@ namespace VeldaBex.Threading
             var invoker = new BeginStartDelegate(BeginStart);
 
 
-            InternalLock internalLock = locks[type];
+            InternalLock internalLock;
+            lock (categoriesLock)
+                internalLock = locks[type];
 
             AcquireLock(internalLock);
 
@@ -251,7 +258,13 @@ namespace VeldaBex.Threading
         private void BeginStart(Type type, string name, long dueTime,int maxReduce, ICallback callback,ApartmentState apartmentState)
         {
 
-            var timers = timerCategories[type];
+            Dictionary<string, Value> timers;
+            InternalLock internalLock;
+            lock (categoriesLock)
+            {
+                timers = timerCategories[type];
+                internalLock = locks[type];
+            }
             Value _value;
             if (timers.TryGetValue(name, out _value) && _value !=null)
             {
@@ -274,7 +287,15 @@ namespace VeldaBex.Threading
             _value.Remove += new Action(
                             () =>
                             {
-                                timers[name] = null;//remove Hook.
+                                AcquireLock(internalLock);
+                                try
+                                {
+                                    timers[name] = null;//remove Hook.
+                                }
+                                finally
+                                {
+                                    ReleaseLock(internalLock);
+                                }
                             });
 
             timers[name] = _value;
@@ -315,13 +336,12 @@ namespace VeldaBex.Threading
         }
 
         /// <summary>
-        /// Double-checked: the unlocked lookup is a fast path. The category and its lock are added
+        /// The lookup and the add both run under categoriesLock. The category and its lock are added
         /// together, so locks[type] exists once this returns.
         /// </summary>
         private  Dictionary<string, Value> EnsureTypeCategory(Type type)
         {
             Dictionary<string, Value> timers;
-            if (!timerCategories.TryGetValue(type, out timers))
             {
                 lock (categoriesLock)
                 {
