@@ -12,6 +12,7 @@ namespace VeldaBex.Threading
     {
         private Action action;
         private Thread thread;
+        private bool finishing = false;
         private object lockMe = new object();
         private bool cancelling = false;
         private bool cancelled = false;
@@ -72,6 +73,18 @@ namespace VeldaBex.Threading
                 }
                 finally
                 {
+                    // Once finishing is set under lockMe, Cancel no longer interrupts this thread;
+                    // Sleep(0) then consumes any interrupt still pending from an earlier Cancel.
+                    while (true)
+                    {
+                        try
+                        {
+                            lock (lockMe) { finishing = true; }
+                            Thread.Sleep(0);
+                            break;
+                        }
+                        catch (ThreadInterruptedException) { }
+                    }
                     // Read again here so that a Cancel arriving after DoWork returned normally is
                     // still reported as cancelled.
                     cancelled = cancelling;
@@ -129,7 +142,8 @@ namespace VeldaBex.Threading
                     // Workers created on this worker's thread record its managed id as their
                     // ParentThreadId.
                     ThreadWorkerManager.CancelChildrenThread(cancelingId);
-                    thread.Interrupt();
+                    if (!finishing)
+                        thread.Interrupt();
                 }
             }
         }
@@ -222,6 +236,7 @@ namespace VeldaBex.Threading
     {
         private Action<T> action;
         private Thread thread;
+        private bool finishing = false;
         private object lockMe = new object();
         private bool cancelling = false;
         private bool cancelled = false;
@@ -278,6 +293,16 @@ namespace VeldaBex.Threading
                 }
                 finally
                 {
+                    while (true)
+                    {
+                        try
+                        {
+                            lock (lockMe) { finishing = true; }
+                            Thread.Sleep(0);
+                            break;
+                        }
+                        catch (ThreadInterruptedException) { }
+                    }
                     cancelled = cancelling;
 
                     ThreadWorkerManager.Remove(this);
@@ -321,7 +346,8 @@ namespace VeldaBex.Threading
                     cancelling = true;
                     int cancelingId = thread.ManagedThreadId;
                     ThreadWorkerManager.CancelChildrenThread(cancelingId);
-                    thread.Interrupt();
+                    if (!finishing)
+                        thread.Interrupt();
                 }
             }
         }
