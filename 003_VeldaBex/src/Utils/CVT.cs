@@ -48,8 +48,8 @@ namespace VeldaBex.Utils
                     c[i] = (char)12288;
                     continue;
                 }
-                // Other characters below 127 move by 65248, e.g. 'A' 65 becomes 65313.
-                if (c[i] < 127)
+                // Other characters from 33 to 126 move by 65248, e.g. 'A' 65 becomes 65313.
+                if (c[i] > 32 && c[i] < 127)
                     c[i] = (char)(c[i] + 65248);
             }
 
