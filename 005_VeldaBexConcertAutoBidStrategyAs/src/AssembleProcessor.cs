@@ -93,9 +93,9 @@ namespace VeldaBex.Concert.AutoBidStrategy.Assemble
                     }
                 }
 
-                // NoSpill ends the chain with a rollback. If no position is desired, strategy is
-                // still null here and this throws.
-                if (task.SpillModel == SpillModel.NoSpill)
+                // NoSpill ends the chain with a rollback. If no position is desired, there is no
+                // chain to end and the keyword is left without a strategy.
+                if (task.SpillModel == SpillModel.NoSpill && strategy != null)
                 {
                     strategy.Next = AssembleManagement.CreateStrategysProvider("RollbackStrategy");
                 }
