@@ -71,7 +71,7 @@ namespace VeldaBex.Concert.AutoBidStrategy.Assemble
                         // Picks the best rank reached at a price within RightMaxBid, then the
                         // cheapest price that reached it. If no such rank exists, the cheapest
                         // price that ranked at all is used.
-                        int rank = keyword.FindTaskHistory.Where(i => i.CurrentPrice <= keyword.RightMaxBid).Min(i => i.CurrentPosition);
+                        int rank = keyword.FindTaskHistory.Where(i => i.CurrentPrice <= keyword.RightMaxBid).Select(i => i.CurrentPosition).DefaultIfEmpty(Int32.MaxValue).Min();
                         keyword.NewBid = rank < Int32.MaxValue ?
                             keyword.FindTaskHistory.Where(i => i.CurrentPosition == rank).Min(i => i.CurrentPrice) :
                             keyword.FindTaskHistory.Where(i => i.CurrentPosition < Int32.MaxValue).Min(i => i.CurrentPrice);

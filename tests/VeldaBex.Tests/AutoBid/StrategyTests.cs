@@ -203,5 +203,24 @@ namespace VeldaBex.Tests.AutoBid
             Assert.Same(max, keyword.Strategy.Next);
             Assert.Contains(keyword, lists[0]);
         }
+
+        /// <summary>Third round, every recorded price above the side limit: the cheapest ranked price.</summary>
+        [Fact]
+        public void MaxStrategyThirdRoundAboveSideLimitBidsCheapestRankedPrice()
+        {
+            var keyword = Keyword(3.00m);
+            keyword.RightDesiredPosition = 3;
+            keyword.RightMaxBid = 2.00m;
+            AssembleManagement.AssembleStartegy(Task(SpillModel.Maximum), new[] { keyword });
+            keyword.Strategy = keyword.Strategy.Next;
+            keyword.FindTaskHistory.Add(new FindTask { CurrentPrice = 3.00m, CurrentPosition = 14, ExpectedRank = 13, UpperLimit = 2.00m });
+            keyword.FindTaskHistory.Add(new FindTask { CurrentPrice = 4.00m, CurrentPosition = 12, ExpectedRank = 13, UpperLimit = 2.00m });
+            keyword.FindTaskHistory.Add(new FindTask { CurrentPrice = 2.50m, CurrentPosition = int.MaxValue, ExpectedRank = 13, UpperLimit = 2.00m });
+            keyword.LastFindResult = new FindResult { Type = ResultType.Set };
+
+            keyword.AutoBid(Lists());
+
+            Assert.Equal(3.00m, keyword.NewBid);
+        }
     }
 }
