@@ -384,7 +384,9 @@ namespace VeldaBex.Concert.AutoPosition.Database
                 // The Ad entry holds parent ids, not ad ids. Every ad under those parents is
                 // deleted. This runs after the ad updates above, so the delete takes effect within
                 // the same transaction.
-                objDetailData.TryGetValue(SEMObjectDetailType.Ad, out needDeleteKeywordIds);
+                needDeleteKeywordIds = null;
+                if (objDetailData != null)
+                    objDetailData.TryGetValue(SEMObjectDetailType.Ad, out needDeleteKeywordIds);
                 if (needDeleteKeywordIds != null && needDeleteKeywordIds.Any())
                 {
                     comm.CommandText = string.Format("delete from tblPhoenixAd where parentid in ({0})",
