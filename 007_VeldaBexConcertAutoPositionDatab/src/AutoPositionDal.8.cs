@@ -399,6 +399,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
                             }
                             catch (Exception)
                             {
+                                _regiontarget.Value = DBNull.Value;
                             }
                             // An empty or null factor is stored as 1.0. Otherwise it is parsed and
                             // rounded to two decimals, e.g. "1.456" gives 1.46. Non-numeric text
