@@ -241,9 +241,9 @@ namespace VeldaBex.Concert.AutoPosition.Database
                         topDesiredPosition.Value = entity.BaseEntity.TopDesiredPosition;
                         rightDesiredPosition.Value = entity.BaseEntity.RightDesiredPosition;
                         promotionMaxBid.Value = entity.BaseEntity.PromotionMaxBid;
-                        // Only TopMaxBid is cast to int here, so any fractional part is dropped.
-                        // For example, 2.75 is stored as 2.
-                        topMaxBid.Value = (int) entity.BaseEntity.TopMaxBid;
+                        // TopMaxBid is stored with its fractional part, like the other bids.
+                        // For example, 2.75 is stored as 2.75.
+                        topMaxBid.Value = entity.BaseEntity.TopMaxBid;
                         rightMaxBid.Value = entity.BaseEntity.RightMaxBid;
                         minBid.Value = entity.BaseEntity.MinBid;
 

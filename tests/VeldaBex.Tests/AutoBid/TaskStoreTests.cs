@@ -66,6 +66,15 @@ namespace VeldaBex.Tests.AutoBid
         }
 
         [Fact]
+        public void TaskSavedByTheTreeKeepsTheCentsOfItsTopLimit()
+        {
+            using (var store = new TaskStoreDomain())
+            {
+                Assert.Equal("2.75", store.Scenario.SaveTopLimitAndReadBack());
+            }
+        }
+
+        [Fact]
         public void RunSummaryReadsBackInTheLogSummary()
         {
             using (var store = new TaskStoreDomain())
@@ -279,6 +288,19 @@ namespace VeldaBex.Tests.AutoBid
             AutoPositionTaskManager.Instance.Save(task.ID);
             return string.Join("|", string.Join(",", loaded.Keywords.Select(k => k.KeywordId).OrderBy(i => i)),
                 string.Join(",", new FenvitorAutoPositionDal().GetKeywords(AccountId, task.ID).OrderBy(i => i)));
+        }
+
+        /// <summary>
+        /// The ribbon's top limit with cents on a task the tree has loaded, then saved as the tree
+        /// saves the task it leaves.
+        /// </summary>
+        public string SaveTopLimitAndReadBack()
+        {
+            var task = TaskWithDownloadedKeywords();
+            var loaded = AutoPositionTaskManager.Instance.GetAllTasks(AccountId).Single();
+            loaded.BaseEntity.TopMaxBid = 2.75m;
+            AutoPositionTaskManager.Instance.Save(task.ID);
+            return AutoPositionBusiness.Default.GetTaskById(task.ID).BaseEntity.TopMaxBid.ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
