@@ -335,8 +335,8 @@ namespace VeldaBex.Concert.AutoPosition.Database {
 				}
 				else
 				{ 
-					// Only account scope is limited to permitted campaigns; campaign, ad group and
-					// keyword scopes filter by the given ids alone.
+					// Account scope is limited to permitted campaigns here; campaign, ad group and
+					// keyword scopes get the same limit after their id filter.
 					filterWordClause = " AND t3.Id IN (" + campaignIds.Concat() + ")";
 				}
 			}
@@ -355,6 +355,13 @@ namespace VeldaBex.Concert.AutoPosition.Database {
 			else
 			{
 				return new List<AutoPositionKeyword>();
+			}
+
+			List<object> campaignParameters = new List<object>();
+			if (!fullController && objectDetailType != SEMObjectDetailType.FenvitorAccount)
+			{
+				campaignParameters.AddRange(campaignIds.Cast<object>());
+				filterWordClause += " AND t3.Id IN (" + string.Join(",", campaignIds.Select(p => "?")) + ")";
 			}
 
 			String filterKw = String.Empty;
@@ -395,7 +402,7 @@ namespace VeldaBex.Concert.AutoPosition.Database {
 			}
 			// The parameters are positional, so this order must match the placeholders built
 			// above.
-			var queryParameters = likeKwList.Cast<object>().Concat(likeParameters).ToArray();
+			var queryParameters = campaignParameters.Concat(likeKwList.Cast<object>()).Concat(likeParameters).ToArray();
 
 
             script.Append(
