@@ -361,7 +361,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
             }
             catch (Exception ex)
             {
-                return new AutoPositionTask();
+                throw;
             }
         }
 
