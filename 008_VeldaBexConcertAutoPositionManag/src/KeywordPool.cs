@@ -86,10 +86,10 @@ namespace VeldaBex.Concert.AutoPosition.Management
             }
 
             segments.AddRange(newKeywords);
-            // Unlike the campaign, account and task loaders, this returns the freshly loaded
-            // objects rather than the cached ones. For ids already cached, the caller gets the
-            // database copy, and only the fields copied above reach the cache.
-            segments.AddRange(updateKeywords);
+            // Like the campaign, account and task loaders, this returns the cached objects.
+            // For ids already cached, the caller gets the pooled instance, and only the fields
+            // copied above are taken from the database copy.
+            segments.AddRange(updateKeywords.Select((i) => KeywordBucket[i.KeywordId]));
 
             return segments.ToArray();
         }
