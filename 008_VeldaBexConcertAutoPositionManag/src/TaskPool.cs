@@ -26,7 +26,7 @@ namespace VeldaBex.Concert.AutoPosition.Management
             List<long> result = new List<long>();
 
             result.AddRange(MemoeryTasks.Select(i => i.Key));
-            // An id can appear twice when Add put it in memory while it was still hibernated.
+            // Add takes an id out of HiberTasks when it puts the task in memory.
             result.AddRange(HiberTasks);
 
             return result;
@@ -79,7 +79,7 @@ namespace VeldaBex.Concert.AutoPosition.Management
             lock(_tasksLocker)
             {
                 // Contains also checks HiberTasks, so a hibernated id lands in the else branch.
-                // That overwrites or creates the memory entry while the id stays in HiberTasks,
+                // That overwrites or creates the memory entry and takes the id out of HiberTasks,
                 // and the method returns false.
                 if (Contains(task.ID) == false)
                 {
@@ -89,6 +89,7 @@ namespace VeldaBex.Concert.AutoPosition.Management
                 else
                 {
                     MemoeryTasks[task.ID] = task;
+                    HiberTasks.Remove(task.ID);
                 }
             }
 
@@ -137,7 +138,7 @@ namespace VeldaBex.Concert.AutoPosition.Management
         public bool Active(long taskId)
         {
             // The check happens before either lock is taken, so two callers can both pass it for
-            // the same id. The second one then fails at the Add below.
+            // the same id. The check is repeated under the lock below before the Add.
             if (HiberTasks.Contains(taskId) == true)
             {
                 AutoPositionTask task;
@@ -149,11 +150,13 @@ namespace VeldaBex.Concert.AutoPosition.Management
 
                 lock(_tasksLocker)
                 {
-                    // Fails if the id is already in MemoeryTasks, since Dictionary.Add rejects
-                    // duplicate keys. The id is removed from HiberTasks only after the add
-                    // succeeds.
-                    MemoeryTasks.Add(taskId, task);
-                    HiberTasks.Remove(taskId);
+                    // Only the caller that still finds the id in HiberTasks adds it. The id is
+                    // removed from HiberTasks only after the add succeeds.
+                    if (HiberTasks.Contains(taskId) == true)
+                    {
+                        MemoeryTasks.Add(taskId, task);
+                        HiberTasks.Remove(taskId);
+                    }
                 }
 
                 return true;
@@ -180,11 +183,14 @@ namespace VeldaBex.Concert.AutoPosition.Management
         public void HiberAll(long[] ignores)
         {
             var ignoresHash = new HashSet<long>(ignores);
-            // Lazy query: the keys are read from MemoeryTasks while the loop runs, so the
-            // dictionary must not change during it.
-            var keys = from i in MemoeryTasks
-                       where  ignoresHash.Contains(i.Key) == false
-                       select i.Key;
+            // The keys are copied from MemoeryTasks under the lock before the loop runs.
+            long[] keys;
+            lock (_tasksLocker)
+            {
+                keys = (from i in MemoeryTasks
+                        where  ignoresHash.Contains(i.Key) == false
+                        select i.Key).ToArray();
+            }
 
             foreach (var i in keys)
             {
