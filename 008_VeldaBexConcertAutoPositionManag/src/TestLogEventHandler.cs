@@ -60,9 +60,9 @@ namespace VeldaBex.Concert.AutoPosition.Management
                 case TaskRunStatus.TaskFinish:
                     break;
                 case TaskRunStatus.Pausing:
-                    // Pausing raises Task_Completed. If no handler is subscribed, the event is
-                    // null and invoking it throws.
-                    Task_Completed(taskId);
+                    // Pausing raises Task_Completed. If no handler is subscribed, nothing is
+                    // raised.
+                    Task_Completed?.Invoke(taskId);
                     break;
                 case TaskRunStatus.ExcuteBid:
                     break;
@@ -93,11 +93,11 @@ namespace VeldaBex.Concert.AutoPosition.Management
                     // completion. In both cases EndTime is stamped first.
                     if (e.OldState == VeldaBex.Concert.BackgroundExecution.BackgroundRunningState.Pausing)
                     {
-                        Task_Caneled((int)executor.ID);
+                        Task_Caneled?.Invoke((int)executor.ID);
                     }
                     else
                     {
-                        Task_Completed((int)executor.ID);
+                        Task_Completed?.Invoke((int)executor.ID);
                     }
                     break;
                 case VeldaBex.Concert.BackgroundExecution.BackgroundRunningState.Pausing:
