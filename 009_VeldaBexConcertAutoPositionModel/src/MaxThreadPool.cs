@@ -40,7 +40,7 @@ namespace VeldaBex.Concert.AutoPosition.Model
                 // 50 tasks give 1 each, so a task never gets zero threads.
                 if (_maxTask == 1)
                 {
-                    _maxThread = MAXTHREAD / 2;
+                    _maxThread = System.Math.Max(1, MAXTHREAD / 2);
                 }
                 else if (_maxTask == 0)
                 {
