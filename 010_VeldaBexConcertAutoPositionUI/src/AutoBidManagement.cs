@@ -72,6 +72,8 @@ namespace VeldaBex.Concert.AutoPosition.UI
                         //检验是否开机，如果处于开机，则除去自动开启的任务
                         if (AutoPositionBusiness.Default.isLimit)
                         {
+                            try
+                            {
                             //跟新数据库
                             List<AutoPositionTask> currentAllTasks = BaseForm.CurrentAllTasks.Where(i => i.AutoRunTime != null).ToList();
                             // ToList never returns null, so only the Any check decides whether
@@ -97,6 +99,11 @@ namespace VeldaBex.Concert.AutoPosition.UI
                                         bll.UpdateTaskRun(task);
                                     });
                                 }
+                            }
+
+                            }
+                            catch
+                            {
                             }
 
                             // Under the limit no scheduled task is started in this pass.
@@ -158,13 +165,12 @@ namespace VeldaBex.Concert.AutoPosition.UI
                                         List<int> taskIds = new List<int>(needToRunTasks.Count);
                                         foreach (var task in needToRunTasks)
                                         {
-                                            // Starting stops at the first task that would exceed
-                                            // the cap, or whose base entity has both desired
-                                            // positions at 0; tasks after that one are not tried
+                                            // A task that would exceed the cap, or whose base
+                                            // entity has both desired positions at 0, is skipped
                                             // in this pass.
                                             if (runningTaskCount >= MAX_RUNNING_TASK_COUNT || (task.BaseEntity != null && task.BaseEntity.PromotionDesiredPosition == 0 && task.BaseEntity.RightDesiredPosition == 0))
                                             {
-                                                break;
+                                                continue;
                                             }
                                             if (TaskManagement.Instance.RunTask(task, TiggerType.Schedule))
                                             {
