@@ -39,8 +39,8 @@ namespace VeldaBex.Concert.AutoPosition.UI {
     public partial class AutoPositionMainForm : RibbonForm {
         static AutoPositionMainForm() {
             allRegions = new Dictionary<int, List<BarItemBindModel>>();
-            // The log file name includes year and month, so a new file starts each month. The
-            // month is fixed once per process run.
+            // The log file name includes year and month, so a new file starts each month;
+            // WriteLog sets it again for the current month on every call.
             LogName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log\\AutoPositionMainForm" + DateTime.Now.ToString("yyyyMM") + ".log");
             // The skin assembly must be registered before its skin name is assigned, or the named
             // skin cannot be found.
@@ -167,7 +167,7 @@ namespace VeldaBex.Concert.AutoPosition.UI {
             }
             // SupportedAdvertisers was just set to a single advertiser, so First() cannot throw.
             // SEMUserInfos may still be unset if no provider was found.
-            if (SecurityService.Default.SupportedAdvertisers.First().SEMUserInfos.Any()) {
+            if (SecurityService.Default.SupportedAdvertisers.First().SEMUserInfos != null && SecurityService.Default.SupportedAdvertisers.First().SEMUserInfos.Any()) {
                 var permissionDialog = new PermissionDialog();
                 permissionDialog.ShowDialog();
             }
