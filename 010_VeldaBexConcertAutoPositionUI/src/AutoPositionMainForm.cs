@@ -465,8 +465,8 @@ namespace VeldaBex.Concert.AutoPosition.UI
             // loading.
             ClearRedundantFile();
             // The first load does one-time setup: ribbon items, event hooks and the bidding
-            // thread. Later calls only refresh the tree, which avoids duplicate combo items and
-            // double event subscriptions.
+            // thread. Later calls refresh the tree and hook the events again after removing any
+            // existing hooks, which avoids duplicate combo items and double event subscriptions.
             if (!IsReload)
             {
                 // Starts with an empty account array so the close and switch checks see no
@@ -496,6 +496,10 @@ namespace VeldaBex.Concert.AutoPosition.UI
             }
             else
             {
+                TaskManagement.Instance.TaskStatusChanged -= this.OnTaskStatusChanged;
+                TaskManagement.Instance.TaskStatusChanged += this.OnTaskStatusChanged;
+                BindingRibbonEditItemsEvent(false);
+                BindingRibbonEditItemsEvent(true);
                 taskTree.Reloadnew();
             }
         }
