@@ -588,11 +588,11 @@ namespace VeldaBex.Concert.AutoPosition.UI.Common
                 // Tab is tried first. If the header has fewer than two tab-split fields, it falls
                 // back to comma. A file with one column returns null, and an empty file also
                 // returns null.
-                string[] cols = lineCollection[0].Split(delimiter, StringSplitOptions.RemoveEmptyEntries);
+                string[] cols = lineCollection[0].Split(delimiter, StringSplitOptions.None);
                 if (cols.Count() <= 1)
                 {
                     delimiter = new char[] { ',' };  //CSV文件分隔符
-                    cols = lineCollection[0].Split(delimiter, StringSplitOptions.RemoveEmptyEntries);
+                    cols = lineCollection[0].Split(delimiter, StringSplitOptions.None);
                 }
                 if (cols.Count() <= 1)
                 {
