@@ -122,7 +122,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
 
         protected override void SetCellSelection(int rowHandle, GridRowSelectionInfo info)
         {
-            if (info != null)
+            if (info == null)
             {
                 info = new GridRowSelectionInfo();
                 info.AddRange(this.VisibleColumns);
