@@ -160,7 +160,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
             using (MemoryStream tempStream = new MemoryStream())
             {
                 grvKeywords.SaveLayoutToStream(tempStream);
-                byte[] buffer = tempStream.GetBuffer();
+                byte[] buffer = tempStream.ToArray();
                 int length = buffer.Length;
                 byte[] lenBuffer = new byte[4];
                 lenBuffer[0] = (byte)((length & 0xFF000000) >> 24);
