@@ -261,9 +261,9 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                         //上传失败，改回状态
                         foreach (var oldInfo in keywords)
                         {
-                            // Only Pause is restored here; KeywordStatus keeps the value set
-                            // above.
+                            // Pause is restored here, and KeywordStatus is set to match it.
                             oldInfo.Pause = oldKws[oldInfo.KeywordId];
+                            oldInfo.KeywordStatus = oldInfo.Pause ? 1 : 0;
                         }
                         StringBuilder errors = new StringBuilder();
                         string str1 = "关键词：";
