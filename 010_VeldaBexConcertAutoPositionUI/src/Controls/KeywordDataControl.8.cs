@@ -333,14 +333,15 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
             
             foreach (var k in keywords)
             {
-                // Rows.Add fills columns by position, starting from the first column. The 14
-                // values given cover only the first 14 of the 28 columns; the rest stay empty.
+                // Rows.Add fills columns by position, starting from the first column. Columns
+                // without a value are given null and stay empty.
                 backTable.Rows.Add(k.CampaignName, k.AdGroupName, k.KeywordName, k.KeywordStatusText,
                     k.Paused ? SR.KeywordPauseStatus_Paused : SR.KeywordPauseStatus_Active, k.RunStatusText, k.MatchType,
-                    EnumerationDisplayText.GetQuailtyScoreText(k.QualityScore),
+                    EnumerationDisplayText.GetQuailtyScoreText(k.QualityScore), null, null,
                     k.OriginalBid, k.PcOriginalPosition,
                     k.CurrentBid, k.PcCurrentPosition,
-                    k.PromotionMaxBid, k.MinBid);
+                    null, null, null, null, null, null, null, null,
+                    k.PromotionMaxBid, null, null, null, null, k.MinBid);
             }
             return backTable;
         }

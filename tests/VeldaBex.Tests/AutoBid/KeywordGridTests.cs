@@ -43,6 +43,19 @@ namespace VeldaBex.Tests.AutoBid
         }
 
         /// <summary>
+        /// 竞价备份: each bid of a keyword lands under its own header of the backup file (original
+        /// bid, left max bid, min bid).
+        /// </summary>
+        [Fact]
+        public void BackupPutsEachBidUnderItsHeader()
+        {
+            using (var store = new TaskStoreDomain())
+            {
+                Assert.Equal("1.2|3|0.5", store.Scenario.BackupKeywordGrid());
+            }
+        }
+
+        /// <summary>
         /// 禁止关键词: the dialog stores the words trimmed, without blanks or repeats, and the grid
         /// marks a keyword containing a bracketed word ("[速递]") as negative; a plain word marks
         /// only the keyword equal to it.
@@ -119,6 +132,27 @@ namespace VeldaBex.Tests.AutoBid
                 string file = Path.Combine(CommonDbHelper.DbRootFolder, "export.csv");
                 AutoPositionUIHelper.ExportCsvFile(data, file);
                 return File.ReadAllText(file, Encoding.Unicode);
+            }
+        }
+
+        /// <summary>
+        /// The backup table of a grid keyword with bids 1.2 (original), 3 (left max) and 0.5 (min),
+        /// as the task backup writes it; those three read by their headers.
+        /// </summary>
+        public string BackupKeywordGrid()
+        {
+            using (var form = new Form())
+            {
+                TaskMainControl panel;
+                var grid = ShowGrid(form, out panel);
+                var task = (AutoPositionTask)grid.GetType().GetField("_task", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid);
+                var keyword = task.Keywords.Single(k => k.KeywordId == 4001);
+                keyword.DisplayOriginalBid = 1.2m;
+                keyword.PromotionMaxBid = 3m;
+                keyword.MinBid = 0.5m;
+                var keywords = new[] { new GridBindKeyword(keyword) };
+                var data = (DataTable)typeof(KeywordDataControl).GetMethod("GetBackupTable", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { keywords, task });
+                return string.Join("|", data.Rows[0]["BackupColumn_OriginalBid"], data.Rows[0]["BackupColumn_MaxBid_Left"], data.Rows[0]["BackupColumn_MinBid"]);
             }
         }
 
