@@ -307,6 +307,11 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                KeywordFilterManager.Instance.OperatorButtonClicked -= new EventHandler<ControlEventArgs>(Instance_OperatorButtonClicked);
+                KeywordFilterManager.Instance.PropertyChanged -= new EventHandler<ControlEventArgs>(Instance_PropertyChanged);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
