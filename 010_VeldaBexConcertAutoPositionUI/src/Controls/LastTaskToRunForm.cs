@@ -37,10 +37,23 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                         // thread ends. Invoke is synchronous, so the button shows the current
                         // count before the loop decrements it.
                         if (this.IsHandleCreated)
-                            this.Invoke(new Action(() =>
+                        {
+                            try
                             {
-                                btnSubmit.Text = string.Format(SR.MessageBox_StartTask_LastTasCanBeRun_ButtonText, second.ToString());
-                            }));
+                                this.Invoke(new Action(() =>
+                                {
+                                    btnSubmit.Text = string.Format(SR.MessageBox_StartTask_LastTasCanBeRun_ButtonText, second.ToString());
+                                }));
+                            }
+                            catch (ObjectDisposedException)
+                            {
+                                return;
+                            }
+                            catch (InvalidOperationException)
+                            {
+                                return;
+                            }
+                        }
                         else
                             return;
                         Thread.Sleep(1000);
@@ -48,10 +61,21 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                     // This runs about one second after the text shows 1, roughly ten seconds in
                     // all.
                     if (this.IsHandleCreated)
-                        this.Invoke(new Action(() =>
+                    {
+                        try
                         {
-                            this.Close();
-                        }));
+                            this.Invoke(new Action(() =>
+                            {
+                                this.Close();
+                            }));
+                        }
+                        catch (ObjectDisposedException)
+                        {
+                        }
+                        catch (InvalidOperationException)
+                        {
+                        }
+                    }
                 });
 
             // A background thread does not keep the process alive if the app exits mid-countdown.
