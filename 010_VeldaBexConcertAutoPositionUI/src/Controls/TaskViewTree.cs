@@ -332,6 +332,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
             // Runs on a worker thread started by Init. It only fills lists, and the tree is built
             // later through RunMethod.
             _accounts.Clear();
+            sourceNodes.Clear();
             try
             {
                 AutoPositionBusiness business = new AutoPositionBusiness();
@@ -434,6 +435,18 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 {
                     CustomNode node = new CustomNode(account, -1, account.ID);
                     sourceNodes.Add(node);
+                    var accounttasks = AutoPositionTaskManager.Instance.GetAllTasks(account.AccountId);
+                    if (accounttasks != null)
+                    {
+                        foreach (AutoPositionTask task in accounttasks)
+                        {
+                            if (task != null && task.Name != null)
+                            {
+                                task.RunStatus = 0;
+                                sourceNodes.Add(new CustomNode(task, task.AccountId, task.ID));
+                            }
+                        }
+                    }
                 }
             }
             else if (_accountdel.Count() != 0)//如果是删除账户
@@ -646,7 +659,8 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
             if (e.Node.Id!=0&&nodeid.Count()==0)
             {
                 AutoPositionTask record = (treeListTasks.GetDataRecordByNode(e.Node) as CustomNode).Tag as AutoPositionTask;
-                nodeid.Add(record.ID);//保留正在选中有任务节点
+                if (record != null)
+                    nodeid.Add(record.ID);//保留正在选中有任务节点
             }
 
             var provider = SingleObjectContainer.Instance.Get<ISEMObjectsProvider>(SearchEngineType.Fenvitor.ToString());
@@ -839,9 +853,9 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
             if (sourceNodes.Any(p => p.ParentID == task.AccountId && p.Name == task.Name) == false)
                 return;
 
-            // This check spans every row, account rows and other accounts included. Any other row
-            // with the same name makes the task take a fresh generated name.
-            if (sourceNodes.Any(p => p.ID != task.ID && p.Name == task.Name))
+            // Any other row of this account with the same name makes the task take a fresh
+            // generated name.
+            if (sourceNodes.Any(p => p.ParentID == task.AccountId && p.ID != task.ID && p.Name == task.Name))
                 task.Name = GenerateTaskName(task.AccountId);
             //更新数据
             AutoPositionBusiness business = new AutoPositionBusiness();
@@ -1237,8 +1251,8 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
 
                     var totalWordCount = total;
 
-                    var start = task.Statistics.StartTime;
-                    var end = task.Statistics.EndTime;
+                    var start = task.Statistics == null ? DateTime.MinValue : task.Statistics.StartTime;
+                    var end = task.Statistics == null ? DateTime.MinValue : task.Statistics.EndTime;
                     // A missing start gives zero. A missing end measures up to now.
                     var elapsedTime = start == DateTime.MinValue ? new TimeSpan(0) : (end == DateTime.MinValue ? (DateTime.Now - start) : (end - start));
                     var averageSpeed = finish == 0 ? 0 : elapsedTime.TotalSeconds / finish;
