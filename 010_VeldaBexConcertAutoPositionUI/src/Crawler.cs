@@ -114,9 +114,15 @@ namespace VeldaBex.Concert.AutoPosition.UI
 					}
                 }
             }
+            else
+            {
+                var ex = searchResult.Error as CrawlException;
+                keyword.PositionType = PositionType.None;
+                keyword.CurrentPosition = GetErrorPositionCode(ex != null ? ex.ErrorCode : null);
+            }
             
-            // The callback runs even after a crawl error; the keyword's position is then left
-            // unchanged from before.
+            // The callback runs even after a crawl error; the keyword's position then holds the
+            // error code.
             action();
             
        }
