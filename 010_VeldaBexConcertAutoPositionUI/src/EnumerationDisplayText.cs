@@ -526,6 +526,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
             // Values from 11 to 1000 keep only their last digit. Example: 13 shows as position 3.
             // The status constants are tested first, so any of them above 10 is still matched
             // before this reduction.
+            bool isRightColumn = position > 10;
             if (position > 10)
             {
                 position = position % 10;
@@ -543,7 +544,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
                     }
                     return string.Empty;
                 }
-                return string.Format(SR.TargetLeft, position);
+                return string.Format(isRightColumn ? SR.TargetRight : SR.TargetLeft, position);
             }
             else if (positionType == 2)//只在左侧
             {
