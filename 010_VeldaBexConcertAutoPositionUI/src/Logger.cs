@@ -27,7 +27,9 @@ namespace VeldaBex.Concert.AutoPosition.UI
             try
             {
                 // 以下删除上月的日志文件
-                string lastday = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log\\AutoBidUILog" + DateTime.Now.AddMonths(-1).ToString("yyyyMM") + ".log");
+                DateTime now = DateTime.Now;
+                LogName = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log\\AutoBidUILog" + now.ToString("yyyyMM") + ".log");
+                string lastday = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log\\AutoBidUILog" + now.AddMonths(-1).ToString("yyyyMM") + ".log");
                 string logdir = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log");
                 if (!Directory.Exists(logdir)) Directory.CreateDirectory(logdir);
                 if (File.Exists(lastday))
