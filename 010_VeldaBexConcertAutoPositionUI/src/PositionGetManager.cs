@@ -190,7 +190,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
             {
                 runningPositionThread = new Thread(() =>
                 {
-                    var area_id = new AutoPositionAreas(Task.BaseEntity.AreaId).DisplayName;
+                    var area_id = Task.IsLocalBid ? "本地搜索" : new AutoPositionAreas(Task.BaseEntity.AreaId).DisplayName;
                     while (true)
                     {
                         bool any = false;
@@ -213,13 +213,23 @@ namespace VeldaBex.Concert.AutoPosition.UI
                                     GridBindKeyword keyword = null;
                                     lock (keywordListLockObj)
                                     {
-                                        keyword = keywords[0];
-                                        keyword.Keyword.Area = area_id;
-                                        keywords.RemoveAt(0);
+                                        if (keywords.Count > 0)
+                                        {
+                                            keyword = keywords[0];
+                                            keyword.Keyword.Area = area_id;
+                                            keywords.RemoveAt(0);
+                                        }
                                     }
 
                                     // 获取关键词排名
-                                    GetPosition(keyword);
+                                    if (keyword != null)
+                                    {
+                                        GetPosition(keyword);
+                                    }
+                                    else
+                                    {
+                                        Interlocked.Decrement(ref currentRunningCount);
+                                    }
                                 }
                                 else
                                 {
@@ -272,6 +282,8 @@ namespace VeldaBex.Concert.AutoPosition.UI
                 // added to the succeeded list.
                 if (pos == PostitonStatus.VisitBusy) // 如果出现正在访问繁忙的情况
                 {
+                    isBlocked = true;
+                    StartWaitForVisitBusy();
                     Interlocked.Decrement(ref currentRunningCount);
                     lock (keywordListLockObj)
                     {
