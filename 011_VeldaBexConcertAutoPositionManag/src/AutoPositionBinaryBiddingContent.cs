@@ -278,10 +278,10 @@ namespace VeldaBex.Concert.AutoPositionManagement
                                             }
                                             else
                                             {
-                                                // The check on CurrentPosition.Value runs only when
-                                                // the position is not at the goal, and that includes
-                                                // a null position.
-                                                if (taskEntity.SpillModel == SpillModel.SideTaskFirst && item.CurrentPosition.Value != 99)
+                                                // The position check runs only when the position is
+                                                // not at the goal; a null position counts as no
+                                                // impression, the same as 99.
+                                                if (taskEntity.SpillModel == SpillModel.SideTaskFirst && (item.CurrentPosition ?? 99) != 99)
                                                 {
                                                     item.NewBid = item.MemoryMaxBid;
                                                 }
@@ -300,7 +300,7 @@ namespace VeldaBex.Concert.AutoPositionManagement
                                                 else
                                                 {
                                                     item.Status = AutoPositionStatus.UnAutoposition;
-                                                    item.ErrorCode = item.CurrentPosition.Value != 99
+                                                    item.ErrorCode = (item.CurrentPosition ?? 99) != 99
                                                                          ? ErrorDetailInfo.OverTheLimited
                                                                          : item.IsSearchInvalid
                                                                                ? ErrorDetailInfo.LimitedSeachInvild
