@@ -321,18 +321,20 @@ namespace VeldaBex.Concert.AutoPositionManagement
                         // cached run log and the keyword still needs a bid, it takes that log's
                         // position as the result and steps again, without crawling. It ends when
                         // there is no cached log, no matching bid, or the status has changed.
+                        bool firstStep = true;
                         while (true)
                         {
                             #region 出价（步幅搜索法）
                             // On the first step, when the switch is on, the bid is below the
                             // maximum and the position is worse than the target, the bid jumps
                             // straight to the maximum bid instead of stepping.
-                            if (ConfigInit.SwichTheHighestPriceStep == 1 && _keyword.logs.Count == 0 && _keyword.OriginalBid < _keyword.MemoryMaxBid
+                            if (firstStep && ConfigInit.SwichTheHighestPriceStep == 1 && _keyword.logs.Count == 0 && _keyword.OriginalBid < _keyword.MemoryMaxBid
                                 && _keyword.CurrentPosition > _keyword.MemoryDesiredPosition)
                             {
                                 _keyword.NewBid = _keyword.MemoryMaxBid;
                                 HandleMessage.Add(_keyword.TaskId, string.Format(HandleMessage.GetMessage(30807004), _keyword.KeywordName, _keyword.CurrentBid.ToString("0.00"), _keyword.NewBid.ToString("0.00")), true);
                                 HandleMessage.DebugAdd(_taskEntity.ID, "关键词【" + _keyword.KeywordName + "】第一步为升价出最高价" + _keyword.NewBid);
+                                firstStep = false;
                             }
                             else
                             {
@@ -807,7 +809,8 @@ namespace VeldaBex.Concert.AutoPositionManagement
                 };
                 _keyword.logs.Add(log);
                 CacheRunningLog.Add(_keyword.TaskId, new List<AutoPositionLog> { log });
-                _uploadProcess.WatingKeywords.Add(_keyword);
+                lock (_uploadProcess.WatingKeywords)
+                    _uploadProcess.WatingKeywords.Add(_keyword);
 
                 if (CallBack_Event != null)
                     CallBack_Event(this);
