@@ -15,7 +15,7 @@ namespace VeldaBex.Concert.AutoPositionManagement
     {
         /// <summary>
         /// Keyed by task ID. Every read or write of the map in this class takes a lock on the map
-        /// itself, except the placeholder insert in StopExecute when no context exists.
+        /// itself.
         /// </summary>
         internal static Dictionary<long, AutoContext> contextMap = new Dictionary<long, AutoContext>();
 
@@ -419,11 +419,17 @@ namespace VeldaBex.Concert.AutoPositionManagement
             {
                 // Placeholder context holding only the stop ID. ExecuteSync later reuses an
                 // existing context instead of creating one, so this stop carries into the run.
-                context = new AutoContext();
+                lock (contextMap)
+                {
+                    if (!contextMap.TryGetValue(taskId, out context))
+                    {
+                        context = new AutoContext();
 
-                contextMap.Add(taskId, context);
+                        contextMap.Add(taskId, context);
+                    }
 
-                context.stopAutoPositionBidID.Add(keywordId);
+                    context.stopAutoPositionBidID.Add(keywordId);
+                }
             }
             CacheKeywordCount.SetStatusCount(keyword.TaskId, true);
             HandleMessage.DebugAdd(taskId, "暂停关键词：还未竞价");
@@ -604,11 +610,17 @@ namespace VeldaBex.Concert.AutoPositionManagement
             }
             else
             {
-                context = new AutoContext();
+                lock (contextMap)
+                {
+                    if (!contextMap.TryGetValue(taskId, out context))
+                    {
+                        context = new AutoContext();
 
-                contextMap.Add(taskId, context);
+                        contextMap.Add(taskId, context);
+                    }
 
-                context.stopAutoPositionBidID.Add(keywordId);
+                    context.stopAutoPositionBidID.Add(keywordId);
+                }
                 CacheKeywordCount.SetStatusCount(keyword.TaskId, true);
                 HandleMessage.DebugAdd(taskId, "暂停关键词：还未竞价");
             }
