@@ -85,6 +85,8 @@ namespace VeldaBex.Concert.AutoPositionManagement
                             {
                                 // Worker failures are appended to a daily file for each task in
                                 // GB2312. The directory and file are created on first use.
+                                try
+                                {
                                 var logPath = (Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "AFS Desktop\\backup"));
                                 if (!Directory.Exists(logPath))
                                 {
@@ -101,6 +103,8 @@ namespace VeldaBex.Concert.AutoPositionManagement
                                 {
                                     sw.WriteLine(string.Format("[{0}]{1}", DateTime.Now, ex.Message) + "\r\n" + ex.StackTrace + "\r\n\r\n\r\n\r\n\r\n\r\n\r\n\r\n");
                                 }
+                                }
+                                catch { }
                             }
                             finally
                             {
@@ -255,7 +259,7 @@ namespace VeldaBex.Concert.AutoPositionManagement
                         break;
                     }
                     // 重新assign临时队列
-                    tmpList = tmpList.Where(c => retryIds.Contains(c.KeywordId));
+                    tmpList = tmpList.Where(c => retryIds.Contains(c.KeywordId)).ToList();
                 }
                 catch (Exception ex)
                 {
@@ -278,12 +282,13 @@ namespace VeldaBex.Concert.AutoPositionManagement
                     }
 
                     // When an attempt throws, every keyword in the batch is released and requeued,
-                    // and the loop still goes on to the next attempt.
+                    // and the upload of this batch ends there.
                     foreach (var keyword in list)
                     {
                         keyword.IsRunning = false;
                         IntoPendingQueue(_DELAYEDTIME, 1, keyword);
                     }
+                    return;
                 }
             }
 
@@ -322,6 +327,7 @@ namespace VeldaBex.Concert.AutoPositionManagement
                     keyword.IsRunning = false;
                     IntoPendingQueue(_DELAYEDTIME, 1, keyword);
                 }
+                return;
             }
 
             //写入数据库
