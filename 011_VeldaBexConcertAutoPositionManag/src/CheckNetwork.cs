@@ -54,7 +54,8 @@ namespace VeldaBex.Concert.AutoPositionManagement
                     int port = 80;
 
                     IPHostEntry entry = Dns.GetHostEntry(hostName);//获取域名的IP地址数组
-                    Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                    using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+                    {
                     // Only the first resolved address is tried, and it must be IPv4 to match the
                     // socket's address family.
                     IPEndPoint ip_ep = new IPEndPoint(entry.AddressList[0], port); //域名对应的若干IP中的第一个，
@@ -63,6 +64,7 @@ namespace VeldaBex.Concert.AutoPositionManagement
                     if (s.Connected)
                     {
                         return true;
+                    }
                     }
                 }
                 catch (SocketException)
