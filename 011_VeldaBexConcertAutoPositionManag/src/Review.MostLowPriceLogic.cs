@@ -55,8 +55,8 @@ namespace VeldaBex.Concert.AutoPositionManagement
                         // below, so a keyword already handled is skipped.
                         if (keyword.MostLowPriceReivewRunTime == null)
                             continue;
-                        // Cleared before queueing, so inside the work item the run time is null,
-                        // the comparison with DateTime.Now is false and no delay happens.
+                        // Cleared before queueing; the work item uses the copy taken here.
+                        var runTime = keyword.MostLowPriceReivewRunTime;
                         keyword.MostLowPriceReivewRunTime = null;
                         //写Debug信息
                         HandleMessage.DebugAdd(keyword.TaskId, "刷最低限价【" + keyword.KeywordId + ":" + keyword.KeywordName + "】");
@@ -77,11 +77,13 @@ namespace VeldaBex.Concert.AutoPositionManagement
                         //线程队列
                         ThreadPool.QueueUserWorkItem(obj =>
                         {
+                            try
+                            {
                             // Only the Seconds component of the span is used and is passed to
                             // Sleep as milliseconds, e.g. 1 min 3 s sleeps 3 ms.
-                            if (DateTime.Now < keyword.MostLowPriceReivewRunTime)
+                            if (DateTime.Now < runTime)
                             {
-                                Thread.Sleep((int)(keyword.MostLowPriceReivewRunTime.Value - DateTime.Now).Seconds);
+                                Thread.Sleep((int)(runTime.Value - DateTime.Now).Seconds);
                             }
                             // Rank before the fetch; no position counts as 99, and a down-type
                             // position of 10 or less is shifted by 10, e.g. down 3 becomes 13.
@@ -89,12 +91,13 @@ namespace VeldaBex.Concert.AutoPositionManagement
                                 (keyword.PositionType == (int)DowngradePositionType.PositionTypeDown && (int)keyword.CurrentPosition <= 10 ? (int)keyword.CurrentPosition + 10 : (int)keyword.CurrentPosition);
                             HandleMessage.Add(keyword.TaskId, "刷最低限价复查【" + keyword.KeywordName + "】获取排名", false);
                             //调用方法 获取排名
-                            _handler.Execute(keyword, out errorCode);
+                            int itemErrorCode;
+                            _handler.Execute(keyword, out itemErrorCode);
                             //复查错误
-                            if (errorCode != ErrorDetailInfo.TaskTimeOut
-                                && errorCode != ErrorDetailInfo.NetworkBroken
-                                && errorCode != ErrorDetailInfo.UnableAccessServer
-                                && errorCode != ErrorDetailInfo.UnableExpected)
+                            if (itemErrorCode != ErrorDetailInfo.TaskTimeOut
+                                && itemErrorCode != ErrorDetailInfo.NetworkBroken
+                                && itemErrorCode != ErrorDetailInfo.UnableAccessServer
+                                && itemErrorCode != ErrorDetailInfo.UnableExpected)
                             {
                                 #region 成功
 
@@ -174,9 +177,17 @@ namespace VeldaBex.Concert.AutoPositionManagement
                                 }
                                 #endregion
                             }
+                            }
+                            catch (Exception ex)
+                            {
+                                HandleMessage.Add(keyword.TaskId, "刷最低限价复查【" + keyword.KeywordName + "】异常：" + ex.Message, false);
+                            }
+                            finally
+                            {
                             // Runs on every path through the item, including failed fetches, so
                             // the final wait can end.
                             Interlocked.Decrement(ref threadCount);
+                            }
                         });
                     }
                     catch
