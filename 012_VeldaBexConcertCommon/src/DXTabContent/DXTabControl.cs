@@ -178,10 +178,10 @@ namespace VeldaBex.Concert.Common.DXTabContent
             // While keepButtons is positive the existing buttons are left unchanged.
             if (keepButtons > 0) return;
             Buttons.Clear();
-            // Only Next, Prev and Close are created here, in that order; an ActiveFiles flag is
-            // ignored.
+            // Next, Prev, ActiveFiles and Close are created here, in that order.
             if ((buttons & TabButtons.Next) != 0) Buttons.Add(CreateButton(TabButtonType.Next));
             if ((buttons & TabButtons.Prev) != 0) Buttons.Add(CreateButton(TabButtonType.Prev));
+            if ((buttons & TabButtons.ActiveFiles) != 0) Buttons.Add(CreateButton(TabButtonType.ActiveFiles));
             if ((buttons & TabButtons.Close) != 0) Buttons.Add(CreateButton(TabButtonType.Close));
         }
 
