@@ -83,7 +83,7 @@ namespace VeldaBex.Concert.Common.DXTabContent {
 			newTab.Tag = ((IApp)content).AppId;
 #pragma warning restore 612,618
 			DXTabPageControl page = newTab;
-			int index = afterPage == null ? -1 : this.tabPages.IndexOf(afterPage);
+			int index = afterPage == null || !this.tabPages.Contains(afterPage) ? -1 : this.tabPages.IndexOf(afterPage) + 1;
 			AddTabPage(index, page, fireEvent);
 			// While an update is open, the page is not made active and nothing is refreshed.
 			if (this.updateCounter == 0) {
@@ -113,10 +113,11 @@ namespace VeldaBex.Concert.Common.DXTabContent {
 			}
 			myxtraTabControl.PopupBarManager.Images = list;
 			this.myxtraTabControl.ActiveFilesPopupMenu.AddItem(item);
-			this.myxtraTabControl.TabPages.Add(page);
 			if (pageIndex == -1) {
+				this.myxtraTabControl.TabPages.Add(page);
 				this.tabPages.Add(page);
 			} else {
+				this.myxtraTabControl.TabPages.Insert(pageIndex, page);
 				this.tabPages.Insert(pageIndex, page);
 			}
 			this.supressEvent = false;
