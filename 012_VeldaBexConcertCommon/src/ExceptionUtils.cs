@@ -123,6 +123,11 @@ namespace VeldaBex.Concert.Common
                 switch (errorType)
                 {
                     case ErrorTypes.LoginFailed:
+                        if (ex.InnerException != null
+                            && string.Equals(ex.InnerException.Message, "invalid password.", StringComparison.InvariantCultureIgnoreCase))
+                        {
+                            return SR.GetString("Login_IncorrectUserNameOrPassword");
+                        }
                         // The current time is passed as a format argument to the localized
                         // message.
                         return SR.GetString("LoginMessage_SecurityErrorFromServer", DateTime.Now);
