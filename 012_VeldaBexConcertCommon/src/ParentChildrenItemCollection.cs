@@ -57,11 +57,14 @@ namespace VeldaBex.Concert.Common
                     new ParentChildrenItem<TChildItem, TParentItem, TChildValue>(c.Item, c.Text);
                 foreach (ParentChildrenItem<TParentItem, TChildItem, TChildValue> rc in this)
                 {
-                    // Every parent must contain each requested child; a missing one makes rs null
-                    // and the next line throws NullReferenceException.
+                    // A parent that lacks the requested child gives a null rs and is skipped.
                     ItemValue<TChildItem, TChildValue> rs = rc.Items[c.Item];
+                    if (rs == null)
+                    {
+                        continue;
+                    }
                     // Parent and child swap roles: each new parent is a former child, holding one
-                    // value per original parent in this collection's order.
+                    // value per original parent that has it, in this collection's order.
                     rpc.Items.Add(new ItemValue<TParentItem, TChildValue>(rc.Item, rc.Text, rs.Value));
                 }
                 collection.Add(rpc);
