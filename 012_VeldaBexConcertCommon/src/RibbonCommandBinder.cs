@@ -109,7 +109,7 @@ namespace VeldaBex.Concert.Common
         /// </summary>
         private Dictionary<string, SortedDictionary<string, BlockState>> allBlockStatus;
         /// <summary>
-        /// Holds one bar item per command. Only the first item created for a command is stored
+        /// Holds one bar item per command. The latest item created for a command is stored
         /// here, and only that item receives later property changes.
         /// </summary>
         private Dictionary<CommandID, BarItem> items;
@@ -340,9 +340,8 @@ namespace VeldaBex.Concert.Common
 
             var group = GetRibbonPageGroup(tab, blockName);
             group.Text = GetRibbonGroupName(blockName);
-            // Existing items are disposed here. Because items are never removed from "items", a
-            // rebuilt command keeps pointing at its disposed item, and the new item is not
-            // registered.
+            // Existing items are disposed here. A rebuilt command's new item replaces its entry in
+            // "items" when it is created.
             ClearupItemChildren(group);
 
             var dropDownItems = new Dictionary<string, BarSubItem>(StringComparer.InvariantCultureIgnoreCase);
@@ -486,9 +485,10 @@ namespace VeldaBex.Concert.Common
             UpdateCommandItemProperty(item, CommandBag.PropertyEnum.Checked, command.Checked);
             UpdateCommandItemProperty(item, CommandBag.PropertyEnum.Visible, command.Visible);
 
-            // Subscribes the command's handlers only the first time that command's ID is seen, so
-            // rebuilding a block does not pile up duplicate handlers.
-            if (!items.ContainsKey(command.CommandID))
+            // Subscribes the command's PropertyChanged handler only the first time that command's
+            // ID is seen, so rebuilding a block does not pile up duplicate handlers.
+            BarItem registered;
+            if (!items.TryGetValue(command.CommandID, out registered))
             {
                 command.PropertyChanged += (sender, e) =>
                 {
@@ -497,7 +497,10 @@ namespace VeldaBex.Concert.Common
                         UpdateCommandItemProperty(items[command.CommandID], e.Property, e.Value);
                     }
                 };
+            }
 
+            if (registered != item)
+            {
                 items[command.CommandID] = item;
 
                 if (command.Handler != null)
