@@ -254,9 +254,12 @@ namespace VeldaBex.Concert.Common
                 host.AllowSelectedLink = true;
 
                 host.ActiveGroup = group;
-                // Assumes at least one item; with an empty list SelectedLink has no link to click.
-                group.SelectedLinkIndex = 0;
-                group.SelectedLink.PerformClick();
+                // With an empty list there is no link to select or click.
+                if (linkList.Count > 0)
+                {
+                    group.SelectedLinkIndex = 0;
+                    group.SelectedLink.PerformClick();
+                }
             }
         }
 
