@@ -30,14 +30,16 @@ namespace VeldaBex.Concert.Common
 
         public void SetBackWork(int backCount)
         {
+            int remaining;
             lock (locker)
             {
                 this.WaitCount -= backCount;
+                remaining = this.WaitCount;
             }
 
-            // Read outside the lock, and the check is equality, so a count driven below zero never
+            // Captured inside the lock, and the check is equality, so a count driven below zero never
             // fires the callback.
-            if (this.WaitCount == 0)
+            if (remaining == 0)
             {
                 IsRunning = false;
 
