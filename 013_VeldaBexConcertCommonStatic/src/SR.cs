@@ -2579,7 +2579,7 @@ namespace VeldaBex.Concert.Common.Static
         public static string CopyNotSupportedError(string from, string to)
         {
             // The first argument fills {0} and the second fills {1}.
-            return SR.Keys.GetString(SR.Keys.CopyNotSupportedError, from, to);
+            return FormatWithBlanks(SR.Keys.CopyNotSupportedError, 3, from, to);
         }
 
         /// <summary>
@@ -2666,7 +2666,7 @@ namespace VeldaBex.Concert.Common.Static
         public static string AdvanceForBid_Confirm(string objectType)
         {
             // objectType fills {0}.
-            return SR.Keys.GetString(SR.Keys.AdvanceForBid_Confirm, objectType);
+            return FormatWithBlanks(SR.Keys.AdvanceForBid_Confirm, 3, objectType);
         }
 
         /// <summary>
@@ -2835,7 +2835,7 @@ namespace VeldaBex.Concert.Common.Static
         {
             // count fills {0} and type fills {1}. A literal "s" follows type in the stored text,
             // so type should be the singular noun.
-            return SR.Keys.GetString(SR.Keys.Export_Save_Dialog_Title_LeafType, count, type);
+            return FormatWithBlanks(SR.Keys.Export_Save_Dialog_Title_LeafType, 5, count, type);
         }
 
         /// <summary>
@@ -2843,7 +2843,7 @@ namespace VeldaBex.Concert.Common.Static
         /// </summary>
         public static string Export_Save_Dialog_Title_LeafType_S(string count, string type)
         {
-            return SR.Keys.GetString(SR.Keys.Export_Save_Dialog_Title_LeafType_S, count, type);
+            return FormatWithBlanks(SR.Keys.Export_Save_Dialog_Title_LeafType_S, 5, count, type);
         }
 
         /// <summary>
@@ -2852,7 +2852,7 @@ namespace VeldaBex.Concert.Common.Static
         public static string Export_Save_Dialog_Title_ParentType(string toType, string count, string fromType)
         {
             // toType, count and fromType fill {0}, {1} and {2} in that order.
-            return SR.Keys.GetString(SR.Keys.Export_Save_Dialog_Title_ParentType, toType, count, fromType);
+            return FormatWithBlanks(SR.Keys.Export_Save_Dialog_Title_ParentType, 5, toType, count, fromType);
         }
 
         /// <summary>
@@ -2860,7 +2860,7 @@ namespace VeldaBex.Concert.Common.Static
         /// </summary>
         public static string Export_Save_Dialog_Title_ParentType_S(string toType, string count, string fromType)
         {
-            return SR.Keys.GetString(SR.Keys.Export_Save_Dialog_Title_ParentType_S, toType, count, fromType);
+            return FormatWithBlanks(SR.Keys.Export_Save_Dialog_Title_ParentType_S, 5, toType, count, fromType);
         }
 
         /// <summary>
@@ -2896,7 +2896,7 @@ namespace VeldaBex.Concert.Common.Static
         /// </summary>
         public static string Import_Scope_Selector_Text(string type)
         {
-            return SR.Keys.GetString(SR.Keys.Import_Scope_Selector_Text, type);
+            return FormatWithBlanks(SR.Keys.Import_Scope_Selector_Text, 5, type);
         }
 
         /// <summary>
@@ -2906,7 +2906,7 @@ namespace VeldaBex.Concert.Common.Static
         {
             // count, total and type fill {0}, {1} and {2}, and the ints use CurrentCulture
             // formatting.
-            return SR.Keys.GetString(SR.Keys.Import_Scope_Selector_SelectedText, count, total, type);
+            return FormatWithBlanks(SR.Keys.Import_Scope_Selector_SelectedText, 5, count, total, type);
         }
 
         /// <summary>
@@ -2933,7 +2933,15 @@ namespace VeldaBex.Concert.Common.Static
         public static string ReportViewerSheetCount(string n)
         {
             // n fills {0}.
-            return SR.Keys.GetString(SR.Keys.ReportViewerSheetCount, n);
+            return FormatWithBlanks(SR.Keys.ReportViewerSheetCount, 2, n);
+        }
+
+        // Formats the stored text with the given values; placeholders beyond them get empty text.
+        private static string FormatWithBlanks(string key, int placeholderCount, params object[] args)
+        {
+            object[] values = new object[placeholderCount];
+            Array.Copy(args, values, args.Length);
+            return string.Format(CultureInfo.CurrentCulture, SR.Keys.GetString(key), values);
         }
     }
 }
