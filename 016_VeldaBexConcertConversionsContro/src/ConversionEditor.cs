@@ -114,10 +114,9 @@ namespace VeldaBex.Concert.Conversions.Controls
 							if (existingStep != null)
 							{
 								// Skips the step being edited, so renaming a step to its own
-								// current name is not reported as a duplicate. This reads
-								// EditingConversion.Id with no null check, so it needs a
-								// conversion to be set whenever any group holds a step.
-								if (EditingConversion.Id == existingStep.Id)
+								// current name is not reported as a duplicate. With no
+								// conversion set, no step is skipped.
+								if (EditingConversion != null && EditingConversion.Id == existingStep.Id)
 								{
 									continue;
 								}
