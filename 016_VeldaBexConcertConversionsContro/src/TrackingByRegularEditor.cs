@@ -19,7 +19,7 @@ namespace VeldaBex.Concert.Conversions.Controls
 
         public override void DownloadData()
         {
-            base.UploadData();
+            base.DownloadData();
 
             var conv = EditingConversion;
             if (conv == null)
