@@ -15,7 +15,9 @@ namespace VeldaBex.Concert.Core
             apps = new Dictionary<Guid, IApp>(100);
         }
 
-        private static Dictionary<Guid, IApp> apps;
+        private static volatile Dictionary<Guid, IApp> apps;
+
+        private static readonly object appsLock = new object();
 
         /// <summary>
         /// Adds an enabled <see cref="IApp"/> into the cache.
@@ -29,11 +31,13 @@ namespace VeldaBex.Concert.Core
             // the lock.
             if (id != Guid.Empty && app != null && app.Enabled && !apps.ContainsKey(id))
             {
-                lock (apps)
+                lock (appsLock)
                 {
                     if (!apps.ContainsKey(id))
                     {
-                        apps.Add(id, app);
+                        var copy = new Dictionary<Guid, IApp>(apps);
+                        copy.Add(id, app);
+                        apps = copy;
                     }
                 }
             }
@@ -60,7 +64,7 @@ namespace VeldaBex.Concert.Core
         /// </summary>
         public static IEnumerable<IApp> Apps
         {
-            // Live view over the dictionary values, not a copy.
+            // View over the values of the current dictionary snapshot, not a copy.
             get { return apps.Values; }
         }
 
