@@ -43,10 +43,11 @@ namespace VeldaBex.Concert.Core.Command
             this.properties = new HybridDictionary();
             this.bindingSettings = new Dictionary<string, BindingSettings>(StringComparer.InvariantCultureIgnoreCase);
             // A new command starts Enabled and unchecked; its visible bit is set or cleared by
-            // RecalcPermissive on the next line.
+            // RefreshSecurity after the permission check.
             this.status = ENABLED;
             // The permission check runs once at construction and again on every advertiser change.
             this.RecalcPermissive();
+            this.RefreshSecurity();
             // The static SecurityService keeps a reference to every bag through this handler, so
             // bags are never released while it lives.
             SecurityService.Default.CurrentAdvertiserChanged += new EventHandler(SecurityService_CurrentAdvertiserChanged);
@@ -134,6 +135,7 @@ namespace VeldaBex.Concert.Core.Command
         #region Public Permissive Properites and Events
 
         private static readonly object EventPermissiveChanged = new object();
+        private EventHandler eh_PermissiveChanged;
 
         private bool permissive = true;
         [Description("Indicates the current command is permissive.")]
@@ -163,16 +165,15 @@ namespace VeldaBex.Concert.Core.Command
             {
                 lock (EventPermissiveChanged)
                 {
-                    // PermissiveChanged subscribers are added to the same delegate as
-                    // PermissionChanged, so both events reach every handler.
-                    this.eh_PermissionChanged += value;
+                    // PermissiveChanged subscribers are kept in their own delegate.
+                    this.eh_PermissiveChanged += value;
                 }
             }
             remove
             {
                 lock (EventPermissiveChanged)
                 {
-                    this.eh_PermissionChanged -= value;
+                    this.eh_PermissiveChanged -= value;
                 }
             }
         }
@@ -181,7 +182,7 @@ namespace VeldaBex.Concert.Core.Command
         {
             // The visible bit is updated before handlers run.
             RefreshSecurity();
-            EventHandler onChanged = this.eh_PermissionChanged;
+            EventHandler onChanged = this.eh_PermissiveChanged;
             if (onChanged != null)
             {
                 onChanged(this, e);

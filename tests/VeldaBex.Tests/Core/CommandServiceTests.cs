@@ -4,6 +4,8 @@ using System.Linq;
 using System.Threading;
 using VeldaBex.Concert.Core;
 using VeldaBex.Concert.Core.Command;
+using VeldaBex.Concert.Security;
+using VeldaBex.Hosting.MembershipModel;
 using Xunit;
 
 namespace VeldaBex.Tests.Core
@@ -47,6 +49,26 @@ namespace VeldaBex.Tests.Core
             Assert.False(command.Visible);
         }
 
+        [Fact]
+        public void Command_RegisteredWhileItsPermissionIsGrantedIsVisible()
+        {
+            // An advertiser is current, and it is always granted the Common permission.
+            SecurityService.Default.SupportedAdvertisers = new[] { new AdvertiserDefinition { Id = 361L, Name = "CoreTestAdvertiser" } };
+            try
+            {
+                var app = new GrantedCommandApp();
+                app.Start();
+                CommandBag command = CommandService.Default.GetCommand(app.AppId, "CoreTestGranted");
+
+                Assert.True(command.Permissive);
+                Assert.True(command.Visible);
+            }
+            finally
+            {
+                SecurityService.Default.SupportedAdvertisers = null;
+            }
+        }
+
         [AppInfo("5A1B2C3D-0000-4000-8000-00000000C0DE", "CommandApp", "1.0", "tests")]
         private sealed class CommandApp : AppBase
         {
@@ -74,6 +96,16 @@ namespace VeldaBex.Tests.Core
             protected override void OnStart(EventArgs e)
             {
                 RegisterDynamicCommand("CoreTestHidden").Text("Hidden");
+                base.OnStart(e);
+            }
+        }
+
+        [AppInfo("5A1B2C3D-0000-4000-8000-00000000C0E0", "GrantedCommandApp", "1.0", "tests")]
+        private sealed class GrantedCommandApp : AppBase
+        {
+            protected override void OnStart(EventArgs e)
+            {
+                RegisterDynamicCommand("CoreTestGranted").Text("Granted");
                 base.OnStart(e);
             }
         }
