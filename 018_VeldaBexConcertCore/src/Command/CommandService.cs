@@ -333,7 +333,7 @@ namespace VeldaBex.Concert.Core.Command
             {
                 if (appStatus[appId])
                 {
-                    ActivateCommands(appId);
+                    BindCommands(binder, appId);
                 }
             }
         }
