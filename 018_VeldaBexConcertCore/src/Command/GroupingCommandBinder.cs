@@ -65,13 +65,16 @@ namespace VeldaBex.Concert.Core.Command
         public IEnumerable<CommandBag> GetCommands(string key)
         {
             List<CommandBag> commands = new List<CommandBag>();
-            // Enumerates without taking the lock used by Bind and Clear.
-            foreach (string k in groupingCommands.Keys)
+            // Enumerates under the same lock used by Bind and Clear.
+            lock (groupingCommands)
             {
-                if (String.Compare(k, key, StringComparison.InvariantCultureIgnoreCase) == 0
-                    || k.StartsWith(key + ".", StringComparison.InvariantCultureIgnoreCase))
+                foreach (string k in groupingCommands.Keys)
                 {
-                    commands.AddRange(groupingCommands[k]);
+                    if (String.Compare(k, key, StringComparison.InvariantCultureIgnoreCase) == 0
+                        || k.StartsWith(key + ".", StringComparison.InvariantCultureIgnoreCase))
+                    {
+                        commands.AddRange(groupingCommands[k]);
+                    }
                 }
             }
             return commands;
