@@ -37,8 +37,8 @@ namespace VeldaBex.Concert.Core
 		private static IObjectContainer instance;
 
         /// <summary>
-        /// Guards only the first creation of the shared container; later loads in EnsureLoaded take
-        /// no lock.
+        /// Guards only the first creation of the shared container; loads in EnsureLoaded lock on
+        /// configLoadedFlags instead.
         /// </summary>
         static object lockObj = new object();
 
@@ -94,22 +94,28 @@ namespace VeldaBex.Concert.Core
 			// them.
 			if (name == null || name.Trim().Length == 0)
 			{
-				if (!globalConfigLoadedFlags)
+				lock (configLoadedFlags)
 				{
-					// The flag is set before loading, so a load that throws is not retried on a
-					// later Get.
-					globalConfigLoadedFlags = true;
-					LoadFromGlobal();
+					if (!globalConfigLoadedFlags)
+					{
+						// The flag is set before loading, so a load that throws is not retried on a
+						// later Get.
+						globalConfigLoadedFlags = true;
+						LoadFromGlobal();
+					}
 				}
 			}
 			else
 			{
-				if (!configLoadedFlags.Exists(p => string.Equals(p, name, StringComparison.OrdinalIgnoreCase)))
+				lock (configLoadedFlags)
 				{
-					// The name is recorded before loading, so a missing file or failed load is
-					// attempted only once per catalog.
-					configLoadedFlags.Add(name);
-					LoadFromConfig(name);
+					if (!configLoadedFlags.Exists(p => string.Equals(p, name, StringComparison.OrdinalIgnoreCase)))
+					{
+						// The name is recorded before loading, so a missing file or failed load is
+						// attempted only once per catalog.
+						configLoadedFlags.Add(name);
+						LoadFromConfig(name);
+					}
 				}
 			}			
 		}
