@@ -74,22 +74,30 @@ namespace VeldaBex.Concert.DashboardApp.Controls
             {
                 if (parameters.Any(p => p.SearchEngineType == group.Key))
                 {
-                    readers = GetBasicAccountReport(startDay, endDay, group);
-                    for (int j = 0; j < readers.Count(); j++)
+                    readers = GetBasicAccountReport(startDay, endDay, group).ToList();
+                    try
                     {
-                        var reader = readers.ElementAt(j);
-                        List<AccountSummaryDataItem> items = new List<AccountSummaryDataItem>();
-                        while (reader.Read())
+                        for (int j = 0; j < readers.Count(); j++)
                         {
-                            var item = BuildDataItem(parameters.First(p => p.SearchEngineType == group.Key), reader);
-                            items.Add(item);
+                            var reader = readers.ElementAt(j);
+                            List<AccountSummaryDataItem> items = new List<AccountSummaryDataItem>();
+                            while (reader.Read())
+                            {
+                                var item = BuildDataItem(parameters.First(p => p.SearchEngineType == group.Key), reader);
+                                items.Add(item);
+                            }
+                            // Reader j and account j of the same engine group are paired by position.
+                            outputs.Add(new AccountSummaryDataCollection(
+                                parameters.First(p => p.SearchEngineType == group.Key),
+                                 group.ElementAt(j).ID,
+                                group.ElementAt(j).Name,
+                                SEMObjectCurrencyEngine.GetCultureInfoByCurrency((group.ElementAt(j) as SEMAccountBase).Currency), items));
                         }
-                        // Reader j and account j of the same engine group are paired by position.
-                        outputs.Add(new AccountSummaryDataCollection(
-                            parameters.First(p => p.SearchEngineType == group.Key),
-                             group.ElementAt(j).ID,
-                            group.ElementAt(j).Name,
-                            SEMObjectCurrencyEngine.GetCultureInfoByCurrency((group.ElementAt(j) as SEMAccountBase).Currency), items));
+                    }
+                    finally
+                    {
+                        foreach (var openReader in readers)
+                            openReader.Dispose();
                     }
                 }
             }
