@@ -54,7 +54,7 @@ namespace VeldaBex.Concert.DashboardApp.Controls
 
         private SearchEngineSummaryGridPanel CreateAccountSummary()
         {
-            List<SearchEngineParam> parameters = new List<SearchEngineParam>()
+            List<SearchEngineParam> parameters = this.parameters != null ? this.parameters.ToList() : new List<SearchEngineParam>()
               {
                   new SearchEngineParam(Resources.Phoenix_16,SearchEngineType.GoogleAdwords),
                   new SearchEngineParam(Resources.Sogou_16,SearchEngineType.Sogou),
