@@ -143,7 +143,10 @@ namespace VeldaBex.Concert.DashboardApp.Controls
                     // formats the row's numeric cells with it, while footer totals use
                     // defaultAccountSummaryCultureInfo.
                     model.CultureInfo = dataCollection.CultureInfo;
-                    model.Checked = dataCollection.Checked;
+                    if (!accountIdExpandDic.ContainsKey(dataCollection.AccountID))
+                    {
+                        model.Checked = dataCollection.Checked;
+                    }
 
                     // calculate the sum data
                     model.Impressions = dataCollection.AccountSummaryItems.Sum(i => i.Impressions);
