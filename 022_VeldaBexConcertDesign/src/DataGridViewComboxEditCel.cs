@@ -15,8 +15,8 @@ namespace VeldaBex.Concert.Design
             // Selects the list item that starts with the cell value; FindString returns -1 when
             // nothing matches, which leaves no selection.
             DataGridViewComboxControl ctl = DataGridView.EditingControl as DataGridViewComboxControl;
-            // Value must be non-null here, otherwise ToString throws.
-            int indexSelect = ctl.FindString(this.Value.ToString());
+            // A null value leaves no selection.
+            int indexSelect = this.Value == null ? -1 : ctl.FindString(this.Value.ToString());
             ctl.SelectedIndex = indexSelect;
         }
         public override Type EditType
