@@ -158,6 +158,8 @@ namespace VeldaBex.Concert.Design
                 // Set the date before ShowText, because ShowText formats the calendar selection.
                 monthCalendarNullable.monthCalendar1.SetDate(value);
                 ShowText();
+                // ShowText resets a cleared calendar to today, so the stored date is set again.
+                monthCalendarNullable.monthCalendar1.SetDate(value);
                 if (ValueChanged != null)
                 {
                     ValueChanged(EventArgs.Empty);
