@@ -521,6 +521,16 @@ namespace VeldaBex.Concert.Design
                 // box's row or column. Boxes already in the target state fire nothing.
                 c.Checked = everyDayCheckState;
             }
+            if (!everyDayCheckState)
+            {
+                for (var i = 0; i < 7; i++)
+                {
+                    for (var j = 0; j < 24; j++)
+                    {
+                        gridView.SetRowCellValue(i, gridView.Columns[j], 0);
+                    }
+                }
+            }
             checkAllCells();
         }
 
