@@ -71,6 +71,7 @@ namespace VeldaBex.Concert.Handlers
                     var parent = condition.Parent;
 
                     result = this.SEMObjectsProvider.GetAdGroups(account.ID, new[] { parent.ID }, parent.ObjectType, condition.Filter, condition.PerfFilter).Cast<T>();
+                    condition.PerfFilter = tempPerformance;
                 }
                 else
                 {
@@ -150,8 +151,8 @@ namespace VeldaBex.Concert.Handlers
                     // 处理删除
                     if (string.Compare(propertyName, "LocalStatus", StringComparison.InvariantCultureIgnoreCase) == 0 && string.Compare(propertyValue.ToString(), SEMObjectStatus.Deleted.ToString(), StringComparison.InvariantCultureIgnoreCase) == 0)
                     {
-                        // The filter is lazy and is evaluated again by Any, Select and Except.
-                        var statusDeletedObjects = items.Where(obj => obj.LocalStatus == SEMObjectStatus.Deleted);
+                        // The filter is evaluated once, before any cached object is changed.
+                        var statusDeletedObjects = items.Where(obj => obj.LocalStatus == SEMObjectStatus.Deleted).ToArray();
                         if (statusDeletedObjects.Any())
                         {
                             SEMObjectsProvider.DeleteAdGroups(accountId, statusDeletedObjects.Select(obj => obj.ID));
