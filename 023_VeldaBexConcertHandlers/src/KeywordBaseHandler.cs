@@ -118,9 +118,9 @@ namespace VeldaBex.Concert.Handlers
                     }
                 }
 
-                // No page is returned when the caller supplied the objects; otherwise the result
-                // is wrapped with fixed arguments 0, 10 and 100.
-                return QuerySuccessful((tempCondition.OriginalObjects != null) ? null : new PageOfList<T>(result, 0, 10, 100));
+                // No page is returned when the caller supplied the objects; otherwise the whole
+                // result is wrapped as a single page sized by its real count.
+                return QuerySuccessful((tempCondition.OriginalObjects != null) ? null : new PageOfList<T>(result, 0, Math.Max(result.Count(), 1), result.Count()));
             }
             catch (Exception ex)
             {
@@ -237,7 +237,7 @@ namespace VeldaBex.Concert.Handlers
                     {
                         // New objects are not passed to the delete call; they fall through to the
                         // update below.
-                        var deleteItems = items.Where(p => p.LocalStatus != SEMObjectStatus.New);
+                        var deleteItems = items.Where(p => p.LocalStatus != SEMObjectStatus.New).ToArray();
                         if (deleteItems.Any())
                         {
                             SEMObjectsProvider.DeleteKeywords(accountId, deleteItems.Select(p => p.ID));
