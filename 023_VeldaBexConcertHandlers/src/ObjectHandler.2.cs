@@ -469,7 +469,7 @@ namespace VeldaBex.Concert.Handlers
             }
           
             CreatedHandleResultEventArgs<T> eventArgs = this.ConvertToEventArgs(createHandleResult);
-            // Only Create passes the caller's origin on. Update and Delete always report Default.
+            // The caller's origin is passed on to the event.
             eventArgs.UpdatingFrom = updatingType;
             this.RaiseCreated(eventArgs);
             // Items coming from sync are not validated again and raise no Validated event.
@@ -532,7 +532,7 @@ namespace VeldaBex.Concert.Handlers
             }
 
             UpdatedHandleResultEventArgs<T> eventArgs = this.ConvertToEventArgs(updateHandleResult);
-            eventArgs.UpdatingFrom = UpdatingFromType.Default;
+            eventArgs.UpdatingFrom = updatingType;
             this.RaiseUpdated(eventArgs);
 
             // Validation runs for sync updates too, unlike Create. The Validated event gets no
@@ -581,7 +581,7 @@ namespace VeldaBex.Concert.Handlers
             }
 
             DeletedHandleResultEventArgs<T> eventArgs = this.ConvertToEventArgs(deleteHandleResult);
-            eventArgs.UpdatingFrom = UpdatingFromType.Default;
+            eventArgs.UpdatingFrom = updatingType;
             this.RaiseDeleted(eventArgs);
         }
 
