@@ -113,10 +113,11 @@ namespace VeldaBex.Concert.Handlers
                     }
                 }
 
-                // The first result is returned before performance arrives. Paging values are
-                // fixed: page 0, size 10, total 100, so TotalPageCount is 10 whatever the actual
-                // count. Null is returned when the caller supplied the objects.
-                return QuerySuccessful(ctn.OriginalObjects != null ? null : new PageOfList<T>(result, 0, 10, 100));
+                // The first result is returned before performance arrives. All ads are returned as
+                // a single page 0 sized to the actual count. Null is returned when the caller
+                // supplied the objects.
+                int count = ctn.OriginalObjects != null ? 0 : result.Count();
+                return QuerySuccessful(ctn.OriginalObjects != null ? null : new PageOfList<T>(result, 0, Math.Max(count, 1), count));
             }
             catch (Exception ex)
             {
