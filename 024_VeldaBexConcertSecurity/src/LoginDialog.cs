@@ -364,7 +364,7 @@ namespace VeldaBex.Concert.Security
             // 服务器时间
             var serverTime = this.Provider.GetServerTime();
             //有效组织
-            var adverListValid = adverList.Where(p => p.SEMAccountInfos != null && p.SEMAccountInfos.Count() > 0 && (!p.ExpireTo.HasValue || p.ExpireTo.Value > serverTime) && (p.FeatureList & 512) == 512);
+            var adverListValid = (adverList ?? Enumerable.Empty<VeldaBex.Hosting.MembershipModel.AdvertiserDefinition>()).Where(p => p.SEMAccountInfos != null && p.SEMAccountInfos.Count() > 0 && (!p.ExpireTo.HasValue || p.ExpireTo.Value > serverTime) && (p.FeatureList & 512) == 512);
             // The filter is lazy. It runs each time Advertisers is enumerated, including the Any
             // check in LoginCallback. An advertiser is kept only if it has accounts, has no expiry
             // or an expiry strictly after server time, and has bit 512 set in FeatureList. An
@@ -379,14 +379,23 @@ namespace VeldaBex.Concert.Security
         {
             // Runs on the worker thread. A result is used only while an attempt is active and it
             // came from the thread that ran that attempt.
+            bool isCurrentAttempt;
             lock (this.lockLogin)
             {
                 // isSigningOn判断的意义：防止用户触发第二次调用LoginProcedure。
-                if (this.isSigningOn && this.loginThreadId == Thread.CurrentThread.ManagedThreadId)
+                isCurrentAttempt = this.isSigningOn && this.loginThreadId == Thread.CurrentThread.ManagedThreadId;
+                if (isCurrentAttempt)
                 {
                     // Cleared first, so a later cancel click closes the dialog instead of
                     // resetting it.
                     this.isSigningOn = false;
+                }
+            }
+            {
+                // The result is handled outside the lock: SetLock and the message boxes wait for
+                // the UI thread, which may be waiting for the lock in btnCancel_Click.
+                if (isCurrentAttempt)
+                {
                     var func = ar.AsyncState as Func<string, string, LoginData>;
                     if (func != null)
                     {
