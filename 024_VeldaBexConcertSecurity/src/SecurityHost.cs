@@ -286,6 +286,7 @@ namespace VeldaBex.Concert.Security
         {
             if (this.cache.ContainsKey(id))
             {
+                AdvertiserInfo removed = this.cache[id];
                 // Copies the links to an array first, since removing them changes the collection
                 // being enumerated.
                 foreach (BarItemLink link in this.cache[id].HostItem.Links.Cast<BarItemLink>().ToArray())
@@ -294,6 +295,10 @@ namespace VeldaBex.Concert.Security
                 }
                 
                 this.cache.Remove(id);
+                if (this.selectedItem == removed)
+                {
+                    this.SelectedAdvertiserId = null;
+                }
             }
         }
 
@@ -302,10 +307,13 @@ namespace VeldaBex.Concert.Security
         /// </summary>
         public void Clear()
         {
-            // Removing the links empties the menu. It does not clear selectedItem, so the selected
-            // id may still point to an item that was removed.
+            // Removing the links empties the menu, and any selection is cleared with it.
             menu.ItemLinks.Clear();
             cache.Clear();
+            if (this.selectedItem != null)
+            {
+                this.SelectedAdvertiserId = null;
+            }
         }
 
         /// <summary>
