@@ -161,6 +161,7 @@ namespace VeldaBex.Concert.Security
 		private IDictionary<int, IEnumerable<long>> _currentAccountInfos = EmptyCurrentAccountInfos;
 		private AdvertiserDefinition _currentAdvertiser = null;
 		private LoadingCircleDriver hostingFormLoader = null;
+		private int syncAccountsVersion = 0;
 
 
 		private SecurityService()
@@ -317,10 +318,10 @@ namespace VeldaBex.Concert.Security
 						this.OnSupportedAdvertisersChanged(EventArgs.Empty);
 					AdvertiserDefinition advertiser = null;
 					
-					// Reads CurrentUser through the singleton, so a user must be signed in before
-					// advertisers are assigned. A stored id of zero or less means no earlier
+					// Reads CurrentUser through the singleton; with no signed-in user there is no
+					// earlier choice. A stored id of zero or less means no earlier
 					// choice.
-					long lastSelectedAdvertiserId=LastSelectedAdvertiserHelper.Instance.GetLastSelectedAdvertiserId(SecurityService.Default.CurrentUser.Id);
+					long lastSelectedAdvertiserId = (SecurityService.Default.CurrentUser == null) ? 0 : LastSelectedAdvertiserHelper.Instance.GetLastSelectedAdvertiserId(SecurityService.Default.CurrentUser.Id);
 
 					if (lastSelectedAdvertiserId > 0)
 						{
@@ -387,10 +388,8 @@ namespace VeldaBex.Concert.Security
 			{
 				if (!object.ReferenceEquals(this._currentAdvertiser, value))
 				{
-					// Only a member of SupportedAdvertisers may become current. Null passes this
-					// check only if the list itself contains null; otherwise setting null throws,
-					// even when the list is empty.
-					if (! this.SupportedAdvertisers.Contains(value))
+					// Only a member of SupportedAdvertisers, or null, may become current.
+					if (value != null && ! this.SupportedAdvertisers.Contains(value))
 					{
 						throw new NotSupportedException("Unsupported advertiser is used as the current advertiser.");
 					}
@@ -722,6 +721,7 @@ namespace VeldaBex.Concert.Security
 				this.OnBeforeSyncAccounts(EventArgs.Empty);
 
                 ThreadWorker worker = null;
+                int syncVersion = System.Threading.Interlocked.Increment(ref this.syncAccountsVersion);
                 // The event starts signalled, so WaitOne below can return at once, even before the
                 // worker has finished.
                 System.Threading.AutoResetEvent waitHandle = new System.Threading.AutoResetEvent(true);
@@ -742,10 +742,11 @@ namespace VeldaBex.Concert.Security
                         },
                         (ThreadWorkerCompletedEventArg args) =>
                         {
-                            // Only the worker started by this call may publish its result; a
+                            // Only the most recently started sync may publish its result; a
                             // completion that arrives before the assignment to worker has run
-                            // (worker still null) is accepted as well.
-                            if (worker == null || worker.Id == args.ThreadId)
+                            // (worker still null) passes the worker check as well.
+                            if ((worker == null || worker.Id == args.ThreadId)
+                                && syncVersion == System.Threading.Thread.VolatileRead(ref this.syncAccountsVersion))
                             {
                                 if (!args.IsCancelled)
                                 {
@@ -814,7 +815,7 @@ namespace VeldaBex.Concert.Security
 		/// </summary>
 		IDictionary<int, IEnumerable<long>> GetSyncAccountsParam(AdvertiserDefinition advertiser)
 		{
-			IEnumerable<SEMAccountInfo> accountInfos = advertiser.SEMAccountInfos;
+			IEnumerable<SEMAccountInfo> accountInfos = (advertiser == null) ? null : advertiser.SEMAccountInfos;
             if (accountInfos!=null&&accountInfos.Any())
 			{
 				Dictionary<int, IEnumerable<long>> newAccountInfos = new Dictionary<int, IEnumerable<long>>();
