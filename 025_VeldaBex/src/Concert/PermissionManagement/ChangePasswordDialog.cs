@@ -294,7 +294,7 @@ namespace VeldaBex.Concert.PermissionManagement
                 this.txtConfirmPassword.Focus();
                 return false;
             }
-            if (!string.Equals(str2, strB))
+            if (!string.Equals(this.txtNewPassword.Text, this.txtConfirmPassword.Text))
             {
                 this.ShowMessage(SR.GetString("ChangePassword_IncorrectConfirmPasswordPrompt"));
                 this.txtNewPassword.SelectAll();
