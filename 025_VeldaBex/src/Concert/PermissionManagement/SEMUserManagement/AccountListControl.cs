@@ -426,6 +426,7 @@ namespace VeldaBex.Concert.PermissionManagement.SEMUserManagement
             form.ShowLoading();
 
             DateTime times = DateTime.Now;
+            bool addCancelled = false;
 
 
             VeldaBex.Threading.ThreadWorker.Start(() =>
@@ -473,6 +474,7 @@ namespace VeldaBex.Concert.PermissionManagement.SEMUserManagement
                     catch (Exception addAccountException)
                     {
                         Utils.HandleException(addAccountException, "添加账户失败！");
+                        addCancelled = true;
                         form.DialogResult = DialogResult.Cancel;
                         return;
                     }
@@ -482,6 +484,7 @@ namespace VeldaBex.Concert.PermissionManagement.SEMUserManagement
                     if (isEadd)
                     {
                         DevExpress.XtraEditors.XtraMessageBox.Show("账户 " + form.ResultSEMUser.UserName + " 已经被添加。", "信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        addCancelled = true;
                         form.DialogResult = DialogResult.Cancel;
                         return;
                     }
@@ -490,6 +493,7 @@ namespace VeldaBex.Concert.PermissionManagement.SEMUserManagement
                     form.SuccessAccounts = okAccounts;
                     if (okAccounts == null || !okAccounts.Any())
                     {
+                        addCancelled = true;
                         form.DialogResult = DialogResult.Cancel;
                         return;
                     }
@@ -526,7 +530,7 @@ namespace VeldaBex.Concert.PermissionManagement.SEMUserManagement
 
                 if (arg.Error == null)
                 {
-                    form.DialogResult = DialogResult.OK;
+                    form.DialogResult = addCancelled ? DialogResult.Cancel : DialogResult.OK;
                 }
                 else
                 {
@@ -1036,7 +1040,14 @@ namespace VeldaBex.Concert.PermissionManagement.SEMUserManagement
 
         private void UpdateAccountView(Hosting.MembershipModel.SEMUserInfo editUser)
         {
-            gridViewAccount.RefreshData();
+            if (InvokeRequired == true)
+            {
+                Invoke(new Action(() => gridViewAccount.RefreshData()));
+            }
+            else
+            {
+                gridViewAccount.RefreshData();
+            }
         }
 
         private void btnPermission_Click(object sender, EventArgs e)
