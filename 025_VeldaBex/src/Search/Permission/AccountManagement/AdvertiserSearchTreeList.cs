@@ -85,16 +85,11 @@ namespace veldaBex.Search.Permission.AccountManagement {
                         dataSource.Remove(CurrentData);
                         if (refreshData != null) {
                             // The old node object may no longer point at the same record, so the
-                            // replacement is found again by ID. Only root-level nodes are searched
+                            // replacement is found again by ID. Nodes at every level are searched
                             // here.
-                            foreach (TreeListNode node in mainTreeList.Nodes) {
-                                if (node.Visible) {
-                                    var tempData = mainTreeList.GetDataRecordByNode(node) as AdvertiserInfoData;
-                                    if (tempData != null && refreshData.ID == tempData.ID) {
-                                        this.mainTreeList.SetFocusedNode(node);
-                                        break;
-                                    }
-                                }
+                            var refreshNode = GetCurrentTreeNode(mainTreeList.Nodes, refreshData);
+                            if (refreshNode != null) {
+                                this.mainTreeList.SetFocusedNode(refreshNode);
                             }
                         }
                         else {
