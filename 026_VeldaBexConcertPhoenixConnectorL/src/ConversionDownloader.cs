@@ -96,6 +96,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             catch (System.Exception e)
             {
                 Status = SEMObjectProgressType.PhoenixConversionDownloadingFailed;
+                return;
             }
             finally
             {
@@ -162,6 +163,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                                     dropAccountTemp = true;
 
                                     cmd.CommandText = "INSERT INTO tblTempAccount (Date, ConvStepId, Conversions, Revenue) VALUES (strftime('%s',@Date), @ConvStepId, @Conversions, @Revenue)";
+                                    cmd.Parameters.Clear();
                                     cmd.Parameters.Add(SQLiteHelper.MakeParam("@Date"));
                                     cmd.Parameters.Add(SQLiteHelper.MakeParam("@ConvStepId"));
                                     cmd.Parameters.Add(SQLiteHelper.MakeParam("@Conversions"));
@@ -197,6 +199,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                                     cmd.ExecuteNonQuery();
 
                                     cmd.CommandText = "INSERT INTO tblConvPhoenixCampaign_daily (Date,Id, ConvStepId, Conversions, Revenue) VALUES (strftime('%s',@Date),@Id, @ConvStepId, @Conversions, @Revenue)";
+                                    cmd.Parameters.Clear();
                                     cmd.Parameters.Add(SQLiteHelper.MakeParam("@Date"));
                                     cmd.Parameters.Add(SQLiteHelper.MakeParam("@Id"));
                                     cmd.Parameters.Add(SQLiteHelper.MakeParam("@ConvStepId"));
@@ -226,6 +229,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                                     cmd.ExecuteNonQuery();
 
                                     cmd.CommandText = "INSERT INTO tblConvPhoenixAdGroup_daily (Date, Id, CampaignId,ConvStepId, Conversions, Revenue) VALUES (strftime('%s',@Date), @Id, @CampaignId,@ConvStepId, @Conversions, @Revenue)";
+                                    cmd.Parameters.Clear();
                                     cmd.Parameters.Add(SQLiteHelper.MakeParam("@Date"));
                                     cmd.Parameters.Add(SQLiteHelper.MakeParam("@Id"));
                                     cmd.Parameters.Add(SQLiteHelper.MakeParam("@CampaignId"));
@@ -257,6 +261,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                                     cmd.ExecuteNonQuery();
 
                                     cmd.CommandText = "INSERT INTO tblConvPhoenixKeyword_daily (Date, Id, AdGroupId, CampaignId,ConvStepId, Conversions, Revenue) VALUES (strftime('%s',@Date),@Id, @AdGroupId, @CampaignId, @ConvStepId, @Conversions, @Revenue)";
+                                    cmd.Parameters.Clear();
                                     cmd.Parameters.Add(SQLiteHelper.MakeParam("@Date"));
                                     cmd.Parameters.Add(SQLiteHelper.MakeParam("@Id"));
                                     cmd.Parameters.Add(SQLiteHelper.MakeParam("@AdGroupId"));
