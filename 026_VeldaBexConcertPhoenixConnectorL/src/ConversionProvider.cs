@@ -55,7 +55,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
                     startTemp = endTemp.AddDays(1);
 
-                } while (startTemp < end);
+                } while (startTemp <= end);
 
                 //let agent download reports
                 while (downloaders.Count > 0)
@@ -71,24 +71,27 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                         if (isCancel)
                         {
                             downloader.Cancel = true;
-                            return;
+                            lock (downloaders)
+                                downloaders.Clear();
+                            break;
                         }
                     }
-                    catch (System.Exception)
+                    catch (System.Exception ex)
                     {
+                        OnServiceError(ex, null);
                     }
                     finally
                     {
                         downloader.ProgressEventHandler -= Downloader_ProgressEvent;
                     }
                 }
+
+                OnJobCompleted();
             }
             catch (Exception e)
             {
                 this.OnJobFailed();
             }
-
-            OnJobCompleted();
         }
 
         public JobDetails GetJobStatus(int startIndex, int count)
