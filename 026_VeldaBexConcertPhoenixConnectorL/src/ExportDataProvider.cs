@@ -565,6 +565,11 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             // upper bound exclusive.
             string perfObjFilter = " WHERE [DATE] >= strftime('%s',@StartDate) AND [DATE] < strftime('%s',@EndDate)";
 
+            if (ids == null || !ids.Any())
+            {
+                return perfObjFilter;
+            }
+
             string idsStr = CuteHelper.Concat(ids);
 
             if (objTypeFilter == SEMObjectType.Campaign)
