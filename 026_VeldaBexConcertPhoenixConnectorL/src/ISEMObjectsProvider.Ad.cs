@@ -124,11 +124,13 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             // The narrowing matches GetAdGroups. ACCOUNT and CAMPAIGN requests are limited to
             // managed campaigns, and an empty result after that narrowing falls back to all of
             // them.
+            IEnumerable<long> permittedCampaignIds = null;
             if (!SecurityService.Default.IsFullControl(SEMAccountType.Phoenix, accountId))
             {
                 // if user is limited to manage the currently selected campaigns, we need to make sure that only those campaigns or their ad groups are returned
                 var selectedCampaignIds = SecurityService.Default.GetAccountCampaignIds(SEMAccountType.Phoenix, accountId);
                 if (selectedCampaignIds == null || !selectedCampaignIds.Any()) return new SEMAdBase[0];
+                permittedCampaignIds = selectedCampaignIds;
 
                 if (objTypeFilter == SEMObjectType.ACCOUNT)
                 {
@@ -165,7 +167,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                     // the connection is disposed.
                     using (var command = connObject.CreateCommand(DbOperationMode.READONLY))
                     {
-                        keywords = DoGetAds(idFilter, objTypeFilter, objectFilter, performanceRange, command);
+                        keywords = DoGetAds(idFilter, objTypeFilter, objectFilter, performanceRange, permittedCampaignIds, command);
                     }
                 });
             }
@@ -173,11 +175,15 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             return keywords;
         }
 
-        private IEnumerable<SEMAdBase> DoGetAds(IEnumerable<long> idFilter, SEMObjectType objTypeFilter, SEMObjectFilter objectFilter, PerformanceRange performanceRange, IDbCommandProxy command)
+        private IEnumerable<SEMAdBase> DoGetAds(IEnumerable<long> idFilter, SEMObjectType objTypeFilter, SEMObjectFilter objectFilter, PerformanceRange performanceRange, IEnumerable<long> permittedCampaignIds, IDbCommandProxy command)
         {
             var filterMain = new SqlFilter();
             filterMain.Fields = @" LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,Id,ParentId,CampaignId,Status,Pause,Title,Description1,Description2,LinkUrl,ShowUrl,PhoenixAccountId,MobileLinkUrl,MobileShowUrl ";
             if (performanceRange == null)
+            {
+                filterMain.TableName = @" vwBaseExtendedPhoenixAd t";
+            }
+            else
             {
                 filterMain.TableName = @" vwBaseExtendedPhoenixAd t";
             }
@@ -200,6 +206,19 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 {
                     filterMain.Filter += string.Format(" AND Id IN ({0})", _idText);
                 }
+            }
+
+            if (permittedCampaignIds != null)
+            {
+                var names = new List<string>();
+                foreach (long campaignId in permittedCampaignIds)
+                {
+                    var parameter = SQLiteHelper.MakeParam("@PermittedCampaignId" + names.Count);
+                    parameter.Value = campaignId;
+                    command.Parameters.Add(parameter);
+                    names.Add(parameter.ParameterName);
+                }
+                filterMain.Filter += string.Format(" AND CampaignId IN ({0})", string.Join(",", names));
             }
 
             if (objectFilter != null && objectFilter.ObjectFilter != null && !string.IsNullOrEmpty(objectFilter.ObjectFilter.ToString()))
