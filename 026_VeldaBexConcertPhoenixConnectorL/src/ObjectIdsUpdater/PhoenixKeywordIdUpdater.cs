@@ -49,16 +49,16 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider.ObjectIdsUpdater
         }
 
         /// <summary>
-        /// Copies the new ids onto the in-memory objects by position; every object must be a
-        /// PhoenixOrderItem, and newLongIds needs at least as many items as objects.
+        /// Copies the new ids onto the in-memory objects by position; newLongIds needs at least
+        /// as many items as objects.
         /// </summary>
         protected override void UpdateObjectIds(IEnumerable<SEMObjectBase> objects, IEnumerable<long> newLongIds)
         {
-            var orderedObjects = objects.Cast<PhoenixOrderItem>();
+            var orderedObjects = objects.ToList();
 
             for (int i = 0; i < orderedObjects.Count(); i++)
             {
-                orderedObjects.ElementAt<PhoenixOrderItem>(i).ID = newLongIds.ElementAt<long>(i);
+                orderedObjects.ElementAt<SEMObjectBase>(i).ID = newLongIds.ElementAt<long>(i);
             }
         }
     }
