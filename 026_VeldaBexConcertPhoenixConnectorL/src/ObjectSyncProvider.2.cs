@@ -41,10 +41,10 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
 				IList<SEMAdGroupBase> failedAdGroups = new List<SEMAdGroupBase>();
 				IList<SEMAdGroupBase> allowedAdGroups = new List<SEMAdGroupBase>(adGroups);
-				// This is a direct cast, so any exception that is not a
-				// SEMObjectOnlineServiceException throws InvalidCastException here.
-				var searchEngineException = (SEMObjectOnlineServiceException)exception;
-				if (searchEngineException.InnerException != null &&
+				// An exception that is not a SEMObjectOnlineServiceException carries no
+				// per-adgroup errors.
+				var searchEngineException = exception as SEMObjectOnlineServiceException;
+				if (searchEngineException != null && searchEngineException.InnerException != null &&
 					searchEngineException.InnerException is SearchEngineException)
 				{
 					foreach (
@@ -56,22 +56,21 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 								pair.Value)
 						{
 							// The same adgroup can show up under several errors; the ID check adds
-							// it to failedAdGroups only once. First() throws if an error id
-							// matches no adgroup in this batch.
-							if (failedAdGroups.Select(obj => obj.ID).Contains(errorObj.Id) == false)
+							// it to failedAdGroups only once. An error id that matches no adgroup
+							// in this batch is skipped.
+							if (failedAdGroups.Select(obj => obj.ID).Contains(errorObj.Id) == false &&
+								adGroups.Any(obj => obj.ID == errorObj.Id))
 							{
 								failedAdGroups.Add(
 									adGroups.Where(
 										obj => obj.ID == errorObj.Id).First());
 							}
-							// Remove uses First() on the id, so an id repeated across errors, or a
-							// list that still has items but not this id, throws; the Count check
-							// covers only a list that is already empty.
+							// Remove does nothing when the id is no longer in the list.
 							if (allowedAdGroups.Count != 0)
 							{
 								allowedAdGroups.Remove(
 									allowedAdGroups.Where(
-										obj => obj.ID == errorObj.Id).First());
+										obj => obj.ID == errorObj.Id).FirstOrDefault());
 
 							}
 						}
@@ -125,8 +124,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 			{
 				IList<SEMObjectBase> failedAdGroups = new List<SEMObjectBase>();
 				IList<SEMObjectBase> allowedAdGroups = new List<SEMObjectBase>(adGroups.Cast<SEMObjectBase>());
-				var searchEngineException = (SEMObjectOnlineServiceException)exception;
-				if (searchEngineException.InnerException != null &&
+				var searchEngineException = exception as SEMObjectOnlineServiceException;
+				if (searchEngineException != null && searchEngineException.InnerException != null &&
 					searchEngineException.InnerException is SearchEngineException)
 				{
 					foreach (
@@ -137,7 +136,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 							SearchEngineErrorObject errorObj in
 								pair.Value)
 						{
-							if (failedAdGroups.Select(obj => obj.ID).Contains(errorObj.Id) == false)
+							if (failedAdGroups.Select(obj => obj.ID).Contains(errorObj.Id) == false &&
+								adGroups.Any(obj => obj.ID == errorObj.Id))
 							{
 								failedAdGroups.Add((SEMObjectBase)
 									adGroups.Where(
@@ -147,11 +147,17 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 							{
 								allowedAdGroups.Remove(
 									(SEMObjectBase)allowedAdGroups.Where(
-										obj => obj.ID == errorObj.Id).First());
+										obj => obj.ID == errorObj.Id).FirstOrDefault());
 
 							}
 						}
 					}
+				}
+				else
+				{
+					// Without per-adgroup errors every adgroup of the batch counts as failed.
+					failedAdGroups = allowedAdGroups;
+					allowedAdGroups = new List<SEMObjectBase>();
 				}
 
 				//1. set failed adgroups' status and state to 0 and 0
@@ -168,9 +174,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 					objectsProvider.UpdateObjectStateAndStatus(currentAccount.ID, SEMObjectDetailType.AdGroup,
 													   allowedAdGroups.Select(obj => obj.ID), SEMObjectState.None,
 													   SEMObjectStatus.None);
-					// This resets LocalStatus on all adgroups of the batch, failed ones included,
-					// even though only the allowed ones were reset in the store.
-					this.UpdateLocalStatus(adGroups.Cast<SEMObjectBase>(), SEMObjectStatus.None);
+					// This resets LocalStatus only on the allowed adgroups, matching the store.
+					this.UpdateLocalStatus(allowedAdGroups, SEMObjectStatus.None);
 					this.OnUploadProgressChanged(SEMObjectDetailType.AdGroup, allowedAdGroups.Count,
 												 JOBDETAIL_PROGRESS_EXTERALTYPE_CHANGED);
 
@@ -290,6 +295,11 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 					try
 					{
 						onlineService.UpdateObjects(parentAccount, parentAccount.ParentUser, new SEMObjectBase[] { parentAccount }, oAccount);
+
+						// This reset and the CHANGED progress run only after a successful update.
+						objectsProvider.UpdateObjectStateAndStatus(parentAccount.ID, SEMObjectDetailType.Account, new long[] { parentAccount.ID }, SEMObjectState.None,
+										SEMObjectStatus.None);
+						OnUploadProgressChanged(SEMObjectDetailType.Account, 1, JOBDETAIL_PROGRESS_EXTERALTYPE_CHANGED);
 					}
 					catch (Exception exception)
 					{
@@ -297,13 +307,6 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
 						OnUploadProgressChanged(SEMObjectDetailType.Account, 1, JOBDETAIL_PROGRESS_EXTERALTYPE_ERRORCHANGED);
 					}
-
-					// This reset and the CHANGED progress run after a failed update too, so the
-					// account's local state and status return to None, and both ERRORCHANGED and
-					// CHANGED are reported for it.
-					objectsProvider.UpdateObjectStateAndStatus(parentAccount.ID, SEMObjectDetailType.Account, new long[] { parentAccount.ID }, SEMObjectState.None,
-									SEMObjectStatus.None);
-					OnUploadProgressChanged(SEMObjectDetailType.Account, 1, JOBDETAIL_PROGRESS_EXTERALTYPE_CHANGED);
 				}
 
 			}
