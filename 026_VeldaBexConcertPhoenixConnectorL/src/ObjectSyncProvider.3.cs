@@ -102,7 +102,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 var se = ex as VeldaBex.Concert.SEMObjects.SEMObjectOnlineServiceException;
                 // The cast above uses "as", so se is null for any exception that is not a
                 // SEMObjectOnlineServiceException.
-                if ((se.InnerException != null)
+                if ((se != null) && (se.InnerException != null)
                     && (se.InnerException is VeldaBex.Hosting.ErrorHandling.SearchEngineException))
                 {
                     VeldaBex.Hosting.ErrorHandling.SearchEngineException searchEngineException = se.InnerException as VeldaBex.Hosting.ErrorHandling.SearchEngineException;
@@ -116,12 +116,18 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                             if (!errorCampaign.Select(obj => obj.ID).Contains(errorObj.Id))
                                 errorCampaign.Add(campaigns.Where(obj => obj.ID == errorObj.Id).First());
 
-                            // Remove takes out one matching entry. A repeated error ID finds no
-                            // entry in the list on its second visit, and First() then throws.
+                            // RemoveAll takes out every matching entry. A repeated error ID finds no
+                            // entry in the list on its second visit and removes nothing.
                             if (duplicateNameCampaign.Count > 0)
-                                duplicateNameCampaign.Remove(duplicateNameCampaign.Where(obj => obj.ID == errorObj.Id).First());
+                                duplicateNameCampaign.RemoveAll(obj => obj.ID == errorObj.Id);
                         }
                     }
+                }
+                else
+                {
+                    // Without per-campaign errors every campaign of the batch counts as failed.
+                    errorCampaign.AddRange(campaigns.Cast<SEMObjectBase>());
+                    duplicateNameCampaign.Clear();
                 }
 
                 if (duplicateNameCampaign.Any())
@@ -129,9 +135,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                     // This uses currentAccount, not parentAccount, while the success path below
                     // uses parentAccount.
                     objectsProvider.UpdateObjectStateAndStatus(currentAccount.ID, SEMObjectDetailType.Campaign, duplicateNameCampaign.Select(obj => obj.ID), SEMObjectState.Default, SEMObjectStatus.Normal);
-                    // Every campaign passed in is set to Normal here, including those listed in
-                    // errorCampaign.
-                    UpdateLocalStatus(campaigns.Cast<SEMObjectBase>(), SEMObjectStatus.Normal);
+                    // Only the campaigns not listed in errorCampaign are set to Normal here.
+                    UpdateLocalStatus(duplicateNameCampaign, SEMObjectStatus.Normal);
                     OnUploadProgressChanged(SEMObjectDetailType.Campaign, duplicateNameCampaign.Count(), JOBDETAIL_PROGRESS_EXTERALTYPE_CHANGED);
                 }
                 OnJobException(parentAccount.ID, ex, SEMObjectDetailType.Campaign, errorCampaign);
@@ -210,7 +215,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 List<SEMObjectBase> duplicateNameOrderItem = new List<SEMObjectBase>(orderItems);
 
                 var se = ex as VeldaBex.Concert.SEMObjects.SEMObjectOnlineServiceException;
-                if ((se.InnerException != null)
+                if ((se != null) && (se.InnerException != null)
                     && (se.InnerException is VeldaBex.Hosting.ErrorHandling.SearchEngineException))
                 {
                     VeldaBex.Hosting.ErrorHandling.SearchEngineException searchEngineException = se.InnerException as VeldaBex.Hosting.ErrorHandling.SearchEngineException;
@@ -222,9 +227,15 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                                 errorAdObject.Add(orderItems.Where(obj => obj.ID == errorObj.Id).First());
 
                             if (duplicateNameOrderItem.Count > 0)
-                                duplicateNameOrderItem.Remove(duplicateNameOrderItem.Where(obj => obj.ID == errorObj.Id).First());
+                                duplicateNameOrderItem.RemoveAll(obj => obj.ID == errorObj.Id);
                         }
                     }
+                }
+                else
+                {
+                    // Without per-keyword errors every keyword of the batch counts as failed.
+                    errorAdObject.AddRange(orderItems);
+                    duplicateNameOrderItem.Clear();
                 }
 
                 // This is reported before the partial local deletion, so errors appear in progress
