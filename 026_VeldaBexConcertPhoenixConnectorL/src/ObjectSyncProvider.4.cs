@@ -36,14 +36,17 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             {
 
                 List<SEMObjectBase> errorObjects = new List<SEMObjectBase>();
-                // Every ad is treated as deleted unless the service names it in an error. If the
-                // inner exception is not a SearchEngineException, all ads count as successes.
+                // When the service names errors, every other ad is treated as deleted. If the
+                // inner exception is not a SearchEngineException, all ads count as errors.
                 List<SEMObjectBase> successObjects = new List<SEMObjectBase>(ads);
 
-                // This cast throws InvalidCastException for any other exception type, and that
-                // exception then leaves the method.
-                var cudObjEx = (SEMObjectOnlineServiceException)ex;
-                if (cudObjEx.InnerException != null && cudObjEx.InnerException is SearchEngineException)
+                var cudObjEx = ex as SEMObjectOnlineServiceException;
+                if (cudObjEx == null || !(cudObjEx.InnerException is SearchEngineException))
+                {
+                    errorObjects.AddRange(ads);
+                    successObjects.Clear();
+                }
+                if (cudObjEx != null && cudObjEx.InnerException != null && cudObjEx.InnerException is SearchEngineException)
                 {
                     var sengineEx = (SearchEngineException)cudObjEx.InnerException;
                     foreach (var kv in sengineEx.Errors)
@@ -152,8 +155,13 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 List<SEMObjectBase> errorObjects = new List<SEMObjectBase>();
                 List<SEMObjectBase> successObjects = new List<SEMObjectBase>(orderItems);
 
-                var cudObjEx = (SEMObjectOnlineServiceException)ex;
-                if (cudObjEx.InnerException != null && cudObjEx.InnerException is SearchEngineException)
+                var cudObjEx = ex as SEMObjectOnlineServiceException;
+                if (cudObjEx == null || !(cudObjEx.InnerException is SearchEngineException))
+                {
+                    errorObjects.AddRange(orderItems);
+                    successObjects.Clear();
+                }
+                if (cudObjEx != null && cudObjEx.InnerException != null && cudObjEx.InnerException is SearchEngineException)
                 {
                     var sengineEx = (SearchEngineException)cudObjEx.InnerException;
                     foreach (var kv in sengineEx.Errors)
@@ -238,8 +246,13 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 List<SEMObjectBase> errorObjects = new List<SEMObjectBase>();
                 List<SEMObjectBase> successObjects = new List<SEMObjectBase>(ads);
 
-                var cudObjEx = (SEMObjectOnlineServiceException)ex;
-                if (cudObjEx.InnerException != null && cudObjEx.InnerException is SearchEngineException)
+                var cudObjEx = ex as SEMObjectOnlineServiceException;
+                if (cudObjEx == null || !(cudObjEx.InnerException is SearchEngineException))
+                {
+                    errorObjects.AddRange(ads);
+                    successObjects.Clear();
+                }
+                if (cudObjEx != null && cudObjEx.InnerException != null && cudObjEx.InnerException is SearchEngineException)
                 {
                     var sengineEx = (SearchEngineException)cudObjEx.InnerException;
                     foreach (var kv in sengineEx.Errors)
@@ -306,8 +319,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 List<SEMObjectBase> errorObjects = new List<SEMObjectBase>();
                 List<SEMObjectBase> successObjects = new List<SEMObjectBase>(orderItems);
 
-                var cudObjEx = (SEMObjectOnlineServiceException)ex;
-                if (cudObjEx.InnerException != null && cudObjEx.InnerException is SearchEngineException)
+                var cudObjEx = ex as SEMObjectOnlineServiceException;
+                if (cudObjEx != null && cudObjEx.InnerException != null && cudObjEx.InnerException is SearchEngineException)
                 {
                     var sengineEx = (SearchEngineException)cudObjEx.InnerException;
                     foreach (var kv in sengineEx.Errors)
