@@ -104,7 +104,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                     tempCampaigns = new SEMCampaignBase[0];
                 }
                 IEnumerable<long> campaignIds = SecurityService.Default.GetAccountCampaignIds(
-                    (int)parentAccount.SearchEngineID, parentAccount.ID);
+                    (int)parentAccount.SearchEngineID, parentAccount.ID) ?? new long[0];
                 // The filter is deferred, so it is evaluated when DownloadCampaigns enumerates it.
                 IEnumerable<SEMCampaignBase> tempfiter = tempCampaigns
                     .Where(c => campaignIds.Any(id => id == c.ID));
@@ -466,8 +466,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
                 List<SEMObjectBase> failed = new List<SEMObjectBase>(ads);
 
-                SEMObjectOnlineServiceException ex = (SEMObjectOnlineServiceException)e;
-                if (ex.InnerException != null && ex.InnerException is SearchEngineException)
+                SEMObjectOnlineServiceException ex = e as SEMObjectOnlineServiceException;
+                if (ex != null && ex.InnerException != null && ex.InnerException is SearchEngineException)
                 {
                     foreach (var item in (ex.InnerException as SearchEngineException).Errors)
                     {
