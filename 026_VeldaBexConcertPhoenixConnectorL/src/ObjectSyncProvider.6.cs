@@ -148,15 +148,15 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                         }
                     }
 
-                    // This runs even when the service listed no objects for the error. Select
-                    // throws here if sove.Value is null, even though the check above allows for
-                    // null.
-                    long[] ids = sove.Value.Select(o => o.Id).ToArray();
+                    // This runs even when the service listed no objects for the error. A null
+                    // sove.Value is treated as an empty list, as the check above allows.
+                    long[] ids = sove.Value == null ? new long[0] : sove.Value.Select(o => o.Id).ToArray();
                     if (ids == null || !ids.Any())
                         ids = originalObjects.Select(obj => obj.ID).ToArray();
 
                     UpdateObjectSyncError(accountId, objectDetailType, ids);
-                    sove.Value.ForEach(o => StoreSyncErrorAsValidation(accountId, objectDetailType, o.Id, errorCode));
+                    if (sove.Value != null)
+                        sove.Value.ForEach(o => StoreSyncErrorAsValidation(accountId, objectDetailType, o.Id, errorCode));
                 }
             }
             else if (ex.FailedObjects != null)
