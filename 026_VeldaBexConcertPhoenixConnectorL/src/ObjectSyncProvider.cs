@@ -128,18 +128,18 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                     objectsProvider.UpdateObjectStateAndStatus(phoenixAccount.ID, SEMObjectDetailType.Account,
                                                                new[] { phoenixAccount.ID },
                                                                SEMObjectState.Normal, SEMObjectStatus.Normal);
+                    OnUploadProgressChanged(SEMObjectDetailType.Account, 1, JOBDETAIL_PROGRESS_EXTERALTYPE_CHANGED);
                 }
             }
             catch (Exception e)
             {
                 OnJobException(phoenixAccount.ID, e, SEMObjectDetailType.Account, new SEMObjectBase[] { phoenixAccount });
-                // On failure the error is counted, yet the Changed count below is still raised, so
-                // one failed account is reported both as ErrorChanged and Changed.
+                // On failure only the error is counted; the Changed count is raised only after a
+                // successful update.
                 OnUploadProgressChanged(SEMObjectDetailType.Account, 1, JOBDETAIL_PROGRESS_EXTERALTYPE_ERRORCHANGED);
             }
             // Children are uploaded even when the account update failed.
             UploadAccountChildren(phoenixAccount);
-            OnUploadProgressChanged(SEMObjectDetailType.Account, 1, JOBDETAIL_PROGRESS_EXTERALTYPE_CHANGED);
         }
 
         private void UploadAccountChildren(PhoenixAccount account)
@@ -226,10 +226,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             {
                 var errorObjs = new List<SEMAdGroupBase>();
                 var otherObjs = new List<SEMAdGroupBase>(adGroups);
-                // Assumes every failure here is a SEMObjectOnlineServiceException; any other
-                // exception type makes this cast throw.
-                var smeObjOlsException = (SEMObjectOnlineServiceException)e;
-                if (smeObjOlsException.InnerException != null && smeObjOlsException.InnerException is SearchEngineException)
+                var smeObjOlsException = e as SEMObjectOnlineServiceException;
+                if (smeObjOlsException != null && smeObjOlsException.InnerException != null && smeObjOlsException.InnerException is SearchEngineException)
                 {
                     // Errors are grouped by key, and each group lists failing objects by ID. An ID
                     // may appear more than once, so it is added to errorObjs only once.
@@ -242,14 +240,19 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                             if (otherObjs.Count != 0)
                             {
                                 // Objects not named in any error count as deleted online. If the
-                                // inner exception is not a SearchEngineException, all objects stay
-                                // in otherObjs and are treated as deleted.
+                                // inner exception is not a SearchEngineException, all objects are
+                                // treated as failed.
                                 var remaining = otherObjs.Where(obj => obj.ID == errorObj.Id).FirstOrDefault();
                                 if (remaining != null)
                                     otherObjs.Remove(remaining);
                             }
                         }
                     }
+                }
+                else
+                {
+                    errorObjs.AddRange(adGroups);
+                    otherObjs.Clear();
                 }
                 OnJobException(parentCampaign.ParentID, e, SEMObjectDetailType.AdGroup, errorObjs.Cast<SEMObjectBase>());
                 OnUploadProgressChanged(SEMObjectDetailType.AdGroup, errorObjs.Count(), JOBDETAIL_PROGRESS_EXTERALTYPE_ERRORDELETED);
