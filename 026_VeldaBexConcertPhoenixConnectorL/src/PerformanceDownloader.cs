@@ -566,10 +566,11 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             else if (ex is System.Web.Services.Protocols.SoapException)
             {
                 var soapException = ex as System.Web.Services.Protocols.SoapException;
+                int soapErrorCode;
                 searchEngineException.AddError(new SearchEngineError
                 {
                     Message = soapException.Message,
-                    ErrorCode = int.Parse(soapException.Code.Name)
+                    ErrorCode = int.TryParse(soapException.Code.Name, out soapErrorCode) ? soapErrorCode : 447702
                 },
                                       null);
             }
