@@ -94,7 +94,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 					// the second starts Jan 12.
 					currentStart = currentEnd.AddDays(1);
 				}
-				while (currentStart < end);
+				while (currentStart <= end);
 				int threadsCount = 0;
 				Exception unhandledException = null;
 				SearchEngineException searchEngineException = new SearchEngineException();
@@ -105,10 +105,15 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 					// those halves up.
 					while (true)
 					{
+						Interlocked.Increment(ref threadsCount);
 						while (downloaders.Count > 0)
 						{
-							var downloader = downloaders[0];
-							downloaders.Remove(downloader);
+							PerformanceDownloader downloader;
+							lock (downloaders)
+							{
+								downloader = downloaders[0];
+								downloaders.Remove(downloader);
+							}
 
 							downloader.ProgressEventHandler += new EventHandler<SEMManagementProgressEventArgs>(Downloader_ProgressEventHandler);
 							downloader.ApiConnectionErrorHandler += Downloader_ApiRetry;
@@ -126,20 +131,35 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 										{
 											return;
 										}
-										successDownloaders.Add(downloader);
+										lock (downloaders)
+										{
+											successDownloaders.Add(downloader);
+										}
 									}
-									catch (NeedRetryException)
+									catch (NeedRetryException retryEx)
 									{
 										#region if need retry,rebuild the downloader, then enqueue it again (and again)
 										// A chunk that must be retried is split into two halves
 										// that are queued again. A single-day chunk cannot be
-										// split, so its error is rethrown and handled by the
-										// general catch below.
+										// split, so its error is recorded in the same way as in
+										// the general catch below.
 										var timespan = downloader.EndDate - downloader.StartDate;
 										var downloadDays = Math.Abs(timespan.Days);
 										if (downloadDays == 0)
 										{
-											throw;
+											lock (downloaders)
+											{
+												if (retryEx.InnerException is SearchEngineException)
+												{
+													searchEngineException.AddErrors(((SearchEngineException)retryEx.InnerException).Errors);
+												}
+												else
+												{
+													unhandledException = retryEx;
+												}
+												errorDownloaders.Add(downloader, retryEx.Message);
+											}
+											return;
 										}
 
 										// The first half gets the larger share of an odd span. For
@@ -185,13 +205,12 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 								finally
 								{
 									// The worker that brings the count to zero wakes the waiting
-									// loop. When the job is cancelled, the event is closed instead
-									// of set.
+									// loop. The event is set whether or not the job is cancelled.
 									if (Interlocked.Decrement(ref threadsCount) == 0)
 									{
 										if (isCancel)
 										{
-											allThreadsDone.Close();
+											allThreadsDone.Set();
 										}
 										else
 										{
@@ -203,6 +222,10 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 							});
 						}
 
+						if (Interlocked.Decrement(ref threadsCount) == 0)
+						{
+							allThreadsDone.Set();
+						}
 						allThreadsDone.WaitOne();
 						// The loop exits only after a pass finishes with nothing re-queued by a
 						// split.
@@ -220,8 +243,9 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 			}
 			catch (Exception ex)
 			{
-				OnSEMObjectOnlineServiceError(ex, new[] { account }, start, end);
 				OnJobFailed();
+				OnSEMObjectOnlineServiceError(ex, new[] { account }, start, end);
+				return;
 			}
 
 			OnJobCompleted();
@@ -234,6 +258,10 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 			{
 				for (int i = 0; i < allDownloaders.Count; i++)
 				{
+					if (allDownloaders[i] == null)
+					{
+						continue;
+					}
 					allDownloaders[i].Cancel();
 					// Entries are set to null after they are cancelled. ClearJobResult at the
 					// start of the next job empties the list.
@@ -389,7 +417,10 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 			// inside the downloader's event.
 			var progressType = (SEMObjectProgressType)Enum.Parse(typeof(SEMObjectProgressType), e.Message);
 			var jobDetailLine = new JobDetailLine2(JobDetailLineType.Progress, (int)progressType, progressData, downloader.StartDate, downloader.EndDate);
-			jobDetailLines.Add(jobDetailLine);
+			lock (jobDetail)
+			{
+				jobDetailLines.Add(jobDetailLine);
+			}
 		}
 
 		private void OnSEMObjectOnlineServiceError(Exception exception, IEnumerable<SEMObjectBase> originalObjects, DateTime startDate, DateTime endDate)
