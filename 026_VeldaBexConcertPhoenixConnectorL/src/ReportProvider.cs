@@ -131,8 +131,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             // literals use the already adjusted dates.
             ReportUtils.SplitDateRange(dateRangeType, ref startDay, ref endDay);
 
-            // The first account id is written into the query as a literal Id column; an empty list
-            // makes First throw.
+            // The first account id is written into the query as a literal Id column, which each
+            // account's query replaces with its own id; an empty list makes First throw.
             return GetBasicAccountReport(0L, startDay, endDay, timeGranularity, dateRangeType, 
                 tracking, accountIds, ReportTypes.Zero,
                 accountIds.First() + " as Id,", "date", "desc", -1, conversionIds);
@@ -546,7 +546,9 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                                      {
                                          using (IDbCommandProxy exec = connObject.CreateCommand(default(DbOperationMode)))
                                          {
-                                         exec.CommandText = commandBuilder.ToString();
+                                         exec.CommandText = commandBuilder.ToString().Replace("as date," + columns, "as date,@Id as Id,");
+                                         exec.Parameters.Add(SQLiteHelper.MakeParam("@Id"));
+                                         exec.Parameters["@Id"].Value = id;
                                          using (IDataReader reader = exec.ExecuteReader())
                                          {
                                              AFSCommandResultReader result2 = new AFSCommandResultReader(reader);

@@ -70,6 +70,19 @@ namespace VeldaBex.Tests.LocalProvider
                 Assert.Equal("2|50,70", domain.Scenario.DailyAccountReport());
             }
         }
+
+        /// <summary>
+        /// Each row of the account report over several accounts carries the id of the account
+        /// whose database it came from.
+        /// </summary>
+        [Fact]
+        public void AccountReportRowsCarryTheirOwnAccountId()
+        {
+            using (var domain = new PhoenixProviderDomain())
+            {
+                Assert.Equal("2|8001,8002", domain.Scenario.DailyAccountReport("Id"));
+            }
+        }
         /// <summary>
         /// A user and an account stored through the provider are read back as Phoenix objects
         /// with their fields.
@@ -249,9 +262,9 @@ namespace VeldaBex.Tests.LocalProvider
         }
 
         /// <summary>
-        /// Two accounts with one day of performance each; answers "rows|clicks of each row".
+        /// Two accounts with one day of performance each; answers "rows|column of each row".
         /// </summary>
-        public string DailyAccountReport()
+        public string DailyAccountReport(string column = "Clicks")
         {
             new DbUpgrader(60).CheckForUpgrade(CommonDbHelper.CommonDb);
             var accounts = new SEMAccountBase[] { new PhoenixAccount(8001) { ParentUser = new PhoenixUser(8001) }, new PhoenixAccount(8002) { ParentUser = new PhoenixUser(8002) } };
@@ -275,7 +288,7 @@ namespace VeldaBex.Tests.LocalProvider
                 var read = new System.Collections.Generic.List<long>();
                 while (reader.Read())
                 {
-                    read.Add(Convert.ToInt64(reader["Clicks"]));
+                    read.Add(Convert.ToInt64(reader[column]));
                 }
                 return read.Count + "|" + string.Join(",", read.OrderBy(c => c));
             }
