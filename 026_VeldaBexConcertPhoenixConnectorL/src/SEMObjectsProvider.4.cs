@@ -112,16 +112,12 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider {
             return GetKeywords(accountId, idFilter, objTypeFilter, objectFilter, null);
         }
 
-        private IEnumerable<SEMOrderItemBase> DoGetKeywords(IEnumerable<long> idFilter, SEMObjectType objTypeFilter, SEMObjectFilter objectFilter, PerformanceRange performanceRange, IDbCommandProxy command) {
+        private IEnumerable<SEMOrderItemBase> DoGetKeywords(IEnumerable<long> idFilter, SEMObjectType objTypeFilter, SEMObjectFilter objectFilter, PerformanceRange performanceRange, IEnumerable<long> permittedCampaignIds, IDbCommandProxy command) {
             string fields = " LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,Id,ParentId,CampaignId,Status,Pause,Keyword,MatchType,Price,QualityScore,LinkUrl,PhoenixAccountId,TrackingId,MQualityScore,MobileLinkUrl ";
 
             SqlFilter sqlFilter = new SqlFilter();
             sqlFilter.Fields = fields;
-            // The table name is set only when performanceRange is null. Otherwise it keeps
-            // whatever SqlFilter defaults to.
-            if (performanceRange == null) {
-                sqlFilter.TableName = "vwBaseExtendedPhoenixKeyword t";
-            }
+            sqlFilter.TableName = "vwBaseExtendedPhoenixKeyword t";
 
             // ID lists for object types other than Campaign, AdGroup or Keyword add no condition,
             // so every row passes this step.
@@ -136,6 +132,17 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider {
                 } else if (objTypeFilter == SEMObjectType.Keyword) {
                     sqlFilter.Filter += string.Format(" AND Id IN ({0})", listString);
                 }
+            }
+
+            if (permittedCampaignIds != null) {
+                var names = new List<string>();
+                foreach (long campaignId in permittedCampaignIds) {
+                    var parameter = SQLiteHelper.MakeParam("@PermittedCampaignId" + names.Count);
+                    parameter.Value = campaignId;
+                    command.Parameters.Add(parameter);
+                    names.Add(parameter.ParameterName);
+                }
+                sqlFilter.Filter += string.Format(" AND CampaignId IN ({0})", string.Join(",", names));
             }
 
             if (objectFilter != null && objectFilter.ObjectFilter != null && !string.IsNullOrEmpty(objectFilter.ObjectFilter.ToString())) {
@@ -165,11 +172,13 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider {
         public IEnumerable<SEMOrderItemBase> GetKeywords(long accountId, IEnumerable<long> idFilter, SEMObjectType objTypeFilter, SEMObjectFilter objectFilter, PerformanceRange performanceRange) {
             // Users without full control only see keywords in campaigns they are permitted to use.
             // If they have no permitted campaigns, the result is empty.
+            IEnumerable<long> permittedCampaignIds = null;
             if (!SecurityService.Default.IsFullControl((int)SearchEngineType.Phoenix, accountId)) {
                 var campaignIds = SecurityService.Default.GetAccountCampaignIds((int)SearchEngineType.Phoenix, accountId);
                 if (campaignIds == null || !campaignIds.Any()) {
                     return new SEMOrderItemBase[0];
                 } else {
+                    permittedCampaignIds = campaignIds;
                     // An account-level request is rewritten as a request for all permitted
                     // campaigns.
                     if (objTypeFilter == SEMObjectType.Account) {
@@ -201,7 +210,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider {
                     using (var command = connObject.CreateCommand(DbOperationMode.Read)) {
                         // The list is fully read inside the connection scope, so the caller gets
                         // materialised data after the connection is disposed.
-                        result = DoGetKeywords(idFilter, objTypeFilter, objectFilter, performanceRange, command);
+                        result = DoGetKeywords(idFilter, objTypeFilter, objectFilter, performanceRange, permittedCampaignIds, command);
                     }
                 });
             }
