@@ -21,18 +21,48 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
     public sealed partial class SEMObjectsProvider : AppBase, ISEMObjectsProvider
     {
         /// <summary>
-        /// Reverts ad groups; when recursive, also reverts the ads and keywords whose parent is one
-        /// of the given ids. Only the ad groups are returned.
+        /// Reverts ad groups; when recursive, also reverts the ads and keywords of the reverted ad
+        /// groups. Only the ad groups are returned.
         /// </summary>
         private static IList<SEMObjectBase> RevertAdGroups(long accountId, IEnumerable<long> parentIds, IEnumerable<long> ids, bool recursive, IDbCommandProxy command)
         {
-            IList<SEMObjectBase> result = RevertSEMObjects(accountId, parentIds, ids, SEMObjectDetailType.AdGroup, command);
-            if (recursive)
+            IEnumerable<long> adGroupIds = ids;
+            if (recursive && ids == null)
             {
-                // Children are filtered by ids as parent ids, so if ids is null or empty no parent
-                // filter is added and every ad and keyword in the table is reverted.
-                RevertSEMObjects(accountId, ids, null, SEMObjectDetailType.Ad, command);
-                RevertSEMObjects(accountId, ids, null, SEMObjectDetailType.Keyword, command);
+                List<long> foundIds = new List<long>();
+                string adGroupTable = ProviderHelper.GetTableByDetailType(SEMObjectDetailType.AdGroup);
+                string parentFilter = string.Empty;
+                if (parentIds != null && parentIds.Any())
+                {
+                    var names = new List<string>();
+                    foreach (long parentId in parentIds)
+                    {
+                        var parameter = SQLiteHelper.MakeParam("@ParentId" + names.Count);
+                        parameter.Value = parentId;
+                        command.Parameters.Add(parameter);
+                        names.Add(parameter.ParameterName);
+                    }
+                    parentFilter = " where parentId in (" + string.Join(",", names) + ")";
+                }
+                command.CommandText = "select Id from " + adGroupTable + parentFilter + " union select Id from " + adGroupTable + "_bak" + parentFilter;
+                using (IDataReader reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        foundIds.Add(Convert.ToInt64(reader[0]));
+                    }
+                }
+                command.Parameters.Clear();
+                adGroupIds = foundIds;
+            }
+
+            IList<SEMObjectBase> result = RevertSEMObjects(accountId, parentIds, ids, SEMObjectDetailType.AdGroup, command);
+            if (recursive && (ids != null || adGroupIds.Any()))
+            {
+                // The ad group ids are used as parent ids here. When the ad groups were themselves
+                // reached through campaign ids, their ids are read before the revert.
+                RevertSEMObjects(accountId, adGroupIds, null, SEMObjectDetailType.Ad, command);
+                RevertSEMObjects(accountId, adGroupIds, null, SEMObjectDetailType.Keyword, command);
             }
 
             return result;
@@ -85,10 +115,10 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             sqlBuilder.Length = 0;
             command.ExecuteNonQuery();
 
-            // When ids is null or empty, parameter stays empty, so this statement runs as "ID in
-            // ()" rather than being skipped; validation rows are only cleared when explicit ids
-            // are given.
-            command.CommandText = string.Format("delete from tblSEMObjectValidationResult where ID in ({0}) and ObjectDetailTypeId={1}", parameter, (int)detailType);
+            // When ids is null or empty, the ids are taken from the rows matching the same filter
+            // after the restore, so validation rows of those objects are cleared as well.
+            command.CommandText = string.Format("delete from tblSEMObjectValidationResult where ID in ({0}) and ObjectDetailTypeId={1}",
+                string.IsNullOrEmpty(parameter) ? "select Id from " + tableName + " where " + whereSqlString : parameter, (int)detailType);
             command.ExecuteNonQuery();
 
             // Runs after the restore so that any LocalState carried back from the backup table is
