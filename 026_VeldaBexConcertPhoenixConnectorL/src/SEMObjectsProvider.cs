@@ -160,7 +160,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         public IEnumerable<SEMAccountBase> GetAccounts(long? userId)
         {
             List<SEMAccountBase> accounts = new List<SEMAccountBase>();
-            string sqlCmd = "select LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch'),Id,ParentId,Budget,RegionTarget,ExcludeIp,datetime(StartDate,'unixepoch'),datetime(LastDownloadDate,'unixepoch'),Quota,RQuota,Balance,Cost,Payment,OpenDomains,Type from tblPhoenixAccount";           
+            string sqlCmd = "select LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,Id,ParentId,Budget,RegionTarget,ExcludeIp,datetime(StartDate,'unixepoch') AS StartDate,datetime(LastDownloadDate,'unixepoch') AS LastDownloadDate,Quota,RQuota,Balance,Cost,Payment,OpenDomains,Type,BudgetType,BudgetOfflineTime,WeeklyBudget,RegDomain from tblPhoenixAccount";
             if (userId.HasValue)
             {
                 // The user id is appended as a number. Every registered account database is then
@@ -183,8 +183,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
         public SEMAccountBase GetAccount(long accountId)
         {
-            // The columns are aliased so the reader can find them by name. The select lists in
-            // GetAccounts(long?) and GetUsers do not use aliases.
+            // The columns are aliased so the reader can find them by name. The select list in
+            // GetUsers does not use aliases.
             string sqlCmd = string.Format("select {0} from tblPhoenixAccount where Id=?;", " LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,Id,ParentId,Budget,RegionTarget,ExcludeIp,datetime(StartDate,'unixepoch') AS StartDate,datetime(LastDownloadDate,'unixepoch') AS LastDownloadDate,Quota,RQuota,Balance,Cost,Payment,OpenDomains,Type,BudgetType,BudgetOfflineTime,WeeklyBudget,RegDomain ");
             var parameters = new object[] { accountId };
             string dbFilePath = ConnectionStringsCache.Get_Phoenix(accountId);
