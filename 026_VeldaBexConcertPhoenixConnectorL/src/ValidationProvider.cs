@@ -141,6 +141,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 throw new ArgumentNullException("semComponents");
             }
 
+            this.ResetCancel();
             bool success = true;
             List<SEMObjectValidationResult> resultList = new List<SEMObjectValidationResult>();
             result = resultList;
@@ -148,8 +149,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             foreach (SEMObjectComponent semComponent in semComponents)
             {
                 // When cancelled, the method returns true even though some components were never
-                // checked. The cancel flag is never reset, so every later call on this instance
-                // also stops at this point.
+                // checked. The cancel flag is cleared when the next validation call starts.
                 if (this.IsCanceled())
                 {
                     return true;
@@ -170,6 +170,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             {
                 throw new ArgumentNullException("semComponents");
             }
+            this.ResetCancel();
             // Objects whose LocalState is not NONE get their state set back to NONE and their
             // stored errors removed before they are checked again. Objects already at NONE are
             // left alone.
@@ -213,6 +214,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
         bool IValidationProvider.TryValidateSyntax(long accountId, IEnumerable<SEMObjectComponent> semComponents, string propertyName, object propertyValue, out IEnumerable<SEMObjectValidationResult> result)
         {
+            this.ResetCancel();
             // Here the result is assigned before the argument checks, unlike the overload above. A
             // null or empty propertyName throws.
             result = new List<SEMObjectValidationResult>();
@@ -254,6 +256,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 throw new ArgumentNullException("propertyName");
             }
 
+            this.ResetCancel();
             // Unlike the whole-object overload, this one does not reset the duplicate cache before
             // validating.
             this.ClearExistValidations(accountId, from obj in semComponents.Cast<SEMObjectBase>()
@@ -293,6 +296,10 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             {
                 return false;
             }
+            if (this.IsCanceled())
+            {
+                return true;
+            }
             // 测试要求：进行数据验证的时候，不需要semantic验证
             if (includeSemantic)
             {
@@ -314,6 +321,10 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             if (!((IValidationProvider)this).TryValidateSyntax(accountId, semComponents, propertyName, propertyValue, out result))
             {
                 return false;
+            }
+            if (this.IsCanceled())
+            {
+                return true;
             }
             // 测试要求：进行数据验证的时候，不需要semantic验证
             if (includeSemantic)
@@ -361,6 +372,14 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 UpdateObjectsLocalState(accountId, new SEMObjectBase[] { semComponent }, SEMObjectState.Error);
             }
             return isSuccess;
+        }
+
+        private void ResetCancel()
+        {
+            lock (this.cancelSync)
+            {
+                this.isCancel = false;
+            }
         }
 
         private bool IsCanceled()
