@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -257,8 +258,8 @@ namespace VeldaBex.Concert.Phoenix.OnlineProvider
                 postData.Add("path", "MOD/keyword");
                 // Builds the JSON by hand. For keyword 123 and bid 1.5 it gives
                 // {"winfoid":["123"],"items":{"bid":"1.5"}}. The float is formatted with the
-                // current culture, so a comma decimal separator would change the sent value.
-                postData.Add("params", string.Format("{{\"winfoid\":[\"{0}\"],\"items\":{{\"bid\":\"{1}\"}}}}", keywordId, newBid));
+                // invariant culture, so the decimal separator is always a dot.
+                postData.Add("params", string.Format("{{\"winfoid\":[\"{0}\"],\"items\":{{\"bid\":\"{1}\"}}}}", keywordId, newBid.ToString(CultureInfo.InvariantCulture)));
                 postData.Add("userid", this.userId);
                 postData.Add("token", this.userToken);
                 string requestURl = string.Format("{0}?{1}", "http://fengchao.baidu.com/nirvana/request.ajax", "path=MOD/keyword");
@@ -306,8 +307,8 @@ namespace VeldaBex.Concert.Phoenix.OnlineProvider
                         sbParams.Append(",");
                     }
                     // Each pair is written as "id":bid, so bids of 2.5 and 3 for ids 11 and 12
-                    // give "11":2.5,"12":3. The bid is unquoted and culture-formatted.
-                    sbParams.Append("\"").Append(kvp.Key.ToString()).Append("\"").Append(":").Append(kvp.Value);
+                    // give "11":2.5,"12":3. The bid is unquoted and invariant-formatted.
+                    sbParams.Append("\"").Append(kvp.Key.ToString()).Append("\"").Append(":").Append(kvp.Value.ToString(CultureInfo.InvariantCulture));
                 }
 
                 // Doubled braces are literal braces, giving {"winfoid2bid":{"11":2.5,"12":3}}.
@@ -367,7 +368,7 @@ namespace VeldaBex.Concert.Phoenix.OnlineProvider
                     {
                         sbParams.Append(",");
                     }
-                    sbParams.Append("\"").Append(kvp.Key.ToString()).Append("\"").Append(":").Append(kvp.Value);
+                    sbParams.Append("\"").Append(kvp.Key.ToString()).Append("\"").Append(":").Append(kvp.Value.ToString(CultureInfo.InvariantCulture));
                 }
 
                 string dataToSend = string.Format("{{\"winfoid2bid\":{{{0}}}}}", sbParams.ToString());
