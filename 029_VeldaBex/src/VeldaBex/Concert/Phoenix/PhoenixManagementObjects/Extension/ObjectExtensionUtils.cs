@@ -325,13 +325,13 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
         }
 
         /// <summary>
-        /// Splits on line feeds only, so with CRLF input each word keeps its trailing carriage
-        /// return. Lines that are completely empty are dropped, and if no words remain the result
+        /// Splits on carriage returns and line feeds, so both LF and CRLF line endings work.
+        /// Lines that are completely empty are dropped, and if no words remain the result
         /// is null rather than an empty array. Null input throws.
         /// </summary>
         public static string[] SetNagativeKeywords(string value)
         {
-            string[] words = value.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] words = value.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
 
             if (words.Length == 0)
                 return null;
