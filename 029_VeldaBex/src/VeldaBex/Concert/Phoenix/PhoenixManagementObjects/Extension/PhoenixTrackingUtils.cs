@@ -32,15 +32,15 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
 		{
 			string trackingUrl = null;
 
-			// A null TrackingId compares false here, so a null id gets past this check and reaches
-			// the later use of TrackingId.Value.
-			if (semObj.TrackingId < 1)
+			// A null TrackingId is turned away here as well, so it never reaches the later use of
+			// TrackingId.Value.
+			if (semObj.TrackingId == null || semObj.TrackingId < 1)
             {
 				return trackingUrl;
             }
 
 			TrackingProvider trackingProvider = GetTrackingProvider(semObj);
-			if (String.IsNullOrEmpty(trackingProvider.RealmName))
+			if (trackingProvider == null || String.IsNullOrEmpty(trackingProvider.RealmName))
             {
 				return trackingUrl;
             }
