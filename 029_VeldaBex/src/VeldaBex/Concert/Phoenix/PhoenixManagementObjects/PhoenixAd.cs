@@ -71,9 +71,9 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
         {
             get
             {
-                // Throws when there is no parent ad group, unlike the name properties next to it,
-                // which return null.
-                return ParentAdGroup.Status;
+                // Returns the default value when there is no parent ad group, like the name
+                // properties next to it, which return null.
+                return (ParentAdGroup == null) ? default(int) : ParentAdGroup.Status;
             }
         }
 
