@@ -409,7 +409,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
 
                     for (int i = 0; i < changedItems.Count; i++)
                     {
-                        if (removed.Exists(ad => ad.id == changedItems[i].itemId && ad.adgroupId == changedItems[i].adgroupId))
+                        if (removed.Exists(ad => ad.itemId == changedItems[i].itemId && ad.adgroupId == changedItems[i].adgroupId))
                         {
                             changedItems.Remove(changedItems[i]);
                             i--;
