@@ -149,13 +149,15 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         }
                     }
 
-                    // When any ad group deletion is reported, the method returns right away with
-                    // only the ad group delete ids. Keywords and ads stay empty even if other ad
-                    // groups changed.
+                    // Ad group deletions are reported as delete ids. The method returns right away
+                    // only when the requested ad group itself was deleted.
                     if (deletedIds.Count > 0)
                     {
                         deleteObjectIds.Add(SEMObjectDetailType.PhoenixAdGroup, deletedIds.Distinct().ToArray());
-                        return;
+                        if (deletedIds.Contains(tempAdGroup.ID))
+                        {
+                            return;
+                        }
                     }
                     if (adchangedIds.Count() > 0)
                     {
@@ -171,10 +173,10 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                             throw new SEMObjectOnlineServiceDownloadException(adgrouptypes.Cast<SEMObjectBase>(), semException);
                         }
 
-                        // First() throws when the passed-in ad group is not among the fetched
-                        // changed ad groups, for example when only other ad groups in the campaign
-                        // changed.
-                        adGroup = ConvertAdGroups(campaign, adgrouptypes).Where(ad => ad.ID == tempAdGroup.ID).First();
+                        // When the passed-in ad group is not among the fetched changed ad groups,
+                        // for example when only other ad groups in the campaign changed, it is
+                        // kept as passed in.
+                        adGroup = ConvertAdGroups(campaign, adgrouptypes).Where(ad => ad.ID == tempAdGroup.ID).FirstOrDefault() ?? adGroup;
 
                         // Keyword and creative changes are only looked up when some reported
                         // operator is 7 or higher; otherwise only the refreshed ad group is
@@ -378,9 +380,8 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
         private static void SuperadditionQuality(IEnumerable<QualityType> qualityType, List<PhoenixOrderItem> keywords)
         {
             // SingleOrDefault throws when a keyword id appears more than once in the quality
-            // result. A keyword with no quality entry gives null, and reading .quality then
-            // throws.
-            keywords.ForEach(k => k.QualityScore = qualityType.SingleOrDefault(qt => qt.id == k.ID).quality);
+            // result. A keyword with no quality entry gets no quality score.
+            keywords.ForEach(k => k.QualityScore = qualityType.Where(qt => qt.id == k.ID).Select(qt => (int?)qt.quality).SingleOrDefault());
         }
 
         private QualityType[] GetQuality(KeywordService keywordService, long[] ids, int type)
