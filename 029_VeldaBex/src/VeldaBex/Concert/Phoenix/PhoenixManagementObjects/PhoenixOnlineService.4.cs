@@ -75,9 +75,8 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                 // Only the first 100 bytes of this buffer are ever used, because each Read asks
                 // for at most 100 bytes.
                 byte[] buffer = new byte[stream.Length + 100];
-                // OpenOrCreate does not truncate. If a longer ".decom" file already exists, its
-                // old trailing bytes remain after the new content.
-                using (FileStream Ofs = new FileStream(unzipPath, FileMode.OpenOrCreate, FileAccess.Write))
+                // Create truncates any existing ".decom" file, so only the new content remains.
+                using (FileStream Ofs = new FileStream(unzipPath, FileMode.Create, FileAccess.Write))
                 {
                     // leaveOpen is true, so the outer using still owns and closes the compressed
                     // file stream.
@@ -460,12 +459,11 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         // slices 0–499, 500–999 and 1000–1199.
                         for (int i = 0; i < keywords.Count; i = realCount)
                         {
-                            // Cancellation is checked only between batches. Returning here skips
-                            // the throw below, so errors from earlier batches are dropped and
-                            // newIds stays as the empty array set at the start.
+                            // Cancellation is checked only between batches. Leaving the loop here
+                            // still reports the ids and errors from earlier batches below.
                             if (IsCancel)
                             {
-                                return;
+                                break;
                             }
                             realCount = Math.Min(i + 500, keywords.Count);
                             var extractCnt = realCount - i; //这次要提取的数量
