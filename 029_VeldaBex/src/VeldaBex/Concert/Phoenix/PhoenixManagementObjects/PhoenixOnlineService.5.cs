@@ -89,11 +89,11 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects {
                             }
 
                             try {
-                                // Only the first built entry is sent. Because types is never
-                                // cleared, this is always the entry from the first object, so
-                                // accounts after the first are not sent.
+                                // Only the most recently built entry is sent. Because types is
+                                // never cleared, this is the entry from the object of the
+                                // current batch.
                                 var ait = types.SelectMany(obj => obj).
-                                    FirstOrDefault();
+                                    LastOrDefault();
                                 DoProcedureCall(new Action(() => { accountService.updateAccountInfo(ref ait); }));
                                 // Per-object failures reported in the response header are merged
                                 // into the same exDict, ex and sb as thrown failures.
@@ -396,8 +396,10 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects {
                         var bno = 0;
                         int bnEnd;
                         for (var bn = 0; bn < types.Count; bn = bnEnd) {
+                            // Leaving the loop on cancel still reports the errors of earlier
+                            // chunks below.
                             if (this.IsCancel)
-                                return;
+                                break;
                             // Requests are sent in fixed chunks of 500, separate from
                             // MaxNumberOfKeywordsInBatch. Example: 1203 keywords go out as 0-500,
                             // 500-1000 and 1000-1203.
