@@ -53,11 +53,11 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     try
                     {
                         campaignService.deleteCampaign(list.Select(x => x.ID).ToArray(), out campaignsDeleted, out campaignResult);
-                        // Campaign deletion is treated as failed only when the engine reports zero
-                        // deleted, so a partial deletion of several campaigns does not reach
-                        // CollectErrorMessage. Per-object failures then come only from the
-                        // response header when nothing at all was deleted.
-                        if (campaignsDeleted < 1)
+                        // Campaign deletion is treated as failed when the engine reports fewer
+                        // deleted than requested, so a partial deletion of several campaigns also
+                        // reaches CollectErrorMessage. Per-object failures then come from the
+                        // response header.
+                        if (campaignsDeleted < list.Count)
                         {
                             CollectErrorMessage(campaignService.ResHeaderValue, failedObjects, sblException, errorInfo, list);
                         }
@@ -182,9 +182,9 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         int countDeleted = 0;
                         bool creativeResult = true;
                         creativeService.deleteCreative(list.Select(x => x.ID).ToArray(), out countDeleted, out creativeResult);
-                        // Creatives follow the same rule as campaigns: header errors are collected
-                        // only when the engine reports zero deleted.
-                        if (countDeleted < 1)
+                        // As for campaigns, header errors are collected when the engine reports
+                        // fewer deleted than requested.
+                        if (countDeleted < list.Count)
                         {
                             CollectErrorMessage(creativeService.ResHeaderValue, failedObjects, sblException, errorInfo, list);
                         }
