@@ -90,7 +90,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         sb.Remove(0, 2);
                         // The exception carries the objects loaded from the ids already returned,
                         // so callers get a partial result along with the error.
-                        throw new SEMObjectOnlineServiceDownloadException(GetChildObjects(account, parent, childObjectType, campaignAdGroup[0].adgroupIds), (Exception)error);
+                        throw new SEMObjectOnlineServiceDownloadException(campaignAdGroup != null ? GetChildObjects(account, parent, childObjectType, campaignAdGroup[0].adgroupIds) : new SEMObjectBase[0], (Exception)error);
                     }
                     if (campaignAdGroup == null)
                         return new SEMObjectBase[0];
@@ -148,6 +148,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     catch (Exception ex)
                     {
                         Logger.WriterLog(ex, "PhoenixKeywordDownloadError");
+                        sb.Length = 0;
                     }
                     var keywordIds = DoFunctionCall(() =>
                     {
@@ -157,7 +158,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     if (sb.Length > 0)
                     {
                         sb.Remove(0, 2);
-                        throw new SEMObjectOnlineServiceDownloadException(GetChildObjects(account, parent, childObjectType, keywordIds[0].keywordIds), (Exception)error);
+                        throw new SEMObjectOnlineServiceDownloadException(keywordIds != null ? GetChildObjects(account, parent, childObjectType, keywordIds[0].keywordIds) : new SEMObjectBase[0], (Exception)error);
                     }
                     if (keywordIds != null)
                         return GetChildObjects(account, parent, childObjectType, keywordIds[0].keywordIds);
@@ -216,6 +217,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     catch (Exception ex)
                     {
                         Logger.WriterLog(ex, "PhoenixAdDownloadError");
+                        sb.Length = 0;
                     }
 
                     var adIds = DoFunctionCall(() =>
@@ -226,7 +228,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     if (sb.Length > 0)
                     {
                         sb.Remove(0, 2);
-                        throw new SEMObjectOnlineServiceDownloadException(GetChildObjects(account, parent, childObjectType, adIds[0].creativeIds), (Exception)error);
+                        throw new SEMObjectOnlineServiceDownloadException(adIds != null ? GetChildObjects(account, parent, childObjectType, adIds[0].creativeIds) : new SEMObjectBase[0], (Exception)error);
                     }
                     if (adIds != null)
                         return GetChildObjects(account, parent, childObjectType, adIds[0].creativeIds);
