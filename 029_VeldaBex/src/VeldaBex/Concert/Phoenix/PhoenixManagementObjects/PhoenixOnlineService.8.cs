@@ -267,10 +267,11 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     foreach (KeywordType kw in keywordInfo)
                     {
                         // Keyword row layout: price, status, pause as 0/1, matchType, quality of
-                        // the matching id, then the fixed values 0 and -1. Dictionary.Add throws
-                        // if the id is already present.
+                        // the matching id or -1 when there is none, then the fixed values 0 and
+                        // -1. Dictionary.Add throws if the id is already present.
+                        QualityType kwQuality = qualityInfo.Where(obj => obj.id == kw.keywordId).FirstOrDefault();
                         keywordPrice.Add(kw.keywordId, new float[] { Convert.ToSingle(kw.price), kw.status, Convert.ToSingle(kw.pause),
-                            kw.matchType, qualityInfo.Where(obj => obj.id == kw.keywordId).FirstOrDefault().quality,
+                            kw.matchType, kwQuality == null ? -1 : kwQuality.quality,
                             0f, -1f });
                     }
                 }
