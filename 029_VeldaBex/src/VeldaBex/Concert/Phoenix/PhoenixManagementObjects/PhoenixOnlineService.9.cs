@@ -208,9 +208,10 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     foreach (Phoenix.KeywordType kw in keywordCs)
                     {
                         // Keeps the nine-slot layout of the provider path. Slot 4 takes the
-                        // quality of the matching QualityType, and the remaining slots are set to
-                        // 0, -1, -1, -1.
-                        keywordInfo.Add(kw.keywordId, new float[] { Convert.ToSingle(kw.price), kw.status, Convert.ToSingle(kw.pause), kw.matchType, qualityCs.Where(obj => obj.id == kw.keywordId).FirstOrDefault().quality, 0, -1, -1, -1 });
+                        // quality of the matching QualityType, or -1 when there is none, and the
+                        // remaining slots are set to 0, -1, -1, -1.
+                        var kwQuality = qualityCs.Where(obj => obj.id == kw.keywordId).FirstOrDefault();
+                        keywordInfo.Add(kw.keywordId, new float[] { Convert.ToSingle(kw.price), kw.status, Convert.ToSingle(kw.pause), kw.matchType, kwQuality == null ? -1 : kwQuality.quality, 0, -1, -1, -1 });
                     }
                 }
             }
@@ -240,9 +241,9 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     {
                         adInfo.Add(k.Id, new string[] { k.Status.ToString(), k.PauseStatus.ToString(), k.ShowUrl, k.Url });
                     }
-                    IEnumerable<long> adgroupIdResult = adList.Select(p => p.AdgroupId);
-                    // adgroupIdResult holds one entry per ad, so an adgroup with several ads
-                    // appears several times in it.
+                    IEnumerable<long> adgroupIdResult = adList.Select(p => p.AdgroupId).Distinct();
+                    // adgroupIdResult holds each adgroup that returned at least one ad once, even
+                    // when it has several ads.
                     if (adgroupIdResult != null && exceptAdgroupIds.Count() > adgroupIdResult.Count())
                     {
                         var notfoundAdIds = exceptAdgroupIds.Except(adgroupIdResult);
