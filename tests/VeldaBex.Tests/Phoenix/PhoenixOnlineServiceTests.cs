@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Text;
 using com.phoenix.vLatest;
@@ -67,6 +68,20 @@ namespace VeldaBex.Tests.Phoenix
             var errorObject = error.Errors.Single().Value.Single();
             Assert.Equal(12, errorObject.Id);
             Assert.Equal("second", errorObject.Name);
+        }
+
+        [Fact]
+        public void CallThatFailsOnEveryTryRaisesItsLastError()
+        {
+            var service = new PhoenixOnlineService { WaitMSecOnTimeoutException = 0 };
+            var method = typeof(PhoenixOnlineService).GetMethod("DoProcedureCall", BindingFlags.NonPublic | BindingFlags.Instance);
+            int tries = 0;
+            Action upload = () => { tries++; throw new WebException("unable to connect"); };
+
+            var ex = Assert.Throws<TargetInvocationException>(() => method.Invoke(service, new object[] { upload }));
+
+            Assert.IsType<WebException>(ex.InnerException);
+            Assert.Equal(3, tries);
         }
     }
 }

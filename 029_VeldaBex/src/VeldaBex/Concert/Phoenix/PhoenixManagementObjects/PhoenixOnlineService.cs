@@ -514,8 +514,8 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
         {
             var retryTimes = 0;
             // Runs the procedure at most TimeoutRetryTimes times in total (3 by default), not 1 +
-            // 3. When every attempt fails with a retried exception type, the loop simply ends and
-            // the last exception is swallowed, so the caller gets no error.
+            // 3. When every attempt fails with a retried exception type, the last exception is
+            // rethrown to the caller.
             while (retryTimes < TimeoutRetryTimes)
             {
                 try
@@ -528,10 +528,14 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     // exception is rethrown at once with its stack intact.
                     if (ex is SocketException || ex is WebException || ex is InvalidOperationException)
                     {
+                        if (retryTimes + 1 >= TimeoutRetryTimes)
+                        {
+                            throw;
+                        }
                         if (retryTimes < TimeoutRetryTimes)
                         {
                             // Fixed pause between attempts, with no backoff: three failing
-                            // attempts with the default 100 ms wait add about 300 ms on top of the
+                            // attempts with the default 100 ms wait add about 200 ms on top of the
                             // call time.
                             Thread.Sleep(WaitMSecOnTimeoutException);
                             retryTimes++;
