@@ -110,8 +110,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
         {
             get
             {
-                // Returns null when there is no parent ad group, unlike PhoenixAdGroupStatus,
-                // which dereferences ParentAdGroup without a check.
+                // Returns null when there is no parent ad group.
                 if (ParentAdGroup == null)
                     return null;
                 else
@@ -122,7 +121,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
         {
             get
             {
-                return ParentAdGroup.Status;
+                return ParentAdGroup == null ? default(int) : ParentAdGroup.Status;
             }
         }
         public string PhoenixCampaignName
