@@ -53,7 +53,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls
         /// </summary>
         private void CheckItems(TreeListNodes nodes, List<int> lstKey)
         {
-            if (lstKey.Count > 0)
+            if (lstKey != null)
             {
                 foreach (TreeListNode item in nodes)
                 {
