@@ -110,7 +110,9 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Editors
                 this.edtExclusiveIp.Value = instance.ExcludeIp;
                 this.edtRegionTarget.Value = instance.RegionTarget;
                 this.txtDailyBudget.SetSource(this.SelectedObject);
+                this.cboBudgetType.SelectedIndexChanged -= cboBudgetType_SelectedIndexChanged;
                 this.cboBudgetType.SelectedValue = instance.BudgetType;
+                this.cboBudgetType.SelectedIndexChanged += cboBudgetType_SelectedIndexChanged;
                 this.SetControlVisibleByBudgetType(instance.BudgetType);
             }
             else
