@@ -725,7 +725,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Editors
                         result = null;
                         break;
                     case UrlChangeType.DeleteParam:
-                        result = regex.Replace(result,
+                        result = result == null ? null : regex.Replace(result,
                             new MatchEvaluator(delegate(Match p)
                             {
                                 string m = p.Value;
