@@ -771,8 +771,9 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Export
                     totalCost = 0f;
                 }
                 value[5] = string.Format("{0:0.##}", totalCost);
-                // The CPC column is filled from the "costperconversion" field.
-                value[6] = string.Format("{0:0.##}", reader["costperconversion"]);
+                // The CPC column is total cost divided by clicks, or 0 when there are no clicks.
+                var cpcClicks = (long)reader["clicks"];
+                value[6] = string.Format("{0:0.##}", cpcClicks > 0 ? totalCost / cpcClicks : 0f);
                 value[7] = (reader["clicks"]).ToString();
                 int impressions;
                 if(!int.TryParse((reader["impressions"]).ToString(), out impressions))
