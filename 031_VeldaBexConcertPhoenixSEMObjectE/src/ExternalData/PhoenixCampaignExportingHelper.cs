@@ -310,13 +310,13 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.ExternalData.Export
 
             // The value is rounded half up by adding 0.5 and truncating. For example 1.234 at
             // precision 2 becomes 123.4 + 0.5 = 123.9, truncated to 123, giving 1.23. Truncation
-            // goes toward zero, so negatives are rounded differently. Scaled values beyond Int32
-            // range throw OverflowException.
+            // goes toward zero, so negatives are rounded differently. Scaled values are truncated
+            // as Decimal, so they are not limited to Int32 range.
             Decimal multiplier = (Decimal)Math.Pow(10, decimals);
 
             result *= multiplier;
             result += 0.5M;
-            result = (Decimal)(Int32)result;
+            result = Decimal.Truncate(result);
             result /= multiplier;
 
             String resultString = String.Format(this.FormatString, result);
