@@ -593,7 +593,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp
 
                     // Collection-typed properties are compared ignoring order. "Schedule" compares
                     // entries by day and hours.
-                    if (property.PropertyType.GetInterface("IEnumerable") == typeof(IEnumerable))
+                    if (property.PropertyType != typeof(string) && property.PropertyType.GetInterface("IEnumerable") == typeof(IEnumerable))
                     {
                         if (propertyName == "Schedule")
                         {
