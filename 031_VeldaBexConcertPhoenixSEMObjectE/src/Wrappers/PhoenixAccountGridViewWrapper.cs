@@ -153,7 +153,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Wrappers
         protected override GridColumn[] GetObjectColumns()
         {
             GridColumn[] phoenixCols = new GridColumn[]{
-                colAccountName, colBalance
+                colAccountName, colBalance, colQuota
             };
             // Union also drops duplicates, so a column the base already lists keeps its base
             // position and is not added twice; Union uses reference equality for GridColumn.
