@@ -77,7 +77,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
         /// Raised with a message, the total and the current count. The event is invoked directly,
         /// so handlers run on the exporting thread.
         /// </summary>
-        public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
+        public event EventHandler<ProgressChangedEventArgs> ProgressChanged = delegate { };
         #endregion
         private int totalValue;
         #region Constructors
@@ -119,6 +119,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 var dt = new DataTable();
                 BuildTableSchemaByRange(dt, exportRange);
 
+                ClearAllObjects();
                 ExportAccountToList(accountId, exportRange);
                 // Structure mode loads only campaigns and ad groups, so only those are counted.
                 // This total is the maximum sent in progress events.
@@ -147,6 +148,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 var dt = new DataTable();
                 BuildTableSchemaByRange(dt, exportRange);
 
+                ClearAllObjects();
                 ExportAccountToList(accountId, campaignIdList, adGroupIdList, exportRange);
                 if (exportRange == ExportAccountRange.CampaignAndAdGroup)
                     totalValue = campaignList.Count + adGroupList.Count;
@@ -1195,7 +1197,10 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                                 {
                                     keyword.Price = reader.GetDouble(4);
                                 }
-                                keyword.Quality = reader.GetInt32(5);
+                                if (!reader.IsDBNull(5))
+                                {
+                                    keyword.Quality = reader.GetInt32(5);
+                                }
                                 if (!reader.IsDBNull(6))
                                 {
                                     keyword.MatchType = (FenvitorKeywordMatchType)reader[6];
