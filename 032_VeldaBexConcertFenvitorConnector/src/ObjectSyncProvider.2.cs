@@ -34,11 +34,10 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 var adGroupsWithError = new List<SEMAdGroupBase>();
                 var uploadedAdGroups = new List<SEMAdGroupBase>(adGroups);
 
-                // The cast throws InvalidCastException inside the catch when the service raises
-                // any other exception type, so only SEMObjectOnlineServiceException (and
-                // subclasses) reach the error handling below.
-                var exception = (SEMObjectOnlineServiceException)ex;
-                if ((exception).InnerException != null && (exception).InnerException is SearchEngineException)
+                // Only SEMObjectOnlineServiceException (and subclasses) can carry a per-ad-group
+                // error report; any other exception type leaves exception null.
+                var exception = ex as SEMObjectOnlineServiceException;
+                if (exception != null && (exception).InnerException != null && (exception).InnerException is SearchEngineException)
                 {
                     foreach (var errors in ((SearchEngineException)(exception).InnerException).Errors)
                     {
@@ -63,10 +62,10 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                     }
                 }
 
-                // A login failure that names no individual ad group is treated as a failure of the
-                // whole batch: everything still counted as uploaded moves to the error list and
-                // nothing is deleted locally.
-                if (adGroupsWithError.Count <= 0 && ex is SEMObjectOnlineServiceLoginException)
+                // A login failure, or an exception of another type, that names no individual ad group
+                // is treated as a failure of the whole batch: everything still counted as uploaded
+                // moves to the error list and nothing is deleted locally.
+                if (adGroupsWithError.Count <= 0 && (ex is SEMObjectOnlineServiceLoginException || exception == null))
                 {
                     adGroupsWithError = uploadedAdGroups.ToList();
                     uploadedAdGroups.Clear();
@@ -114,8 +113,8 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 var adGroupsWithError = new List<SEMAdGroupBase>();
                 var uploadedAdGroups = new List<SEMAdGroupBase>(adGroups);
 
-                var exception = (SEMObjectOnlineServiceException)ex;
-                if ((exception).InnerException != null && (exception).InnerException is SearchEngineException)
+                var exception = ex as SEMObjectOnlineServiceException;
+                if (exception != null && (exception).InnerException != null && (exception).InnerException is SearchEngineException)
                 {
                     foreach (var errors in ((SearchEngineException)(exception).InnerException).Errors)
                     {
@@ -188,8 +187,8 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 var adGroupsWithError = new List<SEMObjectBase>();
                 var uploadedAdGroups = new List<SEMObjectBase>(adGroups.Cast<SEMObjectBase>());
 
-                var exception = (SEMObjectOnlineServiceException)ex;  
-                if ((exception).InnerException != null && (exception).InnerException is SearchEngineException)
+                var exception = ex as SEMObjectOnlineServiceException;
+                if (exception != null && (exception).InnerException != null && (exception).InnerException is SearchEngineException)
                 {
                     foreach (var errors in ((SearchEngineException)(exception).InnerException).Errors)
                     {
@@ -208,7 +207,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                     }
                 }
 
-                if (adGroupsWithError.Count <= 0 && ex is SEMObjectOnlineServiceLoginException)
+                if (adGroupsWithError.Count <= 0 && (ex is SEMObjectOnlineServiceLoginException || exception == null))
                 {
                     adGroupsWithError = uploadedAdGroups.ToList();
                     uploadedAdGroups.Clear();
@@ -221,9 +220,8 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                     // Only ad groups absent from the error report are marked Normal and
                     // UploadSucceeded in the database.
                     objectsProvider.UpdateObjectStateAndStatus(currentAccount.ID, SEMObjectDetailType.AdGroup, campIds, SEMObjectState.Normal, SEMObjectStatus.UploadSucceeded);
-                    // This passes all ad groups sent, including those in the error list, while the
-                    // database update above covers only the successful ones.
-                    UpdateLocalStatus(adGroups.Cast<SEMObjectBase>(), SEMObjectStatus.UploadSucceeded);
+                    // This passes only the successful ad groups, matching the database update above.
+                    UpdateLocalStatus(uploadedAdGroups, SEMObjectStatus.UploadSucceeded);
 
                     Thread.Sleep(3 * 1000);
 
