@@ -60,9 +60,9 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             //先上传账户信息
             if (parentAccount.LocalStatus == SEMObjectStatus.Changed)
             {
-                // The account is sent only when an original snapshot exists, because UpdateObjects
-                // receives both the edited and the original objects. Without a snapshot the
-                // account is not sent, and its status stays Changed.
+                // UpdateObjects receives both the edited and the original objects. Without an
+                // original snapshot the original is a placeholder with id -1, and every field is
+                // sent.
                 var originalAccounts = ((SEMObjectsProvider)objectsProvider).GetOriginalObjects(
                 parentAccount.ID, new[] { parentAccount.ID }, SEMObjectDetailType.Account);
                 if (originalAccounts != null && originalAccounts.Any())
@@ -194,9 +194,10 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                         }
                     }
                 }
-                // A login failure that names no single object counts every remaining campaign as
-                // failed. Then nothing is removed from the local store.
-                if (errorCampaigns.Count <= 0 && e is SEMObjectOnlineServiceLoginException)
+                // A login failure, or any failure that is not a search-engine error, names no
+                // single object and counts every remaining campaign as failed. Then nothing is
+                // removed from the local store.
+                if (errorCampaigns.Count <= 0 && (e is SEMObjectOnlineServiceLoginException || !(onlineException != null && onlineException.InnerException is SearchEngineException)))
                 {
                     errorCampaigns = tmpCampaigns.ToList();
                     tmpCampaigns.Clear();
