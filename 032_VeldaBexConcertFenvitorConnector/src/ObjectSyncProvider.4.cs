@@ -35,13 +35,14 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             {
                 List<SEMObjectBase> errorList = new List<SEMObjectBase>();
                 List<SEMObjectBase> noErrorList = new List<SEMObjectBase>(campaigns.Cast<SEMObjectBase>());
-                // Only SEMObjectOnlineServiceException is handled here. Any other exception type
-                // makes this cast throw.
-                var oe = (SEMObjectOnlineServiceException)e;
+                // Only a SEMObjectOnlineServiceException can carry platform error details. Any
+                // other exception type leaves oe null.
+                var oe = e as SEMObjectOnlineServiceException;
 
                 // Without platform error details, no single object can be blamed. All objects stay
-                // in noErrorList, and only a login exception moves them to the error list.
-                if (oe.InnerException != null && oe.InnerException is SearchEngineException)
+                // in noErrorList, and only a login exception or an exception of another type moves
+                // them to the error list.
+                if (oe != null && oe.InnerException != null && oe.InnerException is SearchEngineException)
                 {
                     foreach (var pair in (oe.InnerException as SearchEngineException).Errors)
                     {
@@ -69,9 +70,9 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                    
                 }
 
-                // A login failure with no per-object errors means no object was accepted, so every
-                // campaign moves to the error list.
-                if (errorList.Count <= 0 && e is SEMObjectOnlineServiceLoginException)
+                // A login failure, or an exception of another type, with no per-object errors means
+                // no object was accepted, so every campaign moves to the error list.
+                if (errorList.Count <= 0 && (e is SEMObjectOnlineServiceLoginException || oe == null))
                 {
                     errorList = noErrorList.ToList<SEMObjectBase>();
                     noErrorList.Clear();
@@ -81,7 +82,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 if (noErrorList.Any())
                 {
                     objectsProvider.UpdateObjectStateAndStatus(currentAccount.ID, SEMObjectDetailType.Campaign, noErrorList.Select(obj => obj.ID), SEMObjectState.Enabled, SEMObjectStatus.Normal);
-                    UpdateLocalStatus(campaigns.Cast<SEMObjectBase>(), SEMObjectStatus.Normal);
+                    UpdateLocalStatus(noErrorList, SEMObjectStatus.Normal);
                     OnUploadProgressChanged(SEMObjectDetailType.Campaign, noErrorList.Count(), JOBDETAIL_PROGRESS_EXTERALTYPE_CHANGED);
                 }
                 // The job exception is raised even when errorList is empty, so the failure is
@@ -179,9 +180,9 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             {
                 List<SEMObjectBase> errorList = new List<SEMObjectBase>();
                 List<SEMObjectBase> noErrorList = new List<SEMObjectBase>(orderItems);
-                var oe = (SEMObjectOnlineServiceException)e;
+                var oe = e as SEMObjectOnlineServiceException;
 
-                if (oe.InnerException != null && oe.InnerException is SearchEngineException)
+                if (oe != null && oe.InnerException != null && oe.InnerException is SearchEngineException)
                 {
                     foreach (var pair in (oe.InnerException as SearchEngineException).Errors)
                     {
@@ -204,6 +205,13 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 
                 }
 
+
+                // An exception of another type names no keyword, so none counts as deleted.
+                if (oe == null)
+                {
+                    errorList = noErrorList.ToList();
+                    noErrorList.Clear();
+                }
 
                 // Only objects the platform did not reject are removed locally. Rejected ones stay
                 // for a later retry.
@@ -235,10 +243,10 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             {
                 List<SEMObjectBase> errorList = new List<SEMObjectBase>();
                 List<SEMObjectBase> noErrorList = new List<SEMObjectBase>(ads);
-                var oe = (SEMObjectOnlineServiceException)e;
+                var oe = e as SEMObjectOnlineServiceException;
 
 
-                if (oe.InnerException != null && oe.InnerException is SearchEngineException)
+                if (oe != null && oe.InnerException != null && oe.InnerException is SearchEngineException)
                 {
                     foreach (var pair in (oe.InnerException as SearchEngineException).Errors)
                     {
@@ -259,6 +267,13 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 
                     }
 
+                }
+
+                // An exception of another type names no ad, so none counts as deleted.
+                if (oe == null)
+                {
+                    errorList = noErrorList.ToList();
+                    noErrorList.Clear();
                 }
 
                 if (noErrorList.Any())
