@@ -59,7 +59,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                             // ends up outside the success list. Whatever is left after the loop
                             // was accepted online.
                             if (successSublinkAds.Count != 0)
-                                successSublinkAds.Remove(successSublinkAds.Where(obj => obj.ID == errorObj.Id).First());
+                                successSublinkAds.Remove(successSublinkAds.Where(obj => obj.ID == errorObj.Id).FirstOrDefault());
                         }
                     }
                 }
