@@ -101,7 +101,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 
                 var campaignIds = SecurityService.Default.GetAccountCampaignIds((int)parentAccount.SearchEngineID, parentAccount.ID);
                 var temp = from c in campaigns
-                         where campaignIds.Any(id => id == c.ID)
+                         where campaignIds != null && campaignIds.Any(id => id == c.ID)
                          select c;
 
                 DownloadCampaigns(advertiserId, parentAccount, temp);
