@@ -84,7 +84,7 @@ using VeldaBex.Hosting.JobModel;
                     {
                         errorDetail.AddSEMObject(error.Key.ID, error.Key.Name);
                     }
-                    else if (errorDetail.SEMObjectIds.Contains(error.Key.ID))
+                    else if (!errorDetail.SEMObjectIds.Contains(error.Key.ID))
                     {
                         errorDetail.AddSEMObject(error.Key.ID, error.Key.Name);
                     }
