@@ -491,10 +491,11 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                                 }
                                 catch (Exception e)
                                 {
-                                    // The error is rolled back and printed but not rethrown, so
-                                    // the cache clearing below still runs.
+                                    // The error is rolled back and printed, then rethrown so the
+                                    // caller sees that the load failed.
                                     t.Rollback();
                                     Console.WriteLine(e.Message);
+                                    throw;
                                 }
                                 finally
                                 {
@@ -581,12 +582,13 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             {
                 var soapEx = ex as SoapException;
 
-                // The SOAP fault code name must parse as an integer, or int.Parse throws a
-                // FormatException.
+                // A SOAP fault code name that is not an integer is recorded with the general
+                // error code.
+                int soapCode;
                 searchEngineException.AddError(new SearchEngineError
                 {
                     Message = soapEx.Message,
-                    ErrorCode = int.Parse(soapEx.Code.Name)
+                    ErrorCode = int.TryParse(soapEx.Code.Name, out soapCode) ? soapCode : 447702
                 }, null);
             }
             else if (ex is WebException)
