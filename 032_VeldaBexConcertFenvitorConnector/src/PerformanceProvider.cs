@@ -70,7 +70,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                     }
                     i = to.AddDays(1);
                 }
-                while (i < end);
+                while (i <= end);
 
                 int threadsCount = 0;
                 Exception unhandledException = null;
@@ -82,10 +82,15 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                     // new children queued.
                     while (downloaders.Count > 0)
                     {
+                        System.Threading.Interlocked.Increment(ref threadsCount);
                         while (downloaders.Count > 0)
                         {
-                            var downloader = downloaders[0];
-                            downloaders.Remove(downloader);
+                            PerformanceDownloader downloader;
+                            lock (downloaders)
+                            {
+                                downloader = downloaders[0];
+                                downloaders.Remove(downloader);
+                            }
                             // Handlers are attached for each downloader here and detached in
                             // HandlePerformanceDownloaders.
                             downloader.ProgressEventHandler += new EventHandler<SEMManagementProgressEventArgs>(Downloader_ProgressEventHandler);
@@ -110,19 +115,33 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                                         return;
                                     }
 
-                                    _successDownloaders.Add(downloader);
+                                    lock (downloaders)
+                                    {
+                                        _successDownloaders.Add(downloader);
+                                    }
                                 }
-                                catch (NeedRetryException)
+                                catch (NeedRetryException retryEx)
                                 {
                                     //Retry
                                     TimeSpan ts = downloader.EndDate - downloader.StartDate;
                                     int days = Math.Abs(ts.Days);
-                                    // A single-day chunk cannot be halved, so the exception is
-                                    // rethrown out of the worker. It is not added to the success
-                                    // or error collections.
+                                    // A single-day chunk cannot be halved, so its error is
+                                    // recorded as in the general catch below.
                                     if (days == 0)
                                     {
-                                        throw;
+                                        lock (downloaders)
+                                        {
+                                            if (retryEx.InnerException is SearchEngineException)
+                                            {
+                                                searchEngineException.AddErrors(((SearchEngineException)retryEx.InnerException).Errors);
+                                            }
+                                            else
+                                            {
+                                                unhandledException = retryEx;
+                                            }
+                                            _errorDownloaders.Add(downloader, retryEx.Message);
+                                        }
+                                        return;
                                     }
                                     // The first half gets the larger share. For days = 5, nextDays
                                     // = 3, so the halves are start to start+2 and start+3 to end.
@@ -165,13 +184,13 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                                 }
                                 finally
                                 {
-                                    // Only the last running worker signals. When cancelled, the
-                                    // event is closed instead of set.
+                                    // Only the last holder of the count signals, whether or not
+                                    // the job was cancelled.
                                     if (System.Threading.Interlocked.Decrement(ref threadsCount) == 0)
                                     {
                                         if (isCancel)
                                         {
-                                            allThreadsDone.Close();
+                                            allThreadsDone.Set();
                                         }
                                         else
                                         {
@@ -180,6 +199,10 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                                     }
                                 }
                             });
+                        }
+                        if (System.Threading.Interlocked.Decrement(ref threadsCount) == 0)
+                        {
+                            allThreadsDone.Set();
                         }
                         // Blocks until every worker in the current batch has finished, including
                         // any that split into children.
@@ -198,10 +221,10 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             }
             catch (Exception ex)
             {
-                // Exceptions that are not SEMObjectOnlineServiceException are rethrown from this
-                // call, so OnJobFailed and OnJobCompleted do not run for them.
-                OnSEMObjectOnlineServiceError(ex, new SEMObjectBase[] { account }, start, end);
+                // The job is marked failed first; exceptions that are not
+                // SEMObjectOnlineServiceException are then rethrown from this call.
                 OnJobFailed();
+                OnSEMObjectOnlineServiceError(ex, new SEMObjectBase[] { account }, start, end);
             }
 
             OnJobCompleted();
@@ -216,7 +239,10 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 for (int i = 0; i < allDownloaders.Count; i++)
                 {
                     // Every downloader ever created, including split children, is cancelled.
-                    allDownloaders[i].Cancel();
+                    if (allDownloaders[i] != null)
+                    {
+                        allDownloaders[i].Cancel();
+                    }
                     allDownloaders[i] = null;
                 }
             }
@@ -357,8 +383,11 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 
         void OnJobCompleted()
         {
-            // The status reflects the cancel flag at completion time.
-            _jobDetail.Status = isCancel ? JobStatus.Canceled : JobStatus.Finished;
+            // Unless the job failed, the status reflects the cancel flag at completion time.
+            if (_jobDetail.Status != JobStatus.Failed)
+            {
+                _jobDetail.Status = isCancel ? JobStatus.Canceled : JobStatus.Finished;
+            }
             _jobDetail.CompletionTime = DateTime.Now;
         }
 
@@ -385,7 +414,10 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             // Enum.Parse throws if the progress message is not a SEMObjectProgressType name.
             var semObjectProgressType = (SEMObjectProgressType)(Enum.Parse(typeof(SEMObjectProgressType), e.Message));
             var line = new JobDetailLine2(JobDetailLineType.Progress, (int)semObjectProgressType, @object, downloader.StartDate, downloader.EndDate);
-            jobDetailLines.Add(line);
+            lock (_jobDetail)
+            {
+                jobDetailLines.Add(line);
+            }
         }
 
         private void OnSEMObjectOnlineServiceError(Exception exception, IEnumerable<SEMObjectBase> originalObjects, DateTime startDate, DateTime endDate)
