@@ -234,6 +234,10 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 {
                     qf.TableName = " vwBaseExtendedFenvitorCampaign t";
                 }
+                else
+                {
+                    qf.TableName = " vwBaseExtendedFenvitorCampaign t";
+                }
 
                 if (idFilter != null && idFilter.Any())
                 {
