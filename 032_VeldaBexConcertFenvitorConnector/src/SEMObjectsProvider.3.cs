@@ -67,9 +67,8 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 command.Parameters["@Id"].Value = tempId;
                 command.Parameters["@ParentId"].Value = adGroupId;
                 command.Parameters["@CampaignId"].Value = campaignId;
-                // Status.Value throws when Status has no value. The keyword path falls back to 0
-                // in this case, but this path does not.
-                command.Parameters["@Status"].Value = (int)classPKeyword.Status.Value;
+                // A missing Status is stored as 0, as in the keyword path.
+                command.Parameters["@Status"].Value = classPKeyword.Status.HasValue ? (int)classPKeyword.Status : 0;
                 command.Parameters["@Pause"].Value = classPKeyword.Pause;
                 command.Parameters["@Sublink"].Value = classPKeyword.Sublink;
                 command.Parameters["@SublinkUrl"].Value = classPKeyword.SublinkURL;
@@ -179,9 +178,12 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             // names.
             filter.Fields = @" LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,Id,ParentId,CampaignId,Status,Pause,Sublink,SublinkUrl,Status,Pause,FenvitorAccountId ";
 
-            // A performance range leaves TableName unset. In that case the query depends on
-            // SqlFilter's default table.
+            // A performance range reads the same view.
             if (performanceRange == null)
+            {
+                filter.TableName = @" vwBaseExtendedFenvitorSublinkAd t";
+            }
+            else
             {
                 filter.TableName = @" vwBaseExtendedFenvitorSublinkAd t";
             }
@@ -358,6 +360,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
         {
             // Only accounts without full control (resource type 7) are limited to the campaigns
             // they are permitted to see.
+            IEnumerable<long> permittedCampaignIds = null;
             if (!SecurityService.Default.IsFullControl(7, accountId)) //如果账户节点有完全访问权限则不进行检查
             {
 
@@ -369,6 +372,8 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                     // touching the database.
                     return new SEMOrderItemBase[0];
                 }
+
+                permittedCampaignIds = campaignIds;
 
                 if (objTypeFilter == SEMObjectType.Account)
                 {
@@ -388,7 +393,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 
                 // If nothing is left, either from the start or after intersecting, the query falls
                 // back to all permitted campaigns, not to an empty result. An AdGroup or Keyword
-                // id filter is kept as it is and is not checked against the permitted campaigns.
+                // id filter is kept as it is and the query is limited to the permitted campaigns.
                 if (idFilter == null || !idFilter.Any())
                 {
                     objTypeFilter = SEMObjectType.Campaign;
@@ -405,6 +410,10 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             filter.Fields = field;
 
             if (performanceRange == null)
+            {
+                filter.TableName = @"vwBaseExtendedFenvitorKeyword t";
+            }
+            else
             {
                 filter.TableName = @"vwBaseExtendedFenvitorKeyword t";
             }
@@ -427,6 +436,13 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 }
             }
 
+            object[] parameters = null;
+            if (permittedCampaignIds != null)
+            {
+                parameters = permittedCampaignIds.Cast<object>().ToArray();
+                filter.Filter += string.Format(" AND CampaignId IN ({0})", string.Join(",", parameters.Select(id => "?")));
+            }
+
             if (objectFilter != null &&
                 objectFilter.ObjectFilter != null &&
                 !String.IsNullOrEmpty(objectFilter.ObjectFilter.ToString()))
@@ -438,7 +454,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             }
 
             result = SQLiteHelper.ReadValues<SEMOrderItemBase>(connection, filter.GetQueryString(), reader =>
-                SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.FenvitorKeyword, reader) as SEMOrderItemBase);
+                SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.FenvitorKeyword, reader) as SEMOrderItemBase, parameters);
 
             return result;
         }
