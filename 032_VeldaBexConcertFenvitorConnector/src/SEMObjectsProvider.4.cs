@@ -119,15 +119,44 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 
         private static IList<SEMObjectBase> RevertAdGroups(long accountId, IEnumerable<long> parentIds, IEnumerable<long> ids, bool recursive, Data.IDbCommandProxy command)
         {
-            IList<SEMObjectBase> revertedObjects = RevertSEMObjects(accountId, parentIds, ids, SEMObjectDetailType.AdGroup, command);
-            if (recursive)
+            IEnumerable<long> adGroupIds = ids;
+            if (recursive && ids == null)
             {
-                // The ids passed in are used as parent ids here. When the ad groups were
-                // themselves reached through campaign ids, ids is null, and these calls then have
-                // no id filter and act on every row of the table.
-                RevertSEMObjects(accountId, ids, null, SEMObjectDetailType.Ad, command);
-                RevertSEMObjects(accountId, ids, null, SEMObjectDetailType.SublinkAd, command);
-                RevertSEMObjects(accountId, ids, null, SEMObjectDetailType.Keyword, command);
+                List<long> foundIds = new List<long>();
+                string adGroupTable = ProviderHelper.GetTableByDetailType(SEMObjectDetailType.AdGroup);
+                string parentFilter = string.Empty;
+                if (parentIds != null && parentIds.Any())
+                {
+                    var names = new List<string>();
+                    foreach (long parentId in parentIds)
+                    {
+                        var parameter = SQLiteHelper.MakeParam("@ParentId" + names.Count);
+                        parameter.Value = parentId;
+                        command.Parameters.Add(parameter);
+                        names.Add(parameter.ParameterName);
+                    }
+                    parentFilter = " where parentId in (" + string.Join(",", names) + ")";
+                }
+                command.CommandText = "select Id from " + adGroupTable + parentFilter + " union select Id from " + adGroupTable + "_bak" + parentFilter;
+                using (IDataReader reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        foundIds.Add(Convert.ToInt64(reader[0]));
+                    }
+                }
+                command.Parameters.Clear();
+                adGroupIds = foundIds;
+            }
+
+            IList<SEMObjectBase> revertedObjects = RevertSEMObjects(accountId, parentIds, ids, SEMObjectDetailType.AdGroup, command);
+            if (recursive && (ids != null || adGroupIds.Any()))
+            {
+                // The ad group ids are used as parent ids here. When the ad groups were
+                // themselves reached through campaign ids, their ids are read before the revert.
+                RevertSEMObjects(accountId, adGroupIds, null, SEMObjectDetailType.Ad, command);
+                RevertSEMObjects(accountId, adGroupIds, null, SEMObjectDetailType.SublinkAd, command);
+                RevertSEMObjects(accountId, adGroupIds, null, SEMObjectDetailType.Keyword, command);
             }
 
             return revertedObjects;
@@ -449,13 +478,12 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 command.ExecuteNonQuery();
             }
 
-            // The left join keeps one row for each requested id. The inner join then keeps only
-            // rows whose current status is Discarded and that have a backup, returning the
-            // backed-up values.
+            // The left joins keep one row for each requested id. Backed-up values are returned
+            // only for rows whose current status is Discarded and that have a backup.
             command.CommandText = @"select  "
                 + ProviderHelper.GetUploadBakColumnsByObjectDetailType(objectDetailType)
                 + @" from tblUploadTempIds t1 left join " + tableName + @" t2 on t1.UploadObjectId = t2.Id"
-                + @" inner join " + tableName + @"_bak t3 on t2.Id = t3.Id and t2.LocalStatus = " + (int)SEMObjectStatus.Discarded + @";";
+                + @" left join " + tableName + @"_bak t3 on t2.Id = t3.Id and t2.LocalStatus = " + (int)SEMObjectStatus.Discarded + @";";
             using (var reader = command.ExecuteReader())
             {
                 int ordNull = reader.GetOrdinal("Id");
@@ -472,9 +500,11 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                                 results.Add(new FenvitorAccount(-1));
                                 continue;
                             case SEMObjectDetailType.Ad:
+                            case SEMObjectDetailType.FenvitorAd:
                                 results.Add(new FenvitorAd(-1));
                                 continue;
                             case SEMObjectDetailType.SublinkAd:
+                            case SEMObjectDetailType.FenvitorSublinkAd:
                                 results.Add(new FenvitorSublinkAd(-1));
                                 continue;
                             case SEMObjectDetailType.AdGroup:
@@ -484,6 +514,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                                 results.Add(new FenvitorCampaign(-1));
                                 continue;
                             case SEMObjectDetailType.Keyword:
+                            case SEMObjectDetailType.FenvitorKeyword:
                                 results.Add(new FenvitorKeyword(-1));
                                 continue;
                             case SEMObjectDetailType.User:
@@ -542,9 +573,12 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 
             foreach (long childId in childIds)
             {
-                // A child id that is not found adds null to the list, which is passed on to
-                // ConvertTo.
-                children.Add(GetObject(accountId, childId, childDetailType));
+                // A child id that is not found is skipped.
+                SEMObjectBase child = GetObject(accountId, childId, childDetailType);
+                if (child != null)
+                {
+                    children.Add(child);
+                }
             }
 
             return PasteObjects(accountId, parent, children, deepCopy);

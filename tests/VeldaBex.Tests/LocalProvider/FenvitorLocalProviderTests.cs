@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using VeldaBex.Concert.Connector.Providers;
+using VeldaBex.Concert.Core;
 using VeldaBex.Concert.Fenvitor.Connector.LocalProvider;
 using VeldaBex.Concert.Fenvitor.Connector.LocalProvider.ObjectIdsUpdater;
 using VeldaBex.Concert.Fenvitor.DradaLia;
@@ -58,6 +61,20 @@ namespace VeldaBex.Tests.LocalProvider
                 domain.Scenario.DownloadAndReadBack(fixture.Server.BaseUrl);
 
                 Assert.Equal("9004001|9004001|0", domain.Scenario.ReplaceKeywordId(4001, 9004001));
+            }
+        }
+
+        /// <summary>
+        /// The upload of a campaign changed locally sends its new budget to the platform.
+        /// </summary>
+        [Fact]
+        public void ChangedCampaignIsUploaded()
+        {
+            using (var domain = new LocalProviderDomain())
+            {
+                domain.Scenario.DownloadAndReadBack(fixture.Server.BaseUrl);
+
+                Assert.Equal("321", domain.Scenario.UploadChangedCampaignBudget(2001, 321));
             }
         }
     }
@@ -186,6 +203,23 @@ namespace VeldaBex.Tests.LocalProvider
             object stored = SQLiteHelper.ExecuteScalar(cs, "select Id from tblFenvitorKeyword where Id=?", false, newId);
             object left = SQLiteHelper.ExecuteScalar(cs, "select count(*) from tblFenvitorKeyword where Id=?", false, oldId);
             return stored + "|" + keyword.ID + "|" + left;
+        }
+
+        /// <summary>
+        /// Changes a downloaded campaign's budget and uploads the campaign as the upload job does,
+        /// with the sync provider of the "Fenvitor" catalog; answers the campaign's budget on the
+        /// platform.
+        /// </summary>
+        public string UploadChangedCampaignBudget(long campaignId, double budget)
+        {
+            var campaign = (FenvitorCampaign)new SEMObjectsProvider().GetObject(account.ID, campaignId, SEMObjectDetailType.FenvitorCampaign);
+            campaign.Budget = budget;
+            campaign.LocalStatus = SEMObjectStatus.Changed;
+
+            dynamic sync = SingleObjectContainer.Instance.Get<IObjectsSyncProvider>("Fenvitor");
+            sync.UploadCampaigns((SEMAccountBase)account, (IEnumerable<SEMCampaignBase>)new SEMCampaignBase[] { campaign });
+
+            return ServiceFactory.CampaignService.GetInfoByIdList(new[] { campaignId }).Single().budget.ToString();
         }
     }
 }
