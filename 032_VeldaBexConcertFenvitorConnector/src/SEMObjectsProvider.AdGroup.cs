@@ -20,9 +20,11 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
     {
         public IEnumerable<SEMAdGroupBase> GetAdGroups(long accountId, IEnumerable<long> idFilter, SEMObjectType objTypeFilter, SEMObjectFilter objectFilter, PerformanceRange performanceRange)
         {
+            IEnumerable<long> permittedCampaignIds = null;
             if (!SecurityService.Default.IsFullControl(7, accountId))
             {
                 IEnumerable<long> campaignIds = SecurityService.Default.GetAccountCampaignIds(7, accountId);
+                permittedCampaignIds = campaignIds;
                 // A user without full control who has no permitted campaigns gets an empty result
                 // without querying the database.
                 if (campaignIds == null || !campaignIds.Any())
@@ -56,9 +58,12 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             SqlFilter systemFilter = new SqlFilter();
             systemFilter.Fields = @" LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,Id,ParentId,Status,Name,MaxPrice,NegativeWords,ExactNegativeWords,datetime(UpdateTime,'unixepoch') as UpdateTime,FenvitorAccountId,Pause ";
 
-            // The table is set here only when no performance range is given. Otherwise SqlFilter
-            // keeps whatever table it has by default.
+            // A performance range reads the same view.
             if (performanceRange == null)
+            {
+                systemFilter.TableName = @" vwBaseExtendedFenvitorAdGroup t";
+            }
+            else
             {
                 systemFilter.TableName = @" vwBaseExtendedFenvitorAdGroup t";
             }
@@ -76,6 +81,11 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 {
                     systemFilter.Filter += string.Format(" AND Id IN ({0})", idInString);
                 }
+            }
+
+            if (permittedCampaignIds != null)
+            {
+                systemFilter.Filter += string.Format(" AND parentId IN ({0})", CuteHelper.Concat(permittedCampaignIds));
             }
 
             // A filter whose text is empty is skipped, so it adds no clause to the query.
@@ -349,9 +359,11 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
         {
             // The same permission narrowing as in GetAdGroups: empty when no campaign is
             // permitted, and all permitted campaigns when the filter ends up empty.
+            IEnumerable<long> permittedCampaignIds = null;
             if (!SecurityService.Default.IsFullControl(7, accountId))
             {
                 IEnumerable<long> campaignIds = SecurityService.Default.GetAccountCampaignIds(7, accountId);
+                permittedCampaignIds = campaignIds;
                 if (campaignIds == null || !campaignIds.Any())
                 {
                     return new SEMAdBase[0];
@@ -380,9 +392,12 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             SqlFilter systemFilter = new SqlFilter();
             systemFilter.Fields = @" LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,Id,ParentId,CampaignId,Status,Title,Description1,Description2,DestUrl,DisplayUrl,datetime(UpdateTime,'unixepoch') as UpdateTime,FenvitorAccountId,Pause ";
 
-            // The view is chosen only when no performance range is given, the same as for ad
-            // groups.
+            // A performance range reads the same view, the same as for ad groups.
             if (performanceRange == null)
+            {
+                systemFilter.TableName = @" vwBaseExtendedFenvitorAd t";
+            }
+            else
             {
                 systemFilter.TableName = @" vwBaseExtendedFenvitorAd t";
             }
@@ -404,6 +419,11 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 {
                     systemFilter.Filter += string.Format(" AND Id IN ({0})", idInString);
                 }
+            }
+
+            if (permittedCampaignIds != null)
+            {
+                systemFilter.Filter += string.Format(" AND CampaignId IN ({0})", CuteHelper.Concat(permittedCampaignIds));
             }
 
             if (objectFilter != null && objectFilter.ObjectFilter != null && !string.IsNullOrEmpty(objectFilter.ObjectFilter.ToString()))
