@@ -327,13 +327,16 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             // not applied to this query.
             string commandText = string.Format(
                 "select {0} from vwBaseExtendedFenvitorAccount t", " LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,Id,ParentId,Budget,ExcludeIps,Balance,Domains  ");
+            if (userId.HasValue)
+                commandText += " where parentId = ?";
             foreach (string connectionString in connectionStringList.Values)
             {
                 IEnumerable<SEMAccountBase> accountInCurrent =
                     SQLiteHelper.ReadValues<SEMAccountBase>(
                     connectionString, commandText,
                     (reader => SEMObjectBase.LoadFromDataReader(
-                        SEMObjectDetailType.FenvitorAccount, reader) as SEMAccountBase));
+                        SEMObjectDetailType.FenvitorAccount, reader) as SEMAccountBase),
+                    userId.HasValue ? new object[] { userId.Value } : null);
                 accounts.AddRange(accountInCurrent);
             }
             return accounts;
