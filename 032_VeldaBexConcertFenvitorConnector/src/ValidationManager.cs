@@ -133,6 +133,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider {
 
 
             Dictionary<long, SEMObjectBase> cachedObjects = new Dictionary<long, SEMObjectBase>();
+            HashSet<object> seenResults = new HashSet<object>();
             // ToDictionary throws if two objects have the same ID.
             var objectsIdMapping = semObjects.ToDictionary(p => p.ID);
             using (DbConnectionWrapper<System.Data.SQLite.SQLiteConnection> connObject = SQLiteConnectionManager.GetConnection(connectionString))
@@ -187,11 +188,10 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider {
                                              {
                                                  error = new SEMObjectValidationError(tmp, string.Empty, val);
                                              }
-                                             // A result is left out if any earlier result, for any
-                                             // object, has the same message code and property
-                                             // name. Property name is always empty here, so the
-                                             // message code alone decides.
-                                             if (!result.Any(r => r.MessageCode == error.MessageCode && r.PropertyName.Equals(error.PropertyName)))
+                                             // A result is left out if an earlier result for the
+                                             // same object has the same message code, message and
+                                             // property name.
+                                             if (seenResults.Add(Tuple.Create(id, error.MessageCode, error.Message, error.PropertyName)))
                                              {
                                                  result.Add(error);
                                              }
