@@ -200,9 +200,14 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
             FenvitorAccount account = toObject as FenvitorAccount;
             if (account != null)
             {
-                // Budget is copied here before the base copy, since it is a property of this class
+                // These are copied here before the base copy, since they are properties of this class
                 // only.
                 account.Budget = this.Budget;
+                account.Balance = this.Balance;
+                account.Resources = this.Resources;
+                account.RQuota = this.RQuota;
+                account.AllowDomain = this.AllowDomain;
+                account.ExcludeIpList = this.ExcludeIpList;
             }
             return base.CopyTo(toObject, deepCopy);
         }
