@@ -30,7 +30,7 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.Entity
 
                     if (toStringElement)
                     {
-                        listBuilder.Append(string.Format("\"{0}\"", item.ToString()));
+                        listBuilder.Append(string.Format("\"{0}\"", item.ToString().Replace("\\", "\\\\").Replace("\"", "\\\"")));
                     }
                     else
                     {
