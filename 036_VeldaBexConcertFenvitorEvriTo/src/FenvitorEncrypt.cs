@@ -112,7 +112,7 @@
 
                     byte[] decryptBytes = msEncrypt.ToArray();
 
-                    return Encoding.UTF8.GetString(decryptBytes);
+                    return Encoding.UTF8.GetString(decryptBytes).TrimEnd('\0');
 
 
                 }
