@@ -36,7 +36,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
         {
             if (SecurityService.Default.SupportedAdvertisers == null ||
                 SecurityService.Default.SupportedAdvertisers.Count() <=
-                0)
+                0 || SecurityService.Default.SupportedAdvertisers.First().SEMUserInfos == null)
             {
                 return;
             }
@@ -137,7 +137,9 @@ namespace VeldaBex.Concert.AutoPosition.UI
         {
             try
             {
-                string Logpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"log\AutoPositionMainForm" + DateTime.Now.AddMonths(-1).ToString("yyyyMM") + ".log");
+                DateTime now = DateTime.Now;
+                LogName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"log\AutoPositionMainForm" + now.ToString("yyyyMM") + ".log");
+                string Logpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"log\AutoPositionMainForm" + now.AddMonths(-1).ToString("yyyyMM") + ".log");
 
                 string logfileDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"log");
                 if (!System.IO.Directory.Exists(logfileDir))
