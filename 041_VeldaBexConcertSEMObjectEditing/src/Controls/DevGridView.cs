@@ -886,7 +886,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 
         protected override void SetCellSelection(int rowHandle, GridRowSelectionInfo info)
         {
-            if (info != null)
+            if (info == null)
             {
                 info = new GridRowSelectionInfo();
                 info.AddRange(this.VisibleColumns);
