@@ -61,7 +61,7 @@ namespace VeldaBex.Concert.AutoPosition.Management
                 // A running task raises the completed notice here; every other known status is
                 // ignored and an undefined value throws.
                 case TaskRunStatus.Running:
-                    Task_Completed(taskId);
+                    Task_Completed?.Invoke(taskId);
                     break;
                 case TaskRunStatus.Unknow:
                 case TaskRunStatus.Starting:
@@ -87,7 +87,7 @@ namespace VeldaBex.Concert.AutoPosition.Management
                     // Stopping from the running state is treated as a cancellation by the user
                     // rather than a normal finish.
                     if (e.OldState == BackgroundExecution.BackgroundRunningState.Running)
-                        Task_Caneled((int)executor.ID);
+                        Task_Caneled?.Invoke((int)executor.ID);
                     else
                     {
                         // When the executor stops without having been running, wait until every
@@ -99,7 +99,7 @@ namespace VeldaBex.Concert.AutoPosition.Management
                         {
                             Thread.Sleep(500);
                         }
-                        Task_Completed((int)executor.ID);    
+                        Task_Completed?.Invoke((int)executor.ID);    
                     }
                     // The stopped status is set only after the notice is raised, so observers of
                     // RunStatus see Stopped only once the completion wait has ended.
