@@ -305,12 +305,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
             sqlFilter.Fields =  @" LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,Id,ParentId,Status,Pause,Name,Budget,RegionTarget,Schedule,ShowProb,ExcludeIp,ExcludeWord,DeviceType,MPriceFactor,ExactNegativeWords,BudgetOfflineTime,PhoenixAccountId ";
 
-            if (performanceRange == null)
-            {
-                // TableName is set only when performanceRange is null, so a non-null range leaves
-                // it to whatever SqlFilter uses by default.
-                sqlFilter.TableName = " vwBaseExtendedPhoenixCampaign t";
-            }
+            sqlFilter.TableName = " vwBaseExtendedPhoenixCampaign t";
             if (idFilter != null && idFilter.Any())
             {
                 var idsText = CuteHelper.Concat(idFilter);
