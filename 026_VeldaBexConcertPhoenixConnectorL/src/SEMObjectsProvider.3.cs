@@ -120,12 +120,14 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         /// </summary>
         public IEnumerable<SEMAdGroupBase> GetAdGroups(long accountId, IEnumerable<long> idFilter, SEMObjectType objTypeFilter, SEMObjectFilter objectFilter, PerformanceRange performanceRange)
         {
+            IEnumerable<long> permittedCampaignIds = null;
             if (!SecurityService.Default.IsFullControl(SEMAccountType.Phoenix, accountId))
             {
                 // if user is limited to manage the currently selected campaigns, we need to make sure that only those campaigns or their ad groups are returned
                 var selectedCampaignIds = SecurityService.Default.GetAccountCampaignIds(SEMAccountType.Phoenix, accountId);
                 // A user with no managed campaigns gets an empty result, and no query runs.
                 if (selectedCampaignIds == null || !selectedCampaignIds.Any()) return new SEMAdGroupBase[0];
+                permittedCampaignIds = selectedCampaignIds;
 
                 // An account-wide request becomes a request for the managed campaigns.
                 if (objTypeFilter == SEMObjectType.ACCOUNT)
@@ -159,10 +161,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             // LastUpdateTime is converted from stored Unix seconds to a datetime string so that
             // LoadFromDataReader can read it.
             filtertMain.Fields = @" LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch') AS LastUpdateTime,Id,ParentId,Status,Pause,Name,MaxPrice,ExcludeWord,PhoenixAccountId ";
-            if (performanceRange == null)
-            {
-                filtertMain.TableName = @" vwBaseExtendedPhoenixAdGroup t";
-            }
+            filtertMain.TableName = @" vwBaseExtendedPhoenixAdGroup t";
 
 
             if (idFilter != null && idFilter.Any())
@@ -180,6 +179,12 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 }
             }
 
+            object[] parameters = null;
+            if (permittedCampaignIds != null)
+            {
+                parameters = permittedCampaignIds.Cast<object>().ToArray();
+                filtertMain.Filter += string.Format(" AND parentId IN ({0})", string.Join(",", parameters.Select(id => "?")));
+            }
 
             if (objectFilter != null && objectFilter.ObjectFilter != null && !string.IsNullOrEmpty(objectFilter.ObjectFilter.ToString()))
             {
@@ -194,7 +199,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             var list = SQLiteHelper.ReadValues<SEMAdGroupBase>(connectionStringsInfo, filtertMain.GetQueryString(), (r) =>
             {
                 return SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixAdGroup, r) as SEMAdGroupBase;
-            });
+            }, parameters);
             return list;
         }
 
