@@ -277,6 +277,11 @@ namespace VeldaBex.Concert.PermissionManagement
                         return VeldaBex.Concert.StringManagement.Crossover.SR.GetString("LoginMessage_OnlineLoginError");
 
                     case ErrorTypes.LoginFailed:
+                        if (ex.InnerException != null
+                            && string.Equals(ex.InnerException.Message, "invalid password.", StringComparison.InvariantCultureIgnoreCase))
+                        {
+                            return VeldaBex.Concert.StringManagement.Crossover.SR.GetString("Login_IncorrectUserNameOrPassword");
+                        }
                         // The current local time is passed as a format argument for this message.
                         return VeldaBex.Concert.StringManagement.Crossover.SR.GetString("LoginMessage_SecurityErrorFromServer", new object[] { DateTime.Now });
                     case ErrorTypes.RemoteFailed:
