@@ -311,11 +311,12 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
                 {
                     if (func.Operands.Count == 2)
                     {
-                        // These casts are not inside a catch, so a wrong operand type here escapes
-                        // as InvalidCastException instead of InvalidFilterConditionException.
-                        OperandProperty property = (OperandProperty)func.Operands[0];
-                        ConstantValue constant = (ConstantValue)func.Operands[1];
-                        if (String.Equals(property.PropertyName, FilteringFieldName,
+                        // A wrong operand type here is rejected with InvalidFilterConditionException
+                        // like any other unsupported shape.
+                        OperandProperty property = func.Operands[0] as OperandProperty;
+                        ConstantValue constant = func.Operands[1] as ConstantValue;
+                        if (!Object.ReferenceEquals(property, null) && !Object.ReferenceEquals(constant, null)
+                            && String.Equals(property.PropertyName, FilteringFieldName,
                                 StringComparison.InvariantCultureIgnoreCase))
                         {
                             string value = constant.Value as String;
