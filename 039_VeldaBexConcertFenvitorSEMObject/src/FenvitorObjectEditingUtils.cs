@@ -412,7 +412,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp
                     Func<object, object, bool> equalsFun;
 
                     // Collection-typed properties are compared ignoring order.
-                    if (property.PropertyType.GetInterface("IEnumerable") == typeof(IEnumerable))
+                    if (property.PropertyType != typeof(string) && property.PropertyType.GetInterface("IEnumerable") == typeof(IEnumerable))
                     {
                         equalsFun = ArrayEquals;
                     }
