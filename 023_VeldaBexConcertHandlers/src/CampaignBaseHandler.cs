@@ -174,7 +174,7 @@ namespace VeldaBex.Concert.Handlers
                     {
                         // Objects still in New status are not sent to the delete call; they stay
                         // in the update path instead.
-                        var deleteItems = items.Where(p => p.LocalStatus != SEMObjectStatus.New);
+                        var deleteItems = items.Where(p => p.LocalStatus != SEMObjectStatus.New).ToArray();
                         if (deleteItems.Any())
                         {
                             SEMObjectsProvider.DeleteCampaigns(accountId, deleteItems.Select(p => p.ID));
