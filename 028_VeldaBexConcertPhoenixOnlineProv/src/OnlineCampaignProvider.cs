@@ -2,6 +2,7 @@ namespace VeldaBex.Concert.Phoenix.OnlineProvider
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Linq;
     using System.Text;
     using Newtonsoft.Json;
@@ -342,8 +343,8 @@ namespace VeldaBex.Concert.Phoenix.OnlineProvider
                 Dictionary<string, string> postData = new Dictionary<string, string>();
                 postData.Add("path", "MOD/plan");
                 // The JSON is built by hand. The double braces are string.Format escapes, and the
-                // float is formatted with the current culture.
-                postData.Add("params", string.Format("{{\"planid\":[\"{0}\"],\"items\":{{\"mPriceFactor\":\"{1}\"}}}}", campaignId, mPriceFactor));
+                // float is formatted with the invariant culture, so the decimal separator is always a dot.
+                postData.Add("params", string.Format("{{\"planid\":[\"{0}\"],\"items\":{{\"mPriceFactor\":\"{1}\"}}}}", campaignId, mPriceFactor.ToString(CultureInfo.InvariantCulture)));
                 postData.Add("userid", this.userId);
                 postData.Add("token", this.userToken);
 
