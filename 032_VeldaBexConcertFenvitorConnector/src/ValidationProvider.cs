@@ -74,22 +74,26 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 
         bool IValidationProvider.TryValidateSyntax(long accountId, IEnumerable<SEMObjectComponent> semComponents, out IEnumerable<SEMObjectValidationResult> result)
         {
+            this.ResetCancel();
             return ValidateSyntax(accountId, semComponents, null, null, out result);
         }
 
         bool IValidationProvider.TryValidateSyntax(long accountId, IEnumerable<SEMObjectComponent> semComponents, string propertyName, object propertyValue, out IEnumerable<SEMObjectValidationResult> result)
         {
+            this.ResetCancel();
             return ValidateSyntax(accountId, semComponents, propertyName, propertyValue, out result);
         }
 
         bool IValidationProvider.TryValidateSemantic(long accountId, IEnumerable<SEMObjectComponent> semComponents, out IEnumerable<SEMObjectValidationResult> result)
         {
+            this.ResetCancel();
             DuplicateObjectsCache.ResetDuplicateCache();
             return ValidateSemantic(accountId, semComponents, null, null, out result);
         }
 
         bool IValidationProvider.TryValidateSemantic(long accountId, IEnumerable<SEMObjectComponent> semComponents, string propertyName, object propertyValue, out IEnumerable<SEMObjectValidationResult> result)
         {
+            this.ResetCancel();
             return ValidateSemantic(accountId, semComponents, propertyName, propertyValue, out result);
         }
 
@@ -207,6 +211,14 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 UpdateObjectsLocalState(accountId, invalidObjects.Keys, SEMObjectState.Error);
             }
             return success;
+        }
+
+        private void ResetCancel()
+        {
+            lock (this.cancelSync)
+            {
+                this.isCancel = false;
+            }
         }
 
         private bool IsCanceled()
