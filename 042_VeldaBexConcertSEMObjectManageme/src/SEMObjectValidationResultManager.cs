@@ -120,6 +120,7 @@ namespace VeldaBex.Concert.SEMObjectManagement
                 semObjects.Select(o => o.ID).Concat());
 
             var cachedObjects = new Dictionary<long, SEMObjectBase>();
+            var seenResults = new HashSet<object>();
             var objectsIdMapping = semObjects.ToDictionary(p => p.ID);
             //connection
             using (var connObject = SQLiteConnectionManager.GetConnection(connectionString))
@@ -163,7 +164,7 @@ namespace VeldaBex.Concert.SEMObjectManagement
                                         {
                                             error = new SEMObjectValidationError(dependObject, string.Empty, v);
                                         }
-                                        if (!result.Any(r => r.MessageCode == error.MessageCode && r.PropertyName.Equals(error.PropertyName)))
+                                        if (seenResults.Add(Tuple.Create(objectID, error.MessageCode, error.Message, error.PropertyName)))
                                         {
                                             result.Add(error);
                                         }
