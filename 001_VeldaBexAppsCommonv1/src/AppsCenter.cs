@@ -306,18 +306,15 @@ namespace VeldaBex.Apps.Common.v1
         {
             Assembly assembly;
 
-            // Both lookups run under the lock, since another worker may be adding to the cache. The second
-            // lookup inside the lock stops two workers from both loading the file, since Add
-            // throws on a duplicate key.
+            // The lookup runs under the lock, since another worker may be adding to the cache;
+            // this also stops two workers from both loading the file, since Add throws on a
+            // duplicate key.
             lock (assembliesCache)
             {
                 if (!assembliesCache.TryGetValue(assemblyName, out assembly))
                 {
-                    if (!assembliesCache.TryGetValue(assemblyName, out assembly))
-                    {
-                        assembly = Assembly.LoadFile(Path.Combine(Path.Combine(Application.ApplicationBase, packageName), assemblyName));
-                        assembliesCache.Add(assemblyName, assembly);
-                    }
+                    assembly = Assembly.LoadFile(Path.Combine(Path.Combine(Application.ApplicationBase, packageName), assemblyName));
+                    assembliesCache.Add(assemblyName, assembly);
                 }
             }
 

@@ -772,7 +772,8 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Export
                 }
                 value[5] = string.Format("{0:0.##}", totalCost);
                 // The CPC column is total cost divided by clicks, or 0 when there are no clicks.
-                var cpcClicks = (long)reader["clicks"];
+                long cpcClicks;
+                long.TryParse((reader["clicks"]).ToString(), out cpcClicks);
                 value[6] = string.Format("{0:0.##}", cpcClicks > 0 ? totalCost / cpcClicks : 0f);
                 value[7] = (reader["clicks"]).ToString();
                 int impressions;
