@@ -113,8 +113,8 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo
                                 // collected cookies.
                                 if (response.Contains("<html>") && response.Contains("授权"))
                                 {
-                                    // GrantAccess returns the raw page text when it finds no
-                                    // token, so this value is not always a token.
+                                    // GrantAccess returns an empty string when it finds no
+                                    // token.
                                     accessToken = GrantAccess(apiKey, cookie);
                                     return accessToken;
                                 }
@@ -143,7 +143,7 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo
         private string GrantAccess(string apiKey, string cookie)
         {
             // Posts the consent form with the session cookie and returns the token from the
-            // redirect URI, or otherwise the whole response body.
+            // redirect URI, or otherwise an empty string.
             string accessToken = string.Empty; 
             HttpWebResponse httpWebResponse = null;
             try
@@ -193,9 +193,9 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo
                             using (var reader = new StreamReader(stream, Encoding.UTF8))
                             {
                                 string response = reader.ReadToEnd();
-                                // The body is returned in place of a token, so the caller receives
-                                // page text when consent does not redirect.
-                                return response;
+                                // No token is obtained when consent does not redirect, so an empty
+                                // string is returned.
+                                return string.Empty;
                             }
                         }
                     }
