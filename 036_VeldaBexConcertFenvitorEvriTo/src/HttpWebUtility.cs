@@ -138,6 +138,12 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo
             ServicePointManager.ServerCertificateValidationCallback =
                 new RemoteCertificateValidationCallback(CheckValidationResult);
 
+            var query = JoinParameterItems(queryParams, false);
+            if (query.Length > 0)
+            {
+                url += (url.Contains("?") ? "&" : "?") + query;
+            }
+
             var request = (HttpWebRequest) WebRequest.Create(url);
             request.Accept = DefaultAccept;
             request.ContentType = DefaultContentType;
@@ -171,7 +177,7 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo
                     {
                         queryList.Append("&");
                     }
-                    queryList.AppendFormat("{0}={1}", item.Key, item.Value.ToString());
+                    queryList.AppendFormat("{0}={1}", item.Key, Convert.ToString(item.Value));
                 }
             }
         
