@@ -221,8 +221,15 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
 	                                        }, true)
                    )
             {
-                // On failure state is null and reading its fields throws NullReferenceException.
+                // On failure state is null, the outputs are set to null and Failures holds the reason.
                 NativeDownloadFileState state = ProcessSingleObjectResponse<NativeDownloadFileState>(response);
+                if (state == null)
+                {
+                    isGenerated = null;
+                    filePath = null;
+                    fileMd5 = null;
+                    return;
+                }
                 // isGenerated is one of SUCCESS, FAIL or CREATING; filePath is only meaningful
                 // once it reads SUCCESS.
                 isGenerated = state.isGenerated;

@@ -173,6 +173,19 @@ namespace VeldaBex.Tests.Fenvitor
         }
 
         [Fact]
+        public void StateOfAnUnknownStructureFileComesBackAsAFailure()
+        {
+            LogIn("demo_gifts", "gifts-456");
+
+            string state, path, md5;
+            ServiceFactory.AccountService.GetFileState("no-such-file", out state, out path, out md5);
+
+            Assert.Null(state);
+            Assert.Null(path);
+            Assert.Equal(FenvitorStore.NotFound, ServiceFactory.AccountService.Failures.Single().Code);
+        }
+
+        [Fact]
         public void BadTokenFailsWithCode80102AndClearsTheAccessKey()
         {
             ServiceFactory.AccessKey = "not-a-token";
