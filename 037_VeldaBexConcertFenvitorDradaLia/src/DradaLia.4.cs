@@ -275,6 +275,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                         // the id overload. That overload has its own failure checks and can throw
                         // a download exception with partial results.
                         allKeywordIds.Clear();
+                        failureString.Length = 0;
                         foreach (var id in parentIds)
                         {
                             allKeywordIds.AddRange(DoFunctionCall(() => ServiceFactory.KeywordService.GetIdListByGroupId(id, null, null)));
@@ -366,6 +367,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                             Logger.WriterLog(ex, "FenvitorAdDownloadError");
                         }
                         adIds.Clear();
+                        failureString.Length = 0;
                         foreach (var id in parentIds)
                         {
                             adIds.AddRange(DoFunctionCall(() => ServiceFactory.CreativeService.GetIdListByGroupId(id, null)));
