@@ -268,8 +268,8 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
             try
             {
                 // Unpacks into a folder named after the archive with ".decom" appended. Any error
-                // is swallowed, leaving CampaignFilePath on the original archive, and progress is
-                // reported either way.
+                // is passed on to the caller, and progress is reported only after a successful
+                // unpack.
                 GZipUnZipFile(this.allfilePath.CampaignFilePath, bootpath);
 
                 string[] fileList = Directory.GetFiles(bootpath);
@@ -283,6 +283,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
             }
             catch
             {
+                throw;
             }
             this.an(this, ObjectDownloadFileStatus.CampaignFilePath);
         }
