@@ -486,6 +486,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
                 rdoAppend.Enabled = true;
                 rdoDeleteParam.Enabled = true;
                 rdoDelete.Enabled = true;
+                ApplyKeywordAttributesToUI();
             }
         }
         #endregion
