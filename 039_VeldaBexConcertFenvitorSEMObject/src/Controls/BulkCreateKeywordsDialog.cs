@@ -262,7 +262,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
                 this.campaignsComboBox.EndUpdate();
             }
 
-            this.campaignsComboBox.SelectedIndex = (account.Campaigns != null && account.Campaigns.Any()) ? currentSelectedIndex + 1 : 0;
+            this.campaignsComboBox.SelectedIndex = (currentCampaign != null && account.Campaigns != null && account.Campaigns.Any()) ? currentSelectedIndex + 1 : 0;
             this.adgroupsComboBox.Enabled = this.SelectedCampaign != null;
         }
 
@@ -301,7 +301,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
                 this.adgroupsComboBox.EndUpdate();
             }
 
-            this.adgroupsComboBox.SelectedIndex = (campaign != null && campaign.AdGroups.Any()) ? currentSelectedIndex + 1 : 0;
+            this.adgroupsComboBox.SelectedIndex = (currentAdGroup != null && campaign != null && campaign.AdGroups != null && campaign.AdGroups.Any()) ? currentSelectedIndex + 1 : 0;
             this.UpdateAddButtonState();
         }
 
