@@ -476,6 +476,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
             foreach (KeyValuePair<int, int> index in indexList)
             {
                 if (index.Key < start) startOffset++;
+                if (index.Value < start) startOffset++;
                 if (index.Key < end) endOffset++;
                 if (index.Value < end) endOffset++;
             }
