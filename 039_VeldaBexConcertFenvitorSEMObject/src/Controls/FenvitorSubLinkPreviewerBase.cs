@@ -1416,26 +1416,50 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
 			// tag is (2, 5), rawStart is 0 and rawEnd is 2, so "abcdef" is measured from 0 to 6.
 			int rawStart = 0;
 			int rawEnd = 0;
+			int removed = 0;
 			foreach (KeyValuePair<int, int> tagInfo in tagInfoArray)
 			{
-				if (tagInfo.Key < start)
+				int open = tagInfo.Key + removed;
+				int close = tagInfo.Value + removed;
+				removed += 2;
+				if (open < start)
 				{
 					rawStart++;
 				}
-				if (tagInfo.Key < end)
+				if (close < start)
+				{
+					rawStart++;
+				}
+				if (open < end)
 				{
 					rawEnd++;
 				}
-				if (tagInfo.Value < end)
+				if (close < end)
 				{
 					rawEnd++;
 				}
 			}
 
 			// Width is measured on the stripped text so the brace characters do not count toward a
-			// line's width. The result is shifted back only by the braces before start.
+			// line's width. The result is shifted back by the braces that lie before it.
 			int index = GetIndex(grfx, font, rawStr, start - rawStart, end - rawEnd, maxWidth);
-			return index + rawStart;
+			if (index < 0)
+			{
+				return index;
+			}
+			int shift = 0;
+			foreach (KeyValuePair<int, int> tagInfo in tagInfoArray)
+			{
+				if (tagInfo.Key < index)
+				{
+					shift++;
+				}
+				if (tagInfo.Value - 1 <= index)
+				{
+					shift++;
+				}
+			}
+			return index + shift;
 		}
 
 		/// <summary>
@@ -1475,9 +1499,10 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
 				}
 				if (index < 0)
 				{
-					// Without an exact match, the break falls at right, the smallest probed end
-					// whose prefix measured wider than maxWidth.
-					index = right;
+					// Without an exact match, the break falls at left, the largest probed end
+					// whose prefix measured narrower than maxWidth, or at right when no such
+					// prefix holds any character.
+					index = (left > start) ? left : right;
 				}
 			}
 
