@@ -50,15 +50,15 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
 
                 CheckItems(keys);
 
-                // Runs after CheckItems because CheckItems sets only listed nodes and their direct
-                // children; parent states are recomputed from them here.
+                // Runs after CheckItems because CheckItems sets only listed nodes and their
+                // descendants; parent states are recomputed from them here.
                 RefreshCheckState(tvwAll.Nodes);
             }
         }
 
         /// <summary>
-        /// Each key is looked up by Id. The node and its direct children become Checked; deeper
-        /// descendants are left as they were.
+        /// Each key is looked up by Id and keys with no node are skipped. The node and all its
+        /// descendants become Checked.
         /// </summary>
         private void CheckItems(List<int> lstKey)
         {
@@ -68,12 +68,15 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
                 foreach (int key in lstKey)
                 {
                     node = tvwAll.FindNodeByFieldValue(SourceFields.Id, key);
+                    if (node == null)
+                        continue;
 
                     node.CheckState = CheckState.Checked;
 
                     foreach (TreeListNode subNode in node.Nodes)
                     {
                         subNode.CheckState = CheckState.Checked;
+                        CheckChildren(subNode, CheckState.Checked);
                     }
                 }
             }
@@ -167,6 +170,11 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
             }
             set
             {
+                foreach (TreeListNode node in tvwAll.Nodes)
+                {
+                    node.CheckState = CheckState.Unchecked;
+                    CheckChildren(node, CheckState.Unchecked);
+                }
                 Initialize(value);
             }
         }
