@@ -77,7 +77,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
         {
             if (obj != null)
             {
-                foreach (var p in DataSource)
+                foreach (var p in new[] { obj })
                 {
                     var value = p.GetPropertyValue(Config.PropertyName) as string;
                     // Null or non-string values are left untouched here.
