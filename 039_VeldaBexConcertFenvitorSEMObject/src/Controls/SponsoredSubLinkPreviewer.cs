@@ -114,9 +114,12 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
         protected override void OnTitleChanged(EventArgs e)
         {
             string str = Title;
-            // Title is not null-checked here, so a null title would throw before trimming.
-            str = str.Replace("^", "");
-            str = CutRedFloatingString(str, 50);
+            // A null title is passed through without trimming.
+            if (str != null)
+            {
+                str = str.Replace("^", "");
+                str = CutRedFloatingString(str, 50);
+            }
             if (Title != str)
             {
                 Title = str;
