@@ -37,9 +37,8 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
                 description += GetRedFloatingString(Description2);
             }
 
-            this.LinkUrl = this.LinkUrl.Replace("<", "&lt;");
-            this.LinkUrl = this.LinkUrl.Replace(">", "&gt;");
-            string linkUrl = this.LinkUrl.Replace("\"", "&quot;").Replace("'", "&#39;");
+            string linkUrl = this.LinkUrl.Replace("<", "&lt;").Replace(">", "&gt;");
+            linkUrl = linkUrl.Replace("\"", "&quot;").Replace("'", "&#39;");
             // Title and description come back HTML-encoded from GetRedFloatingString, so only
             // ShowUrl is encoded here.
             string html = string.Format(TemplateHtml, title, description, WebUtility.HtmlEncode(ShowUrl), linkUrl);
