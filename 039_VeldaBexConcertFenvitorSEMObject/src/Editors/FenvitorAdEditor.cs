@@ -321,7 +321,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
 				}
 			}
 			if (SelectedObject.SelectedObjects.Any(semObject => semObject.LocalStatus != SEMObjectStatus.Create
-				&& (ad.Status != FenvitorAdStatus.Pend && ad.Status != FenvitorAdStatus.Paused && ad.Status != FenvitorAdStatus.Acitve)))//if one's is deleted, cannot edit
+				&& (((FenvitorAd)semObject).Status != FenvitorAdStatus.Pend && ((FenvitorAd)semObject).Status != FenvitorAdStatus.Paused && ((FenvitorAd)semObject).Status != FenvitorAdStatus.Acitve)))//if one's is deleted, cannot edit
 			{
 				cboPause.Enabled = false;
 			}
