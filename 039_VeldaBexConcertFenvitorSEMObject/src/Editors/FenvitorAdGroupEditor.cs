@@ -140,11 +140,13 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
             // the model is untouched until OK.
             using (var dlg = group == null ?
                   new NegativeKeywordSettingDialog()
-                : new NegativeKeywordSettingDialog(group.NegativeWords.ToArray(), group.ExactNegativeWords.ToArray()))
+                : new NegativeKeywordSettingDialog(group.NegativeWords == null ? new string[0] : group.NegativeWords.ToArray(),
+                                                   group.ExactNegativeWords == null ? new string[0] : group.ExactNegativeWords.ToArray()))
             {
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     SetObjectProperty(FenvitorAdGroupProperty.NegativeWords.ToString(), dlg.NagativeKeywords);
+                    SetObjectProperty(FenvitorAdGroupProperty.ExactNegativeWords.ToString(), dlg.ExactNagativeKeywords);
                 }
             }
         }
@@ -167,6 +169,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
             if (group == null)
                 return;
             adgroupNameTextBox.SetSource(SelectedObject);
+            adgroupNameTextBox.Enabled = true;
             if (!SelectedAdGroup.Price.HasValue)
             {
                 // A missing price is written as 0 straight into the model, not through
