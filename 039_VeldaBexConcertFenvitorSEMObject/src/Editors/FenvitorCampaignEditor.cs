@@ -433,6 +433,14 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
 
             #endregion
 
+            #region 排除IP / 否定关键词
+            bool unusedValue;
+            var singleCampaign = new[] { campaign };
+            this.excludeIpEditor.Value = (string[])FenvitorObjectEditingUtils.GetPropertyValue<FenvitorCampaign>(FenvitorCampaignProperty.ExcludeIps.ToString(), singleCampaign, out unusedValue);
+            this.nagativeKeywordEditor.ExactNagativeKeywords = (String[])FenvitorObjectEditingUtils.GetPropertyValue<FenvitorCampaign>(FenvitorCampaignProperty.ExactNagativeKeywords.ToString(), singleCampaign, out unusedValue);
+            this.nagativeKeywordEditor.NagativeKeywords = (String[])FenvitorObjectEditingUtils.GetPropertyValue<FenvitorCampaign>(FenvitorCampaignProperty.NagativeKeywords.ToString(), singleCampaign, out unusedValue);
+            #endregion
+
             #region 开始日期
 
             this.dtpStartDate.DateTime = campaign.StartDate.HasValue ? campaign.StartDate.Value : DateTime.Today;
