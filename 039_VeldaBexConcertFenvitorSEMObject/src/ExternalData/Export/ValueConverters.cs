@@ -228,10 +228,9 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.ExternalData.Export
                 digits += 2;
 
             decimal factor = (decimal)Math.Pow(10, digits);
-            // Adds 0.5 then truncates: with 2 digits, 1.235 becomes (int)123.5+0.5 = 124, then
-            // 1.24. Truncation rounds negatives toward zero, and the int cast overflows past about
-            // 2.1 billion after scaling.
-            number = (int)(number * factor + 0.5m) / factor;
+            // Adds 0.5 then truncates: with 2 digits, 1.235 becomes Truncate(123.5+0.5) = 124, then
+            // 1.24. Truncation rounds negatives toward zero.
+            number = decimal.Truncate(number * factor + 0.5m) / factor;
 
             return string.Format(FormatString, number);
         }
