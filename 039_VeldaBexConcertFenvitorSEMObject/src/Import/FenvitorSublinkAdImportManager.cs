@@ -127,7 +127,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Import
                         {
                             case FenvitorSublinkAdProperty.Sublink:
                                 ad.Sublink = val;
-                                if (string.IsNullOrEmpty(ad.Name))
+                                if (string.IsNullOrEmpty(val))
                                 {
                                     success = false;
                                     sb.AppendLine("比翼子链文字 不能为空。");
