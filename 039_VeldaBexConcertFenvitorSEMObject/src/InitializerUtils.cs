@@ -77,6 +77,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp
                 new Itemize<KeyValuePair<string, int>>(new KeyValuePair<string, int>(GetPerformanceFieldFullName("Conversions"), -1), "Conversions"),
                 new Itemize<KeyValuePair<string, int>>(new KeyValuePair<string, int>(GetPerformanceFieldFullName("TotalCost"), -1), "Cost"),
                 new Itemize<KeyValuePair<string, int>>(new KeyValuePair<string, int>(GetPerformanceFieldFullName("CPC"), -1), "Avg.CPC"),
+                new Itemize<KeyValuePair<string, int>>(new KeyValuePair<string, int>(GetPerformanceFieldFullName("CostPerConversion"), -1), "CPA"),
                 new Itemize<KeyValuePair<string, int>>(new KeyValuePair<string, int>(GetPerformanceFieldFullName("CTR"), -1), "CTR"),
                 new Itemize<KeyValuePair<string, int>>(new KeyValuePair<string, int>(GetPerformanceFieldFullName("ConversionRate"), -1), "Conv.Rate")
             };
