@@ -97,10 +97,10 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
             }
             else if (e.Column == colPaused)
             {
-                // The paused filter lists the options from AdStatusOptions, keyed by FenvitorAdStatus
-                // values, with the same display text as the pick list.
+                // The paused filter lists the options from StatusOptions, keyed by the same values
+                // as the paused column editor, with the same display text as the pick list.
                 List<CustomColumnFilterObject> custs = new List<CustomColumnFilterObject>();
-                foreach (KeyValuePair<FenvitorAdStatus, string> kv in FenvitorAdEditingUtils.AdStatusOptions)
+                foreach (var kv in FenvitorObjectEditingUtils.StatusOptions)
                 {
                     custs.Add(new CustomColumnFilterObject() { DisplayText = kv.Value, Value = kv.Key });
                 }
