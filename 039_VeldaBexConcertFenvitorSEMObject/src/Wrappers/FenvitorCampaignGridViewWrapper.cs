@@ -726,8 +726,9 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
         protected override GridColumn[] GetPerformanceColumns()
         {
             return base.GetPerformanceColumns().Union(new GridColumn[]{ 
-                this.colClicks, this.colImpressions,
-                this.colTotalCost, this.colCTR, this.colCPC}).ToArray();
+                this.colClicks, this.colImpressions, this.colConversions,
+                this.colTotalCost, this.colAveragePosition, this.colCTR, this.colCPC,
+                this.colConversionRate, this.colCostPerConversion}).ToArray();
         }
         #endregion
 
