@@ -51,6 +51,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
 
             // The handler body is empty, so cache changes have no effect on this grid.
             GlobalCachedObject.Instance.OnCachedObjectChanged += Instance_OnCachedObjectChanged;
+            gridView.Disposed += (s, e) => GlobalCachedObject.Instance.OnCachedObjectChanged -= Instance_OnCachedObjectChanged;
             Wrapping.ShownEditor += Wrapping_ShownEditor;
 
             this.Wrapping.CustomDrawCell += new RowCellCustomDrawEventHandler(Wrapping_CustomDrawCell);
