@@ -1639,6 +1639,7 @@ namespace VeldaBex.Concert.Reporting.Controls.Controls
                         // ClearSeries marshals itself to the UI thread, so it can be called from
                         // this worker.
                         ClearSeries();
+                        hottrackedSeries = null;
                         seriesOrderMapping.Clear();
                         int index = 0;
 
