@@ -654,7 +654,7 @@ namespace VeldaBex.Concert.Reporting.Controls.Controls
 
         private void LoadObjectData()
         {
-            ObjectsTable.Rows.Clear();
+            ObjectsTable = ObjectsTable.Clone();
 
             List<DataRow> basicRows = null;
             lock (this.basicDataTableLocker)
