@@ -81,7 +81,7 @@ namespace VeldaBex.Concert.Reporting.Controls
             }
             else
             {
-                this.ImageComboBox.EditValue = Target.OrderKey;
+                this.ImageComboBox.EditValue = (object)this.PerformanceItems.FirstOrDefault(p => p.AllowSort && p.Item == Target.OrderKey) ?? Target.OrderKey;
             }
 
             // The grid is cleared through the safe invoker because InitializeBind may run off the
