@@ -709,7 +709,7 @@ namespace VeldaBex.Concert.Reporting.Controls
             {
                 var view = pieSeries.View as PieSeriesViewBase;
                 view.ExplodedPoints.Clear();
-                view.ExplodedPoints.Add(severePoint);
+                if (severePoint != null) { view.ExplodedPoints.Add(severePoint); }
 
                 pieSeries.LegendPointOptions.ValueNumericOptions.Format = NumericFormat.Percent;
                 pieSeries.LegendPointOptions.ValueNumericOptions.Precision = 0;
