@@ -107,7 +107,7 @@ namespace VeldaBex.Concert.Reporting.Controls
             customDateSelectButton.DateRangeChanged -= customDateSelectButton_DateRangeChanged;
             if (types == null)
             {
-                customDateSelectButton.InitializeMenuButtons(new DateRangeType[] { DateRangeType.Yesterday, DateRangeType.Last7Days, DateRangeType.Last30Days }, null, UserKey);
+                customDateSelectButton.InitializeMenuButtons(new DateRangeType[] { DateRangeType.Yesterday, DateRangeType.Last7Days, DateRangeType.Last30Days }, null, userKey);
             }
             else
             {
