@@ -71,9 +71,9 @@ namespace VeldaBex.Concert.SEMObjectEditing.Clipboard
             List<string> keywords = new List<string>();
             if (!string.Empty.Equals(text))
             {
-                // Splits on the platform newline only, so lines ending in a bare line feed stay
-                // joined as a single entry.
-                string[] texts = text.Split(new string[] { System.Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                // Splits on CR LF, bare line feed and bare carriage return, so each pasted line
+                // becomes its own entry.
+                string[] texts = text.Split(new string[] { "\r\n", "\n", "\r" }, StringSplitOptions.RemoveEmptyEntries);
                 int tabidx = 0;
                 string tmp;
                 foreach (string t in texts)
