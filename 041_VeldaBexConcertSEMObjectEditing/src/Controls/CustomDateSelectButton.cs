@@ -179,12 +179,13 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             // Removes the entry enumerated first until there is room for one more, so after the
             // add the count equals AllowCustomCount. If AllowCustomCount is zero or less, every
             // entry is removed and the new one is still added.
-            while (customDateRanges.Count >= this.AllowCustomCount) {
+            while (customDateRanges.Count > 0 && customDateRanges.Count >= this.AllowCustomCount) {
                 ToolStripMenuItem frist = customDateRanges.Values.First();
                 frist.Click -= menuItem_DateRangeChanged;
                 DropDownItems.Remove(frist);
                 customDateRanges.Remove(frist.Text);
             }
+            customDateRanges = customDateRanges.ToDictionary(p => p.Key, p => p.Value);
 
             obj.RangeType = DateRangeType.Custom;
 
