@@ -359,6 +359,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             {
                 detailType = value;
                 searchPane.FilterManager.DetailType = value;
+                LoadGridViewLayout();
 
                 SearchEngineType engineType = SEMObjectUtils.GetSearchEngine(detailType);
                 if (engineType == SearchEngineType.VeldaBexServer)
@@ -660,6 +661,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                 editorControl.UpdateUI(currency);
 
                 Guid workId = Guid.Empty;
+                CancelHandlerEventArgs args = currentArgs;
                 // The control stays disabled, captured and showing a wait cursor until the latest
                 // worker completes.
                 this.Enabled = false;
@@ -670,13 +672,13 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                         {
                             // Blocks until the constructor has signalled the handler.
                             this.handler.WaitOne();
-                            queryAction(currentArgs);                           
+                            queryAction(args);                           
                         }),
                         (ThreadWorkerCompletedEventArg completedEvent) =>
                         {
                             // Completions from cancelled runs, or from runs superseded by a newer
-                            // call (id mismatch), leave the UI untouched.
-                            if (completedEvent.IsCancelled || workId != completedEvent.ThreadId)
+                            // call (args replaced), leave the UI untouched.
+                            if (completedEvent.IsCancelled || !ReferenceEquals(args, currentArgs))
                             {
                                 //Here we want to exit if the call was cancelled.
                                 //Actually the call has been cancelled,
@@ -706,14 +708,20 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                                 }
                             }
                             // Errors are reported only for the latest run that was not cancelled.
-                            if (!completedEvent.IsCancelled && workId == completedEvent.ThreadId && completedEvent.Error != null)
+                            if (!completedEvent.IsCancelled && ReferenceEquals(args, currentArgs) && completedEvent.Error != null)
                             {
                                 ExceptionHandler.HandleError(completedEvent.Error);
                             }
 
                         });
                     workId = currentWorker.Id;
-                }            
+                }
+                else
+                {
+                    this.Cursor = Cursors.Default;
+                    this.Enabled = true;
+                    this.Capture = false;
+                }
         }
 
         /// <summary>
