@@ -49,6 +49,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             this.mainView.OptionsFind.ClearFindOnClose = false;
             this.mainView.OptionsFind.AlwaysVisible = false;
             this.mainView.OptionsView.ShowFilterPanelMode = DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode.Never;
+            this.ResumeLayout(false);
         }
 
         #endregion
