@@ -145,7 +145,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             {
                 MemoryStream ms = new MemoryStream();
                 gview.SaveLayoutToStream(ms);
-                byte[] bs = ms.GetBuffer();
+                byte[] bs = ms.ToArray();
                 int length = bs.Length;
                 // Writes the length as a 4-byte big-endian prefix so LoadLayout can split the
                 // stream back into one block per view. A length of 300 (0x12C) becomes the bytes
@@ -181,6 +181,10 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                 int b2 = stream.ReadByte();
                 int b3 = stream.ReadByte();
                 int b4 = stream.ReadByte();
+                if ((b1 | b2 | b3 | b4) < 0)
+                {
+                    return;
+                }
 
                 // Reassembles the big-endian prefix written by SaveLayout; bytes 00 00 01 2C give
                 // 256 + 44 = 300. The result is meaningful only if the stream was written by
