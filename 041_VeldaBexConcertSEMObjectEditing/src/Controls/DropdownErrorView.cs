@@ -266,7 +266,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                     {
                         str2 = "Ad Status is Invalid";
                     }
-                    else
+                    else if (account != null)
                     {
                         str2 = AFSMessageTranslator.TranslateMessage((int)account.SearchEngineID, err.MessageCode);
                     }
