@@ -260,6 +260,10 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                     {
                         errorInfoItem = errorInfoItem + temp.Message;
                     }
+                    if (temp is SEMObjectValidationWarning)
+                    {
+                        errorInfoItem = VeldaBex.Hosting.MessageTranslator.TranslateMessage(((SEMObjectValidationWarning)temp).MessageCode);
+                    }
                     if (!string.IsNullOrEmpty(temp.PropertyName) && string.Compare(errorInfo, errorInfoItem, StringComparison.InvariantCultureIgnoreCase) == 0)
                     {
                         this.OnValidationItemSelected(temp.PropertyName);
