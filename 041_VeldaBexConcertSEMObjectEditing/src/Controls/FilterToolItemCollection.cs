@@ -39,7 +39,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 			this.overflowItem.Text = "Other filters...";
 			// The overflow item is placed immediately before "before", and NextIndex relies on
 			// this position.
-			this.list.Insert(this.list.IndexOf(this.before),overflowItem);
+			this.list.Insert(this.before == null ? this.list.Count : this.list.IndexOf(this.before),overflowItem);
 		}
 
 		#endregion
@@ -247,9 +247,8 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 			}
 			else
 			{
-				// Without a capacity, the index is ignored and the item is always appended at the
-				// end of the first level.
-				this.list.Insert(this.NextIndex,item);
+				// Without a capacity, every item goes on the first level at the requested index.
+				this.list.Insert(index + StartIndex,item);
 				item.Collection = this;
 			}
 			// After an insert into the first level pushes it past Capacity, the last first-level
@@ -327,9 +326,8 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 		{
 			get
 			{
-				// With no "before" item, the overflow item was inserted at IndexOf(null), which is
-				// -1 and so the end of the list. The last list entry is therefore the overflow
-				// item.
+				// With no "before" item, the overflow item was appended at the end of the list, so
+				// the last list entry is the overflow item.
 				if(this.before == null)
 					return this.list.Count - 1;
 				// The overflow item sits just before "before" from the constructor onward, so its
@@ -383,14 +381,14 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 				{
 					int oldVal = this.capacity;
 					this.capacity = newValue;
-					if(newValue > oldVal)
+					if(newValue > oldVal || newValue == 0)
 					{
 						if(this.overflowItem.DropDownItems.Count > 0)
 						{
 							// Inserting an item into another ToolStripItemCollection takes it out
 							// of its old one, so each pass shrinks the overflow list by one and
 							// the loop ends.
-							while((this.NextIndex - this.StartIndex < this.capacity) &&
+							while((this.capacity == 0 || this.NextIndex - this.StartIndex < this.capacity) &&
 								(this.overflowItem.DropDownItems.Count > 0))
 							{
 								ToolStripItem current = this.overflowItem.DropDownItems[0];
