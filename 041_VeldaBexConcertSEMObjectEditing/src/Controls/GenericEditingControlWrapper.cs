@@ -99,8 +99,8 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
         /// <summary>获取或设置搜索面板的选中项</summary>
         public FilterToolItem SelectedFilter
         {
-            get { return SelectedFilter; }
-            set { SelectedFilter = value; }
+            get { return searchPane.FilterManager.SelectedFilter; }
+            set { searchPane.FilterManager.SelectedFilter = value; }
         }
         /// <summary>选中项改变</summary>
         public event EventHandler SelectedFilterChanged
@@ -250,6 +250,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             BuildHeaderContextMenu();
             this.editorControl.UpdateUI(currency);
             Guid id = Guid.Empty;
+            var args = currentArgs;
             if (queryAction != null)
             {
                 currentWorker = ThreadWorker.Start(() =>
@@ -264,7 +265,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                             wc = new WaitCursor(this);
                             this.Enabled = false;
                         }));
-                    queryAction(currentArgs);
+                    queryAction(args);
                 }, completedEvent =>
                 {
                     // This restore runs on every completion, including cancelled and failed runs,
