@@ -265,7 +265,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             // ignoreEvent stops OnTextChanged from treating the programmatic Text assignments
             // below as user edits.
             ignoreEvent = true;
-            UpdatePreviousValue(currentValue.ToString());
+            UpdatePreviousValue(currentValue);
             // Gray placeholder text is shown only when the value is empty and the box is not
             // focused. When it is focused, the user is already typing and should see an empty box.
             if (string.IsNullOrEmpty(previousString) && !Focused)
