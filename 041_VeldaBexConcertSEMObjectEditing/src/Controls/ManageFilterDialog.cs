@@ -124,7 +124,8 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                 {
                     int iRowHandle = gdvFilter.FocusedRowHandle;
                     int iIndex = gdvFilter.GetDataSourceRowIndex(iRowHandle);
-                    return DataSource[iIndex];
+                    if (iIndex >= 0)
+                        return DataSource[iIndex];
                 }
                 return null;
             }
