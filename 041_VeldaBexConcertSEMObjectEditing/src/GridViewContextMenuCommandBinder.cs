@@ -201,9 +201,10 @@ namespace VeldaBex.Concert.SEMObjectEditing
 
             DXSubMenuItem parent = GetParentItem(blockName);
 
-            int index = DisposeBlock(parent, startTagName, endTagName);
+            DisposeBlock(parent, startTagName, endTagName);
 
             IEnumerable<CommandBag> commands = GetCommands(blockName);
+            List<DXMenuItem> blockItems = new List<DXMenuItem>();
             foreach (CommandBag cmd in commands)
             {
                 CommandType cmdType;
@@ -214,21 +215,27 @@ namespace VeldaBex.Concert.SEMObjectEditing
                 if (cmdType == CommandType.Group && string.Equals(blockName, GetParentGroupName(cmdGroup)))
                 {
                     DXSubMenuItem groupItem = CreateGroupItem(cmd, cmdGroup);
-                    parent.Items.Add(groupItem);
+                    blockItems.Add(groupItem);
                 }
                 else if (cmdType == CommandType.Simple && string.Equals(blockName, cmdGroup))
                 {
                     DXMenuItem item = CreateMenuItem(cmd);
-                    parent.Items.Add(item);
+                    blockItems.Add(item);
                 }
             }
 
-            // Starts a separator at the block's old position when it is not the first item.
-            if (index > 0)
+            if (blockItems.Count > 0)
             {
-                parent.Items[index].BeginGroup = true;
+                // Starts a separator before the block when it is not the first item. The tag
+                // items are hidden, so the separator goes on the block's first command.
+                blockItems[0].BeginGroup = parent.Items.Count > 0;
+                parent.Items.Add(new DXMenuItem { Tag = startTagName, Visible = false });
+                foreach (DXMenuItem blockItem in blockItems)
+                {
+                    parent.Items.Add(blockItem);
+                }
+                parent.Items.Add(new DXMenuItem { Tag = endTagName, Visible = false });
             }
-
         }
 
         /// <summary>
