@@ -283,7 +283,7 @@ namespace VeldaBex.Concert.SEMObjectEditing
                 // rebound in the finally block.
                 if (updateResult.UpdateItems.Length > this.countLimit)
                 {
-                    this.DataSource = new PageOfList<T>(new List<T>(), 0, 10, 100);
+                    this.SafeInvoke(() => { this.AdaptSource.GridControl.DataSource = new BindingList<T>(new PageOfList<T>(new List<T>(), 0, 10, 100)) { AllowNew = false }; });
                 }
 
                 Dictionary<long, int> dicObj = new Dictionary<long, int>(dataSource.Count);
@@ -309,7 +309,7 @@ namespace VeldaBex.Concert.SEMObjectEditing
 
                         if (obj is ITrackingEnable && item is ITrackingEnable)
                         {
-                            (obj as ITrackingEnable).EnableTracking = (item as ITrackingEnable).EnableTracking;
+                            (item as ITrackingEnable).EnableTracking = (obj as ITrackingEnable).EnableTracking;
                         }
                         if (this.AdaptSource.GridControl.InvokeRequired)
                         {
