@@ -103,8 +103,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Import
             // Keyed by the comparable string, so only the first row of each key in a batch reaches
             // the account; it is cleared per batch.
             Dictionary<string, SEMObjectBase> distinctValidList = new Dictionary<string, SEMObjectBase>(batchCount);
-            // Never cleared, so a key seen in an earlier batch makes Add throw when it appears
-            // again in a later batch.
+            // Cleared per batch, since its row indexes refer to positions in the current batch.
             Dictionary<string, int> sortedValidList = new Dictionary<string, int>();
             
             Array batchData = null;
@@ -133,6 +132,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Import
                 if (ValidateData(batchData, importManager))
                 {
                     distinctValidList.Clear();
+                    sortedValidList.Clear();
                     List<string> duplicateList = new List<string>();
                     Dictionary<string, Array> duplicatedArrayList = new Dictionary<string, Array>();
                     BloomFilter2 filter = new BloomFilter2(batchSize);
@@ -158,7 +158,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Import
                                 var comparableStr = importManager.ComparableString(obj);
 
                                 //Duplicated
-                                if (filter.Add(comparableStr))
+                                if (filter.Add(comparableStr) || !distinctValidList.ContainsKey(comparableStr))
                                 {
                                     distinctValidList.Add(comparableStr, obj);
                                     sortedValidList.Add(comparableStr, i);
@@ -297,6 +297,8 @@ namespace VeldaBex.Concert.SEMObjectEditing.Import
             foreach (var c in standardColumns)
             {
                 DataColumn column = null;
+                if (current + offsetColumn >= array.GetLength(1))
+                    break;
                 if (result.Columns.Contains(c))
                 {
                     column = result.Columns[c];
