@@ -117,15 +117,16 @@ namespace VeldaBex.Concert.SEMObjectEditing.Import
 
         public void Init()
         {
+            Dictionary<string, string> columns = NeedColumns;
             ArrayPropertyMapping = new Dictionary<int, string>();
             int  index = 0;
             // index advances even for empty keys, so each entry keeps its position in the key
             // order. For keys "", "A", the mapping is {1: value of "A"}.
-            foreach (string attrbuteChinese in NeedColumns.Keys.ToList())
+            foreach (string attrbuteChinese in columns.Keys.ToList())
             {
                 if (string.IsNullOrEmpty(attrbuteChinese) == false)
                 {
-                    ArrayPropertyMapping.Add(index, NeedColumns[attrbuteChinese]);
+                    ArrayPropertyMapping.Add(index, columns[attrbuteChinese]);
                 }
                 
                 index++;
