@@ -425,8 +425,13 @@ namespace VeldaBex.Concert.SEMObjectEditing
             GridColumn[] columns = GetPerformanceColumns();
             if (columns != null && columns.Any())
             {
-                foreach (GridColumn column in columns)
+                foreach (GridColumn performanceColumn in columns)
                 {
+                    GridColumn column = Wrapping.Columns.Contains(performanceColumn)
+                        ? performanceColumn
+                        : Wrapping.Columns.ColumnByFieldName(GetPerformanceFieldFullName(performanceColumn.FieldName));
+                    if (column == null)
+                        continue;
                     if (visible)
                     {
                         var col = columnCache
