@@ -19,8 +19,8 @@ namespace VeldaBex.Concert.SEMObjectManagement
             var connstr = CuteHelper.GetConnectionString(parent.SearchEngineID, accountId);
 
             SEMObjectResultChunk<SEMObjectBase> result = new SEMObjectResultChunk<SEMObjectBase>(0, 0, new SEMObjectBase[0], null);
-            var tableName = CuteHelper.GetNameColumn(childrenType);
-            var nameColumn = CuteHelper.GetViewName(childrenType);
+            var tableName = CuteHelper.GetViewName(childrenType);
+            var nameColumn = CuteHelper.GetNameColumn(childrenType);
 
             using (var connObj = SQLiteConnectionManager.GetConnection(connstr))
             {
