@@ -26,10 +26,9 @@ namespace VeldaBex.Concert.SEMObjectManagement
     public abstract class DuplicateObjectsCacheBase
     {
         /// <summary>
-        /// Keyed by the int hash alone, so two keys whose child type plus parent hash sum to the
-        /// same value share one entry.
+        /// Keyed by the child type and parent object pair, so each pair has its own entry.
         /// </summary>
-        private IDictionary<int, IList<SEMObjectBase>> _duplicateObjectsCache = new Dictionary<int, IList<SEMObjectBase>>();
+        private IDictionary<Tuple<SEMObjectDetailType, SEMObjectBase>, IList<SEMObjectBase>> _duplicateObjectsCache = new Dictionary<Tuple<SEMObjectDetailType, SEMObjectBase>, IList<SEMObjectBase>>();
 
         public virtual bool CacheEnabled { get; set; }
         public virtual Func<long, SEMObjectBase, SEMObjectDetailType, SEMObjectResultChunk<SEMObjectBase>> DuplicateObjectsGetter { get; set; }
@@ -41,7 +40,7 @@ namespace VeldaBex.Concert.SEMObjectManagement
 
             lock (_duplicateObjectsCache)
             {
-                int hashKey = key.GetHashCode();
+                var hashKey = Tuple.Create(key.ChildType, key.ParentObject);
 
                 if (!_duplicateObjectsCache.TryGetValue(hashKey, out cachedResult))
                 {
