@@ -87,6 +87,10 @@ namespace VeldaBex.Concert.SEMObjectManagement.FilterManager
             {
                 realValue = '%' + realValue + '%';
             }
+            if (filterComparer != FilterComparer.Is && filterComparer != FilterComparer.IsNot && filterComparer != FilterComparer.In)
+            {
+                realValue = "'" + realValue + "'";
+            }
 
             StringBuilder sb = new StringBuilder();
             sb.Append(name);
