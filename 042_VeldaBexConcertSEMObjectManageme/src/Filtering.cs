@@ -233,9 +233,9 @@ namespace VeldaBex.Concert.SEMObjectManagement
                     {
                         foreach (var expression in this.subExpressions)
                         {
-                            if (this.filterElements.Any(obj => string.Compare(obj.PropertyName,
-                            propertyName, StringComparison.InvariantCultureIgnoreCase) == 0))
+                            if (expression.ContainElement(propertyName))
                             {
+                                containElement = true;
                                 break;
                             }
                             containElement = false;
@@ -249,7 +249,7 @@ namespace VeldaBex.Concert.SEMObjectManagement
             }
             else
             {
-                containElement = false;
+                containElement = this.subExpressions != null && this.subExpressions.Any(expression => expression.ContainElement(propertyName));
             }
 
             return containElement;
@@ -303,7 +303,7 @@ namespace VeldaBex.Concert.SEMObjectManagement
                     foreach (var filterElement in element)
                     {
                         filter.AddFilterElement(new FilterElement(filterElement.PropertyName,
-                            filterElement.PropertyValue, filterElement.FilterComparer));
+                            filterElement.PropertyValue, filterElement.FilterComparer, filterElement.IsExpressionCondition));
                     }
                 }
             }
