@@ -111,7 +111,14 @@ namespace VeldaBex.Concert.SEMObjectManagement
                 }
             }
 
-            sb.Append("isnull([").Append(name).Append("], 0)");
+            if (filterComparer == FilterComparer.Is || filterComparer == FilterComparer.IsNot)
+            {
+                sb.Append('[').Append(name).Append(']');
+            }
+            else
+            {
+                sb.Append("isnull([").Append(name).Append("], 0)");
+            }
             switch (filterComparer)
             {
                 case FilterComparer.Bigger:
