@@ -139,7 +139,7 @@ namespace VeldaBex.Concert.SEMObjectManagement
     {
         public static bool enableCache = true;
         private static object syncObj = new object();
-        private static Dictionary<int, IList<SEMObjectBase>> duplicateObjectsCache = new Dictionary<int, IList<SEMObjectBase>>();
+        private static Dictionary<DuplicateKey, IList<SEMObjectBase>> duplicateObjectsCache = new Dictionary<DuplicateKey, IList<SEMObjectBase>>();
         public static Func<long, SEMObjectBase, SEMObjectDetailType, SEMObjectResultChunk<SEMObjectBase>> DuplicateObjectsGetter
         { get; set; }
 
@@ -149,8 +149,8 @@ namespace VeldaBex.Concert.SEMObjectManagement
             IList<SEMObjectBase> duplicateObjects = null;
             lock (syncObj)
             {
-                int code = key.GetHashCode();
-                if (!duplicateObjectsCache.TryGetValue(code, out duplicateObjects))
+                DuplicateKey code = key;
+                if (!enableCache || !duplicateObjectsCache.TryGetValue(code, out duplicateObjects))
                 {
                     duplicateObjects = new List<SEMObjectBase>();
                     using (SEMObjectResultChunk<SEMObjectBase> dataObjectsWithAccount = DuplicateObjectsGetter(accountId, key.ParentObject, key.ChildType))
@@ -166,7 +166,7 @@ namespace VeldaBex.Concert.SEMObjectManagement
                             }
                         }
                     }
-                    duplicateObjectsCache.Add(code, duplicateObjects);
+                    duplicateObjectsCache[code] = duplicateObjects;
                 }
                 else 
                 {
@@ -198,6 +198,12 @@ namespace VeldaBex.Concert.SEMObjectManagement
             public override int GetHashCode()
             {
                 return (int)ChildType + ParentObject.GetHashCode();
+            }
+
+            public override bool Equals(object obj)
+            {
+                DuplicateKey other = obj as DuplicateKey;
+                return other != null && ChildType == other.ChildType && object.Equals(ParentObject, other.ParentObject);
             }
         }
     }
