@@ -265,7 +265,7 @@ namespace VeldaBex.Concert.SEMObjects
 		[XmlIgnore]
 		virtual public IEnumerable<SEMObjectValidationResult> ValidationErrors
 		{ 
-			get { return validationErrors; }
+			get { EnsureValidationErrors(); return validationErrors; }
 			set { UpdateValidationErrors(value); }
 		}
 		private IEnumerable<SEMObjectValidationResult> validationErrors;
@@ -432,7 +432,8 @@ namespace VeldaBex.Concert.SEMObjects
 		/// </summary>
 		virtual public bool HasErrorState()
 		{
-			if (this.ObjectHasValidationWarning()
+			if (this.ObjectHasValidationError()
+				|| this.ObjectHasValidationWarning()
 				|| this.ObjectHasError())
 			{
 				return true;
