@@ -98,9 +98,9 @@ namespace VeldaBex.Concert.SEMObjects
         /// </summary>
         protected virtual void LoadElements()
         {
-            // The list is assigned before loading so that InternalList below does not re-enter the
-            // load. If no service is found the list stays empty.
-            this.internalList = new List<T>();
+            // The list is filled locally and assigned only when complete, so other threads never
+            // see a partial list. If no service is found the list stays empty.
+            List<T> list = new List<T>();
             ISEMObjectManagement objectManager = GetService<ISEMObjectManagement>();
 
             if (objectManager != null)
@@ -121,12 +121,13 @@ namespace VeldaBex.Concert.SEMObjects
                             {
                                 // Each loaded child is re-parented to this collection's parent.
                                 so.Parent = this.Parent;
-                                this.InternalList.Add((T)so);
+                                list.Add((T)so);
                             }
                         }
                     }
                 }
             }
+            this.internalList = list;
         }
 
         /// <summary>
@@ -672,8 +673,8 @@ namespace VeldaBex.Concert.SEMObjects
 
         public override void CopyTo(To[] array, int arrayIndex)
         {
-            // The caller's array must actually be a From array; a plain To array fails the cast.
-            this.from.CopyTo((From[])(object)array, arrayIndex);
+            // Copies element by element, so any array of To with enough room works.
+            base.CopyTo(array, arrayIndex);
         }
 
         public override int Count
