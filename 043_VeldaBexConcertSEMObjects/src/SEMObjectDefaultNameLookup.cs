@@ -15,8 +15,9 @@ namespace VeldaBex.Concert.SEMObjects
         {
             typeNameLookup = new Dictionary<SEMObjectDetailType, string>(50);
 
-            // Sets SR.Culture globally before reading the names, so later SR lookups elsewhere
-            // also get this culture.
+            // Sets SR.Culture while reading the names, then restores the previous culture so
+            // later SR lookups elsewhere are unaffected.
+            CultureInfo previousCulture = SR.Culture;
             SR.Culture = new CultureInfo("zh-CHS");
             typeNameLookup.Add(SEMObjectDetailType.GoogleCampaign, SR.GoogleCampaign_defaultName);
             typeNameLookup.Add(SEMObjectDetailType.GoogleAdGroup, SR.GoogleAdGroup_defaultName);
@@ -37,6 +38,7 @@ namespace VeldaBex.Concert.SEMObjects
 			typeNameLookup.Add(SEMObjectDetailType.PhoenixAdGroup, SR.PhoenixAdGroup_defaultName);
 			typeNameLookup.Add(SEMObjectDetailType.PhoenixAd, SR.PhoenixAd_defaultName);
 			typeNameLookup.Add(SEMObjectDetailType.PhoenixKeyword, SR.PhoenixKeyword_defaultName);
+			SR.Culture = previousCulture;
 
 		}
 
