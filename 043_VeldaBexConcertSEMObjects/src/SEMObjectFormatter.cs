@@ -51,8 +51,7 @@ namespace VeldaBex.Concert.SEMObjects {
 		/// <param name="formatter"></param>
         private static void Register(ISEMObjectFormatter formatter) {
 			string key = GetKey(formatter.BindingObjectType, formatter.Type);
-			// Writes take the lock, but Get reads without it, so registering while lookups are
-			// running is not covered by this lock.
+			// Writes take the lock, and Get reads under the same lock.
 			lock (formatters) {
 				formatters[key] = formatter;
 			}
@@ -75,8 +74,10 @@ namespace VeldaBex.Concert.SEMObjects {
 			ISEMObjectFormatter formatter;
 			string key = GetKey(objectType, type);
 			// An unregistered pair throws NotSupportedException rather than returning null.
-			if (formatters.TryGetValue(key, out formatter)) {
-				return (T)formatter;
+			lock (formatters) {
+				if (formatters.TryGetValue(key, out formatter)) {
+					return (T)formatter;
+				}
 			}
 			throw new NotSupportedException(key + " not found!");
 		} 
