@@ -150,18 +150,14 @@ namespace VeldaBex.Concert.SEMObjects
         {
             Regex vldRegex;
             // Compiled regexes are cached per exclude string and are never removed.
-            if (!excludeRegexCollection.ContainsKey(excludeString))
+            lock (excludeRegexCollection)
             {
-                lock (excludeRegexCollection)
+                if (!excludeRegexCollection.TryGetValue(excludeString, out vldRegex))
                 {
-                    if (!excludeRegexCollection.ContainsKey(excludeString))
-                    {
-                        excludeRegexCollection.Add(excludeString, new Regex("[" + excludeString + "]", RegexOptions.Compiled));
-                    }
+                    vldRegex = new Regex("[" + excludeString + "]", RegexOptions.Compiled);
+                    excludeRegexCollection.Add(excludeString, vldRegex);
                 }
             }
-
-            vldRegex = excludeRegexCollection[excludeString];
 
             if (value != null)
             {
