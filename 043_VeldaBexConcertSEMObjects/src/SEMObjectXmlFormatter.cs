@@ -112,6 +112,7 @@ namespace VeldaBex.Concert.SEMObjects {
 				bool moveOn = false;
 				while (position < length) {
 					var intRead = reader.Read();
+					if (intRead == -1) break;
 					if (beginQuote) {
 						if (intRead == '"') break;
 						valueBuilder.Append((char)intRead);
