@@ -117,9 +117,8 @@ namespace VeldaBex.Concert.SEMObjects
             // GzFileName is built before the folder check, so a null folder throws here; the GUID
             // keeps names unique across runs for the same account and dates.
             _gzFileName = Path.Combine(_tempWorkFolder, GenerateGzFileName("v2"));
-            // _gzFileName already holds the folder, so Path.Combine returns it unchanged and the
-            // result is the gz path plus ".tsv".
-            _csvFileName = Path.Combine(_tempWorkFolder, _gzFileName + ".tsv");
+            // _gzFileName already holds the folder, so the result is the gz path plus ".tsv".
+            _csvFileName = _gzFileName + ".tsv";
 
             if (!string.IsNullOrEmpty(tempWorkFolder))
             {
