@@ -13,16 +13,21 @@ namespace VeldaBex.Concert.SEMObjects
         public const char defaultSplitter = ',';
 
         /// <summary>
-        /// Reads outside the lock are not synchronized with Add on another thread; the lock only
-        /// guards creating and adding.
+        /// Reads and adds are both done under the lock on the dictionary.
         /// </summary>
         private static Dictionary<Type, XmlSerializer> serializerLookup = new Dictionary<Type, XmlSerializer>(100);
 
         public static XmlSerializer GetXmlSerializer(Type type)
         {
             XmlSerializer serializer;
+            bool found;
 
-            if (!serializerLookup.TryGetValue(type, out serializer))
+            lock (serializerLookup)
+            {
+                found = serializerLookup.TryGetValue(type, out serializer);
+            }
+
+            if (!found)
             {
                 lock (serializerLookup)
                 {
