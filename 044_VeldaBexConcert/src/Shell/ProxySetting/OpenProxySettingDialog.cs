@@ -68,9 +68,8 @@ namespace VeldaBex.Concert.Shell.ProxySetting
                         // sets this flag.
                         if (useCredential)
                         {
-                            // int.Parse throws on an empty port here. The catch below reports it
-                            // and keeps the dialog open.
-                            setting = new Core.ProxySetting.ProxySetting(txtAddress.Text, int.Parse(txtPort.Text), txtUserName.Text, txtPassword.Text, cbxEnableProxy.Checked);
+                            // An empty port is stored as -1, the marker for "no port".
+                            setting = new Core.ProxySetting.ProxySetting(txtAddress.Text, string.IsNullOrEmpty(txtPort.Text) ? -1 : int.Parse(txtPort.Text), txtUserName.Text, txtPassword.Text, cbxEnableProxy.Checked);
                         }
                         else
                             if (string.IsNullOrEmpty(txtPort.Text))
@@ -79,7 +78,7 @@ namespace VeldaBex.Concert.Shell.ProxySetting
                                 setting = new Core.ProxySetting.ProxySetting(txtAddress.Text, int.Parse(txtPort.Text), cbxEnableProxy.Checked);
                         // A load error recorded on the current setting stops the save; the message
                         // shows the inner exception's text.
-                        if (ProxySettingService.Default.Provider.ProxySetting.Error != null && ProxySettingService.Default.Provider.ProxySetting.Error.HasError)
+                        if (ProxySettingService.Default.Provider.ProxySetting != null && ProxySettingService.Default.Provider.ProxySetting.Error != null && ProxySettingService.Default.Provider.ProxySetting.Error.HasError)
                         {
                             SimpleMessageBox.Show(this, SR.GetString("Options_CannotSaveProxy", ProxySettingService.Default.Provider.ProxySetting.Error.InnerException.Message),
                                     SR.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Stop);
