@@ -110,9 +110,9 @@ namespace VeldaBex.Concert.SQLiteManager
             // Fix data according to the period of time we want to check, and sort it ascendingly.
             var allDates = new List<DateTime>();
             allDates.AddRange(dates);
-            // Adding both window edges as sentinels makes gaps at the start and at the end show up
-            // as differences between neighbours.
-            allDates.AddRange(new DateTime[] { earliest, now });
+            // The day before the window and today are added as sentinels, so gaps at the start and
+            // at the end show up as differences between neighbours.
+            allDates.AddRange(new DateTime[] { earliest.AddDays(-1), now });
             dates = allDates ;
             dates = dates.OrderBy(d => d);
 
@@ -121,8 +121,8 @@ namespace VeldaBex.Concert.SQLiteManager
             dateEnumerator.MoveNext();
             var dateDate = dateEnumerator.Current.Date;
 
-            // Skips dates before the window. The earliest sentinel guarantees this loop stops.
-            while (dateDate < earliest)
+            // Skips dates before the window. The sentinel before the window guarantees this loop stops.
+            while (dateDate < earliest.AddDays(-1))
             {
                 dateEnumerator.MoveNext();
                 dateDate = dateEnumerator.Current.Date;
@@ -135,7 +135,7 @@ namespace VeldaBex.Concert.SQLiteManager
                 // If difference is greater than one, it missed date.
                 if (Math.Abs((current - dateDate).Days) > 1)
                 {
-                    var range = new KeyValuePair<DateTime, DateTime>(earliest, current.AddDays(-1));
+                    var range = new KeyValuePair<DateTime, DateTime>(dateDate.AddDays(1), current.AddDays(-1));
                     ranges.Add(range);
                 }
 
@@ -195,9 +195,9 @@ namespace VeldaBex.Concert.SQLiteManager
         public static long GetAndSaveNewNativeId(SearchEngineType engine, int count, int incStep)
         {
             string getSql = string.Format("select MAX(ID) as newId from tbl{0}PermanentIdManagement", engine);
-            // Unlike GetNewStartId, an empty table is not handled here, and the cast expects a
-            // long result.
-            long newID = (long)SQLiteHelper.ExecuteScalar(accountDbConnectionString, getSql, false) + 1;
+            // As in GetNewStartId, an empty table yields DBNull, so the first id handed out is 1.
+            object maxId = SQLiteHelper.ExecuteScalar(accountDbConnectionString, getSql, false);
+            long newID = (maxId == null || maxId is DBNull ? 0 : Convert.ToInt64(maxId)) + 1;
             // With ids spaced by incStep, the last id used is newID + (count-1)*incStep; for
             // example, newID 10, count 3 and step 5 gives 20.
             long saveId = newID + (count - 1) * incStep;
@@ -213,6 +213,8 @@ namespace VeldaBex.Concert.SQLiteManager
 
             long newId;
 
+            lock (newIdsLock)
+            {
             string sql = string.Format("select MAX(ID) as newId from tbl{0}PermanentIdManagement", engine);
             var result = SQLiteHelper.ExecuteScalar(accountDbConnectionString, sql, false);
 
@@ -230,6 +232,7 @@ namespace VeldaBex.Concert.SQLiteManager
             long endId = newId + count;
             string saveSql = string.Format("insert into tbl{0}PermanentIdManagement (ID, [value]) values(?, 0)", engine);
             SQLiteHelper.ExecuteNonQuery(accountDbConnectionString, saveSql, endId);
+            }
 
             return newId;
         }
@@ -272,7 +275,7 @@ namespace VeldaBex.Concert.SQLiteManager
                                     cmdObj.Transaction = trans;
                                     try
                                     {
-                                        int accountIdNumber = (int)accountId;
+                                        long accountIdNumber = accountId;
                                         for (int i = 0; i < count; i++)
                                         {
                                             // The ids come from the row ids of the Facebook table,

@@ -71,6 +71,28 @@ namespace VeldaBex.Tests.Data
         }
 
         [Fact]
+        public void GetEmptyDateRange_StartsEachGapTheDayAfterTheDataBeforeIt()
+        {
+            DateTime today = DateTime.Today;
+            DateTime earliest = today.AddMonths(-1);
+            if ((today - earliest).Days == 31)
+            {
+                earliest = earliest.AddDays(1);
+            }
+            using (var db = new DbDomain())
+            {
+                // Data from 20 to 15 days back and from 10 days back to yesterday.
+                var ranges = db.Scenario.EmptyDateRanges(new[] { -20, -19, -18, -17, -16, -15, -10, -9, -8, -7, -6, -5, -4, -3, -2, -1 }, 1);
+
+                Assert.Equal(new[]
+                {
+                    earliest.ToString("yyyy-MM-dd") + "|" + today.AddDays(-21).ToString("yyyy-MM-dd"),
+                    today.AddDays(-14).ToString("yyyy-MM-dd") + "|" + today.AddDays(-11).ToString("yyyy-MM-dd"),
+                }, ranges);
+            }
+        }
+
+        [Fact]
         public void GetConnection_ReportsABusyDatabase()
         {
             using (var db = new DbDomain())
@@ -197,6 +219,16 @@ namespace VeldaBex.Tests.Data
                 r => r.GetInt64(0) + "|" + r.GetString(1) + "|" + (r.IsDBNull(2) ? "null" : r.GetDouble(2).ToString(CultureInfo.InvariantCulture)), 1L);
             object count = SQLiteHelper.ExecuteScalar(cs, "select count(*) from tblKeyword where Word = ?", false, "flowers");
             return rows.Concat(new[] { "count=" + count }).ToArray();
+        }
+
+        /// <summary>
+        /// The empty ranges of the window for data on the given days (offsets from today), as
+        /// "first day|last day".
+        /// </summary>
+        public string[] EmptyDateRanges(int[] daysWithData, int months)
+        {
+            return CuteHelper.GetEmptyDateRange(daysWithData.Select(d => DateTime.Today.AddDays(d)), months)
+                .Select(r => r.Key.ToString("yyyy-MM-dd") + "|" + r.Value.ToString("yyyy-MM-dd")).ToArray();
         }
 
         public string RetryOnClosedConnection()
