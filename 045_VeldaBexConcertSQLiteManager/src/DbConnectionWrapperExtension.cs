@@ -16,12 +16,12 @@ namespace VeldaBex.Concert.SQLiteManager
         private static Dictionary<string, bool> retriableConnectionErrors;
 
         /// <summary>
-        /// Keys are exact, case-sensitive exception messages, so a message in any other form is not
-        /// retried.
+        /// Keys are exact exception messages, compared without regard to case; a message in any other
+        /// form is not retried.
         /// </summary>
         static DbConnectionWrapperExtension()
         {
-            retriableConnectionErrors = new Dictionary<string, bool>(10);
+            retriableConnectionErrors = new Dictionary<string, bool>(10, StringComparer.OrdinalIgnoreCase);
             retriableConnectionErrors.Add(dbNotOpenError, true);
             retriableConnectionErrors.Add(operationInvalidError, true);
             retriableConnectionErrors.Add(connectionNotOpenError, true);
