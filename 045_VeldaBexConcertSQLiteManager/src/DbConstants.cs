@@ -1464,7 +1464,6 @@ namespace VeldaBex.Concert.SQLiteManager
             "delete from tblTaskConfig where TaskId=old.Id;" +
             "delete from tblTaskRun where TaskId=old.Id;" +
             "delete from tblTaskMapping where TaskId=old.Id;" +
-            "delete from tblTaskKeywordMapping where TaskId=old.Id;" +
             "END;",
 
             // tblTaskConfig
