@@ -137,7 +137,9 @@ namespace VeldaBex.Concert.SynchronizationApp.Controls
             // Error rows are cached for every job, but they are only put on screen for the job
             // selected in the jobs grid. Jobs are matched by account name and search engine rather
             // than by reference.
-            if (slectedJob.InnerObject.Name == job.InnerObject.Name &&
+            if (slectedJob != null && job != null &&
+                slectedJob.InnerObject != null && job.InnerObject != null &&
+                slectedJob.InnerObject.Name == job.InnerObject.Name &&
                 slectedJob.InnerObject.SearchEngineID == job.InnerObject.SearchEngineID)
             {
                 this.sageGridViewError.Rows.Clear();
@@ -501,6 +503,9 @@ namespace VeldaBex.Concert.SynchronizationApp.Controls
             newUploadInfo.Clear();
             changeUploadInfo.Clear();
             deleteUploadInfo.Clear();
+            totalCount.Clear();
+            downloadJobsInfoRows.Clear();
+            downloadJobsErrorRows.Clear();
 
             base.Clear();
         }
