@@ -347,10 +347,10 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
 
         private void gridView_CustomDrawEmptyForeground(object sender, DevExpress.XtraGrid.Views.Base.CustomDrawEventArgs e)
         {
-            BindingSource list = gridView.DataSource as BindingSource;
+            DataTable list = this.DataSource;
 
-            // The hint is drawn when the view's data source is not a BindingSource or has no rows.
-            if (list == null || list.Count == 0)
+            // The hint is drawn when the bound table is null or has no rows.
+            if (list == null || list.Rows.Count == 0)
             {
                 string text = "没有查询到相关数据，请确保监控代码已部署正确。";
                 Font font = new Font("宋体", 10, FontStyle.Bold);
