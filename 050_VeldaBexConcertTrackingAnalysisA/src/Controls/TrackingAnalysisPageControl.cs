@@ -192,15 +192,15 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
                                 // Duration is a visit-weighted average, not a sum. E.g. rows
                                 // (Visit 2, Duration 30) and (Visit 6, Duration 10) give (2×30 +
                                 // 6×10) / 8 = 15.
-                                totalQueryDuration = totalQueryDuration + (double)Convert.ChangeType(dr[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double)) * (double)Convert.ChangeType(dr[AnalysisReportIndicator.Duration.Key] ?? 0, typeof(double));
-                                totalQueryVisits = totalQueryVisits + (double)Convert.ChangeType(dr[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double));
+                                totalQueryDuration = totalQueryDuration + ToDouble(dr[AnalysisReportIndicator.Visit.Key]) * ToDouble(dr[AnalysisReportIndicator.Duration.Key]);
+                                totalQueryVisits = totalQueryVisits + ToDouble(dr[AnalysisReportIndicator.Visit.Key]);
                                 // Zero total visits gives 0 instead of dividing by zero.
                                 currentRow[indicator.Key] = totalQueryVisits == 0 ? 0 : (totalQueryDuration / totalQueryVisits);
                             }
                             else
                             {
-                                double a = (double)Convert.ChangeType(currentRow[indicator.Key] ?? 0, typeof(double));
-                                double b = (double)Convert.ChangeType(dr[indicator.Key] ?? 0, typeof(double));
+                                double a = ToDouble(currentRow[indicator.Key]);
+                                double b = ToDouble(dr[indicator.Key]);
                                 a = a + b;
                                 // The sum is converted back to the indicator's type so the cell
                                 // keeps its column type.
@@ -212,13 +212,18 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
                     {
                         // Starts a new group, so the running totals restart from this row.
                         currentRow = table.Rows.Add(dr.ItemArray);
-                        totalQueryDuration = (double)Convert.ChangeType(currentRow[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double)) * (double)Convert.ChangeType(dr[AnalysisReportIndicator.Duration.Key] ?? 0, typeof(double));
-                        totalQueryVisits = (double)Convert.ChangeType(currentRow[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double));
+                        totalQueryDuration = ToDouble(currentRow[AnalysisReportIndicator.Visit.Key]) * ToDouble(dr[AnalysisReportIndicator.Duration.Key]);
+                        totalQueryVisits = ToDouble(currentRow[AnalysisReportIndicator.Visit.Key]);
                     }
                 }
             }
 
             return table;
+        }
+
+        private static double ToDouble(object value)
+        {
+            return (value == null || value == DBNull.Value) ? 0 : (double)Convert.ChangeType(value, typeof(double));
         }
 
         protected override void RefreshGridControl()
