@@ -416,6 +416,15 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
 
                 dr[province] = p;
                 dr[city] = c;
+
+                // Empty visits, duration and bounce rate count as zero in the sums and averages below.
+                foreach (string key in new[] {AnalysisReportIndicator.Visit.Key, AnalysisReportIndicator.Duration.Key, AnalysisReportIndicator.BounceRate.Key})
+                {
+                    if (dr.IsNull(key))
+                    {
+                        dr[key] = 0;
+                    }
+                }
             }
             var dv = temp.AsDataView();
             if (daily)
