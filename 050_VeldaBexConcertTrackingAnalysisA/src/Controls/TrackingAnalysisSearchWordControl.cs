@@ -195,22 +195,22 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
                                 // visits at 0.2 and 30 visits at 0.6 give (2 + 18) / 40 = 0.5.
                                 // With zero total visits the rate is set to 0 instead of dividing
                                 // by zero.
-                                totalBounce += ((double)Convert.ChangeType(dr[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double))) * ((double)Convert.ChangeType(dr[AnalysisReportIndicator.BounceRate.Key] ?? 0, typeof(double)));
-                                totalBounceOld += ((double)Convert.ChangeType(dr[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double)));
+                                totalBounce += ToDouble(dr[AnalysisReportIndicator.Visit.Key]) * ToDouble(dr[AnalysisReportIndicator.BounceRate.Key]);
+                                totalBounceOld += ToDouble(dr[AnalysisReportIndicator.Visit.Key]);
                                 newDr[indicator.Key] = totalBounceOld == 0 ? 0 : totalBounce / totalBounceOld;
                             }
                             else if (indicator.Key == AnalysisReportIndicator.Duration.Key)
                             {
                                 // Time on site is weighted by visits in the same way as bounce
                                 // rate, and is also 0 when the term has no visits.
-                                totalDuration += ((double)Convert.ChangeType(dr[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double))) * ((double)Convert.ChangeType(dr[AnalysisReportIndicator.Duration.Key] ?? 0, typeof(double)));
-                                totalDurationOld += ((double)Convert.ChangeType(dr[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double)));
+                                totalDuration += ToDouble(dr[AnalysisReportIndicator.Visit.Key]) * ToDouble(dr[AnalysisReportIndicator.Duration.Key]);
+                                totalDurationOld += ToDouble(dr[AnalysisReportIndicator.Visit.Key]);
                                 newDr[indicator.Key] = totalDurationOld == 0 ? 0 : totalDuration / totalDurationOld;
                             }
                             else
                             {
-                                double sum = (double)Convert.ChangeType(newDr[indicator.Key] ?? 0, typeof(double));
-                                double temp = (double)Convert.ChangeType(dr[indicator.Key] ?? 0, typeof(double));
+                                double sum = ToDouble(newDr[indicator.Key]);
+                                double temp = ToDouble(dr[indicator.Key]);
                                 sum = sum + temp;
                                 // Summed counts are converted back to the indicator's own column
                                 // type so the value fits the column.
@@ -224,14 +224,19 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
                         // seeds the running totals. Bounce rate and duration totals start as
                         // visits times rate, and their weights start as visits.
                         newDr=dt.Rows.Add(dr.ItemArray);
-                        totalDuration = ((double)Convert.ChangeType(newDr[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double))) * ((double)Convert.ChangeType(dr[AnalysisReportIndicator.Duration.Key] ?? 0, typeof(double)));
-                        totalDurationOld = ((double)Convert.ChangeType(newDr[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double)));
-                        totalBounce = ((double)Convert.ChangeType(newDr[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double))) * ((double)Convert.ChangeType(dr[AnalysisReportIndicator.BounceRate.Key] ?? 0, typeof(double)));
-                        totalBounceOld = ((double)Convert.ChangeType(newDr[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double)));
+                        totalDuration = ToDouble(newDr[AnalysisReportIndicator.Visit.Key]) * ToDouble(dr[AnalysisReportIndicator.Duration.Key]);
+                        totalDurationOld = ToDouble(newDr[AnalysisReportIndicator.Visit.Key]);
+                        totalBounce = ToDouble(newDr[AnalysisReportIndicator.Visit.Key]) * ToDouble(dr[AnalysisReportIndicator.BounceRate.Key]);
+                        totalBounceOld = ToDouble(newDr[AnalysisReportIndicator.Visit.Key]);
                     }        
                 }
             }            
             return dt;
+        }
+
+        private static double ToDouble(object value)
+        {
+            return (value == null || value is DBNull) ? 0 : (double)Convert.ChangeType(value, typeof(double));
         }
 
         protected override void RefreshGridControl()
