@@ -307,7 +307,7 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
 
             // A new load replaces the worker reference, so only the latest worker's completion is
             // held here.
-            if (loadThreadWorker != null && loadThreadWorker.Status != ThreadWorkerStatus.Running)
+            if (loadThreadWorker != null && loadThreadWorker.Status == ThreadWorkerStatus.Running)
             {
                 loadThreadWorker.Cancel();
             }
