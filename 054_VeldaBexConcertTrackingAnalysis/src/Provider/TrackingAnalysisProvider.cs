@@ -90,6 +90,7 @@ namespace VeldaBex.Concert.TrackingAnalysis.Provider
 			using (MemoryStream stream = new MemoryStream(Decompress(binaryData)))
 			{
 				IFormatter formatter = new BinaryFormatter();
+				formatter.Binder = new ReportTableBinder();
 				object result = formatter.Deserialize(stream);
 				table = (DataTable)result;
 				((DataTable)result).Dispose();
@@ -125,6 +126,43 @@ namespace VeldaBex.Concert.TrackingAnalysis.Provider
 			}
 			GC.Collect();
 			return result;
+		}
+
+		/// <summary>
+		/// Limits the types read from a report reply to those a data table is made of.
+		/// </summary>
+		private sealed class ReportTableBinder : SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				Type type = Type.GetType(typeName + ", " + assemblyName, false);
+				if (type == null || !IsAllowed(type))
+				{
+					throw new SerializationException("Unexpected type in report data: " + typeName);
+				}
+				return type;
+			}
+
+			private static bool IsAllowed(Type type)
+			{
+				while (type.IsArray)
+				{
+					type = type.GetElementType();
+				}
+				if (type.IsPrimitive || type.IsEnum || type == typeof(object) || type == typeof(string)
+					|| type == typeof(decimal) || type == typeof(DateTime) || type == typeof(TimeSpan)
+					|| type == typeof(DateTimeOffset) || type == typeof(Guid) || type == typeof(DBNull)
+					|| type == typeof(Version))
+				{
+					return true;
+				}
+				if (type == typeof(System.Collections.Hashtable) || type == typeof(System.Collections.ArrayList)
+					|| type == typeof(System.Collections.BitArray) || type.FullName == "System.UnitySerializationHolder")
+				{
+					return true;
+				}
+				return type != typeof(DataSet) && (type.Namespace == "System.Data" || type.Namespace == "System.Data.SqlTypes");
+			}
 		}
 	}
 }
