@@ -156,7 +156,7 @@ namespace Veldabex.Crawler.ParseEngine
             @"<span class=""ec_keyword"">.*?</span>");
         //目标URL
         public static Regex BaiduMobileDestinationUrl = new Regex(
-            @"<a\s+class=""ec_exp_result_title\s+.*?""\s+.*?\s+href=\s*?""?(?<value>[^<>]*?)>.*?</a>|<a\s+class=""ec_exp_result_title\s+.*?""\s+href=\s*?""?(?<value>[^<>]*?)>.*?</a>|<a\s+class=""ec_ad_title""\s+href=\s*?""?(?<value>[^<>]*?)>|<a\s+href=\s*?""?(?<value>[^""]*?)\s*?"">"
+            @"<a\s+class=""ec_exp_result_title\s+.*?""\s+.*?\s+href=\s*?""?(?<value>[^""<>\s]*)[^<>]*>.*?</a>|<a\s+class=""ec_exp_result_title\s+.*?""\s+href=\s*?""?(?<value>[^""<>\s]*)[^<>]*>.*?</a>|<a\s+class=""ec_ad_title""\s+href=\s*?""?(?<value>[^""<>\s]*)[^<>]*>|<a\s+href=\s*?""?(?<value>[^""]*?)\s*?"">"
         );
         //是否是DeepLink
         public static Regex BaiduMobileDeepLink = new Regex(
@@ -180,7 +180,7 @@ namespace Veldabex.Crawler.ParseEngine
 
         //靠下
         public static Regex BaiduMobileBottom = new Regex(
-            @"<div class=""ec_resitem[^""]((?!ec_tgsk)[^""][.\n\s\S])*?ec_wise_im(\s*ec_adv_last)?"">[.\n\s\S]*?<span\s*class=""ec(_tg|_exp_tip ec_v_icontip|_v_icontip|_exp_m)[^""]*?"">推广</span>[.\n\s\S]*?</div>"
+            @"<div class=""ec_resitem[^""]((?!ec_tgsk)[^""])*?ec_wise_im(\s*ec_adv_last)?"">[.\n\s\S]*?<span\s*class=""ec(_tg|_exp_tip ec_v_icontip|_v_icontip|_exp_m)[^""]*?"">推广</span>[.\n\s\S]*?</div>"
         );
         //靠下标题
         public static Regex BaiduMobileBottomTitle = new Regex(

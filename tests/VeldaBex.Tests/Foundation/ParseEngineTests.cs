@@ -35,6 +35,21 @@ namespace VeldaBex.Tests.Foundation
 </body>
 </html>";
 
+        private const string BaiduMobilePage = @"<html>
+<head><title>鲜花-百度</title></head>
+<body>
+  <div class=""ec_resitem ec_wise_pp""><span class=""ec_tg"">推广</span>
+    <a class=""ec_ad_title"" href=""http://m.rose.example/a?b=1"" data-click=""1"">玫瑰</a>
+    <span class=""ec_site"">m.rose.example</span>
+    <div class=""ec_pp_desc"">同城速递</div>
+  </div>
+  <div class=""ec_resitem ec_adv ec_wise_im""><span class=""ec_tg"">推广</span>
+    <a class=""ec_ad_title"" href=""http://m.gift.example/"">礼品</a>
+    <span class=""ec_site"">m.gift.example</span>
+  </div>
+</body>
+</html>";
+
         [Fact]
         public void BaiduAutoBidParserReadsPositionsDisplayUrlsAndDeepLinks()
         {
@@ -46,6 +61,17 @@ namespace VeldaBex.Tests.Foundation
             Assert.Equal(
                 new[] { "Right 1 www.right.example 0", "Top 1 www.top-one.example 1", "Top 2 www.top-two.example 0" },
                 result.SearchEngineItems.Select(i => i.ItemType + " " + i.Rank + " " + i.DisplayURL + " " + i.IsDeepLink));
+        }
+
+        [Fact]
+        public void BaiduMobileAutoBidParserReadsTopAndBottomAdsWithTheirLinks()
+        {
+            ParserResult result = new BaiduMobileAutoBidParser().Parse(BaiduMobilePage);
+
+            Assert.Equal("鲜花", result.Keyword);
+            Assert.Equal(
+                new[] { "Top 1 m.rose.example http://m.rose.example/a?b=1", "Bottom 1 m.gift.example http://m.gift.example/" },
+                result.SearchEngineItems.Select(i => i.ItemType + " " + i.Rank + " " + i.DisplayURL + " " + i.DestinationURL));
         }
 
         [Fact]
