@@ -25,12 +25,12 @@ namespace VeldaBex.DBUpdate
 
 		public bool Update()
 		{
-			// Refuses when the two names are equal, when either file is missing, or when either
-			// full path equals the backup path.
+			// Refuses when the two names are equal, when either file is missing, when the original
+			// already lies where its backup would go, or when the source full path equals the backup path.
 			if (FullNameOriginal.Equals(FullNameUpdateSource, StringComparison.CurrentCultureIgnoreCase)
 				|| !File.Exists(FullNameOriginal)
 				|| !File.Exists(FullNameUpdateSource)
-				|| Path.GetFullPath(FullNameOriginal).Equals(PathBackup, StringComparison.CurrentCultureIgnoreCase)
+				|| Path.GetFullPath(FullNameOriginal).Equals(Path.GetFullPath(Path.Combine(PathBackup, Path.GetFileName(FullNameOriginal))), StringComparison.CurrentCultureIgnoreCase)
 				|| Path.GetFullPath(FullNameUpdateSource).Equals(PathBackup, StringComparison.CurrentCultureIgnoreCase)
 				)
 			{
