@@ -16,7 +16,7 @@ namespace VeldaBex.ObjectContainer
         private readonly Dictionary<Type, List<Mapping>> maps = new Dictionary<Type, List<Mapping>>();
 
         /// <summary>
-        /// Only RegisterMapping takes this lock; lookups read the dictionary without it.
+        /// RegisterMapping and GetMapping take this lock; GetRegistrationObjects reads the dictionary without it.
         /// </summary>
         private readonly object syncObj = new object();
 
@@ -42,12 +42,15 @@ namespace VeldaBex.ObjectContainer
             // found. A null or blank name matches only unnamed or blank-named mappings. Otherwise
             // names compare without regard to case, e.g. "Main" finds a mapping registered as
             // "main".
-            if (maps.TryGetValue(from, out mapList))
-                return mapList.FirstOrDefault(p =>
-                                              p.From == from &&
-                                              ((name == null || name.Trim().Length == 0) &&
-                                              (p.Name == null || p.Name.Trim().Length == 0) ||
-                                              String.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase)));
+            lock (syncObj)
+            {
+                if (maps.TryGetValue(from, out mapList))
+                    return mapList.FirstOrDefault(p =>
+                                                  p.From == from &&
+                                                  ((name == null || name.Trim().Length == 0) &&
+                                                  (p.Name == null || p.Name.Trim().Length == 0) ||
+                                                  String.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase)));
+            }
             
             return null;
         }
