@@ -133,8 +133,14 @@ namespace VeldaBex.PhoenixManagementObjects.Design.EditTool
 				var autoEvent = new AutoResetEvent(false);
 				TaskRunner.TaskRunnerInstance.RunAction(delegate
                 {
-                    SEMObjectManagementManager.Manager.UpdateObjects(changeList, "Price", results);
-                    autoEvent.Set();
+                    try
+                    {
+                        SEMObjectManagementManager.Manager.UpdateObjects(changeList, "Price", results);
+                    }
+                    finally
+                    {
+                        autoEvent.Set();
+                    }
                 }, false, true);
                 // Blocks until the update has run, so the dialog closes only after saving.
                 autoEvent.WaitOne();
