@@ -143,16 +143,19 @@ namespace VeldaBex.PhoenixManagementObjects.Design.EditTool
                         // on it. The copy or update finishes before the dialog closes.
                         var autoEvent = new AutoResetEvent(false);
                         TaskRunner.TaskRunnerInstance.RunAction(() => {
-                            // Copies are grouped by parent, so each CopyObjects call adds a batch
-                            // under one parent. That parent is passed as both source and target.
-                            IEnumerable<IGrouping<SEMObjectBase, SEMObjectBase>> groupByResults = results.GroupBy(item => item.Parent);
-                            foreach (var group in groupByResults) {
-                                SEMObjectManagementManager.Manager.CopyObjects(group.Key, group.Key, group.Key.ChildObjectDetailType, group, true);
+                            try {
+                                // Copies are grouped by parent, so each CopyObjects call adds a batch
+                                // under one parent. That parent is passed as both source and target.
+                                IEnumerable<IGrouping<SEMObjectBase, SEMObjectBase>> groupByResults = results.GroupBy(item => item.Parent);
+                                foreach (var group in groupByResults) {
+                                    SEMObjectManagementManager.Manager.CopyObjects(group.Key, group.Key, group.Key.ChildObjectDetailType, group, true);
+                                }
+                                // This is set only on the copy path, after every group has been
+                                // copied.
+                                this.IsAddSEMObject = true;
+                            } finally {
+                                autoEvent.Set();
                             }
-                            // This is set only on the copy path, after every group has been
-                            // copied.
-                            this.IsAddSEMObject = true;
-                            autoEvent.Set();
                         }, false, true);
                         autoEvent.WaitOne();
                     } else {
@@ -170,8 +173,11 @@ namespace VeldaBex.PhoenixManagementObjects.Design.EditTool
                             if (this.replaceObjects.Count() > 0) {
                                 var autoEvent = new AutoResetEvent(false);
                                 TaskRunner.TaskRunnerInstance.RunAction(() => {
-                                    SEMObjectManagementManager.Manager.UpdateObjects(this.replaceObjects, property, results);
-                                    autoEvent.Set();
+                                    try {
+                                        SEMObjectManagementManager.Manager.UpdateObjects(this.replaceObjects, property, results);
+                                    } finally {
+                                        autoEvent.Set();
+                                    }
                                 }, false, true);
                                 autoEvent.WaitOne();
                             }
@@ -315,10 +321,10 @@ namespace VeldaBex.PhoenixManagementObjects.Design.EditTool
                         PhoenixOrderItem copySEMObject = new PhoenixOrderItem();
                         semObject.CopyTo(copySEMObject);
                         if (this.selectedPropertys.Contains(PhoenixKeywordProperty.Keyword.ToString())) {
-                            copySEMObject.Keyword = regex.Replace(semObject.Keyword, replaceText);
+                            copySEMObject.Keyword = regex.Replace(semObject.Keyword ?? string.Empty, replaceText);
                         }
                         if (this.selectedPropertys.Contains(PhoenixKeywordProperty.LinkUrl.ToString())) {
-                            copySEMObject.LinkUrl = regex.Replace(semObject.LinkUrl, replaceText);
+                            copySEMObject.LinkUrl = regex.Replace(semObject.LinkUrl ?? string.Empty, replaceText);
                         }
                         semObjects.Add(copySEMObject);
                     }
@@ -328,19 +334,19 @@ namespace VeldaBex.PhoenixManagementObjects.Design.EditTool
                         PhoenixAd copySEMObject = new PhoenixAd();
                         semObject.CopyTo(copySEMObject);
                         if (this.selectedPropertys.Contains(PhoenixAdProperty.Title.ToString())) {
-                            copySEMObject.Title = regex.Replace(semObject.Title, replaceText);
+                            copySEMObject.Title = regex.Replace(semObject.Title ?? string.Empty, replaceText);
                         }
                         if (this.selectedPropertys.Contains(PhoenixAdProperty.Description1.ToString())) {
-                            copySEMObject.Description1 = regex.Replace(semObject.Description1, replaceText);
+                            copySEMObject.Description1 = regex.Replace(semObject.Description1 ?? string.Empty, replaceText);
                         }
                         if (this.selectedPropertys.Contains(PhoenixAdProperty.Description2.ToString())) {
-                            copySEMObject.Description2 = regex.Replace(semObject.Description2, replaceText);
+                            copySEMObject.Description2 = regex.Replace(semObject.Description2 ?? string.Empty, replaceText);
                         }
                         if (this.selectedPropertys.Contains(PhoenixAdProperty.ShowUrl.ToString())) {
-                            copySEMObject.ShowUrl = regex.Replace(semObject.ShowUrl, replaceText);
+                            copySEMObject.ShowUrl = regex.Replace(semObject.ShowUrl ?? string.Empty, replaceText);
                         }
                         if (this.selectedPropertys.Contains(PhoenixAdProperty.LinkUrl.ToString())) {
-                            copySEMObject.LinkUrl = regex.Replace(semObject.LinkUrl, replaceText);
+                            copySEMObject.LinkUrl = regex.Replace(semObject.LinkUrl ?? string.Empty, replaceText);
                         }
                         semObjects.Add(copySEMObject);
                     }
