@@ -179,6 +179,10 @@ namespace VeldaBex.PhoenixManagementObjects.Design.EditTool
 								foreach (SEMObjectBase semObject in this.selectedObject.SEMObjects)
 								{
 									PhoenixAd phoenixAd = semObject as PhoenixAd;
+									if (string.IsNullOrEmpty(phoenixAd.LinkUrl))
+									{
+										continue;
+									}
 									newUrl = this.RemoveParamFromUrl(phoenixAd.LinkUrl);
 									// Only links the pattern actually altered are queued, so
 									// untouched objects are not rewritten.
@@ -193,6 +197,10 @@ namespace VeldaBex.PhoenixManagementObjects.Design.EditTool
 								foreach (SEMObjectBase semObject in this.selectedObject.SEMObjects)
 								{
 									PhoenixOrderItem phoenixKeyword = semObject as PhoenixOrderItem;
+									if (string.IsNullOrEmpty(phoenixKeyword.LinkUrl))
+									{
+										continue;
+									}
 									newUrl = this.RemoveParamFromUrl(phoenixKeyword.LinkUrl);
 									if (!newUrl.Equals(phoenixKeyword.LinkUrl))
 									{
