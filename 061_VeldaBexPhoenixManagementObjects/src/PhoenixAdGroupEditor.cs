@@ -11,9 +11,10 @@ namespace VeldaBex.PhoenixManagementObjects.Design
     public partial class PhoenixAdGroupEditor : SEMObjectGenericEditorBase
     {
         public PhoenixAdGroupEditor()
-            : this(null, null)
+            : base(null, null)
         {
             InitializeComponent();
+            BindControlData();
         }
 
         public PhoenixAdGroupEditor(SelectedObject sourceSEMObjs, QuickEditorSourceObject parentSource)
