@@ -75,9 +75,10 @@ namespace VeldaBex.PhoenixManagementObjects.Design
 
         public string GetPhoenixObjectHTML(string title, string des1, string des2, string showURL, string linkURL)
         {
-            // This overload builds only the current table and leaves the default view unset by
-            // this call.
+            // This overload builds only the current table, clears the old table and sets the
+            // default view without the old version.
             EnsureValueSections();
+            valueSections[SecOldTable] = String.Empty;
 
             BuildTable(false,
                        HTMLTranslation.TranslationNamedEntity(title),
@@ -85,6 +86,7 @@ namespace VeldaBex.PhoenixManagementObjects.Design
                        HTMLTranslation.TranslationNamedEntity(des2),
                        HTMLTranslation.TranslationNamedEntity(showURL),
                        HTMLTranslation.TranslationNamedEntity(linkURL));
+            BuildDefView(false, false);
 
             return ValueSectionToString();
         }
