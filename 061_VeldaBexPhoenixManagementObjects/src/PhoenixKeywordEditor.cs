@@ -429,6 +429,7 @@ namespace VeldaBex.PhoenixManagementObjects.Design
             this.cbPaused.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbPaused.FormattingEnabled = true;
             this.cbPaused.Name = "cbPaused";
+            this.cbPaused.SelectedIndexChanged += new System.EventHandler(this.cbPaused_SelectedIndexChanged);
             // 
             // label2
             // 
@@ -441,6 +442,7 @@ namespace VeldaBex.PhoenixManagementObjects.Design
             this.cbMatchType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbMatchType.FormattingEnabled = true;
             this.cbMatchType.Name = "cbMatchType";
+            this.cbMatchType.SelectedIndexChanged += new System.EventHandler(this.cbMatchType_SelectedIndexChanged);
             // 
             // LBMatchType
             // 
