@@ -224,8 +224,8 @@ namespace VeldaBex.PhoenixManagementObjects.Design
                         e.Value = item.Parent.Name;
                         return;
                     case PhoenixAdProperty.AdGroup:
-                        // The AdGroup column shows the ad group's status, not its name.
-                        e.Value = item.ParentAdGroup.Status;
+                        // The AdGroup column shows the ad group's name.
+                        e.Value = item.ParentAdGroup.Name;
                         return;
                     case PhoenixAdProperty.AdTitle:
                         e.Value = item.Name;
