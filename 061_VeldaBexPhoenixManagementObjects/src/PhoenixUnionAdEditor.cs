@@ -496,6 +496,7 @@ namespace VeldaBex.PhoenixManagementObjects.Design
             this.cbPaused.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cbPaused.FormattingEnabled = true;
             this.cbPaused.Name = "cbPaused";
+            this.cbPaused.SelectedIndexChanged += new EventHandler(this.cbPaused_SelectedIndexChanged);
             resources.ApplyResources(this.lblReplaceText, "lblReplaceText");
             this.lblReplaceText.Name = "lblReplaceText";
             this.lblReplaceText.TabStop = true;
