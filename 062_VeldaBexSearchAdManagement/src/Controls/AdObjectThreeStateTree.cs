@@ -88,6 +88,7 @@ namespace VeldaBex.Search.AdManagement.Controls
 
             this.dicObjStatusImages.Add(SEMObjectImageStatus.CampaignWarning, theme.GetPixel16ImageIndex("Campaign_Warning_16.png"));
             this.dicObjStatusImages.Add(SEMObjectImageStatus.AdGroupWarning, theme.GetPixel16ImageIndex("AdGroup_Warning_16.png"));
+            this.dicObjStatusImages.Add(SEMObjectImageStatus.PhoenixAccountWarning, theme.GetPixel16ImageIndex("Account_16.png"));
 
             this.dicObjStatusImages.Add(SEMObjectImageStatus.Locked, theme.GetPixel16ImageIndex("Lock_16.png"));
 
