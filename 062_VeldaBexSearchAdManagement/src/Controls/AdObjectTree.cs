@@ -708,9 +708,10 @@ namespace VeldaBex.Search.AdManagement.Controls
                 }
 
                 SEMObjectImageStatus? imagetStatus = GetImageStatus(semObj);
-                if (imagetStatus.HasValue)
+                int statusImageIndex;
+                if (imagetStatus.HasValue && dicObjStatusImages.TryGetValue(imagetStatus.Value, out statusImageIndex))
                 {
-                    imageIndex = dicObjStatusImages[imagetStatus.Value];
+                    imageIndex = statusImageIndex;
                 }
                 else
                 {
@@ -1384,6 +1385,7 @@ namespace VeldaBex.Search.AdManagement.Controls
             {
                 reloadChanger.ReloadTreeChanged -= reloadChanger_ReloadTreeChanged;
             }
+            DownloadManager.Manager.DownloadFinished -= Manager_DownloadFinished;
         }
         #endregion
         #region loadWorkder
