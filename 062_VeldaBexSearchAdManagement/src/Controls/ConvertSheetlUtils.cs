@@ -340,9 +340,9 @@ namespace VeldaBex.Search.AdManagement.Controls
             }
             else
             {
-                // This loop starts at column 0 while other reads in the class use 1-based columns.
+                // This loop reads 1-based columns like the other reads in the class.
                 // Any non-empty value in the row clears the result.
-                for (int i = 0; i < array.GetLength(1); i++)
+                for (int i = 1; i <= array.GetLength(1); i++)
                 {
                     object value = array.GetValue(rowIndex, i);
                     if (value != null && !string.IsNullOrEmpty(value.ToString()))
