@@ -711,6 +711,7 @@ namespace VeldaBex.Search.AdManagement
             {
                 CancelWork();
                 e.Cancel = true;
+                return;
             }
             RemoveOnlineManagerHandlers();
             isClosed = true;
