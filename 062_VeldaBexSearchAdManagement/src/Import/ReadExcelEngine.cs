@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Data;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Threading;
 using VeldaBex.Algorithms;
@@ -216,6 +217,8 @@ namespace VeldaBex.Search.AdManagement.Import
             {
                 // When the sheet does not match the template, every row is reported as
                 // unrecognised with the same reason, and nothing is converted.
+                if (sheetPara.SheetData == null)
+                    return;
                 int count = sheetPara.SheetData.GetLength(0);
                 List<int> ignoreRows = new List<int>(count);
                 string reason = SR.Import_Cannot_Identify;
@@ -389,6 +392,7 @@ namespace VeldaBex.Search.AdManagement.Import
             int currentIndex = 0;
             int threadCount = 0;
             int workitemCount = 0;
+            Exception workerError = null;
             // Starts one thread-pool item per parent. Each item compares that parent's converted
             // rows with the children already stored under it.
             foreach (var obj in convertedObjects.Keys)
@@ -416,15 +420,25 @@ namespace VeldaBex.Search.AdManagement.Import
                         Interlocked.Increment(ref workitemCount);
                         return;
                     }
-                    List<SEMObjectBase> convertList = convertedObjects[workItem.WorkObject];
-                    IEnumerable<SEMObjectBase> exists = GetChildrenByParent(workItem.WorkObject);
-                    BuildImportObjects(convertList, exists);
-                    // Progress advances by the number of rows under the finished parent.
-                    // Completion order varies, so the reported index only ever grows.
-                    Interlocked.Add(ref currentIndex, convertList.Count);
-                    OnReadProcessChanged(ImportProcess.ValidateProcess, currentIndex, total);
-                    Interlocked.Decrement(ref threadCount);
-                    Interlocked.Increment(ref workitemCount);
+                    try
+                    {
+                        List<SEMObjectBase> convertList = convertedObjects[workItem.WorkObject];
+                        IEnumerable<SEMObjectBase> exists = GetChildrenByParent(workItem.WorkObject);
+                        BuildImportObjects(convertList, exists);
+                        // Progress advances by the number of rows under the finished parent.
+                        // Completion order varies, so the reported index only ever grows.
+                        Interlocked.Add(ref currentIndex, convertList.Count);
+                        OnReadProcessChanged(ImportProcess.ValidateProcess, currentIndex, total);
+                    }
+                    catch (Exception ex)
+                    {
+                        Interlocked.CompareExchange(ref workerError, ex, null);
+                    }
+                    finally
+                    {
+                        Interlocked.Decrement(ref threadCount);
+                        Interlocked.Increment(ref workitemCount);
+                    }
                 };
                 ThreadPool.QueueUserWorkItem(fn, item);
                 Interlocked.Increment(ref threadCount);
@@ -434,6 +448,10 @@ namespace VeldaBex.Search.AdManagement.Import
             while (workitemCount < convertedObjects.Keys.Count)
             {
                 Thread.Sleep(1000);
+            }
+            if (workerError != null)
+            {
+                ExceptionDispatchInfo.Capture(workerError).Throw();
             }
 
             // A plain import never deletes, so any delete candidates found during the build are
@@ -1265,7 +1283,8 @@ namespace VeldaBex.Search.AdManagement.Import
                     // A key that matches no live object under this parent means the row is new. It
                     // is queued under its own parent in NewObjects, and that parent's list is
                     // created on first use.
-                    if (!filter.Existed(key))
+                    SEMObjectBase dbObj;
+                    if (!filter.Existed(key) || !existedDuplications.TryGetValue(key, out dbObj))
                     {
                         object o;
                         // Every worker thread of ValidateForImport runs this method at the same
@@ -1287,9 +1306,8 @@ namespace VeldaBex.Search.AdManagement.Import
                         }
                         continue;
                     }
-                    // The key passed filter.Existed, so the same key was added to
-                    // existedDuplications in the loop above and this lookup finds it.
-                    SEMObjectBase dbObj = existedDuplications[key];
+                    // The key passed filter.Existed and was found in existedDuplications, so
+                    // dbObj is the stored match.
 
                     // The sheet object takes its ID, parent and status from the stored object, so
                     // the later update writes to that row. Sheet cells left empty keep their
