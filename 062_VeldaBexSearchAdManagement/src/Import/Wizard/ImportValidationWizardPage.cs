@@ -193,6 +193,7 @@ namespace VeldaBex.Search.AdManagement.Import.Wizard
             {
                 
                 Invoke(showMsg, ImportWizardHelper.GetProcess(ImportProcess.OperationError) + e.Error.Message);
+                return;
             }
             Action action = () =>
             {
