@@ -737,7 +737,11 @@ namespace VeldaBex.Search.AdManagement
             get { return this.onlineManager; }
             set
             {
+                if (onlineManager != null)
+                    onlineManager.StatusChanged -= OnlineManager_StatusChanged;
                 onlineManager = value;
+                if (onlineManager != null)
+                    onlineManager.StatusChanged += OnlineManager_StatusChanged;
             }
         }
 
