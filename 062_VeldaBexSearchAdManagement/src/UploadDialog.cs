@@ -146,8 +146,15 @@ namespace VeldaBex.Search.AdManagement
             // For example, with TotalCount 10, seven successes and three errors bring the bar to
             // 10 of 10.
             validationCompleteCount ++;
-            RefreshValidateProgressStatus(validationCompleteCount, uploadInfo.TotalCount);
-            RefreshValidateSuccessView();
+            Action action = new Action(() =>
+            {
+                RefreshValidateProgressStatus(validationCompleteCount, uploadInfo.TotalCount);
+                RefreshValidateSuccessView();
+            });
+            if (this.InvokeRequired)
+                this.Invoke(action);
+            else
+                action();
         }
         private void uploadUtils_ValidateError(SEMObjectBase semObject, string errorMessage)
         {
