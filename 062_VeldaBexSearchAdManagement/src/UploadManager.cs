@@ -216,10 +216,19 @@ namespace VeldaBex.Search.AdManagement
                     this.UploadInfo.PublishCompleteCount ++;
                     if (e != null && e.Error != null)
                     {
-                        AddErrorMessage(SR.Upload_ErrorMessage(
-                            CurrentAccount.SEMObjectTypeName,
-                            CurrentAccount.Name,
-                            PhoenixUploadErrorEngine.Instance.GetErrorMessage(e.Error.Message)));
+                        SEMObjectBase account = CurrentAccount ?? uploadTask.WorkAccount;
+                        string errorMessage = PhoenixUploadErrorEngine.Instance.GetErrorMessage(e.Error.Message);
+                        if (account != null)
+                        {
+                            AddErrorMessage(SR.Upload_ErrorMessage(
+                                account.SEMObjectTypeName,
+                                account.Name,
+                                errorMessage));
+                        }
+                        else
+                        {
+                            AddErrorMessage(errorMessage);
+                        }
                     }
                 }
             }
