@@ -372,8 +372,8 @@ namespace VeldaBex.Search.Presentation.Controls
             {
                 DateTime temp=new DateTime();
                 temp = range.StartDate;
-                range.StartDate=range.EndDate;
-                range.EndDate = temp;
+                range.StartDate=new DateTime(range.EndDate.Year, range.EndDate.Month, 1, 0, 0, 0);
+                range.EndDate = new DateTime(temp.Year, temp.Month, DateTime.DaysInMonth(temp.Year, temp.Month), 0, 0, 0);
             }
             this._range = range;
             // Switches the list to Custom. The index handler then leaves this range in place.
