@@ -120,11 +120,13 @@ namespace VeldaBex.Search.Presentation.Controls
         {
             _startDateTime = start > minDateTime ? start : minDateTime;
             _endDateTime = end > maxDateTime ? maxDateTime : end;
-            // Only DateSelected is held back here. ValueChanged handlers stay attached, and
-            // onEvent is not read.
+            // DateSelected is held back here. ValueChanged handlers are parked as well when
+            // onEvent is false.
+            if (!onEvent) RemoveFireEvent();
             isFireDateSelectedAction = false;
             ResetDateTimeText();
             isFireDateSelectedAction = true;
+            if (!onEvent) ResetFireEvent();
         }
         bool isFireDateSelectedAction = true;
         /// <summary>
@@ -150,6 +152,7 @@ namespace VeldaBex.Search.Presentation.Controls
             if (tmpValueChangedHandler != null && this.valueChangedHandler == null)
             {
                 valueChangedHandler = tmpValueChangedHandler;
+                tmpValueChangedHandler = null;
             }
         }
         /// <summary>
