@@ -155,8 +155,13 @@ namespace VeldaBex.Search.Presentation.Controls
                     {
                         ListItem item = Items[i] as ListItem;
 
-                        // This upward scan stops only on a ListItem that is not a group.
+                        // This upward scan stops on any entry that is not a group ListItem.
                         if (item != null && !item.IsGgoup)
+                        {
+                            this.SelectedIndex = i;
+                            return;
+                        }
+                        if (item == null)
                         {
                             this.SelectedIndex = i;
                             return;
@@ -187,6 +192,11 @@ namespace VeldaBex.Search.Presentation.Controls
                                 this.SelectedIndex = nIndex;
                                 return;
                             }
+                            if (item == null)
+                            {
+                                this.SelectedIndex = nIndex;
+                                return;
+                            }
                         }
                     }
                     else
@@ -207,6 +217,11 @@ namespace VeldaBex.Search.Presentation.Controls
                             this.SelectedIndex = nIndex;
                             return;
                         }
+                        if (item == null)
+                        {
+                            this.SelectedIndex = nIndex;
+                            return;
+                        }
                     }
                     return;
 
@@ -220,11 +235,10 @@ namespace VeldaBex.Search.Presentation.Controls
 
                     int nCountItem = NumVisibleItems() - 1;
 
-                    // The bound here is the number of selectable entries from
-                    // GetEnablesItemsCount, not Items.Count.
-                    if (nSelectedIndex + nCountItem < GetEnablesItemsCount())
+                    // The bound here is Items.Count, the number of all rows.
+                    if (nSelectedIndex + nCountItem < Items.Count)
                     {
-                        for (int i = nSelectedIndex + nCountItem; i < GetEnablesItemsCount(); i++)
+                        for (int i = nSelectedIndex + nCountItem; i < Items.Count; i++)
                         {
                             ListItem item = Items[i] as ListItem;
 
@@ -242,7 +256,7 @@ namespace VeldaBex.Search.Presentation.Controls
                     }
                     else
                     {
-                        nCountItem = GetEnablesItemsCount() - nSelectedIndex - 1;
+                        nCountItem = Items.Count - nSelectedIndex - 1;
                     }
 
                     // This scans back from the page end toward the current row, so a heading at
