@@ -23,6 +23,8 @@ namespace VeldaBex.Search.Presentation.Controls
 		/// Values that are not IComparable are ordered by their ToString text.
 		/// </summary>
 		private int CompareInternal( T x, T y ) {
+			if ( x == null || y == null )
+				return ( x == null ? ( y == null ? 0 : -1 ) : 1 );
 			if ( x is IComparable )
 				return ((IComparable)x).CompareTo( y );
 			else
