@@ -135,9 +135,11 @@ namespace VeldaBex.Search.Presentation.Controls
                 if (m.Msg == WM_PAINT)
                 {
                     //绘制
-                    Graphics g = Graphics.FromHwnd(this.Handle);
-                    PaintEventArgs e = new PaintEventArgs(g, new Rectangle(0, 0, this.Width, this.Height));
-                    this.OnPaint(e);
+                    using (Graphics g = Graphics.FromHwnd(this.Handle))
+                    {
+                        PaintEventArgs e = new PaintEventArgs(g, new Rectangle(0, 0, this.Width, this.Height));
+                        this.OnPaint(e);
+                    }
                 }
             }
             catch { }
@@ -473,8 +475,16 @@ namespace VeldaBex.Search.Presentation.Controls
                 return;
             // MonthCalendar rejects a MinDate later than the MaxDate current at that moment, so
             // the order of these two assignments matters.
-            MinDate = minTime;
-            MaxDate = maxTime;
+            if (minTime > MaxDate)
+            {
+                MaxDate = maxTime;
+                MinDate = minTime;
+            }
+            else
+            {
+                MinDate = minTime;
+                MaxDate = maxTime;
+            }
         }
     }
 }
