@@ -196,7 +196,7 @@ namespace VeldaBex.Search.Presentation.Controls
         /// 是否具有边框。
         /// </summary>
         /// <value><c>true</c> if [draw border]; otherwise, <c>false</c>.</value>
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         public bool HasBorder
         {
             get { return this.hasBorder; }
