@@ -91,7 +91,7 @@ namespace VeldaBex.Search.Presentation.Controls
             // centred instead of beside the text.
             if (item.DisplayStyle == ToolStripItemDisplayStyle.None || 
                 (item.DisplayStyle == ToolStripItemDisplayStyle.Image && item.Image == null) || 
-                item.Text.Trim().Equals(string.Empty))
+                (item.Text ?? string.Empty).Trim().Equals(string.Empty))
             {
                 rect = GetFixedRectangle(item);
                 rect.X += 1;
