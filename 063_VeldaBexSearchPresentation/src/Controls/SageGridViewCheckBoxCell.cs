@@ -74,7 +74,7 @@ namespace VeldaBex.Search.Presentation.Controls
 
             // The image shown in the cell depends on the cell value
             CheckBoxState cbState =
-                (value != null && (bool)value) ?
+                ((value is bool && (bool)value) || (value is CheckState && (CheckState)value == CheckState.Checked)) ?
                      CheckBoxState.CheckedDisabled : CheckBoxState.UncheckedDisabled;
             Size glyphSize =
                 CheckBoxRenderer.GetGlyphSize(graphics, cbState);
