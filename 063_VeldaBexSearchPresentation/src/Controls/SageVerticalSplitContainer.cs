@@ -314,6 +314,7 @@ namespace VeldaBex.Search.Presentation.Controls
                 // Example: width 406 with a 6 pixel splitter gives (406 - 6) / 2 = 200.
                 int splitMiddle = (this.Width - this.splitterWidth) / 2;
                 int preMinSize = 0;
+                int maxDistance = splitMiddle;
 
                 if (this.FixedPanel == FixedPanel.Panel1)
                 {
@@ -323,12 +324,13 @@ namespace VeldaBex.Search.Presentation.Controls
                 else if (this.FixedPanel == FixedPanel.Panel2)
                 {
                     this.Panel1MinSize = splitMiddle;
-                    preMinSize = this.Panel2MinSize;
+                    preMinSize = splitMiddle;
+                    maxDistance = this.Width - this.splitterWidth - this.Panel2MinSize;
                 }
                                 
-                // Clamped between the fixed panel's minimum and the midpoint, so the splitter
+                // Clamped so the fixed panel keeps at least its minimum, and the splitter
                 // stays on the fixed panel's half.
-                this.SplitterDistance = Math.Max(preMinSize, Math.Min(this.splitterDistance, splitMiddle));
+                this.SplitterDistance = Math.Max(preMinSize, Math.Min(base.SplitterDistance, maxDistance));
             }
         }
 
