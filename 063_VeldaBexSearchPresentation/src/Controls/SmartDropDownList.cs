@@ -16,6 +16,7 @@ namespace VeldaBex.Search.Presentation.Controls
         const Int32 WM_LBUTTONDOWN = 0x201;
         const Int32 WM_LBUTTONDoubleClick = 0x203;
         const Int32 VK_HOME = 0x24;
+        const Int32 WM_KEYDOWN = 0x100;
 
         private int subIndent = 15;
 
@@ -223,7 +224,7 @@ namespace VeldaBex.Search.Presentation.Controls
         /// </summary>
         protected override void WndProc(ref Message m)
         {
-            Int32 keydown = m.WParam.ToInt32();
+            Int32 keydown = unchecked((Int32)m.WParam.ToInt64());
             if (m.Msg == WM_LBUTTONDOWN | m.Msg == WM_LBUTTONDoubleClick)
             {
                 if (!this.isDropDown)
@@ -252,7 +253,7 @@ namespace VeldaBex.Search.Presentation.Controls
                     CloseDropDownList();
                 }
             }
-            else if (keydown == VK_HOME)
+            else if (m.Msg == WM_KEYDOWN && keydown == VK_HOME)
             {
                 // Home selects the first non-group entry; a plain object that is not a ListItem
                 // also qualifies.
@@ -409,6 +410,11 @@ namespace VeldaBex.Search.Presentation.Controls
                         // down and base handling moves it back up.
                         if (preIndex - 1 == -1)
                         {
+                            if (this.SelectedIndex + 1 == this.Items.Count)
+                            {
+                                e.Handled = true;
+                                return;
+                            }
                             this.SelectedIndex += 1;
                         }
                         else
