@@ -138,6 +138,8 @@ namespace VeldaBex.Search.Presentation.Controls
 
         protected override void OnAfterExpand(TreeViewEventArgs e)
         {
+            base.OnAfterExpand(e);
+
             // Children of a checked node are checked again when it is expanded; an unchecked
             // node's children are left as they are.
             if (e.Node != null && e.Node.Checked)
