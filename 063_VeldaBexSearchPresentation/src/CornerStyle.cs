@@ -73,7 +73,8 @@ namespace VeldaBex.Search.Presentation
 
             int depth = reader.Depth;
 
-            while(reader.Read() && depth != reader.Depth)
+            reader.Read();
+            while(!reader.EOF && depth != reader.Depth)
             {
                 if(reader.NodeType == XmlNodeType.Element)
                 {
@@ -96,8 +97,13 @@ namespace VeldaBex.Search.Presentation
                             bool.TryParse(reader.ReadElementContentAsString(), out hasShadow);
                             style.HasShadow = hasShadow;
                             break;
+                        default:
+                            reader.Read();
+                            break;
                     }
                 }
+                else
+                    reader.Read();
             }
 
 
