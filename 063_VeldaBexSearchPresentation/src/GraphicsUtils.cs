@@ -596,7 +596,10 @@ namespace VeldaBex.Search.Presentation
             {
                 case Orientation.Horizontal:
                     if (!flip)
+                    {
                         brightRect.X += brightRect.Width - height;
+                        brightRect.Width = height;
+                    }
                     else
                         brightRect.Width = height;
                     break;
