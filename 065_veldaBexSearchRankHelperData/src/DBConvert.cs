@@ -241,8 +241,7 @@ namespace veldaBex.Search.RankHelper.Data
 			byte[] result = new byte[i];
 			if (dataReader.IsDBNull(i))
 				return result;
-			result[i] = dataReader.GetByte(i);
-			return result;
+			return new byte[] { dataReader.GetByte(i) };
 		}
 
 		public static string GetShortDateTime(DateTime date)
