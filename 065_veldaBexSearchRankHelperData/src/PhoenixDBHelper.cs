@@ -20,11 +20,11 @@ namespace veldaBex.Search.RankHelper.Data
                          Click as Clicks,
                          Cost as TotalCost, 
                          case Click when 0 then 0 else Cost/Click end as CPC,
-                         case Show when 0 then 0 else Click/Show end as CTR,
+                         case Show when 0 then 0 else cast(Click as real)/Show end as CTR,
                          0.0 as AveragePosition,
                          0.0 as Revenue,
                          Conversion as Conversions,
-                         case Click when 0 then 0 else Show/Click end as ConversionRate,
+                         case Click when 0 then 0 else cast(Conversion as real)/Click end as ConversionRate,
                          case Conversion when 0 then 0 else Cost/Conversion end as CostPerConversion";
         }
         /// <summary>
@@ -35,12 +35,12 @@ namespace veldaBex.Search.RankHelper.Data
             // Aggregated expressions for grouped queries. ifnull makes a group of all-NULL rows
             // sum to 0 rather than NULL. The cast to real forces floating division: a Cost of 150
             // over 4 clicks gives 37.5 rather than 37.
-            return @"sum(ifnull(Show,0)) as Impressions,sum(ifnull(Click,0)) as Clicks,sum(ifnull(Cost,0)) as TotalCost,
-                                 case sum(ifnull(clicks,0)) when 0 then 0 else sum(cast(Cost as real)) / sum(ifnull(Click,0)) end as CPC,
-                                 case sum(ifnull(Show,0)) when 0 then 0 else sum(cast(Click as real)) / sum(ifnull(Show,0)) end as CTR,
-                                 case sum(ifnull(Show,0)) when 0 then 0 else sum(cast(TotalPosition as real)) / sum(ifnull(Impressions,0)) end as AveragePosition,
+            return @"sum(ifnull(Impressions,0)) as Impressions,sum(ifnull(Clicks,0)) as Clicks,sum(ifnull(TotalCost,0)) as TotalCost,
+                                 case sum(ifnull(clicks,0)) when 0 then 0 else sum(cast(TotalCost as real)) / sum(ifnull(Clicks,0)) end as CPC,
+                                 case sum(ifnull(Impressions,0)) when 0 then 0 else sum(cast(Clicks as real)) / sum(ifnull(Impressions,0)) end as CTR,
+                                 case sum(ifnull(Impressions,0)) when 0 then 0 else sum(cast(TotalPosition as real)) / sum(ifnull(Impressions,0)) end as AveragePosition,
                                  0.0 as Revenue,
-                                 Sum(ifnull(Conversion,0)) as Conversions,
+                                 Sum(ifnull(Conversions,0)) as Conversions,
                                  case sum(ifnull(clicks,0)) when 0 then 0 else sum(cast(conversions as real)) / sum(ifnull(clicks,0)) end as ConversionRate,
                                  case sum(ifnull(Conversions,0)) when 0 then 0 else sum(cast(TotalCost as decimal(18,6))) / sum(ifnull(Conversions,0)) end as CostPerConversion";
         }
