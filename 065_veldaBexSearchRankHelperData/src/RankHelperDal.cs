@@ -1541,7 +1541,13 @@ namespace veldaBex.Search.RankHelper.Data
                             //权限过滤
                             if (!hasFullControl && !allowedCampaignIds.Contains(item.CampaignId))
                             {
-                                result.Add(item);
+                                result.Add(new KeywordEntity
+                                {
+                                    AccountId = accountId,
+                                    ID = 0,
+                                    Keyword = keyword,
+                                    MatchType = -1,
+                                });
                             }
                             else
                             {
