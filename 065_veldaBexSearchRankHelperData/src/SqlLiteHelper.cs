@@ -256,6 +256,7 @@ namespace veldaBex.Search.RankHelper.Data
 				catch (SQLiteException)
 				{
 					tx.Rollback();
+					throw;
 				}
 			}
 		}
@@ -289,6 +290,7 @@ namespace veldaBex.Search.RankHelper.Data
 				catch (SQLiteException)
 				{
 					tx.Rollback();
+					throw;
 				}
 			}
 		}
