@@ -52,7 +52,7 @@ namespace veldaBex.Search.RankHelper.UI.Comm
 
         public string CreateRequestUrl(string url, IDictionary<string, string> parameters)
         {
-            if (!url.StartsWith("http:"))
+            if (!url.StartsWith("http:") && !url.StartsWith("https:"))
                 url = string.Format("http://{0}", url);
 
             if (parameters != null && parameters.Count > 0)
@@ -75,8 +75,8 @@ namespace veldaBex.Search.RankHelper.UI.Comm
             HttpWebResponse httpWebResponse = null;
 
             // Same URL building as CreateRequestUrl. Keep the two in step, because SendHttpRequest
-            // compares the response URI against the unbuilt url.
-            if (!url.StartsWith("http:"))
+            // compares the response URI against the url with only the scheme added.
+            if (!url.StartsWith("http:") && !url.StartsWith("https:"))
                 url = string.Format("http://{0}", url);
 
             if (parameters != null && parameters.Count > 0)
@@ -108,7 +108,7 @@ namespace veldaBex.Search.RankHelper.UI.Comm
                 // answered from another address, which is treated as an invalid login token (code
                 // urn:network:003). Auto redirect is off, so this only fires if the framework
                 // still reports a different ResponseUri.
-                if (!webResponse.ResponseUri.ToString().ToLower().StartsWith(url.ToLower()))
+                if (!webResponse.ResponseUri.ToString().ToLower().StartsWith(this.CreateRequestUrl(url, null).ToLower()))
                 {
                     StringBuilder sb = new StringBuilder();
                     sb.AppendLine("Message:无效的Token凭据");
