@@ -267,15 +267,18 @@ namespace veldaBex.Search.RankHelper.UI.Comm
                     //开始清除数据
                     ClearLastResult(_task, listKeyword);
                     //开始运行任务
-                    _positionManagers.TryGetValue(_task, out manager);
-                    manager.AddKeywordsToCrawler(listKeyword);
+                    if (_positionManagers.TryGetValue(_task, out manager))
+                        manager.AddKeywordsToCrawler(listKeyword);
                     if (_task.TaskLocal == 1)
                         _areaCode = -1;
                     else
                         _areaCode = _task.TaskAreaCode;
                     // A new manager is built with the current area code (-1 for data source 1),
-                    // region and device, and the listed keywords are crawled with it.
+                    // region and device, and the listed keywords are crawled with it. It is
+                    // registered only when no manager is stored, so CompleteTask finds one.
                     manager = new TaskManager(_task, AreaCode, Region, Device);
+                    if (!_positionManagers.ContainsKey(_task))
+                        _positionManagers.Add(_task, manager);
                     manager.AddKeywordsToCrawler(listKeyword);
                     manager.TaskStart(listKeyword);
                     manager.AfterPositionGot += KeywordStatusChanged;
