@@ -233,7 +233,7 @@ namespace veldaBex.Search.RankHelper.UI.Controls
             view.ClearColumnErrors();
             // All four buttons stay disabled while the row is invalid. Only a fully valid row, a
             // finished load, or a focus change turns buttons back on, and a focus change turns on
-            // only Delete and Export.
+            // Add and Import, and Delete and Export by row count.
             btnDelete.Enabled = btnExport.Enabled = btnAdd.Enabled = btnImport.Enabled = false;
             if (string.IsNullOrEmpty(domain))
             {
@@ -295,6 +295,7 @@ namespace veldaBex.Search.RankHelper.UI.Controls
             // Enabled by row count, not by which row has focus.
             btnDelete.Enabled = gridView.DataRowCount > 0 ? true : false;
             btnExport.Enabled = gridView.DataRowCount > 0 ? true : false;
+            btnAdd.Enabled = btnImport.Enabled = true;
         }
 
         /// <summary>
