@@ -209,8 +209,7 @@ namespace veldaBex.Search.RankHelper.UI.Controls
             // this control from the singleton for as long as it is subscribed.
             RankTaskManagement.Instance.TaskRunStatesChange += new Action<TaskEntity, int>(Instance_TaskRunStatesChange);
             RankTaskManagement.Instance.KeywordStatusChangeEvent += new Action<KeywordEntity, TaskEntity, int>(KeywordStatusChanged);
-            // Records where a column header was last released. CustomColumnSort reads this point
-            // to know which domain column was clicked, so clicks outside headers must not
+            // Records where a column header was last released, so clicks outside headers must not
             // overwrite it.
             grvKeywords.MouseUp += (s, e) =>
                 {
@@ -220,21 +219,19 @@ namespace veldaBex.Search.RankHelper.UI.Controls
                         _domainColumnPoint = e.Location;
                     }
                 };
-            // Domain columns are sorted by hand. The domain is read from the header under the last
-            // mouse-up point, not from e.Column. Any column whose Name does not start with
-            // "gcDomain", or a point that no longer hits a domain header, falls through to the
-            // grid's default sort.
+            // Domain columns are sorted by hand. The domain is read from e.Column. Any column whose
+            // Name does not start with "gcDomain" falls through to the grid's default sort.
             this.grvKeywords.CustomColumnSort += (s, e) =>
                 {
                     if (e.Column.Name.StartsWith("gcDomain"))
                     {
-                        var info = grvKeywords.CalcHitInfo(_domainColumnPoint);
-                        if (info != null && info.Column != null && info.Column.Name.StartsWith("gcDomain"))
+                        var info = e.Column;
+                        if (info.Tag != null)
                         {
                             // Every "gcDomain" column must carry its domain string in Tag. That
                             // string is the key into each row's DicDomainPosition, here and in
                             // CustomColumnDisplayText.
-                            string domain = info.Column.Tag.ToString();
+                            string domain = info.Tag.ToString();
                             GridObj w = e.RowObject1 as GridObj;
                             GridObj j = e.RowObject2 as GridObj;
                             string wrank = "-";
