@@ -301,9 +301,10 @@ namespace veldaBex.Search.RankHelper.UI.Controls
             PhoenixAccountCookie.LockCookies();
             try
             {
-                var onlieObj = _currentUser == null
-                                   ? null
-                                   : PhoenixAccountCookie.Collection[_currentUser.ID].BaiduAccount;
+                PhoenixAccountCookie accountCookie = null;
+                if (_currentUser != null)
+                    PhoenixAccountCookie.Collection.TryGetValue(_currentUser.ID, out accountCookie);
+                var onlieObj = accountCookie == null ? null : accountCookie.BaiduAccount;
                 lblQASetted.Text = (null == onlieObj || string.IsNullOrEmpty(onlieObj.Question))
                                        ? SR.PhoenixUser_QA_UnSet
                                        : SR.PhoenixUser_QA_Set;
