@@ -269,8 +269,21 @@ namespace veldaBex.Search.RankHelper.UI.Controls.TimingSetting
         /// <param name="periods">时段数据</param>
         public void ShowWeekDayPeriodData(Boolean isChecked, IEnumerable<SchedulePoints> periods)
         {
-            // When the value changes, CheckStateChanged selects all hours or clears all hours.
-            this.cbxIsWeekDaySet.Checked = isChecked;
+            // A checked day selects all hours; otherwise all hours are cleared and the saved periods are shown.
+            if (isChecked)
+            {
+                this.SelectAllPoint();
+                return;
+            }
+            this.ResetAllPoint();
+            if (periods == null) return;
+            foreach (SchedulePoints period in periods)
+            {
+                for (int i = period.StartPoint; i <= period.EndPoint; i++)
+                {
+                    this.BatchPerformClick(true, i);
+                }
+            }
         }
 
         /// <summary>
