@@ -10,8 +10,8 @@ namespace veldaBex.Search.RankHelper.UI
         private static bool LogEnable = true;
 
         /// <summary>
-        /// The month in the name is fixed once, when the class is first used, so a process that
-        /// keeps running past a month end keeps writing to the earlier month's file.
+        /// The month in the name is set again on every write, so a process that
+        /// keeps running past a month end moves on to the new month's file.
         /// </summary>
         private static String LogName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log\\RankHelperUILog" + DateTime.Now.ToString("yyyyMM") + ".log");
 
@@ -23,8 +23,10 @@ namespace veldaBex.Search.RankHelper.UI
             }
             try
             {
+                DateTime now = DateTime.Now;
+                LogName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log\\RankHelperUILog" + now.ToString("yyyyMM") + ".log");
                 string logFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                    "log\\RankHelperUILog" + DateTime.Now.AddMonths(-1).ToString("yyyyMM") + ".log");
+                    "log\\RankHelperUILog" + now.AddMonths(-1).ToString("yyyyMM") + ".log");
                 String logDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log");
                 if (!Directory.Exists(logDir))
                 {
