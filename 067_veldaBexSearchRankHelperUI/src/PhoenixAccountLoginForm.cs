@@ -334,13 +334,13 @@ namespace veldaBex.Search.RankHelper.UI
             }
             // Elapsed is raised off the UI thread, so focus and Close must go through RunMethod.
             RunMethod(() => {   //方法二
-                if (this.Focused || cmbAccounts.Focused || tbxPassowrd.Focused || tbxCode.Focused) {
+                if (!this.Visible || !this.Enabled || this.Focused || cmbAccounts.Focused || tbxPassowrd.Focused || tbxCode.Focused) {
                     delay = 0;
                 }
                 else {
                     t.Close();
                     t.Dispose();
-                    this.DialogResult = DialogResult.OK;
+                    this.DialogResult = DialogResult.Cancel;
                     this.Close();             
                 }
             }, this);
