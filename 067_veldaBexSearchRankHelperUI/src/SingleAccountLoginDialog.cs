@@ -298,6 +298,7 @@ namespace veldaBex.Search.RankHelper.UI
 
         private void LoginCallback(IAsyncResult ar)
         {
+            bool isCurrent = false;
             lock (lockLogin)
             {
                 // The thread id check lets only the callback of the most recent LoginProcedure
@@ -306,6 +307,12 @@ namespace veldaBex.Search.RankHelper.UI
                 if (isSigningOn && loginThreadId == Thread.CurrentThread.ManagedThreadId)
                 {
                     isSigningOn = false;
+                    isCurrent = true;
+                }
+            }
+            if (isCurrent)
+            {
+                {
                     Func<string, string, string, LoginData> loginDelegate = ar.AsyncState as Func<string, string, string, LoginData>;
                     LoginData data = null;
                     if (loginDelegate != null)
