@@ -407,9 +407,12 @@ namespace veldaBex.Search.RankHelper.UI
         private void barButtonRunTask_ItemClick(object sender, ItemClickEventArgs e)
         {
             this.barButtonRunTask.Tag = TagStatus.ManualRun;
+            var currentTask = CurrentTask;
+            if (currentTask == null)
+                return;
             // The run uses the cached task matched by ID and account, not the tree's copy, so run
             // status lands on the shared entry.
-            var currentRunTask = DataTempQueue.TaskList.Find(t => t.ID == CurrentTask.ID && t.AccountID == CurrentTask.AccountID);
+            var currentRunTask = DataTempQueue.TaskList.Find(t => t.ID == currentTask.ID && t.AccountID == currentTask.AccountID);
             if (currentRunTask != null)
                 this.RunRankerTask(currentRunTask);
         }
@@ -549,6 +552,8 @@ namespace veldaBex.Search.RankHelper.UI
         private void barBtnHealthDomain_ItemClick(object sender, ItemClickEventArgs e)
         {
             TaskEntity task = this.CurrentTask;
+            if (task == null)
+                return;
             TaskEntity refreshTask = DataTempQueue.TaskList.Find(d => d.ID == task.ID);
 
             List<DomainEntity> domains = DataTempQueue.TaskList.Find(d => d.ID == task.ID).Domains;
@@ -940,6 +945,7 @@ namespace veldaBex.Search.RankHelper.UI
         {
             BarEditItem barEditItem = sender as BarEditItem;
             string currentRegion = barEditItem.EditValue.ToString();
+            if (this.CurrentTask == null) return;
             this.CurrentTask.TaskRegion = currentRegion;
             TaskEntity task = this.CurrentTask;
             //任务城市要跟随绑定变化
@@ -949,8 +955,8 @@ namespace veldaBex.Search.RankHelper.UI
             List<BarItemBindModel> barItemBindModels = listBarItemBindModel.Find(d => d.Caption == currentRegion).ChildrenBarItemBindModel;
             this.barEditCmbCity.Items.AddRange(barItemBindModels);
 
-            // Keeps the city whose value equals the task's stored area code. With no task or no
-            // match, IndexOf returns -1 and the next line falls back to the first city.
+            // Keeps the city whose value equals the task's stored area code. With no match,
+            // IndexOf returns -1 and the next line falls back to the first city.
             int defaultIndex = barItemBindModels.IndexOf(barItemBindModels.Find(d => task != null && d.Value == task.TaskAreaCode));
             if (defaultIndex < 0) defaultIndex = 0;
             // Setting the city value raises barEditCity_EditValueChanged. That writes TaskCity and
@@ -1014,9 +1020,9 @@ namespace veldaBex.Search.RankHelper.UI
             this.barEditDevice.EditValue = this.barEditCmbDevice.Items[emptyTask.Device - 1];
             this.barEditCmbDevice.SelectedValueChanged += new EventHandler(OnSelectedDeviceChanged);
 
-            this.barEditCmbDataSource.SelectedValueChanged -= new EventHandler(OnSelectDataSourceChanged);
+            this.barEditCmbDataSource.SelectedIndexChanged -= new EventHandler(OnSelectDataSourceChanged);
             this.barEditDataSource.EditValue = this.barEditCmbDataSource.Items[emptyTask.TaskLocal];
-            this.barEditCmbDataSource.SelectedValueChanged += new EventHandler(OnSelectDataSourceChanged);
+            this.barEditCmbDataSource.SelectedIndexChanged += new EventHandler(OnSelectDataSourceChanged);
             
             this.barEditRegion.EditValueChanged -= new EventHandler(barEditRegion_EditValueChanged);
             this.barEditRegion.EditValue = emptyTask.TaskRegion;
@@ -1030,6 +1036,8 @@ namespace veldaBex.Search.RankHelper.UI
         private void barButtonSeniorSetting_ItemClick(object sender, EventArgs e)
         {
             var task = this.CurrentTask;
+            if (task == null)
+                return;
             TaskEntity refreshTask = DataTempQueue.TaskList.Find(d => d.ID == task.ID);
             using (SeniorSetting seniorSetting = new SeniorSetting(refreshTask))
             {
