@@ -192,6 +192,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Common
 
             backWorker.RunWorkerCompleted += (s, e) =>
             {
+                InitialBackWorker();
                 isShowDialog = false;
                 if (proFrm != null && proFrm.Visible)
                 {
@@ -206,7 +207,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Common
 
                 // Runs on the thread that started the worker, after any visible mask has been
                 // closed.
-                if (completedAction != null)
+                if (completedAction != null && e.Error == null)
                     completedAction((T)e.Result);
             };
             //在后台启用一个线程调用指定的action
