@@ -226,18 +226,18 @@ namespace VeldaBex.Shared.MenuManage
         public void RemoveUICommand(ToolStripMenuItem menuItem, CommandID commandId)
         {
             //find associated menu command
-            menuItem.Click -= new EventHandler(OnMenuItemClick);
-            object o = toolstripMenuLookupMenuCommand[menuItem];
+            menuItem.Click -= new EventHandler(OnToolStripButtonClick);
+            object o = toolstripButtonLookupMenuComand[menuItem];
             MenuCommand command = o as MenuCommand;
             if (command != null)
             {
-                if (menuItemLookup.Contains(command))
+                if (toolstripButtonLookup.Contains(command))
                 {
-                    ArrayList list = (ArrayList)menuItemLookup[command];
+                    ArrayList list = (ArrayList)toolstripButtonLookup[command];
                     list.Remove(menuItem);
                 }
             }
-            toolstripMenuLookupMenuCommand.Remove(menuItem);
+            toolstripButtonLookupMenuComand.Remove(menuItem);
             // This drops the ID from the shared lookup even while other items still use the
             // command. Those items still reach it through their own maps.
             menuCommandLookup.Remove(commandId);
@@ -284,7 +284,10 @@ namespace VeldaBex.Shared.MenuManage
                 }
             }
             toolstripButtonLookupMenuComand.Remove(button);
-            menuCommandLookup.Remove(commandId);
+            if (command == null || (!toolstripButtonLookupMenuComand.ContainsValue(command) && !toolbarButtonLookupMenuComand.ContainsValue(command) && !menuItemLookupMenuCommand.ContainsValue(command)))
+            {
+                menuCommandLookup.Remove(commandId);
+            }
         }
 
         public void AddCommand(MenuCommand command)
@@ -460,6 +463,7 @@ namespace VeldaBex.Shared.MenuManage
                         foundMenuItem.DropDownItems.RemoveAt(i);
                     }
                     menu.Items.AddRange(menuItems);
+                    menu.Closed += delegate { foundMenuItem.DropDownItems.AddRange(menuItems); };
 
                     // Update these menu item's status before showing the context menu
                     // Note: this is necessary in several instances to have menu commands eligible when we right click on a menu item instead of left click.
