@@ -292,11 +292,11 @@ namespace BidAnalyzer
 
                                 var disPrice = (decimal?)res.Value.Where(i => i.CurrentPosition > i.ExpectedRank).Select(i => i.currentPrice).Max();
 
-                                // Cheapest hit and dearest miss are within epsilon, so the
-                                // cheapest hit is the answer. Both Where clauses are non-empty
+                                // Cheapest hit and dearest miss are within epsilon (or one cent),
+                                // so the cheapest hit is the answer. Both Where clauses are non-empty
                                 // here, because this branch runs only when some entry hits and the
                                 // seed always misses.
-                                if (may.currentPrice - disPrice <= latestItem.epsilon)//达到精度，查找精度范围内最大值
+                                if (may.currentPrice - disPrice <= Math.Max(latestItem.epsilon, .01m))//达到精度，查找精度范围内最大值
                                 {
                                     if (may.currentPrice > latestItem.upperLimit)//最低上限价也超过了最大值，无法爬取
                                     {
