@@ -359,7 +359,9 @@ namespace VeldaBex.Concert.StringManager
 
 		void ICollection.CopyTo(Array array, int index)
 		{
-			this.CopyTo((T[])Convert.ChangeType(array, typeof(T[])), index);
+			T[] items = new T[Count];
+			this.CopyTo(items, 0);
+			Array.Copy(items, 0, array, index, items.Length);
 		}
 
 		#endregion
