@@ -31,7 +31,7 @@ namespace VeldaBex.Hosting.ACIModel
                 // Zero when either count is not positive, which also avoids dividing by zero.
                 if (MyImpressions > 0 && CompetitorImpressions > 0)
                 {
-                    return (long)(Math.Round((double)MyImpressions / (double)CompetitorImpressions, 3, MidpointRounding.AwayFromZero) * 100);
+                    return (long)Math.Round((double)MyImpressions / (double)CompetitorImpressions * 1000, MidpointRounding.AwayFromZero) / 10;
                 }
                 else
                 {
