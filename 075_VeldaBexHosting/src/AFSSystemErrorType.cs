@@ -168,11 +168,11 @@ namespace VeldaBex.Hosting
         /// <summary>
         /// 下载全量广告对象数据的API发生系统错误。
         /// </summary>
-        Error_SysMng_ObjDownload_DownloadEntireObject = 303_001,
+        Error_SysMng_ObjDownload_DownloadEntireObject = 30_303_001,
         /// <summary>
         /// 重新下载全量广告对象数据的API发生系统错误。
         /// </summary>
-        Error_SysMng_ObjDownload_ReDownloadEntireObject = 303_002,
+        Error_SysMng_ObjDownload_ReDownloadEntireObject = 30_303_002,
         /// <summary>
         /// 读取编辑权限的API发生系统错误。
         /// </summary>
