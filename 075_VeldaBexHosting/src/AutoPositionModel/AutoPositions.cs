@@ -57,7 +57,11 @@ namespace VeldaBex.Hosting.AutoPositionModel
 
         public int PositionRank
         {
-            get { return validValues[value]; }
+            get
+            {
+                int index = Array.IndexOf(validValues, value);
+                return index < 10 ? index + 1 : index - 9;
+            }
         }
 
         /// <summary>
