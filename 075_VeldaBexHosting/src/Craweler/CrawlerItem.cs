@@ -8,8 +8,8 @@ using System.Collections;
 namespace VeldaBex.Hosting.Craweler
 {
     /// <summary>
-    /// Wraps an AnalysisItem and maps these properties onto its fields. None of the properties is
-    /// marked DataMember.
+    /// Wraps an AnalysisItem and maps these properties onto its fields. Id, AreaId, CrawlerType and
+    /// the URL are marked DataMember.
     /// </summary>
     [Serializable]
     [DataContract(Namespace = "http://VeldaBex.Hosting.Services/Craweler")]
@@ -35,22 +35,38 @@ namespace VeldaBex.Hosting.Craweler
             analysisItem = new AnalysisItem();
         }
 
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            analysisItem = new AnalysisItem();
+        }
+
+        [DataMember]
         public long Id
         {
             get { return analysisItem.Id; }
             set { analysisItem.Id = value; }
         }
 
+        [DataMember]
         public int AreaId
         {
             get { return analysisItem.AreaId; }
             set { analysisItem.AreaId = value; }
         }
 
+        [DataMember]
         public int CrawlerType
         {
             get { return analysisItem.AnalysisTypeId; }
             set { analysisItem.AnalysisTypeId = value; }
+        }
+
+        [DataMember(Name = "URL")]
+        private string SerializedUrl
+        {
+            get { return analysisItem.Url != null ? analysisItem.Url.AbsoluteUri : null; }
+            set { analysisItem.Url = value != null ? new Uri(value) : null; }
         }
 
         public string URL
