@@ -21,7 +21,7 @@ namespace VeldaBex.Hosting.Craweler
         /// 抓取项ID
         /// </summary>
         public long CrawlerItemID { 
-            // No property here carries DataMember, so DataContractSerializer writes none of them;
+            // Settable properties carry DataMember for DataContractSerializer;
             // Serializable covers formatters that copy fields. IsError is stored separately from
             // ErrorCode and ErrorMessage. This id is read-only and follows the current
             // CrawlerItem.
@@ -40,56 +40,67 @@ namespace VeldaBex.Hosting.Craweler
         /// <summary>
         /// 抓取项信息
         /// </summary>
+        [DataMember]
         public CrawlerItem CrawlerItem { get; set; }
 
         /// <summary>
         /// 标题
         /// </summary>
+        [DataMember]
         public string Title { get; set; }
 
         /// <summary>
         /// 描述
         /// </summary>
+        [DataMember]
         public string Description { get; set; }
 
         /// <summary>
         /// 目标地址
         /// </summary>
+        [DataMember]
         public string DestinationURL { get; set; }
 
         /// <summary>
         /// 显示地址
         /// </summary>
+        [DataMember]
         public string DisplayURL { get; set; }
 
         /// <summary>
         /// 排名
         /// </summary>
+        [DataMember]
         public int Rank { get; set; }
 
         /// <summary>
         /// 位置类型,参考枚举PositionType
         /// </summary>
+        [DataMember]
         public int PositionType { get; set; }
 
         /// <summary>
         /// 红框产品 区域名称,(产品名:区域名,产品名:区域名,产品名:区域名)
         /// </summary>
+        [DataMember]
         public string RedItem { get; set; }
 
         /// <summary>
         /// 错误码
         /// </summary>
+        [DataMember]
         public int ErrorCode { get; set; }
 
         /// <summary>
         /// 错误信息
         /// </summary>
+        [DataMember]
         public string ErrorMessage { get; set; }
 
         /// <summary>
         /// 是否是错误的
         /// </summary>
+        [DataMember]
         public bool IsError { get; set; }
     }
 }
