@@ -18,10 +18,10 @@ namespace VeldaBex.Hosting.DateModel
         private static DateTime FirstDay = new DateTime(1996, 1, 1);
         private static DateTime SecondDay = new DateTime(2000, 1, 3);
         /// <summary>
-        /// 2000-01-03 is day 1464, and ceil(1464 / 7) = 210, not 214, so weeks counted from this
-        /// anchor do not line up with GetWeekId.
+        /// 2000-01-03 is day 1464, and ceil(1464 / 7) = 210, so weeks counted from this
+        /// anchor line up with GetWeekId.
         /// </summary>
-        private static int SecondWeekId = 214;
+        private static int SecondWeekId = 210;
 
         public static int GetDayId(DateTime date)
         {

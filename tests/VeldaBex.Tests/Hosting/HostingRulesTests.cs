@@ -17,6 +17,13 @@ namespace VeldaBex.Tests.Hosting
         }
 
         [Fact]
+        public void WeekIds_MapBackToTheFirstDayOfTheirWeek()
+        {
+            Assert.Equal(new DateTime(1996, 1, 1), DateHelper.GetFirstDayofWeekByWeekId(1));
+            Assert.Equal(new DateTime(2010, 3, 1), DateHelper.GetFirstDayofWeekByWeekId(DateHelper.GetWeekId(new DateTime(2010, 3, 3))));
+        }
+
+        [Fact]
         public void TranslateMessage_FallsBackToTheUnknownErrorText()
         {
             string unknown = MessageTranslator.TranslateMessage(20000002);
