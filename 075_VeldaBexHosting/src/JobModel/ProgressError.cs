@@ -75,7 +75,7 @@ namespace VeldaBex.Hosting.JobModel
             private set
             {
                 this.errorDetails = value;
-                this.errorList.Clear();
+                this.errorList = new List<ProgressErrorDetail>();
             }
         }
 
@@ -193,7 +193,7 @@ namespace VeldaBex.Hosting.JobModel
             private set
             {
                 this.semobjectIds = value;
-                this.semobjectIdsList.Clear();
+                this.semobjectIdsList = new List<long>();
             }
         }
 
@@ -212,7 +212,7 @@ namespace VeldaBex.Hosting.JobModel
             private set
             {
                 this.semobjectNames = value;
-                this.semobjectNamesList.Clear();
+                this.semobjectNamesList = new List<string>();
             }
         }
 

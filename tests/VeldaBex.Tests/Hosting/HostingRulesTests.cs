@@ -1,6 +1,9 @@
 using System;
+using System.IO;
+using System.Runtime.Serialization;
 using VeldaBex.Hosting;
 using VeldaBex.Hosting.DateModel;
+using VeldaBex.Hosting.JobModel;
 using Xunit;
 
 namespace VeldaBex.Tests.Hosting
@@ -21,6 +24,30 @@ namespace VeldaBex.Tests.Hosting
         {
             Assert.Equal(new DateTime(1996, 1, 1), DateHelper.GetFirstDayofWeekByWeekId(1));
             Assert.Equal(new DateTime(2010, 3, 1), DateHelper.GetFirstDayofWeekByWeekId(DateHelper.GetWeekId(new DateTime(2010, 3, 3))));
+        }
+
+        [Fact]
+        public void ProgressError_ComesBackThroughTheDataContractSerializer()
+        {
+            ProgressErrorDetail detail = new ProgressErrorDetail(1001, "failed");
+            detail.AddSEMObject(42, "flowers");
+            ProgressError error = new ProgressError(3);
+            error.AddErrorDetail(detail);
+
+            DataContractSerializer serializer = new DataContractSerializer(typeof(ProgressError));
+            ProgressError copy;
+            using (MemoryStream stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, error);
+                stream.Position = 0;
+                copy = (ProgressError)serializer.ReadObject(stream);
+            }
+
+            Assert.Equal(3, copy.SEMObjectDetailType);
+            ProgressErrorDetail received = Assert.Single(copy.ErrorDetails);
+            Assert.Equal(1001, received.ErrorCode);
+            Assert.Equal(new long[] { 42 }, received.SEMObjectIds);
+            Assert.Equal(new[] { "flowers" }, received.SemobjectNames);
         }
 
         [Fact]
