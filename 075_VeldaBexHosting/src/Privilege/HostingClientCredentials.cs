@@ -23,6 +23,12 @@ namespace VeldaBex.Hosting.Privilege
             this.userCredential = credential;
         }
 
+        private HostingClientCredentials(HostingClientCredentials other)
+            : base(other)
+        {
+            this.userCredential = other.userCredential;
+        }
+
         public UserCredential UserCredential
         {
             get
@@ -38,7 +44,7 @@ namespace VeldaBex.Hosting.Privilege
         /// </summary>
         protected override ClientCredentials CloneCore()
         {
-            return new HostingClientCredentials(this.userCredential);
+            return new HostingClientCredentials(this);
         }
 
         public override SecurityTokenManager CreateSecurityTokenManager()
