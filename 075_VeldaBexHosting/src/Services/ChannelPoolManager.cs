@@ -136,17 +136,14 @@ namespace VeldaBex.Hosting.Services
         public static ChannelPoolWrapper<T> GetChannelWrapper<T>(string name, Func<string,string, ChannelPoolWrapper<T>> builder) where T : class
         {
             string poolKey = GetChannelPoolKey(name);
-            if (!pools.ContainsKey(poolKey))
+            lock (syncObject)
             {
-                lock (syncObject)
+                if (!pools.ContainsKey(poolKey))
                 {
-                    if (!pools.ContainsKey(poolKey))
-                    {
-                        return builder(poolKey, name);
-                    }
+                    return builder(poolKey, name);
                 }
+                return GetChannelWrapperInternal<T>(poolKey);
             }
-            return GetChannelWrapperInternal<T>(poolKey);
         }
 
         /// <summary>
@@ -176,37 +173,31 @@ namespace VeldaBex.Hosting.Services
 
         private static ChannelPoolWrapper<T> EnsureChannelPool<T>(string poolKey, string name) where T : class
         {
-            if (!pools.ContainsKey(poolKey))
+            lock (syncObject)
             {
-                lock (syncObject)
+                if (!pools.ContainsKey(poolKey))
                 {
-                    if (!pools.ContainsKey(poolKey))
+                    UserCredential credential = OnAcquireUserCredential();
+                    if (!InitializePool<T>(poolKey, name, credential))
                     {
-                        UserCredential credential = OnAcquireUserCredential();
-                        if (!InitializePool<T>(poolKey, name, credential))
-                        {
-                            throw new NullReferenceException(SR.ChannelPoolNullExpcetion(name, typeof(T).FullName));
-                        }
+                        throw new NullReferenceException(SR.ChannelPoolNullExpcetion(name, typeof(T).FullName));
                     }
                 }
+                return GetChannelWrapperInternal<T>(poolKey);
             }
-            return GetChannelWrapperInternal<T>(poolKey);
         }
 
         private static ChannelPoolWrapper<T> EnsureChannelPool<T>(string poolKey, string address, Binding binding, int maxChannels) where T : class
         {
-            if (!pools.ContainsKey(poolKey))
+            lock (syncObject)
             {
-                lock (syncObject)
+                if (!pools.ContainsKey(poolKey))
                 {
-                    if (!pools.ContainsKey(poolKey))
-                    {
-                        InitializePool<T>(poolKey, address, binding, maxChannels);
-                    }
+                    InitializePool<T>(poolKey, address, binding, maxChannels);
                 }
-            }
 
-            return GetChannelWrapperInternal<T>(poolKey);
+                return GetChannelWrapperInternal<T>(poolKey);
+            }
         }
 
         /// <summary>
