@@ -93,8 +93,8 @@ namespace VeldaBex.Hosting.Services.TrackingPublisher
         public long GetTrackingID()
         {
             // Returns -1 for an unset validate digit, a random digit of 10 or more, or an order
-            // number of 10000000 or more.
-            if (m_validateDigit < 0 || m_randomDigit >= RANUpper || m_orderNum >= ORDERUpper)
+            // number of 1000000 or more.
+            if (m_validateDigit < 0 || m_randomDigit >= RANUpper || m_orderNum >= ORDERUpper || m_orderNum >= SECONDSradix / ORDERradix)
             {
                 return -1;
             }
