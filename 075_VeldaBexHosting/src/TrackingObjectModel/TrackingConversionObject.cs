@@ -80,7 +80,7 @@ namespace VeldaBex.Hosting.TrackingObjectModel
                 ParentName = this.Name,
                 Name = csname,
                 SValue = svalue,
-                Step = this.Steps.Count() + 1,
+                Step = steps.Select(s => s.Step).DefaultIfEmpty(0).Max() + 1,
                 Verified = StepVerified.Unverified,
                 LocalStatus = DBStatus.Normal,
             };
@@ -182,7 +182,7 @@ namespace VeldaBex.Hosting.TrackingObjectModel
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.Id.GetHashCode();
         }
 
     }
