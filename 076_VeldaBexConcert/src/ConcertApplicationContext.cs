@@ -284,7 +284,7 @@ namespace VeldaBex.Concert
         {
             // Returns false for the listed names, so those folders are never searched. Any other
             // name is joined to the base directory.
-            switch (packageName.ToLowerInvariant())
+            switch (Path.GetFileName(packageName).ToLowerInvariant())
             {
                 case "common":
                 case "layout":
