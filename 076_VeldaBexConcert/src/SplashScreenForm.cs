@@ -21,6 +21,7 @@ namespace VeldaBex.Concert
         private string message = "";
         private string detailMessage = "";
         private int progressPercent = -1;
+        private int progressMaximum = 100;
         private Timer timer;
 
         const int offsetX = 30;
@@ -80,6 +81,7 @@ namespace VeldaBex.Concert
                 this.ProgressBar.Visible = (this.progressPercent != -1);
                 if ((this.progressPercent != -1) && (this.ProgressBar.Value != this.progressPercent))
                 {
+                    this.ProgressBar.Maximum = this.progressMaximum;
                     this.ProgressBar.Value = this.progressPercent;
                     this.ProgressBar.PerformStep();
                 }
@@ -106,8 +108,8 @@ namespace VeldaBex.Concert
         {
             this.message = StringContainer.GetString("LoadingSRMessage") ;
             // Here the bar shows a count out of total, not a percentage. A call to
-            // ShowDownloadingProgress leaves this Maximum in place.
-            this.ProgressBar.Maximum = total;
+            // ShowDownloadingProgress sets the Maximum back to 100.
+            this.progressMaximum = total;
             this.progressPercent = current;
         }
 
@@ -116,6 +118,7 @@ namespace VeldaBex.Concert
             this.detailMessage = StringContainer.GetString("DownloadingMessage", name
                 , (SplashScreenForm.ConvertSize(size))
                 , (SplashScreenForm.ConvertSize(totalSize)));
+            this.progressMaximum = 100;
             this.progressPercent = percentage;
         }
 
