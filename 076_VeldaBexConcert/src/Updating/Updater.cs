@@ -167,6 +167,9 @@ namespace VeldaBex.Concert.Updating
 						else
 						{
 							this.histroy.SaveDefault();
+							// The failed download has already asked the application to exit, so no restart
+							// follows and the new version is not recorded.
+							return;
 						}
 					}
 					else
@@ -509,6 +512,7 @@ namespace VeldaBex.Concert.Updating
 						}
 						MessageBox.Show(StringContainer.GetString("UpgradeTimeout"), StringContainer.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         Application.Exit();
+                        return false;
 					}
 					if (!result)
 					{
@@ -521,6 +525,7 @@ namespace VeldaBex.Concert.Updating
 							}
 							MessageBox.Show(StringContainer.GetString("UpgradeFailed"), StringContainer.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 							Application.Exit();
+							return false;
 						}
 						Thread.Sleep(3000);
 						result = true;
