@@ -73,7 +73,7 @@ public class SEMObjectValidationServiceClient : System.ServiceModel.ClientBase<I
 		ValidationSEMObjectDetail[] oneBatch, 
 		bool negative
 		) {
-		return base.Channel.ImportObjects(parentId, detailType, oneBatch, negative);
+		return base.Channel.ImportObjectsByParent(parentId, detailType, oneBatch, negative);
 	}
 
 	public ValidationResults DeleteObjectsByParent(
@@ -82,7 +82,7 @@ public class SEMObjectValidationServiceClient : System.ServiceModel.ClientBase<I
 		ValidationSEMObjectDetail[] oneBatch, 
 		bool negative
 		) {
-		return base.Channel.DeleteObjects(parentId, detailType, oneBatch, negative);
+		return base.Channel.DeleteObjectsByParent(parentId, detailType, oneBatch, negative);
 	}
 
 	public ValidationResults UpdateObjectsPropertyByParent(
@@ -91,7 +91,7 @@ public class SEMObjectValidationServiceClient : System.ServiceModel.ClientBase<I
 		ValidationSEMObjectDetail[] oneBatch, 
 		string propertyName
 		) {
-		return base.Channel.UpdateObjectsProperty(parentId, detailType, oneBatch, propertyName);
+		return base.Channel.UpdateObjectsPropertyByParent(parentId, detailType, oneBatch, propertyName);
 	}
 
 	public long BeginValidateObjects(ValidationSEMObjectInfo validationInfo) {
