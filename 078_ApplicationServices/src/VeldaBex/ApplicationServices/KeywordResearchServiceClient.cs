@@ -140,6 +140,7 @@ namespace VeldaBex.ApplicationServices
         
         public System.Data.DataTable GetPhoenixKeywordSuggestion(string phoenixUserXML, string[] seedWords, KRSeedFilter krSeedFilter) {
             GetPhoenixKeywordSuggestionRequest inValue = new GetPhoenixKeywordSuggestionRequest();
+            inValue.accountXml = phoenixUserXML;
             inValue.seedWords = seedWords;
             inValue.krSeedFilter = krSeedFilter;
             GetPhoenixKeywordSuggestionResponse retVal = ((IKeywordResearchService)(this)).GetPhoenixKeywordSuggestion(inValue);
