@@ -27,21 +27,24 @@ namespace VeldaBex.ApplicationServices {
 		public T Proxy {
 			get {
 				//Either create newly or roll-out a new proxy if current proxy is faulted or closed.
-				if(proxy == null) {
+				T current = proxy;
+				if(current == null) {
 					lock(this) {
 						if(proxy == null) {
 							BuildProxy();
 						}
+						current = proxy;
 					}
-				} else if(proxy.State == CommunicationState.Faulted || proxy.State == CommunicationState.Closed) {
+				} else if(current.State == CommunicationState.Faulted || current.State == CommunicationState.Closed) {
 					lock(this) {
 						if(proxy.State == CommunicationState.Faulted || proxy.State == CommunicationState.Closed) {
 							(this as IDisposable).Dispose();
 							BuildProxy();
 						}
+						current = proxy;
 					}
 				}
-				return proxy;
+				return current;
 			}
 		}
 
