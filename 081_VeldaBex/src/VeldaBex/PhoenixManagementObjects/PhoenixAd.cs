@@ -371,13 +371,14 @@ namespace VeldaBex.PhoenixManagementObjects
                 using (this.GetPropertyChanger("Blob", this.blob, value))
                 {
                     this.blob = value;
+                    this.blobParts = null;
                 }
             }
         }
 
         /// <summary>
-        /// Cached split of Blob, built once under a lock. The cache is not reset when Blob changes,
-        /// so a new blob set after the first read is not reflected here.
+        /// Cached split of Blob, built once under a lock. The cache is reset when Blob is set
+        /// through its property, so a new blob is split again on the next read.
         /// </summary>
         private string[] BlobParts
         {
@@ -585,9 +586,8 @@ namespace VeldaBex.PhoenixManagementObjects
             // event.
             phoenixad.blob = reader["Blob"] as string;
             phoenixad.HasChangedChild = (bool)reader["HasChangedChild"];
-            // GetOrdinal on most providers throws rather than returning -1 when the column is
-            // absent, so rows without an AccountId column depend on the reader in use.
-            if (reader.GetOrdinal("AccountId") != -1)
+            // The column names are scanned, so rows without an AccountId column skip the field.
+            if (Enumerable.Range(0, reader.FieldCount).Any(i => string.Equals(reader.GetName(i), "AccountId", StringComparison.OrdinalIgnoreCase)))
             {
                 phoenixad.AccountId = long.Parse(reader["AccountId"].ToString());
             }
