@@ -334,7 +334,7 @@ namespace VeldaBex.PhoenixManagementObjects
             }
             adGroup.ServerStatus = (SEMObjectServerStatus)reader["ServerStatus"];
             adGroup.HasChangedChild = (bool)reader["HasChangedChild"];
-            if (reader.GetOrdinal("AccountId") != -1)
+            if (Enumerable.Range(0, reader.FieldCount).Any(i => string.Equals(reader.GetName(i), "AccountId", StringComparison.OrdinalIgnoreCase)))
             {
                 adGroup.AccountId = long.Parse(reader["AccountId"].ToString());
             }
