@@ -19,7 +19,7 @@ namespace VeldaBex.PhoenixManagementObjects
             PhoenixAdGroup adGroup = semComponent as PhoenixAdGroup;
 
             if ((adGroup.LocalStatus & (SEMObjectStatus.Remove | SEMObjectStatus.Changed)) == (SEMObjectStatus.Remove | SEMObjectStatus.Changed))
-                return false;
+                return true;
 
             //Validate Keywords Count
             if (adGroup.Keywords.Count(item => item.IsServerDeleted == false && (item.LocalStatus & (SEMObjectStatus.Remove | SEMObjectStatus.Changed)) != (SEMObjectStatus.Remove | SEMObjectStatus.Changed)) > 5000)
