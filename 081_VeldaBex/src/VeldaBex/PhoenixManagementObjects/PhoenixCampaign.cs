@@ -489,11 +489,11 @@ namespace VeldaBex.PhoenixManagementObjects
                 this.ID.ToString(),
                 this.Name,
                 this.Budget.ToString(),
-                string.Join(",", this.RegionTarget),
+                string.Join(",", this.RegionTarget ?? new string[0]),
                 this.Schedule.ToString(),
                 this.ShowProb.ToString(),
-                string.Join(",", this.ExcludeIp),
-                string.Join(",", this.ExcludeWord),
+                string.Join(",", this.ExcludeIp ?? new string[0]),
+                string.Join(",", this.ExcludeWord ?? new string[0]),
                 this.Status.ToString()
           );
 
