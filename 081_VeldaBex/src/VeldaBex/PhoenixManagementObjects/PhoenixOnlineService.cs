@@ -309,20 +309,31 @@ namespace VeldaBex.PhoenixManagementObjects
 			Dictionary<SEMObjectBase, string> failedObjects = new Dictionary<SEMObjectBase, string>(1);
 			if (rh != null && rh.failures != null && rh.failures.Length > 0)
             {
+				int objIdx = -1;
+				int lastPosition = -1;
 				for (int i = 0; i < rh.failures.Length; i++)
                 {
 					Failure fl = rh.failures[i];
+					if (fl.position != lastPosition)
+					{
+						lastPosition = fl.position;
+						objIdx++;
+					}
                     // Code 220 is reported only once per service instance. After the first one
                     // sets Has220Error, later 220 failures are skipped and never cleared, because
                     // nothing shown resets the flag.
                     if (fl.code == 220 && Has220Error)
                         continue;
 
-					// Failure i is matched to objBatch[i] by its index in the failures array, not
-					// by its position field, so the caller must pass exactly one object per
-					// reported failure in the same order. If there are fewer objects than
-					// failures, the indexer throws ArgumentOutOfRangeException.
-					failedObjects.Add(objBatch[i], OutputFailure(fl));
+					// Each run of consecutive failures with the same position is matched to the
+					// next object in objBatch, so the caller must pass exactly one object per
+					// distinct reported position in the same order. If there are fewer objects
+					// than such runs, the indexer throws ArgumentOutOfRangeException.
+					SEMObjectBase failedObj = objBatch[objIdx];
+					if (failedObjects.ContainsKey(failedObj))
+						failedObjects[failedObj] += "\r\n" + OutputFailure(fl);
+					else
+						failedObjects.Add(failedObj, OutputFailure(fl));
 					errorMessage.Append("\r\n").Append(OutputFailure(fl));
 
                     if (fl.code == 220)
