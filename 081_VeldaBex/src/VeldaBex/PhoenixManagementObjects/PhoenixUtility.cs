@@ -126,8 +126,8 @@ namespace VeldaBex.PhoenixManagementObjects
 
             // Phoenix Encoding count
             int phoenixEncodingCount = PhoenixEncoding.GetByteCount(value);
-            // Exact fit needs no cut and avoids reading past the byte array below.
-            if (phoenixEncodingCount == count)
+            // A fit needs no cut and avoids reading past the byte array below.
+            if (phoenixEncodingCount <= count)
             {
                 return value;
             }
