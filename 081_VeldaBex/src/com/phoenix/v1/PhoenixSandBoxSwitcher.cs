@@ -8,7 +8,7 @@ namespace com.phoenix.v1
         static PhoenixSandBoxSwitcher()
         {
             System.Net.ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(SandboxCertificateValidation);
-            System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls;
+            System.Net.ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
         }
 
         private static bool useSandBox;
