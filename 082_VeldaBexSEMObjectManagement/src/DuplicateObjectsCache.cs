@@ -1,5 +1,6 @@
 namespace VeldaBex.SEMObjectManagement
 {
+    using System;
     using System.Collections.Generic;
     using System.Linq;
     using VeldaBex.SEMObjects;
@@ -17,7 +18,7 @@ namespace VeldaBex.SEMObjectManagement
         /// <summary>
         /// store the duplicate objects.
         /// </summary>
-        private static Dictionary<int, IEnumerable<SEMObjectBase>> duplicateObjectsCache = new Dictionary<int, IEnumerable<SEMObjectBase>>();
+        private static Dictionary<Tuple<SEMObjectDetailType, SEMObjectBase>, IEnumerable<SEMObjectBase>> duplicateObjectsCache = new Dictionary<Tuple<SEMObjectDetailType, SEMObjectBase>, IEnumerable<SEMObjectBase>>();
 
         /// <summary>
         /// Duplicated key.
@@ -61,9 +62,12 @@ namespace VeldaBex.SEMObjectManagement
         public static IEnumerable<SEMObjectBase> GetDuplicateObjects(DuplicateObjectsCache.DuplicateKey key)
         {
             List<SEMObjectBase> data = null;
-            // This lookup runs without the lock, so two callers that miss at the same time can
-            // both load, and the second Add throws because the key already exists.
-            if (!duplicateObjectsCache.ContainsKey(key.GetHashCode()))
+            var cacheKey = Tuple.Create(key.ChildType, key.ParentObject);
+            IEnumerable<SEMObjectBase> cached;
+            // The lookup and the load both run under the lock.
+            lock (syncObj)
+            {
+            if (!duplicateObjectsCache.TryGetValue(cacheKey, out cached))
             {
                 lock (syncObj)
                 {
@@ -78,13 +82,14 @@ namespace VeldaBex.SEMObjectManagement
                         }
                     }
 
-                    duplicateObjectsCache.Add(key.GetHashCode(), data);
+                    duplicateObjectsCache.Add(cacheKey, data);
                 }
             }
             else
             {
                 // Hands out a fresh copy, so callers cannot change the cached list.
-                data = duplicateObjectsCache[key.GetHashCode()].ToList<SEMObjectBase>();
+                data = cached.ToList<SEMObjectBase>();
+            }
             }
 
             return data;
