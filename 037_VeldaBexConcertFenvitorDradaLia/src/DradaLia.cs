@@ -235,15 +235,15 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                 ServiceFactory.AccountService.GetFileState(fileId, out status, out filePath,
                     out fileMd5);
 
-                st = (FenvitorFileDownloadStatus)Enum.Parse(typeof(FenvitorFileDownloadStatus),
-                    status, true);
-
                 CheckResHeaderAndThrow(ServiceFactory.AccountService.Failures, errorMessage, exception);
 
                 if (errorMessage.Length > 0)
                 {
                     throw new SEMObjectOnlineServiceDownloadException(null, exception);
                 }
+
+                st = (FenvitorFileDownloadStatus)Enum.Parse(typeof(FenvitorFileDownloadStatus),
+                    status, true);
 
                 if (st == FenvitorFileDownloadStatus.FAIL)
                 {
