@@ -472,19 +472,30 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
             // into the stripped text. For example, "ab{cd}ef" strips to "abcdef" with the pair at
             // 2 and 5. For start 0 and end 8, startOffset is 0 and endOffset is 2, so the range 0
             // to 6 is measured.
-            int startOffset = 0, endOffset = 0;
+            // Each pair was recorded after the earlier pairs were removed, so two are added back
+            // per earlier pair.
+            int startOffset = 0, endOffset = 0, removed = 0;
             foreach (KeyValuePair<int, int> index in indexList)
             {
-                if (index.Key < start) startOffset++;
-                if (index.Value < start) startOffset++;
-                if (index.Key < end) endOffset++;
-                if (index.Value < end) endOffset++;
+                int open = index.Key + removed, close = index.Value + removed;
+                removed += 2;
+                if (open < start) startOffset++;
+                if (close < start) startOffset++;
+                if (open < end) endOffset++;
+                if (close < end) endOffset++;
             }
 
             int result = this.GetIndex(grfx, font, str, start - startOffset, end - endOffset, maxWidth);
-            // Moved back past the markers before start. A negative result passes through
+            // Moved back past the markers before the break. A negative result passes through
             // unchanged.
-            return result < 0 ? result : result + startOffset;
+            if (result < 0) return result;
+            int shift = 0;
+            foreach (KeyValuePair<int, int> index in indexList)
+            {
+                if (index.Key < result) shift++;
+                if (index.Value - 1 <= result) shift++;
+            }
+            return result + shift;
         }
 
         /// <summary>
@@ -519,7 +530,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
                     }
                 }
                 if (result < 0)
-                    result = max;
+                    result = (min > start) ? min : max;
             }
             return result;
         }
