@@ -98,8 +98,8 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                     // index to the first row that is fully visible, and then scrolls down one row.
                     int h = view.TopRowIndex;
                     // Positive indexes count up and negative ones count down. Either way the walk
-                    // moves away from zero until a visible row is found.
-                    while (view.IsRowVisible(view.GetVisibleRowHandle(h)) != RowVisibleState.Visible)
+                    // moves away from zero until a visible row is found or the rows run out.
+                    while (view.GetVisibleRowHandle(h) != DevExpress.XtraGrid.GridControl.InvalidRowHandle && view.IsRowVisible(view.GetVisibleRowHandle(h)) != RowVisibleState.Visible)
                         h += h >= 0 ? 1 : -1;
                     res = view.GetVisibleRowHandle(h);
                     view.TopRowIndex++;
@@ -507,10 +507,9 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                             }
                         }
 
-                        // The start slot is only read if at least one column was inserted. With
-                        // columns present but none allowed to hide, it points past the anchor, at
-                        // the next item or past the end of the list.
-                        menu.Items[start].BeginGroup = true;
+                        // The start slot is only read if at least one column was inserted.
+                        if (index > start)
+                            menu.Items[start].BeginGroup = true;
                     }
 
                     // A group separator is placed after the last column item so the following
