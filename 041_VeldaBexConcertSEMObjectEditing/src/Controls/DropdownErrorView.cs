@@ -340,12 +340,12 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             // PropertyName wins, so duplicate texts resolve to the earliest result.
             if (this.currentErrorResult != null && this.currentErrorResult.Any())
             {
-                int searchEngineID = (int)this.account.SearchEngineID;
+                int searchEngineID = this.account == null ? 0 : (int)this.account.SearchEngineID;
                 foreach (SEMObjectValidationResult valRes in this.currentErrorResult)
                 {
                     string messge = string.Empty;
 
-                    if (valRes.MessageCode > 0)
+                    if (valRes.MessageCode > 0 && this.account != null)
                     {
                         messge = AFSMessageTranslator.TranslateMessage(searchEngineID, valRes.MessageCode);
                     }
