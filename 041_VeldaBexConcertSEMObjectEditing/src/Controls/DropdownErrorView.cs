@@ -353,6 +353,10 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                     {
                         messge = messge + valRes.Message;
                     }
+                    if (valRes is SEMObjectValidationWarning)
+                    {
+                        messge = VeldaBex.Hosting.MessageTranslator.TranslateMessage(valRes.MessageCode);
+                    }
 
                     if (!string.IsNullOrEmpty(valRes.PropertyName) && string.Compare(errorInfo, messge, StringComparison.InvariantCultureIgnoreCase) == 0)
                     {
