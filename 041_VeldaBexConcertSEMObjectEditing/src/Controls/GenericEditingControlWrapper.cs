@@ -296,6 +296,10 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                 // returns.
                 id = currentWorker.Id;
             }
+            else
+            {
+                this.Capture = false;
+            }
         }
         /// <summary>
         /// 刷新搜索栏上的日历选择器的日期显示。
