@@ -115,13 +115,7 @@ namespace VeldaBex.Concert.SEMObjectManagement
             var connectionString = CuteHelper.GetConnectionString(semObjects.First().SearchEngineID, accountId);
             //connection
             var result = new List<SEMObjectValidationResult>();
-            var command = string.Format("select ValidationResult, IsError, ID from tblSEMObjectValidationResult where ObjectDetailTypeId = {0} and ID in ({1})",
-                (int)semObjects.First().ObjectDetailType,
-                semObjects.Select(o => o.ID).Concat());
-
-            var cachedObjects = new Dictionary<long, SEMObjectBase>();
             var seenResults = new HashSet<object>();
-            var objectsIdMapping = semObjects.ToDictionary(p => p.ID);
             //connection
             using (var connObject = SQLiteConnectionManager.GetConnection(connectionString))
             {
@@ -129,49 +123,37 @@ namespace VeldaBex.Concert.SEMObjectManagement
                     {
                         using (var command1 = connObject.CreateCommand(DbOperationMode.Query))
                         {
-                            command1.CommandText = command;
-                            using (var reader = command1.ExecuteReader())
+                            // Each object is looked up by its own detail type and id, so objects of
+                            // several detail types all get their results.
+                            command1.CommandText = "select ValidationResult, IsError, ID from tblSEMObjectValidationResult where ObjectDetailTypeId = @type and ID = @id";
+                            command1.Parameters.Add(SQLiteHelper.MakeParam("@type"));
+                            command1.Parameters.Add(SQLiteHelper.MakeParam("@id"));
+                            foreach (var dependObject in semObjects)
                             {
-                                //error exists
-                                while (reader.Read())
+                                command1.Parameters["@type"].Value = (int)dependObject.ObjectDetailType;
+                                command1.Parameters["@id"].Value = dependObject.ID;
+                                using (var reader = command1.ExecuteReader())
                                 {
-                                    if (!reader.IsDBNull(0) && !reader.IsDBNull(2) && !reader.IsDBNull(1) && reader.GetBoolean(1))
+                                    //error exists
+                                    while (reader.Read())
                                     {
-
-                                        var objectID = reader.GetInt64(2);
-
-                                        SEMObjectBase dependObject, tempObj = null;
-                                        if (!cachedObjects.TryGetValue(objectID, out dependObject))
+                                        if (!reader.IsDBNull(0) && !reader.IsDBNull(1) && reader.GetBoolean(1))
                                         {
-                                            if (objectsIdMapping.TryGetValue(objectID, out tempObj))
+                                            var v = reader.GetString(0);
+                                            int errion;
+                                            SEMObjectValidationResult error;
+                                            if (int.TryParse(v, out errion))
                                             {
-                                                dependObject = tempObj;
+                                                error = new SEMObjectValidationError(dependObject, string.Empty, errion);
                                             }
-                                            if (dependObject == null)
+                                            else
                                             {
-                                                continue;
+                                                error = new SEMObjectValidationError(dependObject, string.Empty, v);
                                             }
-                                            cachedObjects.Add(objectID, dependObject);
-                                        }
-                                        var v = reader.GetString(0);
-                                        int errion;
-                                        SEMObjectValidationResult error;
-                                        if (int.TryParse(v, out errion))
-                                        {
-                                            error = new SEMObjectValidationError(dependObject, string.Empty, errion);
-                                        }
-                                        else
-                                        {
-                                            error = new SEMObjectValidationError(dependObject, string.Empty, v);
-                                        }
-                                        if (seenResults.Add(Tuple.Create(objectID, error.MessageCode, error.Message, error.PropertyName)))
-                                        {
-                                            result.Add(error);
-                                        }
-                                        if (tempObj != null)
-                                        {
-                                            objectsIdMapping.Remove(objectID);
-
+                                            if (seenResults.Add(Tuple.Create(dependObject, error.MessageCode, error.Message, error.PropertyName)))
+                                            {
+                                                result.Add(error);
+                                            }
                                         }
                                     }
                                 }

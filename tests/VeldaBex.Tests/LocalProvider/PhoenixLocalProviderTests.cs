@@ -108,6 +108,19 @@ namespace VeldaBex.Tests.LocalProvider
                 Assert.Equal("9000401|1|9000401|0", domain.Scenario.ReplaceCampaignId(9000401));
             }
         }
+
+        /// <summary>
+        /// Validation errors stored for a campaign and its ad group are both read back when the
+        /// objects are asked for together.
+        /// </summary>
+        [Fact]
+        public void StoredValidationErrorsAreReadBackForObjectsOfSeveralTypes()
+        {
+            using (var domain = new PhoenixProviderDomain())
+            {
+                Assert.Equal("PhoenixAdGroup|组名重复,PhoenixCampaign|计划名重复", domain.Scenario.StoreAndReadValidationErrors());
+            }
+        }
     }
 
     public sealed class PhoenixProviderDomain : IDisposable
@@ -259,6 +272,32 @@ namespace VeldaBex.Tests.LocalProvider
             return campaign.ID + "|" + SQLiteHelper.ExecuteScalar(cs, "select count(*) from tblPhoenixCampaign where Id=?", false, newId)
                 + "|" + SQLiteHelper.ExecuteScalar(cs, "select ParentId from tblPhoenixAdGroup where Id=?", false, adGroupId)
                 + "|" + SQLiteHelper.ExecuteScalar(cs, "select count(*) from tblPhoenixCampaign where Id=?", false, oldId);
+        }
+
+        /// <summary>
+        /// A campaign and its ad group, each with a stored validation error; answers the errors
+        /// read back for both, as "detail type|message".
+        /// </summary>
+        public string StoreAndReadValidationErrors()
+        {
+            new DbUpgrader(60).CheckForUpgrade(CommonDbHelper.CommonDb);
+            var account = new PhoenixAccount(8501) { ParentUser = new PhoenixUser(7501) };
+            var provider = new SEMObjectsProvider();
+            provider.CreateAccounts(account.ParentUser, new SEMAccountBase[] { account }).ToList();
+            var campaign = new PhoenixCampaign { Name = "鲜花-全国", Pause = false };
+            provider.CreateCampaigns(account.ID, new SEMCampaignBase[] { campaign }).Single();
+            var adGroup = new PhoenixAdGroup { Name = "鲜花-玫瑰", Pause = false };
+            provider.CreateAdGroups(account.ID, campaign.ID, new SEMAdGroupBase[] { adGroup }).Single();
+
+            var errors = new System.Collections.Generic.Dictionary<SEMObjectBase, System.Collections.Generic.IEnumerable<SEMObjectValidationResult>>
+            {
+                { campaign, new SEMObjectValidationResult[] { new SEMObjectValidationError(campaign, "Name", "计划名重复") } },
+                { adGroup, new SEMObjectValidationResult[] { new SEMObjectValidationError(adGroup, "Name", "组名重复") } },
+            };
+            SEMObjectValidationResultManager.Default.SetValidationResult(account.ID, errors);
+
+            var read = SEMObjectValidationResultManager.Default.GetValidationResult(account.ID, new SEMObjectBase[] { campaign, adGroup });
+            return string.Join(",", read.Select(r => ((SEMObjectBase)r.ValidateObject).ObjectDetailType + "|" + r.Message).OrderBy(r => r, StringComparer.Ordinal));
         }
 
         /// <summary>
