@@ -374,7 +374,8 @@ namespace VeldaBex.Concert.SEMObjectManagement
                     }
 
 
-                    if (SEMObjectPerformance.IsPerformanceProperty(filterElement.PropertyName))
+                    if (SEMObjectPerformance.IsPerformanceProperty(filterElement.PropertyName) &&
+                        filterElement.FilterComparer != FilterComparer.Is && filterElement.FilterComparer != FilterComparer.IsNot)
                     {
                         sb.Append("ifnull(").Append(prefix).Append('[').
                              Append(filterElement.PropertyName).Append("], 0)");
