@@ -16,7 +16,7 @@ namespace VeldaBex.ObjectContainer
         private readonly Dictionary<Type, List<Mapping>> maps = new Dictionary<Type, List<Mapping>>();
 
         /// <summary>
-        /// RegisterMapping and GetMapping take this lock; GetRegistrationObjects reads the dictionary without it.
+        /// RegisterMapping and the lookups take this lock.
         /// </summary>
         private readonly object syncObj = new object();
 
@@ -156,10 +156,12 @@ namespace VeldaBex.ObjectContainer
         {
             List<Mapping> list;
 
-            // An unregistered type gives an empty sequence rather than an exception.
-            if (maps.TryGetValue(from, out list))
-                foreach (Mapping map in list)
-                    yield return map.Get(false);
+            // An unregistered type gives an empty sequence rather than an exception. The mappings
+            // are copied under the lock, so a registration made meanwhile does not break the loop.
+            lock (syncObj)
+                list = maps.TryGetValue(from, out list) ? list.ToList() : new List<Mapping>();
+            foreach (Mapping map in list)
+                yield return map.Get(false);
         }
 
         public IEnumerable<T> GetRegistrationObjects<T>() where T : class
