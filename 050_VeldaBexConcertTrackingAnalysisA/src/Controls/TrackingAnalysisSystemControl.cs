@@ -305,16 +305,16 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
                             // instead of dividing by zero.
                             if (indicator.Key == AnalysisReportIndicator.BounceRate.Key)
                             {
-                                bouceRate += (double)(Convert.ChangeType(dr[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double))) * (double)(Convert.ChangeType(dr[AnalysisReportIndicator.BounceRate.Key] ?? 0, typeof(double)));
-                                totalBounce += (double)(Convert.ChangeType(dr[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double)));
+                                bouceRate += ToDouble(dr[AnalysisReportIndicator.Visit.Key]) * ToDouble(dr[AnalysisReportIndicator.BounceRate.Key]);
+                                totalBounce += ToDouble(dr[AnalysisReportIndicator.Visit.Key]);
                                 // Rewritten after every merged row, so the stored value is always
                                 // the running weighted average so far.
                                 rowToInsert[indicator.Key] = totalBounce == 0 ? 0 : (double)(bouceRate / totalBounce);
                             }
                             else if (indicator.Key == AnalysisReportIndicator.Duration.Key)
                             {
-                                duration += (double)(Convert.ChangeType(dr[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double))) * (double)(Convert.ChangeType(dr[AnalysisReportIndicator.Duration.Key] ?? 0, typeof(double)));
-                                totalDuration += (double)(Convert.ChangeType(dr[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double)));
+                                duration += ToDouble(dr[AnalysisReportIndicator.Visit.Key]) * ToDouble(dr[AnalysisReportIndicator.Duration.Key]);
+                                totalDuration += ToDouble(dr[AnalysisReportIndicator.Visit.Key]);
                                 rowToInsert[indicator.Key] = totalDuration == 0 ? 0 : (double)(duration / totalDuration);
                             }
                             else
@@ -328,8 +328,8 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
                                 // The remaining indicators are counts and are added up. The sum is
                                 // converted back to the indicator's property type so the stored
                                 // value fits the column.
-                                double v1 = (double)(Convert.ChangeType(rowToInsert[indicator.Key] ?? 0, typeof(double)));
-                                double v2 = (double)(Convert.ChangeType(dr[indicator.Key] ?? 0, typeof(double)));
+                                double v1 = ToDouble(rowToInsert[indicator.Key]);
+                                double v2 = ToDouble(dr[indicator.Key]);
                                 double result = v1 + v2;
                                 rowToInsert[indicator.Key] = Convert.ChangeType(result, indicator.PropertyType);
                             }
@@ -341,13 +341,18 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
                         // IndicatorList, such as the date, keep this row's values. The running
                         // weighted sums restart from this row's visits.
                         rowToInsert = schema.Rows.Add(dr.ItemArray);
-                        duration = (double)(Convert.ChangeType(rowToInsert[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double))) * (double)(Convert.ChangeType(dr[AnalysisReportIndicator.Duration.Key] ?? 0, typeof(double)));
-                        totalDuration = (double)(Convert.ChangeType(rowToInsert[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double)));
-                        bouceRate = (double)(Convert.ChangeType(rowToInsert[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double))) * (double)(Convert.ChangeType(dr[AnalysisReportIndicator.BounceRate.Key] ?? 0, typeof(double)));
-                        totalBounce = (double)(Convert.ChangeType(rowToInsert[AnalysisReportIndicator.Visit.Key] ?? 0, typeof(double)));
+                        duration = ToDouble(rowToInsert[AnalysisReportIndicator.Visit.Key]) * ToDouble(dr[AnalysisReportIndicator.Duration.Key]);
+                        totalDuration = ToDouble(rowToInsert[AnalysisReportIndicator.Visit.Key]);
+                        bouceRate = ToDouble(rowToInsert[AnalysisReportIndicator.Visit.Key]) * ToDouble(dr[AnalysisReportIndicator.BounceRate.Key]);
+                        totalBounce = ToDouble(rowToInsert[AnalysisReportIndicator.Visit.Key]);
                     }
                 }
             }
+        }
+
+        private static double ToDouble(object value)
+        {
+            return (value == null || value is DBNull) ? 0 : (double)Convert.ChangeType(value, typeof(double));
         }
 
         #endregion
