@@ -134,16 +134,22 @@ namespace VeldaBex.PhoenixManagementObjects.Design.EditTool
                         AutoResetEvent autoEvent = new AutoResetEvent(false);
                         TaskRunner.TaskRunnerInstance.RunAction(() =>
                         {
-                            // Copies are grouped by parent, and each group is written back into
-                            // that same parent, next to its source objects.
-                            foreach (var group in results.GroupBy(item => { return item.Parent; }))
+                            try
                             {
-                                SEMObjectManagementManager.Manager.CopyObjects(group.Key, group.Key, group.Key.ChildObjectDetailType, group, true);
+                                // Copies are grouped by parent, and each group is written back into
+                                // that same parent, next to its source objects.
+                                foreach (var group in results.GroupBy(item => { return item.Parent; }))
+                                {
+                                    SEMObjectManagementManager.Manager.CopyObjects(group.Key, group.Key, group.Key.ChildObjectDetailType, group, true);
+                                }
+                                // Set only on the copy path, so the caller can tell that new objects
+                                // were created rather than existing ones changed.
+                                IsAddSEMObject = true;
                             }
-                            // Set only on the copy path, so the caller can tell that new objects
-                            // were created rather than existing ones changed.
-                            IsAddSEMObject = true;
-                            autoEvent.Set();
+                            finally
+                            {
+                                autoEvent.Set();
+                            }
                         }, false, true);
                         autoEvent.WaitOne();
                     }
@@ -174,9 +180,14 @@ namespace VeldaBex.PhoenixManagementObjects.Design.EditTool
                         AutoResetEvent autoEvent = new AutoResetEvent(false);
                         TaskRunner.TaskRunnerInstance.RunAction(() =>
                         {
-                            SEMObjectManagementManager.Manager.UpdateObjects(appendObjects, property.ToString(), results);
-                            
-                            autoEvent.Set();
+                            try
+                            {
+                                SEMObjectManagementManager.Manager.UpdateObjects(appendObjects, property.ToString(), results);
+                            }
+                            finally
+                            {
+                                autoEvent.Set();
+                            }
                         }, false, true);
                         autoEvent.WaitOne();
 

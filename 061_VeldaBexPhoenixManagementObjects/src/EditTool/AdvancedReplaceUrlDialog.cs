@@ -115,9 +115,14 @@ namespace VeldaBex.PhoenixManagementObjects.Design.EditTool
 						AutoResetEvent autoEvent = new AutoResetEvent(false);
 						TaskRunner.TaskRunnerInstance.RunAction(delegate()
 						{
-							SEMObjectManagementManager.Manager.UpdateObjects(this.selectedObject.SEMObjects, propertyName, url);
-
-							autoEvent.Set();
+							try
+							{
+								SEMObjectManagementManager.Manager.UpdateObjects(this.selectedObject.SEMObjects, propertyName, url);
+							}
+							finally
+							{
+								autoEvent.Set();
+							}
 						}, false, true);
 						autoEvent.WaitOne();
 					}
@@ -222,9 +227,14 @@ namespace VeldaBex.PhoenixManagementObjects.Design.EditTool
 							AutoResetEvent autoEvent = new AutoResetEvent(false);
 							TaskRunner.TaskRunnerInstance.RunAction(delegate()
 							{
-								SEMObjectManagementManager.Manager.UpdateObjects(changeList, propertyName, propertyValues);
-
-								autoEvent.Set();
+								try
+								{
+									SEMObjectManagementManager.Manager.UpdateObjects(changeList, propertyName, propertyValues);
+								}
+								finally
+								{
+									autoEvent.Set();
+								}
 							}, false, true);
 							autoEvent.WaitOne();
 						}
