@@ -264,7 +264,7 @@ namespace veldaBex.Search.RankHelper.UI
             };
         }
         /// <summary>
-        /// Fixed once, when the class is first used. It names one file per month, e.g.
+        /// Set again on every write. It names one file per month, e.g.
         /// RankHelperLogin201401.log.
         /// </summary>
         private static string LogName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log\\RankHelperLogin" + System.DateTime.Now.ToString("yyyyMM") + ".log");
@@ -673,7 +673,9 @@ namespace veldaBex.Search.RankHelper.UI
 
 
                 //清理历史日志。
-                string oldLogPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log\\RankHelperLogin" + System.DateTime.Now.AddMonths(-1).ToString("yyyyMM") + ".log");
+                System.DateTime now = System.DateTime.Now;
+                LogName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log\\RankHelperLogin" + now.ToString("yyyyMM") + ".log");
+                string oldLogPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log\\RankHelperLogin" + now.AddMonths(-1).ToString("yyyyMM") + ".log");
                 string logDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log");
                 if (!Directory.Exists(logDir))
                 {
