@@ -238,9 +238,10 @@ namespace VeldaBex.Shared.MenuManage
                 }
             }
             toolstripButtonLookupMenuComand.Remove(menuItem);
-            // This drops the ID from the shared lookup even while other items still use the
-            // command. Those items still reach it through their own maps.
-            menuCommandLookup.Remove(commandId);
+            if (command == null || (!toolstripButtonLookupMenuComand.ContainsValue(command) && !toolbarButtonLookupMenuComand.ContainsValue(command) && !menuItemLookupMenuCommand.ContainsValue(command)))
+            {
+                menuCommandLookup.Remove(commandId);
+            }
         }
 
         /// <summary>
@@ -262,7 +263,10 @@ namespace VeldaBex.Shared.MenuManage
             // The toolbar's ButtonClick stays hooked. OnButtonClick ignores buttons with no entry,
             // so clicks on this button now do nothing.
             toolbarButtonLookupMenuComand.Remove(button);
-            menuCommandLookup.Remove(commandId);
+            if (command == null || (!toolstripButtonLookupMenuComand.ContainsValue(command) && !toolbarButtonLookupMenuComand.ContainsValue(command) && !menuItemLookupMenuCommand.ContainsValue(command)))
+            {
+                menuCommandLookup.Remove(commandId);
+            }
         }
 
         /// <summary>
