@@ -885,6 +885,7 @@ namespace veldaBex.Search.RankHelper.UI
 
         private void OnSelectPlatformChanged(object sender, EventArgs e)
         {
+            if (this.CurrentTask == null) return;
             CurrentTask.SearchEngineType = EngineType.Baidu;
             RankTaskManagement.Instance.ChangePlatform(CurrentTask);
         }
@@ -896,6 +897,7 @@ namespace veldaBex.Search.RankHelper.UI
         private void OnSelectedDeviceChanged(object sender, EventArgs e)
         {
             var device = sender as DevExpress.XtraEditors.ComboBoxEdit;
+            if (this.CurrentTask == null) return;
             // The combo index is 0-based while Device is 1-based.
             this.CurrentTask.Device = device.SelectedIndex + 1;
             this.taskMainControl.KeywordDataControl.ChangeDevice(this.CurrentTask.Device);
@@ -909,6 +911,7 @@ namespace veldaBex.Search.RankHelper.UI
         private void OnSelectDataSourceChanged(object sender, EventArgs e)
         {
             var dataSource = sender as DevExpress.XtraEditors.ComboBoxEdit;
+            if (this.CurrentTask == null) return;
             // Index 0 is the live source (TaskLocal 0), which restores the task's stored region
             // and city without firing their handlers. Any other index is local (TaskLocal 1),
             // which disables region and city.
@@ -977,6 +980,7 @@ namespace veldaBex.Search.RankHelper.UI
             // file must be an integer string.
             int taskAreaCode = barModel.Value;
 
+            if (this.CurrentTask == null) return;
             this.CurrentTask.TaskCity = currentCity;
             this.CurrentTask.TaskAreaCode = taskAreaCode;
             this.taskMainControl.KeywordDataControl.ChangeCity(currentCity, taskAreaCode);
