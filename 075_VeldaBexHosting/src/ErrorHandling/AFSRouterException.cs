@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace VeldaBex.Hosting.ErrorHandling
 {
@@ -18,5 +19,7 @@ namespace VeldaBex.Hosting.ErrorHandling
         public AFSRouterException(string message, Exception innerException) : base(message, innerException) { }
 
         public AFSRouterException(string message, int errorCode) : base(message, errorCode) { }
+
+        protected AFSRouterException(SerializationInfo info, StreamingContext context) : base(info, context) { }
     }
 }
