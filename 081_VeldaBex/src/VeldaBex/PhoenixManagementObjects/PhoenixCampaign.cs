@@ -382,9 +382,8 @@ namespace VeldaBex.PhoenixManagementObjects
 
             campaign.ServerStatus = (SEMObjectServerStatus)reader["ServerStatus"];
             campaign.HasChangedChild = (bool)reader["HasChangedChild"];
-            // Reading by name can throw for a column that is not present, so this check holds only
-            // for readers that report -1.
-            if (reader.GetOrdinal("AccountId") != -1)
+            // The column names are scanned, so rows without an AccountId column skip the field.
+            if (Enumerable.Range(0, reader.FieldCount).Any(i => string.Equals(reader.GetName(i), "AccountId", StringComparison.OrdinalIgnoreCase)))
             {
                 campaign.AccountId = long.Parse(reader["AccountId"].ToString());
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using com.phoenix.v1;
 using VeldaBex.SEMObjects;
 
@@ -512,7 +513,7 @@ namespace VeldaBex.PhoenixManagementObjects
             // Assigned to the field directly so no property change is recorded for the blob.
             orderItem.blob = reader["Blob"] as string;
             orderItem.HasChangedChild = (bool)reader["HasChangedChild"];
-            if (reader.GetOrdinal("AccountId") != -1)
+            if (Enumerable.Range(0, reader.FieldCount).Any(i => string.Equals(reader.GetName(i), "AccountId", StringComparison.OrdinalIgnoreCase)))
             {
                 orderItem.AccountId = long.Parse(reader["AccountId"].ToString());
             }
