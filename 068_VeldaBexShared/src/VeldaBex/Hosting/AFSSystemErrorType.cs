@@ -206,12 +206,12 @@ namespace VeldaBex.Hosting
         /// <summary>
         /// System Manager.ObjDownload.Download Entire Object Error.
         /// </summary>
-        Error_SysMng_ObjDownload_DownloadEntireObject = 303001,
+        Error_SysMng_ObjDownload_DownloadEntireObject = 30303001,
 
         /// <summary>
         /// SysMng_ObjDownload_ReDownloadEntireObject
         /// </summary>
-        Error_SysMng_ObjDownload_ReDownloadEntireObject = 303002,
+        Error_SysMng_ObjDownload_ReDownloadEntireObject = 30303002,
 
         /// <summary>
         /// System Manager.Log.update Log Pemission Error.
