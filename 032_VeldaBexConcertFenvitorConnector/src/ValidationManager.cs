@@ -110,8 +110,8 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider {
 		}
 
 		/// <summary>
-		/// Throws on null and returns an empty list for no objects. The query filters on the detail
-		/// type of the first object only, so all objects passed in should share that type.
+		/// Throws on null and returns an empty list for no objects. Each object is looked up by its
+		/// own detail type and ID, so the objects may be of several detail types.
 		/// </summary>
 		public static IEnumerable<SEMObjectValidationResult> GetValidationResult(long accountId, IEnumerable<SEMObjectBase> semObjects) {
             if (semObjects == null)
@@ -128,14 +128,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider {
             var connectionString = ConnectionStringsCache.Get_Fenvitor(accountId);
             var result = new List<SEMObjectValidationResult>();
 
-            var sql = string.Format("select ValidationResult, IsError, ID from tblSEMObjectValidationResult where ObjectDetailTypeId = {0} and ID in ({1})",
-                (int)semObjects.First().ObjectDetailType, CuteHelper.Concat(from o in semObjects select o.ID));
-
-
-            Dictionary<long, SEMObjectBase> cachedObjects = new Dictionary<long, SEMObjectBase>();
             HashSet<object> seenResults = new HashSet<object>();
-            // ToDictionary throws if two objects have the same ID.
-            var objectsIdMapping = semObjects.ToDictionary(p => p.ID);
             using (DbConnectionWrapper<System.Data.SQLite.SQLiteConnection> connObject = SQLiteConnectionManager.GetConnection(connectionString))
             {
                 connObject.DoProcedureCall(
@@ -143,69 +136,44 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider {
                          {
                              using (IDbCommandProxy command = connObject.CreateCommand(DbOperationMode.Query))
                              {
-                                 command.CommandText = sql;
-                                 using (IDataReader reader = command.ExecuteReader())
+                                 command.CommandText = "select ValidationResult, IsError, ID from tblSEMObjectValidationResult where ObjectDetailTypeId = @type and ID = @id";
+                                 command.Parameters.Add(SQLiteHelper.MakeParam("@type"));
+                                 command.Parameters.Add(SQLiteHelper.MakeParam("@id"));
+                                 foreach (var semObject in semObjects)
                                  {
-                                     while (reader.Read())
+                                     command.Parameters["@type"].Value = (int)semObject.ObjectDetailType;
+                                     command.Parameters["@id"].Value = semObject.ID;
+                                     using (IDataReader reader = command.ExecuteReader())
                                      {
-                                         // Only rows with a value, an ID and IsError true become
-                                         // results.
-                                         if (!reader.IsDBNull(0) && !reader.IsDBNull(2) && !reader.IsDBNull(1) && reader.GetBoolean(1))
+                                         while (reader.Read())
                                          {
-                                             var id = reader.GetInt64(2);
-                                             SEMObjectBase owner = null;
-                                             SEMObjectBase tmp;
-                                             // Each ID's owner is looked up once. Rows whose ID
-                                             // matches none of the given objects are skipped.
-                                             if (!cachedObjects.TryGetValue(id, out tmp))
+                                             // Only rows with a value and IsError true become
+                                             // results.
+                                             if (!reader.IsDBNull(0) && !reader.IsDBNull(1) && reader.GetBoolean(1))
                                              {
-                                                 if (objectsIdMapping.TryGetValue(id, out owner))
+                                                 var val = reader.GetString(0);
+                                                 int msgCode;
+                                                 SEMObjectValidationResult error;
+                                                 // A value that parses as an integer is read back as a
+                                                 // message code, otherwise as message text, which
+                                                 // mirrors how SetValidationResult wrote it.
+                                                 if (Int32.TryParse(val, out msgCode))
                                                  {
-                                                     tmp = owner;
-                                                 }
-                                                 if (tmp != null)
-                                                 {
-                                                     cachedObjects.Add(id, tmp);
+                                                     error = new SEMObjectValidationError(semObject, string.Empty, msgCode);
                                                  }
                                                  else
                                                  {
-                                                     continue;
+                                                     error = new SEMObjectValidationError(semObject, string.Empty, val);
+                                                 }
+                                                 // A result is left out if an earlier result for the
+                                                 // same object has the same message code, message and
+                                                 // property name.
+                                                 if (seenResults.Add(Tuple.Create(semObject, error.MessageCode, error.Message, error.PropertyName)))
+                                                 {
+                                                     result.Add(error);
                                                  }
                                              }
-
-
-                                             var val = reader.GetString(0);
-                                             int msgCode;
-                                             SEMObjectValidationResult error;
-                                             // A value that parses as an integer is read back as a
-                                             // message code, otherwise as message text, which
-                                             // mirrors how SetValidationResult wrote it.
-                                             if (Int32.TryParse(val, out msgCode))
-                                             {
-                                                 error = new SEMObjectValidationError(tmp, string.Empty, msgCode);
-                                             }
-                                             else
-                                             {
-                                                 error = new SEMObjectValidationError(tmp, string.Empty, val);
-                                             }
-                                             // A result is left out if an earlier result for the
-                                             // same object has the same message code, message and
-                                             // property name.
-                                             if (seenResults.Add(Tuple.Create(id, error.MessageCode, error.Message, error.PropertyName)))
-                                             {
-                                                 result.Add(error);
-                                             }
-
-                                             // owner is set only on the first row for an ID, so
-                                             // the mapping entry is removed then. Later rows for
-                                             // that ID are resolved through cachedObjects.
-                                             if (owner != null)
-                                             {
-                                                 objectsIdMapping.Remove(id);
-                                             }
                                          }
-
-
                                      }
                                  }
                              }

@@ -77,6 +77,21 @@ namespace VeldaBex.Tests.LocalProvider
                 Assert.Equal("321", domain.Scenario.UploadChangedCampaignBudget(2001, 321));
             }
         }
+
+        /// <summary>
+        /// Validation errors stored for a campaign and an ad group are both read back when the
+        /// objects are asked for together.
+        /// </summary>
+        [Fact]
+        public void StoredValidationErrorsAreReadBackForObjectsOfSeveralTypes()
+        {
+            using (var domain = new LocalProviderDomain())
+            {
+                domain.Scenario.DownloadAndReadBack(fixture.Server.BaseUrl);
+
+                Assert.Equal("FenvitorAdGroup|组名重复,FenvitorCampaign|计划名重复", domain.Scenario.StoreAndReadValidationErrors(2001, 3001));
+            }
+        }
     }
 
     [Serializable]
@@ -220,6 +235,24 @@ namespace VeldaBex.Tests.LocalProvider
             sync.UploadCampaigns((SEMAccountBase)account, (IEnumerable<SEMCampaignBase>)new SEMCampaignBase[] { campaign });
 
             return ServiceFactory.CampaignService.GetInfoByIdList(new[] { campaignId }).Single().budget.ToString();
+        }
+
+        /// <summary>
+        /// Stores a validation error for a downloaded campaign and one for a downloaded ad group;
+        /// answers the errors read back for both, as "detail type|message".
+        /// </summary>
+        public string StoreAndReadValidationErrors(long campaignId, long adGroupId)
+        {
+            var provider = new SEMObjectsProvider();
+            var campaign = provider.GetObject(account.ID, campaignId, SEMObjectDetailType.FenvitorCampaign);
+            var adGroup = provider.GetObject(account.ID, adGroupId, SEMObjectDetailType.FenvitorAdGroup);
+            string cs = ConnectionStringsCache.Get_Fenvitor(account.ID);
+            const string insert = "insert into tblSEMObjectValidationResult (ObjectDetailTypeId, ID, CampaignId, ValidationResult, IsError, LastUpdateTime) values (?, ?, ?, ?, 1, 0)";
+            SQLiteHelper.ExecuteNonQuery(cs, insert, (int)campaign.ObjectDetailType, campaign.ID, -1, "计划名重复");
+            SQLiteHelper.ExecuteNonQuery(cs, insert, (int)adGroup.ObjectDetailType, adGroup.ID, campaign.ID, "组名重复");
+
+            var read = ValidationManager.GetValidationResult(account.ID, new[] { campaign, adGroup });
+            return string.Join(",", read.Select(r => ((SEMObjectBase)r.ValidateObject).ObjectDetailType + "|" + r.Message).OrderBy(r => r, StringComparer.Ordinal));
         }
     }
 }
