@@ -57,7 +57,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider {
                                     command.CommandText = "insert into tblSEMObjectValidationResult (ObjectDetailTypeId, ID, CampaignId,ValidationResult, IsError,LastUpdateTime) values(@type,@id,@CampaignId,@result,1,strftime('%s','now','localtime'))";
                                     command.Parameters.Add(SQLiteHelper.MakeParam("@type"));
                                     command.Parameters.Add(SQLiteHelper.MakeParam("@id"));
-                                    command.Parameters.Add(SQLiteHelper.MakeParam("@campaignid"));
+                                    command.Parameters.Add(SQLiteHelper.MakeParam("@CampaignId"));
                                     command.Parameters.Add(SQLiteHelper.MakeParam("@result"));
                                     foreach (var item in validationResult)
                                     {
@@ -84,7 +84,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider {
                                                 campaignId = (item.Key as FenvitorAdGroup).ParentID;
                                             }
 
-                                            command.Parameters["@campaignid"].Value = campaignId;
+                                            command.Parameters["@CampaignId"].Value = campaignId;
                                             foreach (var err in item.Value)
                                             {
                                                 // A positive message code is stored as its digits,
