@@ -212,7 +212,7 @@ namespace VeldaBex.Search.AdManagement
                 else
                 {
                     // An error without an object list counts as one processed item and is reported
-                    // against CurrentAccount.
+                    // against CurrentAccount, or else the task's work account.
                     this.UploadInfo.PublishCompleteCount ++;
                     if (e != null && e.Error != null)
                     {

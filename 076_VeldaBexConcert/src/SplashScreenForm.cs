@@ -82,7 +82,7 @@ namespace VeldaBex.Concert
                 if ((this.progressPercent != -1) && (this.ProgressBar.Value != this.progressPercent))
                 {
                     this.ProgressBar.Maximum = this.progressMaximum;
-                    this.ProgressBar.Value = this.progressPercent;
+                    this.ProgressBar.Value = Math.Min(this.progressPercent, this.progressMaximum);
                     this.ProgressBar.PerformStep();
                 }
                 this.RefreshForm();

@@ -660,7 +660,6 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                 this.Cursor = Cursors.WaitCursor;
                 editorControl.UpdateUI(currency);
 
-                Guid workId = Guid.Empty;
                 CancelHandlerEventArgs args = currentArgs;
                 // The control stays disabled, captured and showing a wait cursor until the latest
                 // worker completes.
@@ -714,7 +713,6 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                             }
 
                         });
-                    workId = currentWorker.Id;
                 }
                 else
                 {
