@@ -158,5 +158,13 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
         protected virtual void HideLoading()
         {
         }
+
+        /// <summary>
+        /// An empty report cell (null or DBNull) counts as 0.
+        /// </summary>
+        protected static double ToDouble(object value)
+        {
+            return (value == null || value is DBNull) ? 0 : (double)Convert.ChangeType(value, typeof(double));
+        }
     }
 }

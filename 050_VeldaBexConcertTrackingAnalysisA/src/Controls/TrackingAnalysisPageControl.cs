@@ -221,11 +221,6 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
             return table;
         }
 
-        private static double ToDouble(object value)
-        {
-            return (value == null || value == DBNull.Value) ? 0 : (double)Convert.ChangeType(value, typeof(double));
-        }
-
         protected override void RefreshGridControl()
         {
             GridView gridView = this.trackingAnalysisGridControl.GridControl.MainView as GridView;

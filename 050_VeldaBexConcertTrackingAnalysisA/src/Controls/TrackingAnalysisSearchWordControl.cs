@@ -234,11 +234,6 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
             return dt;
         }
 
-        private static double ToDouble(object value)
-        {
-            return (value == null || value is DBNull) ? 0 : (double)Convert.ChangeType(value, typeof(double));
-        }
-
         protected override void RefreshGridControl()
         {
             GridView view =this.trackingAnalysisGridControl.GridControl.MainView as GridView;

@@ -350,11 +350,6 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
             }
         }
 
-        private static double ToDouble(object value)
-        {
-            return (value == null || value is DBNull) ? 0 : (double)Convert.ChangeType(value, typeof(double));
-        }
-
         #endregion
 
         #region 刷新Control

@@ -225,23 +225,7 @@ namespace VeldaBex.Shared.MenuManage
         /// </summary>
         public void RemoveUICommand(ToolStripMenuItem menuItem, CommandID commandId)
         {
-            //find associated menu command
-            menuItem.Click -= new EventHandler(OnToolStripButtonClick);
-            object o = toolstripButtonLookupMenuComand[menuItem];
-            MenuCommand command = o as MenuCommand;
-            if (command != null)
-            {
-                if (toolstripButtonLookup.Contains(command))
-                {
-                    ArrayList list = (ArrayList)toolstripButtonLookup[command];
-                    list.Remove(menuItem);
-                }
-            }
-            toolstripButtonLookupMenuComand.Remove(menuItem);
-            if (command == null || (!toolstripButtonLookupMenuComand.ContainsValue(command) && !toolbarButtonLookupMenuComand.ContainsValue(command) && !menuItemLookupMenuCommand.ContainsValue(command)))
-            {
-                menuCommandLookup.Remove(commandId);
-            }
+            RemoveUICommand((ToolStripItem)menuItem, commandId);
         }
 
         /// <summary>
@@ -263,10 +247,7 @@ namespace VeldaBex.Shared.MenuManage
             // The toolbar's ButtonClick stays hooked. OnButtonClick ignores buttons with no entry,
             // so clicks on this button now do nothing.
             toolbarButtonLookupMenuComand.Remove(button);
-            if (command == null || (!toolstripButtonLookupMenuComand.ContainsValue(command) && !toolbarButtonLookupMenuComand.ContainsValue(command) && !menuItemLookupMenuCommand.ContainsValue(command)))
-            {
-                menuCommandLookup.Remove(commandId);
-            }
+            RemoveCommandIdWhenUnused(command, commandId);
         }
 
         /// <summary>
@@ -288,6 +269,14 @@ namespace VeldaBex.Shared.MenuManage
                 }
             }
             toolstripButtonLookupMenuComand.Remove(button);
+            RemoveCommandIdWhenUnused(command, commandId);
+        }
+
+        /// <summary>
+        /// The ID stays while another item still uses its command.
+        /// </summary>
+        private void RemoveCommandIdWhenUnused(MenuCommand command, CommandID commandId)
+        {
             if (command == null || (!toolstripButtonLookupMenuComand.ContainsValue(command) && !toolbarButtonLookupMenuComand.ContainsValue(command) && !menuItemLookupMenuCommand.ContainsValue(command)))
             {
                 menuCommandLookup.Remove(commandId);

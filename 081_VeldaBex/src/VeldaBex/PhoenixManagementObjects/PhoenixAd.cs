@@ -587,7 +587,7 @@ namespace VeldaBex.PhoenixManagementObjects
             phoenixad.blob = reader["Blob"] as string;
             phoenixad.HasChangedChild = (bool)reader["HasChangedChild"];
             // The column names are scanned, so rows without an AccountId column skip the field.
-            if (Enumerable.Range(0, reader.FieldCount).Any(i => string.Equals(reader.GetName(i), "AccountId", StringComparison.OrdinalIgnoreCase)))
+            if (PhoenixUtility.HasColumn(reader, "AccountId"))
             {
                 phoenixad.AccountId = long.Parse(reader["AccountId"].ToString());
             }

@@ -334,7 +334,7 @@ namespace VeldaBex.PhoenixManagementObjects
             }
             adGroup.ServerStatus = (SEMObjectServerStatus)reader["ServerStatus"];
             adGroup.HasChangedChild = (bool)reader["HasChangedChild"];
-            if (Enumerable.Range(0, reader.FieldCount).Any(i => string.Equals(reader.GetName(i), "AccountId", StringComparison.OrdinalIgnoreCase)))
+            if (PhoenixUtility.HasColumn(reader, "AccountId"))
             {
                 adGroup.AccountId = long.Parse(reader["AccountId"].ToString());
             }

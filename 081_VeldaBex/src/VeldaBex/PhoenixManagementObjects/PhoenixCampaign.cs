@@ -383,7 +383,7 @@ namespace VeldaBex.PhoenixManagementObjects
             campaign.ServerStatus = (SEMObjectServerStatus)reader["ServerStatus"];
             campaign.HasChangedChild = (bool)reader["HasChangedChild"];
             // The column names are scanned, so rows without an AccountId column skip the field.
-            if (Enumerable.Range(0, reader.FieldCount).Any(i => string.Equals(reader.GetName(i), "AccountId", StringComparison.OrdinalIgnoreCase)))
+            if (PhoenixUtility.HasColumn(reader, "AccountId"))
             {
                 campaign.AccountId = long.Parse(reader["AccountId"].ToString());
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Linq;
 using com.phoenix.v1;
 using VeldaBex.SEMObjects;
 
@@ -513,7 +512,7 @@ namespace VeldaBex.PhoenixManagementObjects
             // Assigned to the field directly so no property change is recorded for the blob.
             orderItem.blob = reader["Blob"] as string;
             orderItem.HasChangedChild = (bool)reader["HasChangedChild"];
-            if (Enumerable.Range(0, reader.FieldCount).Any(i => string.Equals(reader.GetName(i), "AccountId", StringComparison.OrdinalIgnoreCase)))
+            if (PhoenixUtility.HasColumn(reader, "AccountId"))
             {
                 orderItem.AccountId = long.Parse(reader["AccountId"].ToString());
             }

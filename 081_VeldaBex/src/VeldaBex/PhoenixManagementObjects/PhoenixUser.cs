@@ -157,21 +157,11 @@ namespace VeldaBex.PhoenixManagementObjects
             user.Password = reader["Password"] as string;
             user.ServerStatus = (SEMObjectServerStatus)reader["ServerStatus"];
             user.HasChangedChild = (bool)reader["HasChangedChild"];
-            if (HasColumn(reader, "AccountId"))
+            if (PhoenixUtility.HasColumn(reader, "AccountId"))
             {
                 user.AccountId = long.Parse(reader["AccountId"].ToString());
             }
             return user;
-        }
-
-        private static bool HasColumn(IDataRecord reader, string name)
-        {
-            for (int i = 0; i < reader.FieldCount; i++)
-            {
-                if (string.Equals(reader.GetName(i), name, StringComparison.OrdinalIgnoreCase))
-                    return true;
-            }
-            return false;
         }
 
         public override SEMObjectBase CopyTo(SEMObjectBase toObject, bool deepCopy)

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -6,6 +7,18 @@ namespace VeldaBex.PhoenixManagementObjects
 {
     public class PhoenixUtility
     {
+        /// <summary>
+        /// Whether the row has a column of that name; providers differ on GetOrdinal for a missing one.
+        /// </summary>
+        internal static bool HasColumn(IDataRecord reader, string name)
+        {
+            for (int i = 0; i < reader.FieldCount; i++)
+            {
+                if (string.Equals(reader.GetName(i), name, StringComparison.OrdinalIgnoreCase))
+                    return true;
+            }
+            return false;
+        }
 
         private const string keywordMatch = @"{默认关键词:";
         private const string keywordMatchEnd = @"}";
