@@ -93,6 +93,8 @@ namespace VeldaBex.SEMObjectManagement
                             escape = String.Empty;
                         }
 
+                        int start = sb.Length;
+                        sb.Append('(');
                         foreach (string text in multipleFilterString.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Distinct())
                         {
                             string filterText = this.ProcessText(element, text);
@@ -102,9 +104,14 @@ namespace VeldaBex.SEMObjectManagement
                             sb.Append(filterText).Append(escape).Append(logicalOperator);
                         }
 
-                        if (sb.Length > 0)
+                        if (sb.Length > start + 1)
                         {
-                            sb.Length = sb.Length - (logicalOperator.Length - 1);
+                            sb.Length = sb.Length - logicalOperator.Length;
+                            sb.Append(") ");
+                        }
+                        else
+                        {
+                            sb.Length = start;
                         }
                     }
                     else //not string case
