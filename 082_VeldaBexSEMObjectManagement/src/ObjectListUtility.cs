@@ -17,6 +17,11 @@ namespace VeldaBex.SEMObjectManagement
 
             foreach (var current in list)
             {
+                if (current == null || (obj != null && obj.ObjectDetailType != current.ObjectDetailType))
+                {
+                    return SEMObjectDetailType.Invalid;
+                }
+
                 obj = current;
             }
 
