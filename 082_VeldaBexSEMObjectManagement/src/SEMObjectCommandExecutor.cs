@@ -464,6 +464,7 @@ namespace VeldaBex.SEMObjectManagement
                                                 {
                                                     foreach (SEMObjectBase sem in objects)
                                                     {
+                                                        sqlBuilder.Length = 0;
                                                         if (propName != null)
                                                         {
                                                             if (enuPropValues != null)
@@ -952,10 +953,10 @@ namespace VeldaBex.SEMObjectManagement
                                                 }
                                                 else if (item is PhoenixAdGroup)
                                                 {
-                                                    SEMObjectState childState = GetChildState(cmd.LocalState.Value);
-                                                    if (childState != SEMObjectState.Unchanged)
+                                                    SEMObjectState childState = cmd.LocalState.HasValue ? GetChildState(cmd.LocalState.Value) : SEMObjectState.Unchanged;
+                                                    if (childState != SEMObjectState.Unchanged || !cmd.LocalState.HasValue)
                                                     {
-                                                        string childFilter = "localstate & " + (int)childState + (cmd.NotFlag ? "!=" : "=") + (int)childState;
+                                                        string childFilter = cmd.LocalState.HasValue ? "localstate & " + (int)childState + (cmd.NotFlag ? "!=" : "=") + (int)childState : filter;
                                                         cmdText.Append("select 1 from tblPhoenixAd where parentId=")
                                                                .Append(item.ID)
                                                                .Append(" and ")
