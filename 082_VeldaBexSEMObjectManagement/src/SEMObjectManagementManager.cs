@@ -601,7 +601,7 @@ namespace VeldaBex.SEMObjectManagement
 		public void ResetObjectStatus(SEMObjectBase semObject, SEMObjectStatus status)
 		{
 			{
-				this.UpdateObject(semObject, "SEMObjectStatus", (SEMObjectStatus)((byte)semObject.LocalStatus & ~(byte)status));
+				this.UpdateObject(semObject, "LocalStatus", (SEMObjectStatus)((byte)semObject.LocalStatus & ~(byte)status));
 			}
 		}
 
@@ -1044,7 +1044,7 @@ namespace VeldaBex.SEMObjectManagement
 		public void SetParentState(IEnumerable<SEMObjectBase> children, SEMObjectState state)
 		{
 			// The walk stops at campaigns, so state never propagates up to accounts.
-			if (children.First().ObjectType == SEMObjectType.Campaign)
+			if (!children.Any() || children.First().ObjectType == SEMObjectType.Campaign)
 				return;
 
 			List<SEMObjectBase> parents = new List<SEMObjectBase>(children.Count());
