@@ -269,7 +269,13 @@ namespace VeldaBex.SEMObjectManagement
                     // Only strict ancestors are copied; the key itself is skipped.
                     if ((item.Key != semComponentType) && item.Key.IsAssignableFrom(semComponentType))
                     {
-                        semComponentRules.AddRange(item.Value);
+                        foreach (var inherited in item.Value)
+                        {
+                            if (!semComponentRules.Contains(inherited))
+                            {
+                                semComponentRules.Add(inherited);
+                            }
+                        }
                     }
                 }
                 // The entry is created even when rule is null, so AddRule(type, null) just
