@@ -26,6 +26,10 @@ namespace VeldaBex.SEMObjectManagement
 
         private int waitingForChunkIndex = -1;
 
+        private volatile bool listLoaded;
+
+        private bool loadFinished;
+
         public SEMObjectVirtualCollection(SEMObjectBase parent, SEMObjectFilter filter)
             : this(parent, filter, 0)
         {
@@ -51,6 +55,7 @@ namespace VeldaBex.SEMObjectManagement
             this.chunkList = new T[1][];
             this.collectionCount = result.Length;
             this.chunkList[0] = result;
+            this.listLoaded = true;
         }
 
         public SEMObjectBase Parent { get; private set; }
@@ -67,7 +72,7 @@ namespace VeldaBex.SEMObjectManagement
 
         private void EnsureInternalList()
         {
-            if (this.chunkList == null)
+            if (!this.listLoaded)
             {
                 lock (this)
                 {
@@ -87,6 +92,8 @@ namespace VeldaBex.SEMObjectManagement
                             this.worker.DoWork += new DoWorkEventHandler(this.LoadAllElements);
                             this.worker.RunWorkerAsync();
                         }
+
+                        this.listLoaded = this.chunkList != null;
                     }
                 }
             }
@@ -149,6 +156,7 @@ namespace VeldaBex.SEMObjectManagement
                                 {
                                     this.waitingForChunkIndex = -1;
                                     this.loadEvent.Set();
+                                    Monitor.PulseAll(this);
                                 }
                             }
                         }
@@ -160,11 +168,13 @@ namespace VeldaBex.SEMObjectManagement
                         this.chunkList[chunkIndex] = newChunk;
                     }
 
-                    // Final Set releases any reader still waiting when the loop ends early or the
-                    // last partial chunk was stored; the lock and handle checks keep it from
+                    // Final Set and pulse release any reader still waiting when the loop ends early
+                    // or the last partial chunk was stored; the lock and handle checks keep it from
                     // touching an event Dispose has closed.
                     lock (this)
                     {
+                        this.loadFinished = true;
+                        Monitor.PulseAll(this);
                         if (!this.loadEvent.SafeWaitHandle.IsClosed && !this.loadEvent.SafeWaitHandle.IsInvalid)
                         {
                             this.loadEvent.Set();
@@ -182,13 +192,13 @@ namespace VeldaBex.SEMObjectManagement
                 return null;
             }
 
-            // collectionCount of -1 means nothing is known yet, so only the first call may pass
+            // A null chunk list means nothing is known yet, so only the first call may pass
             // without a bounds check against the chunk list.
-            if (this.collectionCount == -1 || chunkIndex < InternalChunklList.Length)
+            if (this.chunkList == null || chunkIndex < InternalChunklList.Length)
             {
                 using (var chunk = service.GetObjects(this.Parent, ChunkToIndex(chunkIndex), ChunkSize, this.filter))
                 {
-                    if (this.collectionCount == -1)
+                    if (this.chunkList == null)
                     {
                         InitializeChunkList(chunk.TotalCount);
                     }
@@ -283,14 +293,21 @@ namespace VeldaBex.SEMObjectManagement
                 else
                 {
                     // When the background loader exists, readers wait for it instead of issuing
-                    // their own request; the slot is rechecked after recording the wait because
-                    // the loader may have filled it meanwhile.
-                    this.waitingForChunkIndex = chunkIndex;
-                    chunk = this.InternalChunklList[chunkIndex];
-                    if (chunk == null)
+                    // their own request; each waiter records the lowest awaited chunk and rechecks
+                    // its slot under the lock after every wake, since the loader may have filled it.
+                    lock (this)
                     {
-                        this.loadEvent.WaitOne();
                         chunk = this.InternalChunklList[chunkIndex];
+                        while (chunk == null && !this.loadFinished)
+                        {
+                            if (this.waitingForChunkIndex < 0 || chunkIndex < this.waitingForChunkIndex)
+                            {
+                                this.waitingForChunkIndex = chunkIndex;
+                            }
+
+                            Monitor.Wait(this);
+                            chunk = this.InternalChunklList[chunkIndex];
+                        }
                     }
                 }
             }
@@ -516,6 +533,8 @@ namespace VeldaBex.SEMObjectManagement
                 this.loadEvent.Set();
                 lock (this)
                 {
+                    this.loadFinished = true;
+                    Monitor.PulseAll(this);
                     this.loadEvent.Close();
                 }
             }
