@@ -389,6 +389,8 @@ namespace VeldaBex.SEMObjectManagement
                                             {
                                                 objectStatus = SEMObjectServerStatus.Added;
                                             }
+
+                                            temp.AdItems[id.id] = objectStatus;
                                         }
                                         else
                                         {
@@ -451,6 +453,8 @@ namespace VeldaBex.SEMObjectManagement
                                             {
                                                 objectStatus = SEMObjectServerStatus.Added;
                                             }
+
+                                            temp.KeywordItems[id.id] = objectStatus;
                                         }
                                         else
                                         {
@@ -759,13 +763,13 @@ namespace VeldaBex.SEMObjectManagement
             // children of the campaign are processed.
             if (adgroupWorkItems.Count > 0)
             {
-                UploadDeletedObjects(parentObject, adgroupWorkItems.Cast<SEMObjectBase>());
+                UploadDeletedObjects(parentObject, adgroupWorkItems.Where(a => a.ParentCampaign == parentObject).Cast<SEMObjectBase>());
                 if (IsCancelPending()) { return; }
 
-                UploadChangedObjects(parentObject, adgroupWorkItems.Cast<SEMObjectBase>());
+                UploadChangedObjects(parentObject, adgroupWorkItems.Where(a => a.ParentCampaign == parentObject).Cast<SEMObjectBase>());
                 if (IsCancelPending()) { return; }
 
-                UploadNewObjects(parentObject, adgroupWorkItems.Cast<SEMObjectBase>());
+                UploadNewObjects(parentObject, adgroupWorkItems.Where(a => a.ParentCampaign == parentObject).Cast<SEMObjectBase>());
                 if (IsCancelPending()) { return; }
 
                 QueueUploadAdGroupWorkItems((SEMCampaignBase)parentObject, workItemsList);
