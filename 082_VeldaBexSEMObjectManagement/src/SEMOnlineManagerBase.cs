@@ -144,7 +144,10 @@ namespace VeldaBex.SEMObjectManagement
 
         public virtual void Cancel()
         {
-            Status = OnlineManagerStatus.CancelPending;
+            if (IsWorkPending())
+            {
+                Status = OnlineManagerStatus.CancelPending;
+            }
         }
 
         // Management state
@@ -320,9 +323,9 @@ namespace VeldaBex.SEMObjectManagement
             if (erroredItems.Count < MaximumErrors)
             {
 
-                // Blocks the calling thread, polling once a second, until the worker count drops
-                // back to the limit.
-                while (currentWorkerThreadCount > MaximumWorkerThreads)
+                // Blocks a calling thread outside the pool, polling once a second, until the worker
+                // count drops back to the limit.
+                while (!Thread.CurrentThread.IsThreadPoolThread && currentWorkerThreadCount > MaximumWorkerThreads)
                 {
                     Thread.Sleep(1000);
                 }
@@ -366,7 +369,11 @@ namespace VeldaBex.SEMObjectManagement
 
         protected virtual void ProcessCompletedObject(SEMObjectBase workItem, SEMObjectBase completedWorkItem)
         {
-            var info = outstandingWorkItems[completedWorkItem];
+            OutstandingWorkItemsInfo info;
+            lock (outstandingWorkItems)
+            {
+                info = outstandingWorkItems[completedWorkItem];
+            }
             // Downloads report the argument stored at queue time. Uploads report a new argument
             // for the object.
             OnProgressChanged(info.CompletionEventArg ?? new SEMManagementProgressEventArgs(completedWorkItem));
@@ -440,7 +447,8 @@ namespace VeldaBex.SEMObjectManagement
 
             // When nothing is outstanding, the next pending campaign is started, unless a cancel
             // is pending.
-            if (outstandingWorkItems.Count == 0)
+            lock (outstandingWorkItems)
+            if (outstandingWorkItems.Count == 0 && IsWorkPending())
             {
                 if (campaignWorkItems.Count > 0 && !IsCancelPending())
                 {
