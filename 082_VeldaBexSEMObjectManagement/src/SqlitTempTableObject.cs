@@ -34,9 +34,18 @@ namespace VeldaBex.SEMObjectManagement
                     cmd.ExecuteNonQuery();
 
                     // Fills the table from the matching "vw" view; if the copy fails, the table
-                    // created above remains until Dispose drops it.
+                    // created above is dropped before the exception propagates.
                     cmd.CommandText = TempTableUtility.GenerateCopyTempDataScript(this.ObjectType);
-                    cmd.ExecuteNonQuery();
+                    try
+                    {
+                        cmd.ExecuteNonQuery();
+                    }
+                    catch
+                    {
+                        cmd.CommandText = TempTableUtility.GenerateDropTempTableScript(this.ObjectType);
+                        cmd.ExecuteNonQuery();
+                        throw;
+                    }
                 }
             }
         }
