@@ -20,15 +20,12 @@ namespace VeldaBex.SEMObjectManagement
         {
             XmlSerializer value;
 
-            if (!serializerLookup.TryGetValue(type, out value))
+            lock (serializerLookup)
             {
-                lock (serializerLookup)
+                if (!serializerLookup.TryGetValue(type, out value))
                 {
-                    if (!serializerLookup.TryGetValue(type, out value))
-                    {
-                        value = new XmlSerializer(type); //cache this in this library
-                        serializerLookup.Add(type, value);
-                    }
+                    value = new XmlSerializer(type); //cache this in this library
+                    serializerLookup.Add(type, value);
                 }
             }
 
