@@ -83,7 +83,7 @@ namespace VeldaBex.SEMObjects
                 return semObj.AccountId;
             }
 
-            return semObj.GetParent(SEMObjectType.Account).AccountId;
+            return semObj.GetParent(SEMObjectType.Account).ID;
         }
 
         #endregion // Public Methods
