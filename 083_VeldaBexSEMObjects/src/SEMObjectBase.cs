@@ -1016,18 +1016,18 @@ namespace VeldaBex.SEMObjects
         #region IComparable<SEMObjectBase> Members
 
         /// <summary>
-        /// A null Name or a null other always sorts first, even when both names are null, so the
-        /// order is not symmetric.
+        /// A null other sorts first; a null Name sorts before any non-null Name, and two null
+        /// names are equal.
         /// </summary>
         public int CompareTo(SEMObjectBase other)
         {
-            if (Name == null)
-            {
-                return -1;
-            }
             if (other == null)
             {
-                return -1;
+                return 1;
+            }
+            if (Name == null)
+            {
+                return other.Name == null ? 0 : -1;
             }
             return Name.CompareTo(other.Name);
         }
