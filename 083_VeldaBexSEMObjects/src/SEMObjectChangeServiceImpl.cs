@@ -85,23 +85,26 @@ namespace VeldaBex.SEMObjects
         private static void InvokeDelegate(Delegate method, params object[] args)
         {
             if (method == null) return;
-            ISynchronizeInvoke iSync = method.Target as ISynchronizeInvoke;
-            if (iSync != null)
+            foreach (Delegate single in method.GetInvocationList())
             {
-                if (iSync.InvokeRequired)
+                ISynchronizeInvoke iSync = single.Target as ISynchronizeInvoke;
+                if (iSync != null)
                 {
-                    // Invoke is synchronous, so the notifying thread waits for the target's thread
-                    // to process the call.
-                    iSync.Invoke(method, args);
+                    if (iSync.InvokeRequired)
+                    {
+                        // Invoke is synchronous, so the notifying thread waits for the target's thread
+                        // to process the call.
+                        iSync.Invoke(single, args);
+                    }
+                    else
+                    {
+                        single.DynamicInvoke(args);
+                    }
                 }
                 else
                 {
-                    method.DynamicInvoke(args);
+                    single.DynamicInvoke(args);
                 }
-            }
-            else
-            {
-                method.DynamicInvoke(args);
             }
         }
 
