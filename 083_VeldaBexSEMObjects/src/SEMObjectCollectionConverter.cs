@@ -120,9 +120,9 @@ namespace VeldaBex.SEMObjects
         }
         public override void CopyTo(To[] array, int arrayIndex)
         {
-            // The array cast throws unless the array's runtime element type is From or derived
-            // from it; a plain To[] fails.
-            from.CopyTo((From[])array, arrayIndex);
+            // Items are copied one by one, so any array whose element type accepts To works.
+            From[] items = from.ToArray();
+            Array.Copy(items, 0, array, arrayIndex, items.Length);
         }
         public override int Count
         {
