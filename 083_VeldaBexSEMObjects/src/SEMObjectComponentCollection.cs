@@ -143,6 +143,7 @@ namespace VeldaBex.SEMObjects
             if (collection != null)
             {
                 EnsureInternalList();
+                collection = new List<T>(collection);
                 OnCollectionBatchChanging(new CollectionBatchChangeEventArgs(CollectionChangeAction.Add, collection));
                 foreach (T item in collection)
                 {
