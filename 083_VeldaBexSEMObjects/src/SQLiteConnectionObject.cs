@@ -55,16 +55,19 @@ namespace VeldaBex.SEMObjects
         public static bool CloseConnection(string connectionString)
         {
             SQLiteConnectionPool sqlcp;
-            // This path reads and removes without the connectionPools lock that
+            // This path reads and removes under the same connectionPools lock that
             // GetSQLiteConnection uses.
-            if (connectionPools.TryGetValue(connectionString, out sqlcp))
+            lock (connectionPools)
             {
-                // If any Close throws, the pool stays registered and false is returned.
-                // Connections closed before the failure stay closed inside the pool.
-                if (sqlcp.CloseAll())
+                if (connectionPools.TryGetValue(connectionString, out sqlcp))
                 {
-                    connectionPools.Remove(connectionString);
-                    return true;
+                    // If any Close throws, the pool stays registered and false is returned.
+                    // Connections closed before the failure stay closed inside the pool.
+                    if (sqlcp.CloseAll())
+                    {
+                        connectionPools.Remove(connectionString);
+                        return true;
+                    }
                 }
             }
             return false;
