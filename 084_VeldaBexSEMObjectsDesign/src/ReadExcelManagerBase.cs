@@ -297,10 +297,8 @@ namespace VeldaBex.SEMObjects.Design
                         if (dataColumn != null)
                             dataRow[dataColumn] = array.GetValue(row, j + offsetColumn - 1) == null ? string.Empty : array.GetValue(row, j + offsetColumn - 1).ToString();
 
-                        // The loop stops when j reaches the array width. The offset is not added
-                        // to this check, so with offsetColumn greater than 1 it can read past the
-                        // last column.
-                        if (j >= array.GetLength(1))
+                        // The loop stops when the offset array index reaches the last array column.
+                        if (j + offsetColumn - 1 >= array.GetUpperBound(1))
                         {
                             break;
                         }
