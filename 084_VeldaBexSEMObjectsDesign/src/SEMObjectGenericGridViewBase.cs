@@ -155,10 +155,10 @@ namespace VeldaBex.SEMObjects.Design
 
         private void CultureChangedHandler(object sender, CultureChangeEvent e)
         {
-            this.copyMenuItem.Text = SR.MenuItem_Copy;
-            this.cutMenuItem.Text = SR.MenuItem_Cut;
-            this.pasteMenuItem.Text = SR.MenuItem_Paste;
-            this.selectAllMenuItem.Text = SR.MenuItem_SelectAll;
+            if (this.copyMenuItem != null) this.copyMenuItem.Text = SR.MenuItem_Copy;
+            if (this.cutMenuItem != null) this.cutMenuItem.Text = SR.MenuItem_Cut;
+            if (this.pasteMenuItem != null) this.pasteMenuItem.Text = SR.MenuItem_Paste;
+            if (this.selectAllMenuItem != null) this.selectAllMenuItem.Text = SR.MenuItem_SelectAll;
         }
 
         public override void ShowSEMObjects(QuickEditorSourceObject sourceObj)
@@ -466,14 +466,14 @@ namespace VeldaBex.SEMObjects.Design
             }
             List<SEMObjectBase> result = GetDuplicateKeywords(list, isMatchType, type, isMatchDeleted, isMatchPaused);
             
-            List<SEMObjectBase> resultSort = null;
+            List<SEMObjectBase> resultSort = result;
             if (!string.IsNullOrEmpty(orderBy))
             {
                 string orderstr = "";
                 // 动态指定排序方式
                 var orderbys = orderBy.Split(' ');
                 // Sorting applies only to an order string of exactly "column direction". Any other
-                // shape leaves resultSort null. Only "asc" in any case sorts ascending, and any
+                // shape leaves the result unsorted. Only "asc" in any case sorts ascending, and any
                 // other direction sorts descending.
                 if (orderbys.Count() == 2)
                 {
