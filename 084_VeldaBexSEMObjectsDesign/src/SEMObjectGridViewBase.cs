@@ -1032,7 +1032,7 @@ namespace VeldaBex.SEMObjects.Design
                 }
 
                 //判断鼠标右键点击之前，该页面有没选中的具体项(行），如果有，单击右键的时候，取消选择，重新选中该行
-                if (!this.dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Selected)
+                if (e.ColumnIndex < 0 ? !this.dataGridView.Rows[e.RowIndex].Selected : !this.dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Selected)
                 {
                     this.CancelEdit();
                     this.dataGridView.ClearSelection();
