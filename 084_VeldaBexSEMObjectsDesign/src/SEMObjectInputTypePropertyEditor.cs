@@ -601,7 +601,7 @@ namespace VeldaBex.SEMObjects.Design
 
             // Text equal to the placeholder means the box is empty, so placeholder text is never
             // parsed as a value.
-            if (processString == this.GetDefaultDisplayText())
+            if (processString == this.GetDefaultDisplayText() || processString == this.GetDefaultText())
             {
                 processString = string.Empty;
             }
@@ -1128,6 +1128,16 @@ namespace VeldaBex.SEMObjects.Design
         private void UnsubscribeCultureChangedEvent()
         {
             CultureChanger.Instance.cultureChanged -= this.CultureChangedHandler;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.UnsubscribeCultureChangedEvent();
+            }
+
+            base.Dispose(disposing);
         }
 
         private void SubscribeCultureChangedEvent()
