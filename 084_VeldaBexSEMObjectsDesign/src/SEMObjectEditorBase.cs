@@ -392,6 +392,10 @@ namespace VeldaBex.SEMObjects.Design
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                UnsubscribeCultureChangedEvent();
+            }
             base.Dispose(disposing);
         }
 
