@@ -140,15 +140,15 @@ namespace VeldaBex.Concert.SEMObjects
         #endregion
 
         /// <summary>
-        /// A null collection is ignored with no events. The sequence is enumerated three times
-        /// (events, owner loop, AddRange), so a lazy or one-shot enumerable may yield different
-        /// items each pass.
+        /// A null collection is ignored with no events. The sequence is enumerated once into a
+        /// list, so the items that get an owner are the items inserted.
         /// </summary>
         public virtual void AddRange(IEnumerable<T> collection)
         {
             if (collection != null)
             {
                 EnsureInternalList();
+                collection = new List<T>(collection);
 
                 // Raised before owners change, so handlers still see the items with their old
                 // Owner.
