@@ -223,6 +223,7 @@ namespace VeldaBex.Concert.SEMObjects
                 bool isInternalListNull = this.internalList == null;
 
                 EnsureInternalList();
+                collection = new List<T>(collection);
 
                 foreach (T so in collection)
                 {
