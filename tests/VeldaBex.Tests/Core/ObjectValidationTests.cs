@@ -60,6 +60,18 @@ namespace VeldaBex.Tests.Core
             }
         }
 
+        [Fact]
+        public void AddRange_OfALazyProjection_ParentsTheAddedObjects()
+        {
+            var account = new TestCampaign { ID = 1, Name = "account" };
+            var children = SEMObjectCollection<SEMObjectBase>.GetEmptyCollection(account);
+
+            children.AddRange(new[] { "Shoes", "Hats" }.Select(name => (SEMObjectBase)new TestCampaign { Name = name }));
+
+            Assert.Equal(2, children.Count);
+            Assert.All(children, child => Assert.Same(account, child.Parent));
+        }
+
         private sealed class EmptyNameRule : ISEMObjectValidation
         {
             public void Validate(SEMObjectComponent semComponent)
