@@ -818,10 +818,15 @@ namespace VeldaBex.SEMObjectManagement
         private void UpdateUploadCount(SEMObjectBase parentObject, Action<OutstandingWorkItemsInfo> updateCount)
         {
             OutstandingWorkItemsInfo info;
+            bool found;
+            lock (outstandingWorkItems)
+            {
+                found = outstandingWorkItems.TryGetValue(parentObject, out info);
+            }
 
             // Counts are recorded only for parents that have an outstanding work-item entry. Any
             // other parent is silently skipped.
-            if (outstandingWorkItems.TryGetValue(parentObject, out info))
+            if (found)
             {
                 lock (info)
                 {
