@@ -255,7 +255,7 @@ namespace VeldaBex.Concert.SEMObjectManagement
                 {
                     if (item.Key != semComponentType && item.Key.IsAssignableFrom(semComponentType))
                     {
-                        currentRules.AddRange(item.Value);
+                        currentRules.AddRange(item.Value.Where(v => currentRules.All(c => c.GetType() != v.GetType())));
                     }
                 }
                 rules.Add(semComponentType, currentRules);
