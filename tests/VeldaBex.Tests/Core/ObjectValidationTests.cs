@@ -72,6 +72,69 @@ namespace VeldaBex.Tests.Core
             Assert.All(children, child => Assert.Same(account, child.Parent));
         }
 
+        [Fact]
+        public void ValidationEngine_RunsAnAncestorRuleOnceOnATypeRegisteredBelowTwoRuledAncestors()
+        {
+            ISEMObjectSyntaxValidation engine = SEMObjectValidationEngine.ValidationEngine;
+            engine.AddRule(typeof(RuledBase), new FailRule<RuledBase>());
+            engine.AddRule(typeof(RuledMiddle), new FailRule<RuledMiddle>());
+            engine.AddRule(typeof(RuledLeaf), null);
+            try
+            {
+                IEnumerable<SEMObjectValidationResult> results;
+                Assert.False(engine.TryValidate(1, new RuledLeaf(), out results));
+                Assert.Equal(2, results.Count());
+            }
+            finally
+            {
+                engine.RemoveRule(typeof(FailRule<RuledBase>));
+                engine.RemoveRule(typeof(FailRule<RuledMiddle>));
+            }
+        }
+
+        private class RuledBase : SEMObjectComponent
+        {
+            protected override void UpdateObject(string propertyName, object propertyValue)
+            {
+            }
+
+            protected override SEMObjectComponent CopyTo(SEMObjectComponent toObject, bool deepCopy)
+            {
+                return toObject;
+            }
+        }
+
+        private class RuledMiddle : RuledBase
+        {
+        }
+
+        private sealed class RuledLeaf : RuledMiddle
+        {
+        }
+
+        private sealed class FailRule<T> : ISEMObjectValidation
+        {
+            public void Validate(SEMObjectComponent semComponent)
+            {
+            }
+
+            public void Validate(SEMObjectComponent semComponent, string propertyName, object propertyValue)
+            {
+            }
+
+            public bool TryValidate(SEMObjectComponent semComponent, out IEnumerable<SEMObjectValidationResult> result)
+            {
+                result = new SEMObjectValidationResult[] { new SEMObjectValidationError(semComponent, "Name", typeof(T).Name) };
+                return false;
+            }
+
+            public bool TryValidate(SEMObjectComponent semComponent, string propertyName, object propertyValue, out IEnumerable<SEMObjectValidationResult> result)
+            {
+                result = null;
+                return true;
+            }
+        }
+
         private sealed class EmptyNameRule : ISEMObjectValidation
         {
             public void Validate(SEMObjectComponent semComponent)
