@@ -758,18 +758,19 @@ namespace VeldaBex.SEMObjectManagement
                 return;
             }
 
-            // With explicit ad groups only those are uploaded, in the order deleted, changed, new.
+            // With explicit ad groups only this campaign's are uploaded, in the order deleted, changed, new.
             // Each is then queued for its keywords and ads. Without explicit ad groups all
             // children of the campaign are processed.
             if (adgroupWorkItems.Count > 0)
             {
-                UploadDeletedObjects(parentObject, adgroupWorkItems.Where(a => a.ParentCampaign == parentObject).Cast<SEMObjectBase>());
+                var campaignAdGroups = adgroupWorkItems.Where(a => a.ParentCampaign == parentObject).Cast<SEMObjectBase>();
+                UploadDeletedObjects(parentObject, campaignAdGroups);
                 if (IsCancelPending()) { return; }
 
-                UploadChangedObjects(parentObject, adgroupWorkItems.Where(a => a.ParentCampaign == parentObject).Cast<SEMObjectBase>());
+                UploadChangedObjects(parentObject, campaignAdGroups);
                 if (IsCancelPending()) { return; }
 
-                UploadNewObjects(parentObject, adgroupWorkItems.Where(a => a.ParentCampaign == parentObject).Cast<SEMObjectBase>());
+                UploadNewObjects(parentObject, campaignAdGroups);
                 if (IsCancelPending()) { return; }
 
                 QueueUploadAdGroupWorkItems((SEMCampaignBase)parentObject, workItemsList);
