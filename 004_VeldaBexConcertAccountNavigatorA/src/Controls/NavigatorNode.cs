@@ -21,7 +21,7 @@ namespace VeldaBex.Concert.AccountNavigatorApp.Controls
         private const string ExpandableChildText = "...";
 
         private SEMObjectBase editingObject;
-        private bool bc;
+        private bool isChildrenLoaded;
 
         public static NavigatorNode Create(SEMObjectBase obj)
         {
@@ -88,12 +88,12 @@ namespace VeldaBex.Concert.AccountNavigatorApp.Controls
             [MethodImpl(MethodImplOptions.Synchronized)]
             get
             {
-                return this.bc;
+                return this.isChildrenLoaded;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             private set
             {
-                this.bc = value;
+                this.isChildrenLoaded = value;
             }
         }
 
