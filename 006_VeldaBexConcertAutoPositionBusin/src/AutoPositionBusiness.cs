@@ -737,7 +737,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
 
         public bool CheckDomains(long accountId)
         {
-            bool flag = false;
+            bool domainsMissing = false;
             bool specifiedDomainsOnly = false;
             var domains = GetDomains(accountId, ref specifiedDomainsOnly);
             var mainDomains = GetMainDomains(accountId);
@@ -747,13 +747,13 @@ namespace VeldaBex.Concert.AutoPosition.Business
             if(specifiedDomainsOnly)
             {
                 if(domains == null)
-                    flag = true;
+                    domainsMissing = true;
             }
             else if(mainDomains == null && domains == null)
             {
-                flag = true;
+                domainsMissing = true;
             }
-            return flag;
+            return domainsMissing;
         }
 
         public void SaveDomains(long accountId, string[] domains, bool specifiedDomainsOnly)
