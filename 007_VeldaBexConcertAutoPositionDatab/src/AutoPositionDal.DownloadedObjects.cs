@@ -404,7 +404,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
                             // An empty or null factor is stored as 1.0. Otherwise it is parsed and
                             // rounded to two decimals, e.g. "1.456" gives 1.46. Non-numeric text
                             // throws and aborts the batch.
-                            _mpricefactor.Value = string.IsNullOrEmpty(so.MPriceFactor) ? 1.0 : Math.Round((float)float.Parse(so.MPriceFactor), 2);
+                            _mpricefactor.Value = string.IsNullOrEmpty(so.MPriceFactor) ? 1.0 : Math.Round(float.Parse(so.MPriceFactor), 2);
                             _devicetype.Value = so.DeviceType;
                             _lstat.Value = 0;
                             _state.Value = 0;
