@@ -522,8 +522,7 @@ namespace VeldaBex.Concert.AutoPosition.Business
         public IEnumerable<AutoPositionTask> SupplyTasks(IEnumerable<long> accountIds)
         {
             FenvitorAutoPositionDal dal = new FenvitorAutoPositionDal();
-            var tasks = dal.SupplyTasks(accountIds);
-            return tasks;
+            return dal.SupplyTasks(accountIds);
         }
 
         public void UpdateLastRunStart(IEnumerable<int> keywordIds)
