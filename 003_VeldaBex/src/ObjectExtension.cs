@@ -104,7 +104,7 @@ namespace VeldaBex
                 return Expression.Lambda<Func<object, object>>(cpy_propertyExp, targetParameter).Compile();
             }
             else
-                return delegate(object obj)
+                return delegate(object target)
                 {
                     return null;
                 };
@@ -134,7 +134,7 @@ namespace VeldaBex
                 return Expression.Lambda<Action<object, object>>(propertyExp, targetParameter, propertyValue).Compile();
             }
             else
-                return delegate(object obj, object obj2)
+                return delegate(object target, object propertyValue)
                 {
                     return;
                 };
