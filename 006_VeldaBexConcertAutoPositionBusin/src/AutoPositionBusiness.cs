@@ -1498,12 +1498,12 @@ namespace VeldaBex.Concert.AutoPosition.Business
                     // under DownloadLockObj and removes it, so every campaign is downloaded by
                     // exactly one thread; the loop ends when the list is empty. The argument id is
                     // the thread's slot in downloadHandles.
-                    ParameterizedThreadStart tempThread = id =>
+                    ParameterizedThreadStart downloadWorker = id =>
                     {
                         try
                         {
-                            bool returnFlag = true;
-                            while(returnFlag)
+                            bool campaignsLeft = true;
+                            while(campaignsLeft)
                             {
                                 long campaignId = 0;
                                 lock(DownloadLockObj)
@@ -1515,11 +1515,11 @@ namespace VeldaBex.Concert.AutoPosition.Business
                                     }
                                     else
                                     {
-                                        returnFlag = false;
+                                        campaignsLeft = false;
                                     }
                                 }
 
-                                if(!returnFlag)
+                                if(!campaignsLeft)
                                     break;
 
                                 try
@@ -1561,12 +1561,12 @@ namespace VeldaBex.Concert.AutoPosition.Business
 
                     // Background threads do not keep the process alive if it shuts down
                     // mid-download.
-                    var t1 = new Thread(tempThread) { IsBackground = true };
+                    var workerThread = new Thread(downloadWorker) { IsBackground = true };
                     // Threads are kept in the list so CancelDownloadBaiduTuiguangMaterial can
                     // abort them. The list is never cleared, so it grows by ten threads on each
                     // download.
-                    dowloadhreadList.Add(t1);
-                    t1.Start(i);
+                    dowloadhreadList.Add(workerThread);
+                    workerThread.Start(i);
                 }
 
                 // Blocks until all ten workers have signalled. Stale campaigns are deleted only
