@@ -157,7 +157,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
             {
                 List<CustomColumnFilterObject> objs = new List<CustomColumnFilterObject>();
 
-                n ++;
+                editingStatusPopupCount ++;
                 foreach (var v in ObjectExtensionUtils.ListSEMObjectStatus)
                 {
                     Image image = null;
@@ -484,7 +484,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
         }
         #endregion
 
-        private static int n = 0;
+        private static int editingStatusPopupCount = 0;
         private RepositoryItemPictureEdit picEditingStatus;
         private RepositoryItemPictureEdit picValidationStatus;
 
