@@ -20,7 +20,7 @@ namespace VeldaBex.Concert.Shell
     {
         const string folderName = "License Error";
         const string fileName = "LicenseError.dat";
-        private System.Exception ex;
+        private System.Exception error;
 
         /// <summary>
         /// Any type other than "activation", null included, shows the registration message.
@@ -28,7 +28,7 @@ namespace VeldaBex.Concert.Shell
         public FormRegistrationError(string type, Exception ex)
         {
             InitializeComponent();
-            this.ex = ex;
+            this.error = ex;
             switch (type)
             {
                 case "activation":
@@ -80,10 +80,10 @@ namespace VeldaBex.Concert.Shell
             var filePath = Application.GetGenericPath(folderName);
             var logPath = Path.Combine(filePath, fileName);
             UnicodeEncoding ue = new UnicodeEncoding();
-            Byte[] endcodedLegging = ue.GetBytes(ExceptionHandler.BuildLogErrorMessage(ex));
+            Byte[] encodedEntry = ue.GetBytes(ExceptionHandler.BuildLogErrorMessage(error));
             using (FileStream fs = File.Open(logPath, FileMode.Append))
             {
-                fs.Write(endcodedLegging, 0, endcodedLegging.Length);
+                fs.Write(encodedEntry, 0, encodedEntry.Length);
             }
         }
 
