@@ -11,20 +11,20 @@ namespace VeldaBex.Concert.StringManagement {
     public sealed class EmptyMemberLog : IDisposable {
         private const string LogFileName = "EmptySR.log";
         private const string LogFormat = "[{0}]({1}){2}";
-        private StreamWriter sw;
+        private StreamWriter writer;
         private EmptyMemberLog() {
             // Appends (second argument true) to the log beside the application's base directory,
             // written in the GB2312 code page.
-            sw = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, LogFileName), true, Encoding.GetEncoding("GB2312"));
+            writer = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, LogFileName), true, Encoding.GetEncoding("GB2312"));
         }
         public void Dispose() {
-            if (sw != null) {
-                sw.Close();
-                sw = null;
+            if (writer != null) {
+                writer.Close();
+                writer = null;
             }
         }
         private void WriteLog(DateTime time, string resourceName, string key) {
-            sw.WriteLine(LogFormat, time, resourceName, key);
+            writer.WriteLine(LogFormat, time, resourceName, key);
         }
         /// <summary>
         /// The key passed in is not written; this call only opens and closes the log file.
