@@ -23,7 +23,7 @@ namespace VeldaBex.Concert.Tracking
 
         protected const string pubSageAndOtherTrackingSite = "http://trc.tracker-new.example/trc/ptrac/x.gif";
 
-        protected const char nd = '&';
+        protected const char ampersand = '&';
 
         protected const char dot = '.';
 
