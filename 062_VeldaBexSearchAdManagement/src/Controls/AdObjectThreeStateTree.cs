@@ -40,14 +40,14 @@ namespace VeldaBex.Search.AdManagement.Controls
 
         protected SearchEngineType? searchEngine = null;
 
-        private EventHandler bw;
+        private EventHandler objectLoaded;
         public event EventHandler ObjectLoaded
         {
             // Synchronized accessors lock on this instance while handlers are added or removed.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { bw += value; }
+            add { objectLoaded += value; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { bw -= value; }
+            remove { objectLoaded -= value; }
         }
 
         private BackgroundWorker loadWorkder;
@@ -247,8 +247,8 @@ namespace VeldaBex.Search.AdManagement.Controls
                 this.Cursor = Cursors.Default;
 
                 // ObjectLoaded is raised with the inner tree view as sender, not this control.
-                if (bw != null)
-                    bw(this.AccountsTreeView, EventArgs.Empty);
+                if (objectLoaded != null)
+                    objectLoaded(this.AccountsTreeView, EventArgs.Empty);
             }
         }
 
