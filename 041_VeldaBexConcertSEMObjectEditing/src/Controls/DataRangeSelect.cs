@@ -15,7 +15,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
     {
 
         //委托绑定保存时间范围的处理函数
-        SetDateRange<DateRange> cr;
+        SetDateRange<DateRange> setDateRangedHandler;
 
         /// <summary>
         /// 重载的构造函数
@@ -68,7 +68,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 
                 // A multicast delegate returns only the last handler's result, so with several
                 // subscribers only the last one decides whether the dialog stays open.
-                if (cr != null && !cr(dateRangePicker.SelectedDateRange))
+                if (setDateRangedHandler != null && !setDateRangedHandler(dateRangePicker.SelectedDateRange))
                 {
                     e.Cancel = true;
                 }
@@ -84,29 +84,29 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
         {
             add
             {
-                // Lock-free add: the loop retries whenever another thread changed cr between the
+                // Lock-free add: the loop retries whenever another thread changed setDateRangedHandler between the
                 // read and the CompareExchange.
-                SetDateRange<DateRange> sdr = cr;
-                SetDateRange<DateRange> sdr2;
+                SetDateRange<DateRange> current = setDateRangedHandler;
+                SetDateRange<DateRange> expected;
                 do
                 {
-                    sdr2 = sdr;
-                    SetDateRange<DateRange> value2 = (SetDateRange<DateRange>)Delegate.Combine(sdr2, value);
-                    sdr = System.Threading.Interlocked.CompareExchange(ref cr, value2, sdr2);
+                    expected = current;
+                    SetDateRange<DateRange> updated = (SetDateRange<DateRange>)Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref setDateRangedHandler, updated, expected);
                 }
-                while (sdr != sdr2);
+                while (current != expected);
             }
             remove
             {
-                SetDateRange<DateRange> sdr = cr;
-                SetDateRange<DateRange> sdr2;
+                SetDateRange<DateRange> current = setDateRangedHandler;
+                SetDateRange<DateRange> expected;
                 do
                 {
-                    sdr2 = sdr;
-                    SetDateRange<DateRange> value2 =(SetDateRange<DateRange>)Delegate.Remove(sdr2, value);
-                    sdr = System.Threading.Interlocked.CompareExchange(ref cr, value2, sdr2);
+                    expected = current;
+                    SetDateRange<DateRange> updated =(SetDateRange<DateRange>)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref setDateRangedHandler, updated, expected);
                 }
-                while (sdr != sdr2);
+                while (current != expected);
             }
         }
 

@@ -44,32 +44,32 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
         {
             add
             {
-                Action<FilterOrderBy, object, bool> action;
-                Action<FilterOrderBy, object, bool> a = filterConditionChangedHandler;
+                Action<FilterOrderBy, object, bool> expected;
+                Action<FilterOrderBy, object, bool> current = filterConditionChangedHandler;
                 // Lock-free add: the combined delegate is stored only if the field still holds the
                 // value read. Otherwise the loop retries with the newer value, so concurrent
                 // subscribers are not lost.
                 do
                 {
-                    action = a;
-                    Action<FilterOrderBy, object, bool> value2 = (Action<FilterOrderBy, object, bool>)Delegate.Combine(action, value);
-                    a = Interlocked.CompareExchange<Action<FilterOrderBy, object, bool>>(ref filterConditionChangedHandler, value2, action);
+                    expected = current;
+                    Action<FilterOrderBy, object, bool> updated = (Action<FilterOrderBy, object, bool>)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<Action<FilterOrderBy, object, bool>>(ref filterConditionChangedHandler, updated, expected);
                 }
-                while (a != action);
+                while (current != expected);
             }
             remove
             {
-                Action<FilterOrderBy, object, bool> action;
-                Action<FilterOrderBy, object, bool> a = filterConditionChangedHandler;
+                Action<FilterOrderBy, object, bool> expected;
+                Action<FilterOrderBy, object, bool> current = filterConditionChangedHandler;
                 // Same compare-and-swap retry as add. Removing a handler that is not subscribed
                 // leaves the list unchanged.
                 do
                 {
-                    action = a;
-                    Action<FilterOrderBy, object, bool> value2 = (Action<FilterOrderBy, object, bool>)Delegate.Remove(action, value);
-                    a = Interlocked.CompareExchange<Action<FilterOrderBy, object, bool>>(ref filterConditionChangedHandler, value2, action);
+                    expected = current;
+                    Action<FilterOrderBy, object, bool> updated = (Action<FilterOrderBy, object, bool>)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<Action<FilterOrderBy, object, bool>>(ref filterConditionChangedHandler, updated, expected);
                 }
-                while (a != action);
+                while (current != expected);
             }
         }
 
@@ -149,27 +149,27 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
         {
             add
             {
-                Action<object, CancelEventArgs> action;
-                Action<object, CancelEventArgs> a = this.addNewObjectHandler;
+                Action<object, CancelEventArgs> expected;
+                Action<object, CancelEventArgs> current = this.addNewObjectHandler;
                 do
                 {
-                    action = a;
-                    Action<object, CancelEventArgs> value2 = (Action<object, CancelEventArgs>)Delegate.Combine(action, value);
-                    a = Interlocked.CompareExchange<Action<object, CancelEventArgs>>(ref this.addNewObjectHandler, value2, action);
+                    expected = current;
+                    Action<object, CancelEventArgs> updated = (Action<object, CancelEventArgs>)Delegate.Combine(expected, value);
+                    current = Interlocked.CompareExchange<Action<object, CancelEventArgs>>(ref this.addNewObjectHandler, updated, expected);
                 }
-                while (a != action);
+                while (current != expected);
             }
             remove
             {
-                Action<object, CancelEventArgs> action;
-                Action<object, CancelEventArgs> a = this.addNewObjectHandler;
+                Action<object, CancelEventArgs> expected;
+                Action<object, CancelEventArgs> current = this.addNewObjectHandler;
                 do
                 {
-                    action = a;
-                    Action<object, CancelEventArgs> value2 = (Action<object, CancelEventArgs>)Delegate.Remove(action, value);
-                    a = Interlocked.CompareExchange<Action<object, CancelEventArgs>>(ref this.addNewObjectHandler, value2, action);
+                    expected = current;
+                    Action<object, CancelEventArgs> updated = (Action<object, CancelEventArgs>)Delegate.Remove(expected, value);
+                    current = Interlocked.CompareExchange<Action<object, CancelEventArgs>>(ref this.addNewObjectHandler, updated, expected);
                 }
-                while (a != action);
+                while (current != expected);
             }
         }
 
