@@ -28,17 +28,17 @@ namespace VeldaBex.OptionConfig
 
         public bool ContainsKey(string key)
         {
-            bool flag = false;
+            bool found = false;
             // Linear scan with case-sensitive comparison; an empty collection yields false.
             foreach (string str in this.BaseGetAllKeys())
             {
                 if (str == key)
                 {
-                    flag = true;
+                    found = true;
                     break;
                 }
             }
-            return flag;
+            return found;
         }
 
         public override ConfigurationElementCollectionType CollectionType

@@ -406,7 +406,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             {
                 //multiple selected, if text equal to each object, we use this text, otherwise empty
                 string current = null;
-                bool flag = false;
+                bool differs = false;
                 foreach (SEMObjectBase obj in sourceSEMObjects.SelectedObjects)
                 {
                     string innerDisplay = GetDisplayText(obj);
@@ -417,13 +417,13 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                     // multi-object placeholder.
                     if (current != null && !innerDisplay.Equals(current))
                     {
-                        flag = true;
+                        differs = true;
                         break;
                     }
                     current = innerDisplay;
                 }
                 // With an empty selection list, current stays null and isAllSame becomes true.
-                if (!flag)
+                if (!differs)
                 {
                     isAllSame = true;
                     displayText = current;
