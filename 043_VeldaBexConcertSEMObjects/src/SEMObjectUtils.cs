@@ -216,16 +216,16 @@ namespace VeldaBex.Concert.SEMObjects
             value = Mapping(value);
             int c = 0;
             int loopStep;
-            // Both running hashes start at 5381 (0x1505). Even-index characters feed num and
-            // odd-index characters feed num2.
-            int num = 0x1505;
-            int num2 = num;
+            // Both running hashes start at 5381 (0x1505). Even-index characters feed evenHash and
+            // odd-index characters feed oddHash.
+            int evenHash = 0x1505;
+            int oddHash = evenHash;
             while (c < value.Length)
             {
                 char ch = value[c];
                 loopStep = ch;
-                num = ((num << 5) + num) ^ loopStep;
-                // On an odd length the last character has no partner, so only num takes it.
+                evenHash = ((evenHash << 5) + evenHash) ^ loopStep;
+                // On an odd length the last character has no partner, so only evenHash takes it.
                 if (c == (value.Length - 1))
                     break;
                 loopStep = value[c + 1];
@@ -233,13 +233,13 @@ namespace VeldaBex.Concert.SEMObjects
                 // change the result.
                 if (loopStep == 0)
                     break;
-                num2 = ((num2 << 5) + num2) ^ loopStep;
+                oddHash = ((oddHash << 5) + oddHash) ^ loopStep;
                 c += 2;
             }
             // All arithmetic is unchecked int, so overflow wraps. The result is the same in every
             // process, unlike string.GetHashCode. An empty string gives 5381 + 5381 * 0x5d588b65,
             // wrapped to 32 bits.
-            return (num + (num2 * 0x5d588b65));
+            return (evenHash + (oddHash * 0x5d588b65));
         }
         public static long GetLargeLongHashCode(string value)
         {

@@ -288,12 +288,12 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
                 FilterItem listItem = e.ComboBox.Items[i] as FilterItem;
                 if (listItem != null)
                 {
-                    FilterItem obj1 = listItem.Value as FilterItem;
+                    FilterItem innerItem = listItem.Value as FilterItem;
                     // The entry whose inner value is 1 is the custom filter entry. It is replaced
                     // with one that carries the column's current FilterInfo, and close and
                     // selection handlers are attached so choosing it can raise
                     // OnShowColumnCustomFilter.
-                    if (obj1 != null && obj1.Value is Int32 && (Int32)obj1.Value == 1)
+                    if (innerItem != null && innerItem.Value is Int32 && (Int32)innerItem.Value == 1)
                     {
                         FilterItem newItem = new FilterItem(VeldaBex.Concert.StringManagement.Common.SR.GetString("DevExpress_GridView_ColumnFilter_Custom"), e.Column.FilterInfo);
                         e.ComboBox.Items.RemoveAt(i);

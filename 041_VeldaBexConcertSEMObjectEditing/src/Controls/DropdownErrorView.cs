@@ -257,27 +257,27 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             // Errors are added before warnings, so the label shows an error whenever there is one.
             foreach (SEMObjectValidationResult err in result.Where(res => res is SEMObjectValidationError))
             {
-                string str2 = string.Empty;
+                string message = string.Empty;
                 if (err.MessageCode > 0)
                 {
                     // For this code on AdSearch accounts a fixed English text replaces the
                     // translated one.
                     if (err.MessageCode == 26040062 && account != null && account.ObjectDetailType == SEMObjectDetailType.AdSearch)
                     {
-                        str2 = "Ad Status is Invalid";
+                        message = "Ad Status is Invalid";
                     }
                     else if (account != null)
                     {
-                        str2 = AFSMessageTranslator.TranslateMessage((int)account.SearchEngineID, err.MessageCode);
+                        message = AFSMessageTranslator.TranslateMessage((int)account.SearchEngineID, err.MessageCode);
                     }
                 }
                 if (!string.IsNullOrEmpty(err.Message))
                 {
                     // The free-text message is appended straight after the translated text, with
                     // no separator.
-                    str2 = str2 + err.Message;
+                    message = message + err.Message;
                 }
-                this.errorResult.Add(new ErrorObject { Text = str2, State = SEMObjectState.Error });
+                this.errorResult.Add(new ErrorObject { Text = message, State = SEMObjectState.Error });
             }
 
             foreach (SEMObjectValidationResult warning in result.Where(res => res is SEMObjectValidationWarning))

@@ -150,15 +150,15 @@ namespace VeldaBex.Search.AdManagement.Controls
             if (semObject != null && semObject.LocalStatus != SEMObjectStatus.NoChange)
             {
                 string taggedText = regulatorNode.Text.TrimEnd(' ');
-                int num2 = taggedText.Split(new string[] { " " }, StringSplitOptions.None).Length;
+                int pieceCount = taggedText.Split(new string[] { " " }, StringSplitOptions.None).Length;
                 // Pads the name with trailing spaces, one per 6 characters of the current text
                 // plus one per 4 space-separated pieces, so the wider bold or struck-out font of a
                 // changed node is not cut off at the end. For "Spring Sale Brand Terms Exact" (29
                 // characters, 5 pieces): 29/6 + 5/4 = 4 + 1 = 5 spaces. The length is taken before
                 // trimming, so text that already ends in spaces gets more padding.
-                int num = (regulatorNode.Text.Length / 6) + (num2 / 4);
-                StringBuilder builder = new StringBuilder(num);
-                for (int i = 0; i < num; i++)
+                int padCount = (regulatorNode.Text.Length / 6) + (pieceCount / 4);
+                StringBuilder builder = new StringBuilder(padCount);
+                for (int i = 0; i < padCount; i++)
                 {
                     builder.Append(" ");
                 }
