@@ -297,7 +297,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
            // Visible indices start at 2 and go up by one per column in the order the columns are
            // created below. Reordering the blocks reorders the columns; for example, the keyword
            // name gets 2 and the status gets 3.
-           var num = 2;
+           var nextVisibleIndex = 2;
            ColumnEditors.CreateComboBoxEditor(TextEditStyles.DisableTextEditor, new[] {
                new ImageComboBoxItem("已跟踪", true),
                new ImageComboBoxItem("未跟踪", false) }
@@ -311,7 +311,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
                ToolTip = SR.GetString("KeywordGrid_NameToolTip"),
                FieldName = FenvitorKeywordProperty.Word.ToString(),
                Width = 150,
-               VisibleIndex = num++,
+               VisibleIndex = nextVisibleIndex++,
                ColumnEdit = ColumnEditors.CreateTextEditor(DefaultBoolean.False, 100, ValidateName)
            };
 
@@ -330,7 +330,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
                FieldName = "StatusExtension",
                ColumnEdit = repositoryEnumComboBox,
                Width = 80,
-               VisibleIndex = num++
+               VisibleIndex = nextVisibleIndex++
            };
            colKeywordStatus.OptionsFilter.FilterPopupMode = FilterPopupMode.CheckedList;
            colKeywordStatus.OptionsColumn.AllowEdit = false;
@@ -344,7 +344,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
                FieldName = FenvitorKeywordProperty.Pause.ToString(),
                SortMode = ColumnSortMode.Value,
                Width = 85,
-               VisibleIndex = num++,
+               VisibleIndex = nextVisibleIndex++,
                ColumnEdit = repositoryPauseGenericData
            };
            colPause.OptionsFilter.FilterPopupMode = FilterPopupMode.CheckedList;
@@ -357,7 +357,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
                ToolTip = SR.GetString("KeywordGrid_BidToolTip"),
                FieldName = FenvitorKeywordProperty.MaxPrice.ToString(),
                Width = 80,
-               VisibleIndex = num++,
+               VisibleIndex = nextVisibleIndex++,
                ColumnEdit = numberEditor
            };
            colBid.OptionsFilter.FilterPopupMode = FilterPopupMode.CheckedList;
@@ -380,7 +380,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
                FieldName = "QualityScoreImage",
                FieldNameSortGroup = FenvitorKeywordProperty.QualityScore.ToString(),
                ColumnEdit = repositoryFactor,
-               VisibleIndex = num++,
+               VisibleIndex = nextVisibleIndex++,
                Width = 80
            };
            colQuality.OptionsColumn.FixedWidth = true;
@@ -403,7 +403,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
                FieldName = "MatchTypeExtension",
                SortMode = ColumnSortMode.Value,
                Width = 80,
-               VisibleIndex = num++,
+               VisibleIndex = nextVisibleIndex++,
                ColumnEdit = repositoryQualityScoreAndExtension
            };
            colMatchType.OptionsFilter.FilterPopupMode = FilterPopupMode.CheckedList;
@@ -416,7 +416,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
                ToolTip = SR.GetString("KeywordGrid_DestinationURLToolTip"),
                FieldName = FenvitorKeywordProperty.DestinationUrl.ToString(),
                Width = 200,
-               VisibleIndex = num++,
+               VisibleIndex = nextVisibleIndex++,
                ColumnEdit = repositoryEditURL
            };
            colDestinationURL.OptionsFilter.FilterPopupMode = FilterPopupMode.CheckedList;
@@ -429,7 +429,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
                ToolTip = SR.GetString("CampaignGrid_NameToopTip"),
                FieldName = FenvitorKeywordProperty.FenvitorCampaignName.ToString(),
                Width = 100,
-               VisibleIndex = num++
+               VisibleIndex = nextVisibleIndex++
            };
            colCampaignName.OptionsColumn.AllowEdit = false;
            colCampaignName.OptionsFilter.FilterPopupMode = FilterPopupMode.CheckedList;
@@ -440,7 +440,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
                ToolTip = SR.GetString("AdGroupGrid_AdGroupNameToolTip"),
                FieldName = FenvitorKeywordProperty.FenvitorAdGroupName.ToString(),
                Width = 100,
-               VisibleIndex = num++
+               VisibleIndex = nextVisibleIndex++
            };
            colAdGroupName.OptionsColumn.AllowEdit = false;
            colAdGroupName.OptionsFilter.FilterPopupMode = FilterPopupMode.CheckedList;
@@ -456,7 +456,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
                FieldName = FenvitorKeywordProperty.FenvitorAdGroupStatus.ToString(),
                ColumnEdit = reposytoryRepositoryAdGroupStatus,
                Width = 80,
-               VisibleIndex = num++,
+               VisibleIndex = nextVisibleIndex++,
            };
            colAdGroupStatus.OptionsColumn.AllowEdit = false;
            colAdGroupStatus.OptionsFilter.FilterPopupMode = FilterPopupMode.CheckedList;
@@ -470,7 +470,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
                FieldName = FenvitorKeywordProperty.FenvitorCampaignStatus.ToString(),
                ColumnEdit = reposytoryRepositoryCampaignStatus,
                Width = 80,
-               VisibleIndex = num++,
+               VisibleIndex = nextVisibleIndex++,
            };
            colCampaignStatus.OptionsColumn.AllowEdit = false;
            colCampaignStatus.OptionsFilter.FilterPopupMode = FilterPopupMode.CheckedList;
@@ -481,7 +481,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
                ToolTip = SR.GetString("PerformanceColumn_Clicks"),
                FieldName = FenvitorKeywordProperty.Clicks.ToString(),
                Width = 80,
-               VisibleIndex = num++
+               VisibleIndex = nextVisibleIndex++
            };
            colClicks.OptionsColumn.AllowEdit = false;
            // Performance columns take their format string and edit repository from a shared helper
@@ -498,7 +498,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
                ToolTip = SR.GetString("PerformanceColumn_Impressions"),
                FieldName = FenvitorKeywordProperty.Impressions.ToString(),
                Width = 80,
-               VisibleIndex = num++
+               VisibleIndex = nextVisibleIndex++
            };
            colImpressions.OptionsColumn.AllowEdit = false;
            colImpressions.DisplayFormat.FormatType = FormatType.Custom;
@@ -513,7 +513,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
                ToolTip = SR.GetString("PerformanceColumn_TotalCost"),
                FieldName = FenvitorKeywordProperty.Cost.ToString(),
                Width = 80,
-               VisibleIndex = num++
+               VisibleIndex = nextVisibleIndex++
            };
            colTotalCost.OptionsColumn.AllowEdit = false;
            colTotalCost.DisplayFormat.FormatType = FormatType.Custom;
@@ -528,7 +528,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
                ToolTip = SR.GetString("PerformanceColumn_CTR"),
                FieldName = FenvitorKeywordProperty.Ctr.ToString(),
                Width = 100,
-               VisibleIndex = num++
+               VisibleIndex = nextVisibleIndex++
            };
            colCTR.OptionsColumn.AllowEdit = false;
            colCTR.DisplayFormat.FormatType = FormatType.Custom;
@@ -542,7 +542,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
                Caption = SR.GetString("PerformanceColumn_CPC"),
                ToolTip = SR.GetString("PerformanceColumn_CPC"),
                FieldName = FenvitorKeywordProperty.PcCpc.ToString(),
-               VisibleIndex = num++
+               VisibleIndex = nextVisibleIndex++
            };
            colCPC.OptionsColumn.AllowEdit = false;
            colCPC.Visible = true;
