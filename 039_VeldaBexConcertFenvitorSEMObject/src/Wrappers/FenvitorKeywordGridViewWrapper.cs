@@ -449,7 +449,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
            reposytoryRepositoryAdGroupStatus.Items.AddRange(FenvitorAdGroupEditingUtils.AdGroupStatusOptions.Select(p => new ImageComboBoxItem { Value = (int)p.Key, Description = p.Value }).ToArray());
            // The status value is boxed to object so the selector fits the column's object-typed
            // accessor. The combo box maps the int key to its description.
-           colAdGroupStatus = new ExtensionGridColumn<FenvitorKeyword>(FenvitorKeywordProperty.FenvitorAdGroupStatus.ToString(), p => (object)p.FenvitorAdGroupStatus)
+           colAdGroupStatus = new ExtensionGridColumn<FenvitorKeyword>(FenvitorKeywordProperty.FenvitorAdGroupStatus.ToString(), p => p.FenvitorAdGroupStatus)
            {
                Caption = SR.GetString("KeywordGrid_AdGroupStatusCaption"),
                ToolTip = SR.GetString("KeywordGrid_AdGroupStatusCaption"),
@@ -463,7 +463,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Wrappers
 
            var reposytoryRepositoryCampaignStatus = new RepositoryItemImageComboBox();
            reposytoryRepositoryCampaignStatus.Items.AddRange(FenvitorCampaignEditingUtils.CampaignStatusOptions.Select(p => new ImageComboBoxItem { Value = (int)p.Key, Description = p.Value }).ToArray());
-           colCampaignStatus = new ExtensionGridColumn<FenvitorKeyword>(FenvitorKeywordProperty.FenvitorCampaignStatus.ToString(), p => (object)p.FenvitorCampaignStatus)
+           colCampaignStatus = new ExtensionGridColumn<FenvitorKeyword>(FenvitorKeywordProperty.FenvitorCampaignStatus.ToString(), p => p.FenvitorCampaignStatus)
            {
                Caption = "推广计划状态",
                ToolTip = "推广计划状态",

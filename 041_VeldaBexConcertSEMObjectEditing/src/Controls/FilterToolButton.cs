@@ -348,7 +348,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 				        	: value;
 
 				// Reference comparison, so re-selecting the current item raises no event.
-				if ((object) selectedFilter != v)
+				if (selectedFilter != v)
 				{
 					if (selectedFilter != null) selectedFilter.Checked = false;
 					selectedFilter = v;
@@ -474,7 +474,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 		/// </summary>
 		private void tooLastUnnamed_Click(object sender, EventArgs e)
 		{
-			if ((object)selectedFilter == (object)tooLastUnnamed)
+			if (selectedFilter == tooLastUnnamed)
 			{
 				ShowCustomFilterEditor(tooLastUnnamed.Value);
 				var ce = e as System.ComponentModel.CancelEventArgs;
@@ -654,7 +654,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 		{
 			var item = ((ManageFilterDialog) sender).SelectedFilter;
 			// Reference comparison avoids a redundant selection change.
-			if ((object) SelectedFilter == item) return;
+			if (SelectedFilter == item) return;
 			SelectedFilter = item;
 		}
 
@@ -789,7 +789,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 				var width = 0;
 				foreach (ToolStripItem item in tl.Items)
 				{
-					if (item.Visible && (object)item != this) width += item.Width;
+					if (item.Visible && item != this) width += item.Width;
 				}
 				width = tl.Width - width - 100;
 				var g = tl.CreateGraphics();

@@ -63,7 +63,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 				ToolTipText = base.Text = text;
 				var root = FilterManager;
 				// If this item is the selected one, the button caption follows the rename.
-				if (root != null && (object) root.SelectedFilter == this)
+				if (root != null && root.SelectedFilter == this)
 				{
 					root.Text = base.Text;
 					if (root.Owner != null) root.Owner.PerformLayout();
@@ -90,7 +90,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 					var fm = FilterManager;
 					if (fm != null)
 					{
-						if ((object) fm.SelectedFilter == this)
+						if (fm.SelectedFilter == this)
 						{
 							fm.RaiseSelectedFilterChanged(EventArgs.Empty);
 						}
@@ -228,7 +228,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 			{
 				foreach (FilterToolItem filter in this.collection)
 				{
-					if (string.Equals(filter.Text, e.FilterName) && (object) filter != (object) this.FilterManager.SelectedFilter)
+					if (string.Equals(filter.Text, e.FilterName) && filter != this.FilterManager.SelectedFilter)
 					{
 						e.CanSave = false;
 						e.ErrorMsg = SR.GetString("FilterToolButton_FilterExists");

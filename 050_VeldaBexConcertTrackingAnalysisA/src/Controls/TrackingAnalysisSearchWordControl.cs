@@ -118,7 +118,7 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
                 }
                 // This is a reference comparison with the shared PV indicator instance, so the
                 // grid opens sorted by page views, highest first.
-                if ((object)indicator == (object)AnalysisReportIndicator.PV)
+                if (indicator == AnalysisReportIndicator.PV)
                 {
                     col.SortOrder=(DevExpress.Data.ColumnSortOrder.Descending);
                 }
