@@ -288,15 +288,13 @@ namespace VeldaBex.Concert.SEMObjects
         {
             // Inverse of ConvertToPerformanceDownloadStatus: for example 41000003 gives 41000003 %
             // 41000000 - 1 = 2.
-            PerformanceDownloadStatus status = (PerformanceDownloadStatus)((int)progressType % 41000000 - 1);
-            return status;
+            return (PerformanceDownloadStatus)((int)progressType % 41000000 - 1);
         }
 
         public static SEMObjectProgressType ConvertToPerformanceDownloadStatus(PerformanceDownloadStatus status)
         {
             // Maps status into the progress type range offset by one: status 2 gives 41000003.
-            SEMObjectProgressType progressType = (SEMObjectProgressType)(41000000 + (int)status + 1);
-            return progressType;
+            return (SEMObjectProgressType)(41000000 + (int)status + 1);
         }
 
         protected string GenerateReportFileName()

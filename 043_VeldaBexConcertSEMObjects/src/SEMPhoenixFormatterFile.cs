@@ -100,8 +100,7 @@ namespace VeldaBex.Concert.SEMObjects
             using (StringWriter XSW = new StringWriter())
             {
                 formatter.Serialize(XSW, item);
-                string toXML = XSW.ToString();
-                return toXML;
+                return XSW.ToString();
             }
         }
         #endregion

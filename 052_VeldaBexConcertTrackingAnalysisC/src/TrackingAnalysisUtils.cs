@@ -176,8 +176,7 @@ namespace VeldaBex.Concert.TrackingAnalysis.Common
             // The format shows only the Hours part, and days are dropped, so 90061 seconds (1 day,
             // 1 hour, 1 minute, 1 second) shows as "01:01:01". A negative duration gives output
             // such as "00:-1:-5".
-            string result = string.Format("{0}:{1}:{2}", ts.Hours.ToString().PadLeft(2, '0'), ts.Minutes.ToString().PadLeft(2, '0'), ts.Seconds.ToString().PadLeft(2, '0'));
-            return result;
+            return string.Format("{0}:{1}:{2}", ts.Hours.ToString().PadLeft(2, '0'), ts.Minutes.ToString().PadLeft(2, '0'), ts.Seconds.ToString().PadLeft(2, '0'));
         }
     }
 }

@@ -129,8 +129,7 @@ namespace Veldabex.Crawler.ParseEngine
         /// </summary>
         public IEnumerable<SearchEngineItem> GetItems(PostionType itemType)
         {
-            var result = this.SearchEngineItems.Where(item => item.ItemType == itemType);
-            return result;
+            return this.SearchEngineItems.Where(item => item.ItemType == itemType);
         }
 
         public List<SearchEngineItem> SearchEngineItems = new List<SearchEngineItem>();

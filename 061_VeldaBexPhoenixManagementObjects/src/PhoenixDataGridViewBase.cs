@@ -104,8 +104,7 @@ namespace VeldaBex.PhoenixManagementObjects.Design
             columnLocalState.ReadOnly = true;
             columnLocalState.DefaultCellStyle.NullValue = null;
 
-            DataGridViewColumn[] columns = new DataGridViewColumn[2] { columnLocalStatus, columnLocalState };
-            return columns;
+            return new DataGridViewColumn[2] { columnLocalStatus, columnLocalState };
         }
 
         protected DataGridViewColumn GetCommonCampaignColumn()

@@ -142,8 +142,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
         /// </summary>
         bool dataRangeSelectForm_CreateDateRanged(DateRange obj)
         {
-            bool isCreated = CreateCustomDateRange(obj, true, false);
-            return isCreated;
+            return CreateCustomDateRange(obj, true, false);
         }
        private bool CreateCustomDateRange(DateRange obj,bool isPerform,bool isShowWarning)
        {

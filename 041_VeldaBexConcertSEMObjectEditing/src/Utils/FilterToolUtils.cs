@@ -15,8 +15,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Utils
         /// </summary>
         public static FilterColumnCollection ColumnsFromGridView(GridView view)
         {
-            ViewFilterColumnCollection result = new ViewFilterColumnCollection(view);
-            return result;
+            return new ViewFilterColumnCollection(view);
         }
     }
 }

@@ -373,8 +373,7 @@ namespace VeldaBex.Concert.SEMObjectEditing.Utils {
       // Ideographic spaces are turned into normal spaces first, so that runs mixing both kinds
       // also collapse to one.
       input = input.Replace('\u3000', ' ');
-      string retString = Regex.Replace(input, "\x20+", "\x20");
-      return retString;
+      return Regex.Replace(input, "\x20+", "\x20");
     }
     /// <summary>
     /// 把中文逗号替换为英文逗号

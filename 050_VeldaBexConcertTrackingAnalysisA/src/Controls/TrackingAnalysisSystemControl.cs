@@ -67,8 +67,7 @@ namespace VeldaBex.Concert.TrackingAnalysis.AnalysisApp.Controls
             get
             {
                 ImageComboBoxItem item = cbClientProperty.SelectedItem as ImageComboBoxItem;
-                AnalysisReportIndicator indicator = item.Value as AnalysisReportIndicator;
-                return indicator;
+                return item.Value as AnalysisReportIndicator;
             }
         }
 

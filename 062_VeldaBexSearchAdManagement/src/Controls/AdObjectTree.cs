@@ -800,8 +800,7 @@ namespace VeldaBex.Search.AdManagement.Controls
 
         private bool IsServerSideDeleted(SEMObjectBase semObj)
         {
-            bool result = false;
-            return result;
+            return false;
         }
 
         private void GetDescendentStatus(SEMObjectBase semObj, out int errorCount, out int warningCount)

@@ -152,8 +152,7 @@ namespace VeldaBex.Search.AdManagement.Export
         private static IEnumerable<SEMObjectBase> GetChildren(SEMObjectBase parent, SEMObjectDetailType type)
         {
             var filter = new SEMObjectFilter("", type);
-            var result = new SEMObjectVirtualCollection<SEMObjectBase>(parent, filter, Chunk_Size);
-            return result;
+            return new SEMObjectVirtualCollection<SEMObjectBase>(parent, filter, Chunk_Size);
         }
 
         /// <summary>

@@ -883,8 +883,7 @@ namespace VeldaBex.Search.AdManagement.Import
         /// <returns></returns>
         private static List<SEMObjectBase> GetDetailTypeObjects(List<SEMObjectBase> total, SEMObjectDetailType detailType)
         {
-            var list = total.FindAll(obj => obj.ObjectDetailType == detailType);
-            return list;
+            return total.FindAll(obj => obj.ObjectDetailType == detailType);
         }
 
         public static void DeleteFromDB(ReadExcelManagerBase importManager)
