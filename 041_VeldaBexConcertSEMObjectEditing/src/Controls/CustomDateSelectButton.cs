@@ -188,18 +188,18 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 
             obj.RangeType = DateRangeType.Custom;
 
-            ToolStripMenuItem item2 = CreateDateRangeMenuItem(name, obj);
-            customDateRanges.Add(name, item2);
+            ToolStripMenuItem newItem = CreateDateRangeMenuItem(name, obj);
+            customDateRanges.Add(name, newItem);
 
             // Saved after trimming so the stored list holds only the entries still shown.
             UserSettings.Instance.Set<DateRange[]>(CUSTOM_DATERANGES, customDateRanges.Values.Select(item => item.Tag as DateRange).ToArray());
 
 
             // Inserts before the last item, which keeps the "create custom" entry at the bottom.
-            DropDownItems.Insert(DropDownItems.Count - 1, item2);
+            DropDownItems.Insert(DropDownItems.Count - 1, newItem);
             if (isPerform)
             {
-                CheckCustomRange(item2);
+                CheckCustomRange(newItem);
             }
             return true;
         }
@@ -248,9 +248,9 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
             AddOtherMenuButtonToTop(extDisplayItems);
 
             //自定义时间段选择
-            ToolStripMenuItem item2 = new ToolStripMenuItem(SR.GetString("DateRangeSelector_CreateCustom"));
-            item2.Click += TSMCreateCustom_Click;
-            DropDownItems.Add(item2);
+            ToolStripMenuItem createCustomItem = new ToolStripMenuItem(SR.GetString("DateRangeSelector_CreateCustom"));
+            createCustomItem.Click += TSMCreateCustom_Click;
+            DropDownItems.Add(createCustomItem);
              
             // Must run after the "create custom" item is added, because custom entries are
             // inserted just before the last item.
