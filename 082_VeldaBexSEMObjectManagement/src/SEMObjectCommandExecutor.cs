@@ -570,8 +570,7 @@ namespace VeldaBex.SEMObjectManagement
                                             {
                                                 if (reader.Read())
                                                 {
-                                                    SEMObjectBase r = DataReaderToObjectUtility.GetSEMObjectFromDataReader(reader, objType, false);
-                                                    return r;
+                                                    return DataReaderToObjectUtility.GetSEMObjectFromDataReader(reader, objType, false);
                                                 }
                                             }
                                         }
@@ -641,8 +640,7 @@ namespace VeldaBex.SEMObjectManagement
                                             {
                                                 if (reader.Read())
                                                 {
-                                                    SEMObjectBase r = DataReaderToObjectUtility.GetSEMObjectFromDataReader(reader, objType, false);
-                                                    return r;
+                                                    return DataReaderToObjectUtility.GetSEMObjectFromDataReader(reader, objType, false);
                                                 }
                                             }
                                         }

@@ -994,8 +994,7 @@ namespace VeldaBex.SEMObjects.Design.Performance
         {
             // Seven full days ending yesterday. Today is left out because its figures are not
             // complete.
-            string toolTipText = ConvertToDate(-7) + SplitDateString + ConvertToDate(-1);
-            return toolTipText;
+            return ConvertToDate(-7) + SplitDateString + ConvertToDate(-1);
         }
 
         private string ConvertToDate(int addDays)

@@ -590,8 +590,7 @@ namespace VeldaBex.PhoenixManagementObjects
 
         public override string ToString()
         {
-            string s = string.Format("Keyword ID:{0};Name:{1};MatchType:{2};LinkUrl:{3};Price:{4};Status:{5};AllowInherite:{6}", this.ID.ToString(), this.Keyword, this.MatchType.ToString(), this.LinkUrl, this.Price.ToString(), this.Status, this.AllowInheritPrice.ToString());
-            return s;
+            return string.Format("Keyword ID:{0};Name:{1};MatchType:{2};LinkUrl:{3};Price:{4};Status:{5};AllowInherite:{6}", this.ID.ToString(), this.Keyword, this.MatchType.ToString(), this.LinkUrl, this.Price.ToString(), this.Status, this.AllowInheritPrice.ToString());
         }
         #endregion
     }
