@@ -130,21 +130,21 @@ namespace VeldaBex.Concert.Updating
 				}
 				if (packagesForUpgrade.Count > 0)
 				{
-					bool flag = this.ShowNewVersionDetail(remotePackages);
-					if (!flag)
+					bool accepted = this.ShowNewVersionDetail(remotePackages);
+					if (!accepted)
 					{
 						Environment.Exit(1);
 					}
 					Updater.LogEnable = false;
 					Updater.LogEnable = true;
 					this.SaveUpgradeState(false);
-					if (flag)
+					if (accepted)
 					{
 						this.ExcludeHistroy(packagesForUpgrade);
 						Updater.WriteLog("befroe DownloadFileAsync()" + packagesForUpgrade.Count<Package>().ToString());
-						bool flag2 = this.DownloadFileAsync(packagesForUpgrade, true, true);
-						Updater.WriteLog("after DownloadFileAsync() " + flag2.ToString());
-						if (flag2)
+						bool downloaded = this.DownloadFileAsync(packagesForUpgrade, true, true);
+						Updater.WriteLog("after DownloadFileAsync() " + downloaded.ToString());
+						if (downloaded)
 						{
 							this.OnDownloadMessageChanged(StringContainer.GetString("CopyFiles"));
 							string directoryPath = Updater.GetDirectoryPath("Upgrade");
@@ -174,8 +174,8 @@ namespace VeldaBex.Concert.Updating
 					}
 					else
 					{
-						string text = Path.Combine(ConcertApplicationContext.ApplicationBase, "packages.data");
-						if (!File.Exists(text))
+						string packagesPath = Path.Combine(ConcertApplicationContext.ApplicationBase, "packages.data");
+						if (!File.Exists(packagesPath))
 						{
 							Environment.Exit(1);
 						}
@@ -211,18 +211,18 @@ namespace VeldaBex.Concert.Updating
 					}
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				Updater.WriteLog(ex2.Message);
-				Updater.WriteLog(ex2.StackTrace);
-				if (ex2 is WebException || ex2 is SocketException || ex2 is CommunicationException || ex2 is EndpointNotFoundException)
+				Updater.WriteLog(ex.Message);
+				Updater.WriteLog(ex.StackTrace);
+				if (ex is WebException || ex is SocketException || ex is CommunicationException || ex is EndpointNotFoundException)
 				{
-					string text2 = "无法连接到远程服务器，请检查网络连接后重试。";
-					MessageBox.Show(text2, StringContainer.GetString("Error"), MessageBoxButtons.OK);
+					string message = "无法连接到远程服务器，请检查网络连接后重试。";
+					MessageBox.Show(message, StringContainer.GetString("Error"), MessageBoxButtons.OK);
 				}
 				else
 				{
-					MessageBox.Show(ex2.Message, StringContainer.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					MessageBox.Show(ex.Message, StringContainer.GetString("Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 				Application.Exit();
 			}
@@ -239,9 +239,9 @@ namespace VeldaBex.Concert.Updating
 					Process process = array[i];
 					process.Kill();
 				}
-				string text = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Veldabex.Concert.Restarter.exe");
-				Updater.WriteLog(text + " start");
-				Process.Start(text);
+				string restarterPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Veldabex.Concert.Restarter.exe");
+				Updater.WriteLog(restarterPath + " start");
+				Process.Start(restarterPath);
 			}
 			catch (Exception ex)
 			{
@@ -275,36 +275,36 @@ namespace VeldaBex.Concert.Updating
 		}
 		private static string GetDirectoryPath(string folderName)
 		{
-			string text = Path.Combine(ConcertApplicationContext.ApplicationBase, folderName);
-			if (!Directory.Exists(text))
+			string path = Path.Combine(ConcertApplicationContext.ApplicationBase, folderName);
+			if (!Directory.Exists(path))
 			{
-				Directory.CreateDirectory(text);
+				Directory.CreateDirectory(path);
 			}
-			return text;
+			return path;
 		}
 		private void ShowNotifier()
 		{
-			string text = Updater.GetPath(Updater.notifier + ".rtf");
+			string notifierFile = Updater.GetPath(Updater.notifier + ".rtf");
 			if (this.OnShowNotifier != null)
 			{
-				this.OnShowNotifier(text);
+				this.OnShowNotifier(notifierFile);
 			}
 		}
 		private bool ShowAgreement()
 		{
 			bool result = true;
-			string text = Updater.GetDirectoryPath("Upgrade");
-			text = Path.Combine(text, Updater.agreement + ".rtf");
-			if (!File.Exists(text))
+			string agreementFile = Updater.GetDirectoryPath("Upgrade");
+			agreementFile = Path.Combine(agreementFile, Updater.agreement + ".rtf");
+			if (!File.Exists(agreementFile))
 			{
-				text = Updater.GetPath(Updater.agreement + ".rtf");
+				agreementFile = Updater.GetPath(Updater.agreement + ".rtf");
 			}
-			if (File.Exists(text) && this.OnShowAgreement != null)
+			if (File.Exists(agreementFile) && this.OnShowAgreement != null)
 			{
-				result = this.OnShowAgreement(text);
+				result = this.OnShowAgreement(agreementFile);
 				if (result)
 				{
-					File.Delete(text);
+					File.Delete(agreementFile);
 				}
 			}
 			return result;
@@ -312,13 +312,13 @@ namespace VeldaBex.Concert.Updating
 		private bool ShowNewVersionDetail(Dictionary<string, Package> remotePackages)
 		{
 			bool result = true;
-			string empty = string.Empty;
-			string empty2 = string.Empty;
-			string text = string.Empty;
+			string newVersion = string.Empty;
+			string currentVersion = string.Empty;
+			string detail = string.Empty;
 			try
 			{
 				Package package = remotePackages[Updater.applicationInfo];
-				Dictionary<string, string> dictionary = null;
+				Dictionary<string, string> remoteInfo = null;
 				using (WebClient webClient = new WebClient())
 				{
 					using (Stream stream = webClient.OpenRead(new Uri(Updater.updatingUri, string.Concat(new object[]
@@ -328,24 +328,24 @@ namespace VeldaBex.Concert.Updating
 					Guid.NewGuid()
 				}))))
 					{
-                        dictionary = TypeSerializer.DeserializeFromStream<Dictionary<string, string>>(stream);
+                        remoteInfo = TypeSerializer.DeserializeFromStream<Dictionary<string, string>>(stream);
 					}
 				}
-				empty = dictionary["CurrentVersion"];
+				newVersion = remoteInfo["CurrentVersion"];
 				string path = Updater.GetPath(Updater.applicationInfo);
-				Dictionary<string, string> dictionary2 = null;
+				Dictionary<string, string> localInfo = null;
 				if (File.Exists(path))
 				{
 					using (FileStream fileStream = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
 					{
-                        dictionary2 = TypeSerializer.DeserializeFromStream<Dictionary<string, string>>(fileStream);
+                        localInfo = TypeSerializer.DeserializeFromStream<Dictionary<string, string>>(fileStream);
 					}
 				}
-				if (dictionary2 != null)
+				if (localInfo != null)
 				{
-					dictionary2.TryGetValue("CurrentVersion", out empty2);
+					localInfo.TryGetValue("CurrentVersion", out currentVersion);
 				}
-				using (WebClient webClient2 = new WebClient())
+				using (WebClient webClient = new WebClient())
 				{
 					Uri address = new Uri(Updater.updatingUri, string.Concat(new object[]
 				{
@@ -353,11 +353,11 @@ namespace VeldaBex.Concert.Updating
 					".txt?Guid=",
 					Guid.NewGuid()
 				}));
-					using (Stream stream2 = webClient2.OpenRead(address))
+					using (Stream stream = webClient.OpenRead(address))
 					{
-						using (StreamReader streamReader = new StreamReader(stream2, Encoding.GetEncoding("GB2312")))
+						using (StreamReader streamReader = new StreamReader(stream, Encoding.GetEncoding("GB2312")))
 						{
-							text = streamReader.ReadToEnd();
+							detail = streamReader.ReadToEnd();
 						}
 					}
 				}
@@ -369,11 +369,11 @@ namespace VeldaBex.Concert.Updating
 			}
 			if (this.OnShowNewVersionDetail != null)
 			{
-				if (string.IsNullOrEmpty(text))
+				if (string.IsNullOrEmpty(detail))
 				{
 					return true;
 				}
-				result = this.OnShowNewVersionDetail(this.GetDisplayedAppVersion(empty2), this.GetDisplayedAppVersion(empty), text);
+				result = this.OnShowNewVersionDetail(this.GetDisplayedAppVersion(currentVersion), this.GetDisplayedAppVersion(newVersion), detail);
 			}
 			return result;
 		}
@@ -383,13 +383,13 @@ namespace VeldaBex.Concert.Updating
 			{
 				return "1.0.0";
 			}
-			string[] array = version.Split(new char[]{'.'});
-			if (array.Length > 3)
+			string[] parts = version.Split(new char[]{'.'});
+			if (parts.Length > 3)
 			{
-				int num = array[0].Length + array[1].Length + array[2].Length + 2;
-				if (version.Length > num)
+				int threePartsLength = parts[0].Length + parts[1].Length + parts[2].Length + 2;
+				if (version.Length > threePartsLength)
 				{
-					version = version.Remove(num);
+					version = version.Remove(threePartsLength);
 				}
 			}
 			return version;
@@ -484,17 +484,17 @@ namespace VeldaBex.Concert.Updating
 		private bool DownloadFileAsync(List<Package> packages, bool showProgress, bool checkOSBit)
 		{
 			bool result = true;
-			int num = packages.Count<Package>();
-			int num2 = 0;
-			int num3 = 180;
-			bool flag = false;
-			if (num > 0)
+			int packageCount = packages.Count<Package>();
+			int failedAttempts = 0;
+			int timeoutSeconds = 180;
+			bool timedOut = false;
+			if (packageCount > 0)
 			{
 				DateTime startTime;
 				string upgradePackagesPath = Updater.GetDirectoryPath("Upgrade");
 				this.downloading = false;
 				this.downloadingLock = new object();
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < packageCount; i++)
 				{
 					lock (this.downloadingLock)
 					{
@@ -504,7 +504,7 @@ namespace VeldaBex.Concert.Updating
 						}
 						this.downloading = true;
 					}
-					if (flag)
+					if (timedOut)
 					{
 						lock (Updater.HistroyLocker)
 						{
@@ -516,8 +516,8 @@ namespace VeldaBex.Concert.Updating
 					}
 					if (!result)
 					{
-						num2++;
-						if (num2 > 5)
+						failedAttempts++;
+						if (failedAttempts > 5)
 						{
 							lock (Updater.HistroyLocker)
 							{
@@ -532,12 +532,12 @@ namespace VeldaBex.Concert.Updating
 					}
 					else
 					{
-						num2 = 0;
+						failedAttempts = 0;
 					}
 					Package package = packages[i];
 					if (this.DownloadCountProgressChanged != null)
 					{
-						this.DownloadCountProgressChanged(i + 1, num);
+						this.DownloadCountProgressChanged(i + 1, packageCount);
 					}
 					WebClient webClient = new WebClient();
 					Package currentPackage = package;
@@ -630,16 +630,16 @@ namespace VeldaBex.Concert.Updating
 					{
 						while (this.downloading)
 						{
-							Monitor.Wait(this.downloadingLock, num3 * 1000);
-							if ((DateTime.Now - startTime).TotalSeconds >= num3)
+							Monitor.Wait(this.downloadingLock, timeoutSeconds * 1000);
+							if ((DateTime.Now - startTime).TotalSeconds >= timeoutSeconds)
 							{
-								flag = true;
+								timedOut = true;
 								webClient.CancelAsync();
                                 Updater.WriteLog(webClient.ToString() + " CancelAsync");
 							}
 						}
 					}
-					if (!result || flag)
+					if (!result || timedOut)
 					{
 						i--;
 					}
@@ -671,8 +671,8 @@ namespace VeldaBex.Concert.Updating
                 return null;
             }
 
-            string text = Path.Combine(ConcertApplicationContext.ApplicationBase, "packages.data");
-			File.Exists(text);
+            string packagesPath = Path.Combine(ConcertApplicationContext.ApplicationBase, "packages.data");
+			File.Exists(packagesPath);
             Stream stream;
 			Dictionary<string, Package> result;
 			try
@@ -681,17 +681,17 @@ namespace VeldaBex.Concert.Updating
 				{
 					stream = webClient.OpenRead(new Uri(Updater.updatingUri, "packages.data?Guid=" + Guid.NewGuid().ToString()));
 				}
-                Dictionary<string, Package> dictionary = TypeSerializer.DeserializeFromStream<Dictionary<string, Package>>(stream);
+                Dictionary<string, Package> packages = TypeSerializer.DeserializeFromStream<Dictionary<string, Package>>(stream);
 				stream.Close();
-				result = dictionary;
+				result = packages;
 			}
 			catch (Exception ex)
 			{
 				Updater.WriteLog(ex.Message + Environment.NewLine + ex.StackTrace);
 				if (ex is WebException || ex is SocketException || ex is CommunicationException || ex is EndpointNotFoundException)
 				{
-					string text2 = "无法连接到远程服务器，请检查网络连接后重试。";
-					MessageBox.Show(text2, StringContainer.GetString("Error"), MessageBoxButtons.OK);
+					string message = "无法连接到远程服务器，请检查网络连接后重试。";
+					MessageBox.Show(message, StringContainer.GetString("Error"), MessageBoxButtons.OK);
 				}
 				else
 				{
@@ -718,18 +718,18 @@ namespace VeldaBex.Concert.Updating
 					}
 					try
 					{
-						Dictionary<string, Package> dictionary;
+						Dictionary<string, Package> localPackages;
 						using (Stream stream = File.OpenRead(path))
 						{
-                            dictionary = TypeSerializer.DeserializeFromStream<Dictionary<string, Package>>(stream);
+                            localPackages = TypeSerializer.DeserializeFromStream<Dictionary<string, Package>>(stream);
 						}
 						foreach (string key in remotePackages.Keys)
 						{
 							Package package = remotePackages[key];
 							if (string.Compare(package.Name, Updater.applicationInfo, StringComparison.InvariantCultureIgnoreCase) != 0 && string.Compare(package.Name, Updater.newVersionDetail, StringComparison.InvariantCultureIgnoreCase) != 0)
 							{
-								Package package2;
-								if (!dictionary.TryGetValue(key, out package2) || package.Version > package2.Version)
+								Package localPackage;
+								if (!localPackages.TryGetValue(key, out localPackage) || package.Version > localPackage.Version)
 								{
 									list.Add(package);
 								}
@@ -778,31 +778,31 @@ namespace VeldaBex.Concert.Updating
 								if (!(nextEntry.Name == ""))
 								{
 									string upgradeFolder = Updater.GetDirectoryPath("Upgrade");
-									string text = Path.Combine(upgradeFolder, nextEntry.Name);
-									if (!Updater.IsInsideFolder(upgradeFolder, text))
+									string filePath = Path.Combine(upgradeFolder, nextEntry.Name);
+									if (!Updater.IsInsideFolder(upgradeFolder, filePath))
 									{
 										Updater.WriteLog("Skip:" + nextEntry.Name);
 										continue;
 									}
-									string directoryName = Path.GetDirectoryName(text);
+									string directoryName = Path.GetDirectoryName(filePath);
 									if (!Directory.Exists(directoryName))
 									{
 										Directory.CreateDirectory(directoryName);
 									}
 									Updater.WriteLog(directoryName);
-									Updater.WriteLog("Create:" + text);
-									using (FileStream fileStream = File.Create(text))
+									Updater.WriteLog("Create:" + filePath);
+									using (FileStream fileStream = File.Create(filePath))
 									{
-										int num = 2048;
+										int bytesRead = 2048;
 										byte[] buffer = new byte[2048];
 										while (true)
 										{
-											num = zipInputStream.Read(buffer, 0, buffer.Length);
-											if (num <= 0)
+											bytesRead = zipInputStream.Read(buffer, 0, buffer.Length);
+											if (bytesRead <= 0)
 											{
 												break;
 											}
-											fileStream.Write(buffer, 0, num);
+											fileStream.Write(buffer, 0, bytesRead);
 										}
 										fileStream.Close();
 									}
@@ -850,15 +850,15 @@ namespace VeldaBex.Concert.Updating
 			}
 			try
 			{
-				string text = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log\\360AutobidUpdater" + DateTime.Now.AddMonths(-1).ToString("yyyyMM") + ".log");
+				string lastMonthLog = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log\\360AutobidUpdater" + DateTime.Now.AddMonths(-1).ToString("yyyyMM") + ".log");
 				string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log");
 				if (!Directory.Exists(path))
 				{
 					Directory.CreateDirectory(path);
 				}
-				if (File.Exists(text))
+				if (File.Exists(lastMonthLog))
 				{
-					File.Delete(text);
+					File.Delete(lastMonthLog);
 				}
 				if (!File.Exists(Updater.LogName))
 				{
@@ -888,8 +888,8 @@ namespace VeldaBex.Concert.Updating
 			bool result = true;
 			if (File.Exists(path))
 			{
-				string text = File.ReadAllText(path).Trim();
-				if (string.Compare(text, "Upgrading", StringComparison.InvariantCultureIgnoreCase) == 0)
+				string state = File.ReadAllText(path).Trim();
+				if (string.Compare(state, "Upgrading", StringComparison.InvariantCultureIgnoreCase) == 0)
 				{
 					result = false;
 				}
@@ -898,12 +898,12 @@ namespace VeldaBex.Concert.Updating
 		}
 		private string GetDotString()
 		{
-			string text = string.Empty;
+			string dots = string.Empty;
 			for (int i = 0; i < this.dotCount; i++)
 			{
-				text += this.dot;
+				dots += this.dot;
 			}
-			return text;
+			return dots;
 		}
 		private void TimerTick(object state)
 		{
@@ -940,10 +940,10 @@ namespace VeldaBex.Concert.Updating
 						this.DeleteNotEmptyFolder(path);
 					}
 					path = Updater.GetDirectoryPath("bak");
-					string path2 = Updater.GetPath("db");
+					string dbPath = Updater.GetPath("db");
 					if (Directory.Exists(path))
 					{
-						this.CopyAllInDirectory(ConcertApplicationContext.ApplicationBase, path, new string[] { path, path2 });
+						this.CopyAllInDirectory(ConcertApplicationContext.ApplicationBase, path, new string[] { path, dbPath });
 					}
 				}
 			}
@@ -970,8 +970,8 @@ namespace VeldaBex.Concert.Updating
 						string[] array2 = directories;
 						for (int j = 0; j < array2.Length; j++)
 						{
-							string dir2 = array2[j];
-							this.DeepDeleteFolder(dir2);
+							string subDirectory = array2[j];
+							this.DeepDeleteFolder(subDirectory);
 						}
 					}
 					this.DeleteEmptyFolder(dir);
@@ -1025,7 +1025,7 @@ namespace VeldaBex.Concert.Updating
 				this.DownloadMessageChanged(message);
 			}
 		}
-        private Computer c;
+        private Computer computer;
 		private void CopyAllInDirectory(string sPath, string dPath, IEnumerable<string> excludedPaths)
         {
             if (new DirectoryInfo(IgnoreFacebookAdImages).FullName.Equals(new DirectoryInfo(sPath).FullName))
@@ -1040,25 +1040,25 @@ namespace VeldaBex.Concert.Updating
 			string[] array = files;
             for (int i = 0; i < array.Length; i++)
 			{
-				string text = array[i];
-				if (!string.Equals(Path.GetFileName(text), "Upgrade.trbp"))
+				string file = array[i];
+				if (!string.Equals(Path.GetFileName(file), "Upgrade.trbp"))
 				{
-					if (this.c == null)
+					if (this.computer == null)
 					{
-						this.c = new Computer();
+						this.computer = new Computer();
 					}
 					try
 					{
-                        if (text.EndsWith(".dll"))
+                        if (file.EndsWith(".dll"))
 						{			
-							string mD5HashFromFile = Updater.GetMD5HashFromFile(text);
-							Updater.WriteLog("Copy:" + text + ":" + mD5HashFromFile);
+							string md5Hash = Updater.GetMD5HashFromFile(file);
+							Updater.WriteLog("Copy:" + file + ":" + md5Hash);
 						}
-                        string text2 = Path.Combine(dPath, Path.GetFileName(text));
-						this.c.FileSystem.CopyFile(text, text2, true);
-                        if (text.EndsWith(".dll"))
+                        string destinationFile = Path.Combine(dPath, Path.GetFileName(file));
+						this.computer.FileSystem.CopyFile(file, destinationFile, true);
+                        if (file.EndsWith(".dll"))
 						{
-							Updater.WriteLog("To:" + text2 + ":" + Updater.GetMD5HashFromFile(text2));
+							Updater.WriteLog("To:" + destinationFile + ":" + Updater.GetMD5HashFromFile(destinationFile));
 						}
 					}
 					catch (Exception ex)
@@ -1073,13 +1073,13 @@ namespace VeldaBex.Concert.Updating
 			string[] array2 = directories;
             for (int i = 0; i < array2.Length; i++)
 			{
-				string text3 = array2[i];
-                if (excludedPaths != null && excludedPaths.Any((string path) => string.Compare(path, text3, StringComparison.InvariantCultureIgnoreCase) == 0))
+				string directory = array2[i];
+                if (excludedPaths != null && excludedPaths.Any((string path) => string.Compare(path, directory, StringComparison.InvariantCultureIgnoreCase) == 0))
                 {
                     continue;
                 }
-				string destinationPath = Path.Combine(dPath, Path.GetFileName(text3));
-				this.CopyAllInDirectory(text3, destinationPath, excludedPaths);
+				string destinationPath = Path.Combine(dPath, Path.GetFileName(directory));
+				this.CopyAllInDirectory(directory, destinationPath, excludedPaths);
 			}
 		}
 	}
