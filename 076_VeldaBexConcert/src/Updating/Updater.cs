@@ -233,10 +233,9 @@ namespace VeldaBex.Concert.Updating
 			{
 				Updater.WriteLog("Restart() start");
 				Process[] processesByName = Process.GetProcessesByName("Veldabex.Concert.Restarter.exe");
-				Process[] array = processesByName;
-				for (int i = 0; i < array.Length; i++)
+				for (int i = 0; i < processesByName.Length; i++)
 				{
-					Process process = array[i];
+					Process process = processesByName[i];
 					process.Kill();
 				}
 				string restarterPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Veldabex.Concert.Restarter.exe");
@@ -563,21 +562,20 @@ namespace VeldaBex.Concert.Updating
 								result = true;
 								lock (Updater.HistroyLocker)
 								{
-                                    Package package2 = currentPackage;
 									if (this.histroy == null)
 									{
 										this.histroy = new UpdateDetailDictionary();
 									}
-									if (this.histroy.ContainsKey(package2.Name))
+									if (this.histroy.ContainsKey(currentPackage.Name))
 									{
-										this.histroy.Remove(package2.Name);
+										this.histroy.Remove(currentPackage.Name);
 									}
-									this.histroy.Add(package2.Name, new UpdateDetail
+									this.histroy.Add(currentPackage.Name, new UpdateDetail
 									{
-										PackageName = package2.Name,
+										PackageName = currentPackage.Name,
 										Length = 1L,
 										Position = 1L,
-                                        TargetVersion = package2.Version
+                                        TargetVersion = currentPackage.Version
 									});
 								}
 							}
@@ -958,19 +956,17 @@ namespace VeldaBex.Concert.Updating
 					string[] files = Directory.GetFiles(dir);
 					if (files != null && files.Length > 0)
 					{
-						string[] array = files;
-						for (int i = 0; i < array.Length; i++)
+						for (int i = 0; i < files.Length; i++)
 						{
-							string file = array[i];
+							string file = files[i];
 							this.DeleteFile(file);
 						}
 					}
 					if (directories != null && directories.Length > 0)
 					{
-						string[] array2 = directories;
-						for (int j = 0; j < array2.Length; j++)
+						for (int j = 0; j < directories.Length; j++)
 						{
-							string subDirectory = array2[j];
+							string subDirectory = directories[j];
 							this.DeepDeleteFolder(subDirectory);
 						}
 					}
@@ -1037,10 +1033,9 @@ namespace VeldaBex.Concert.Updating
 				Directory.CreateDirectory(dPath);
 			}
 			string[] files = Directory.GetFiles(sPath);
-			string[] array = files;
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < files.Length; i++)
 			{
-				string file = array[i];
+				string file = files[i];
 				if (!string.Equals(Path.GetFileName(file), "Upgrade.trbp"))
 				{
 					if (this.computer == null)
@@ -1070,10 +1065,9 @@ namespace VeldaBex.Concert.Updating
 				}
 			}
 			string[] directories = Directory.GetDirectories(sPath);
-			string[] array2 = directories;
-            for (int i = 0; i < array2.Length; i++)
+            for (int i = 0; i < directories.Length; i++)
 			{
-				string directory = array2[i];
+				string directory = directories[i];
                 if (excludedPaths != null && excludedPaths.Any((string path) => string.Compare(path, directory, StringComparison.InvariantCultureIgnoreCase) == 0))
                 {
                     continue;
