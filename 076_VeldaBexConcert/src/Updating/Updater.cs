@@ -147,7 +147,7 @@ namespace VeldaBex.Concert.Updating
 						if (downloaded)
 						{
 							this.OnDownloadMessageChanged(StringContainer.GetString("CopyFiles"));
-							string directoryPath = Updater.GetDirectoryPath("Upgrade");
+							string directoryPath = Updater.GetDirectoryPath(Updater.upgradeDirectory);
 							Updater.WriteLog(directoryPath);
 							Updater.WriteLog("before CopyAllInDirectory");
 							this.CopyAllInDirectory(directoryPath, ConcertApplicationContext.ApplicationBase, null);
@@ -174,7 +174,7 @@ namespace VeldaBex.Concert.Updating
 					}
 					else
 					{
-						string packagesPath = Path.Combine(ConcertApplicationContext.ApplicationBase, "packages.data");
+						string packagesPath = Path.Combine(ConcertApplicationContext.ApplicationBase, Updater.packagesFile);
 						if (!File.Exists(packagesPath))
 						{
 							Environment.Exit(1);
@@ -292,7 +292,7 @@ namespace VeldaBex.Concert.Updating
 		private bool ShowAgreement()
 		{
 			bool result = true;
-			string agreementFile = Updater.GetDirectoryPath("Upgrade");
+			string agreementFile = Updater.GetDirectoryPath(Updater.upgradeDirectory);
 			agreementFile = Path.Combine(agreementFile, Updater.agreement + ".rtf");
 			if (!File.Exists(agreementFile))
 			{
@@ -490,7 +490,7 @@ namespace VeldaBex.Concert.Updating
 			if (packageCount > 0)
 			{
 				DateTime startTime;
-				string upgradePackagesPath = Updater.GetDirectoryPath("Upgrade");
+				string upgradePackagesPath = Updater.GetDirectoryPath(Updater.upgradeDirectory);
 				this.downloading = false;
 				this.downloadingLock = new object();
                 for (int i = 0; i < packageCount; i++)
@@ -669,7 +669,7 @@ namespace VeldaBex.Concert.Updating
                 return null;
             }
 
-            string packagesPath = Path.Combine(ConcertApplicationContext.ApplicationBase, "packages.data");
+            string packagesPath = Path.Combine(ConcertApplicationContext.ApplicationBase, Updater.packagesFile);
 			File.Exists(packagesPath);
             Stream stream;
 			Dictionary<string, Package> result;
@@ -707,7 +707,7 @@ namespace VeldaBex.Concert.Updating
 			{
 				if (remotePackages != null)
 				{
-					string path = Path.Combine(ConcertApplicationContext.ApplicationBase, "packages.data");
+					string path = Path.Combine(ConcertApplicationContext.ApplicationBase, Updater.packagesFile);
 					if (!File.Exists(path))
 					{
 						return (from rp in remotePackages
@@ -750,7 +750,7 @@ namespace VeldaBex.Concert.Updating
 		{
 			if (remotePackages != null)
 			{
-				string path = Path.Combine(ConcertApplicationContext.ApplicationBase, "packages.data");
+				string path = Path.Combine(ConcertApplicationContext.ApplicationBase, Updater.packagesFile);
 				using (FileStream fileStream = File.Open(path, FileMode.Create))
 				{
                     TypeSerializer.SerializeToStream<Dictionary<string, Package>>(remotePackages, fileStream);
@@ -775,7 +775,7 @@ namespace VeldaBex.Concert.Updating
 							{
 								if (!(nextEntry.Name == ""))
 								{
-									string upgradeFolder = Updater.GetDirectoryPath("Upgrade");
+									string upgradeFolder = Updater.GetDirectoryPath(Updater.upgradeDirectory);
 									string filePath = Path.Combine(upgradeFolder, nextEntry.Name);
 									if (!Updater.IsInsideFolder(upgradeFolder, filePath))
 									{
@@ -877,12 +877,12 @@ namespace VeldaBex.Concert.Updating
 		}
 		private void SaveUpgradeState(bool isFinish)
 		{
-			string path = Updater.GetPath("Upgrade.state");
+			string path = Updater.GetPath(Updater.upgradeStateFile);
 			File.WriteAllText(path, isFinish ? "Finished" : "Upgrading");
 		}
 		private bool IsLastUpgradeSucceed()
 		{
-			string path = Updater.GetPath("Upgrade.state");
+			string path = Updater.GetPath(Updater.upgradeStateFile);
 			bool result = true;
 			if (File.Exists(path))
 			{
@@ -918,7 +918,7 @@ namespace VeldaBex.Concert.Updating
 		{
             Thread thread = new Thread(delegate()
 			{
-				string path = Updater.GetPath("bak");
+				string path = Updater.GetPath(Updater.Backup_FolderName);
 				if (Directory.Exists(path))
 				{
 					this.DeleteNotEmptyFolder(path);
@@ -932,13 +932,13 @@ namespace VeldaBex.Concert.Updating
 			{
 				if (this.IsLastUpgradeSucceed())
 				{
-					string path = Updater.GetPath("bak");
+					string path = Updater.GetPath(Updater.Backup_FolderName);
 					if (Directory.Exists(path))
 					{
 						this.DeleteNotEmptyFolder(path);
 					}
-					path = Updater.GetDirectoryPath("bak");
-					string dbPath = Updater.GetPath("db");
+					path = Updater.GetDirectoryPath(Updater.Backup_FolderName);
+					string dbPath = Updater.GetPath(Updater.DB_FolderName);
 					if (Directory.Exists(path))
 					{
 						this.CopyAllInDirectory(ConcertApplicationContext.ApplicationBase, path, new string[] { path, dbPath });
