@@ -70,13 +70,13 @@ namespace VeldaBex.SEMObjects
         public static int GetConstantHashCode(string value)
         {
             int i = 0;
-            int len = 0x1505;
-            int num2 = len;
+            int hash1 = 0x1505;
+            int hash2 = hash1;
 
             for (i = 0; i < value.Length; i += 2)
             {
                 char ch = value[i];
-                len = (len << 5) + len ^ ch;
+                hash1 = (hash1 << 5) + hash1 ^ ch;
                 if (i == (value.Length - 1))
                 {
                     break;
@@ -86,9 +86,9 @@ namespace VeldaBex.SEMObjects
                 {
                     break;
                 }
-                num2 = (num2 << 5) + num2 ^ ch;
+                hash2 = (hash2 << 5) + hash2 ^ ch;
             }
-            return (len + (num2 * 0x5d588b65));
+            return (hash1 + (hash2 * 0x5d588b65));
         }
 
         /// <summary>
