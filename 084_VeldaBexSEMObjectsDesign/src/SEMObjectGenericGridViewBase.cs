@@ -663,7 +663,7 @@ namespace VeldaBex.SEMObjects.Design
 
             selectObjects = new List<SEMObjectBase>();
 
-            int num = -1;
+            int lastPosition = -1;
             maxRange = new SelectedRange();
 
             List<SEMObjectBase> selectObject = new List<SEMObjectBase>();
@@ -680,9 +680,9 @@ namespace VeldaBex.SEMObjects.Design
             rangeTemps.Sort();
 
             // This walks the sorted row indices and splits them into runs of consecutive rows.
-            // Here begin holds the index expected next, i is the start of the current run, and num
-            // is the position of the previous index in rangeTemps. For example, rows 2,3,4,9,10
-            // produce the ranges 2-4 and 9-10.
+            // Here begin holds the index expected next, i is the start of the current run, and
+            // lastPosition is the position of the previous index in rangeTemps. For example, rows
+            // 2,3,4,9,10 produce the ranges 2-4 and 9-10.
             foreach (var rowIndex in rangeTemps)
             {
                 if (begin == -1)
@@ -694,19 +694,19 @@ namespace VeldaBex.SEMObjects.Design
                     begin += 1;
                     if (begin != rowIndex)
                     {
-                        SelectedRange range = new SelectedRange(i, rangeTemps[num]);
+                        SelectedRange range = new SelectedRange(i, rangeTemps[lastPosition]);
                         ranges.Add(range);
                         i = begin = rowIndex;
                     }
                 }
-                num += 1;
+                lastPosition += 1;
             }
 
-            // This closes the last open run. If no rows are selected, num stays -1 and no range is
-            // added.
-            if (i != -1 && num != -1)
+            // This closes the last open run. If no rows are selected, lastPosition stays -1 and no
+            // range is added.
+            if (i != -1 && lastPosition != -1)
             {
-                SelectedRange range = new SelectedRange(i, rangeTemps[num]);
+                SelectedRange range = new SelectedRange(i, rangeTemps[lastPosition]);
                 ranges.Add(range);
             }
 
