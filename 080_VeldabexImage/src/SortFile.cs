@@ -9,16 +9,16 @@ namespace Veldabex.Image
     /// </summary>
     public class SortFile : IComparer
     {
-        private readonly SortOption mso;
-        public SortFile(SortOption so)
+        private readonly SortOption sortOption;
+        public SortFile(SortOption option)
         {
-            mso = so;
+            sortOption = option;
         }
         int IComparer.Compare(object x, object y)
         {
             FileInfo first = (FileInfo)x;
             FileInfo second = (FileInfo)y;
-            switch (mso)
+            switch (sortOption)
             {
                 case SortOption.FileName:
                     // Length difference times 10000000 outweighs the name comparison, so shorter
