@@ -92,7 +92,7 @@ namespace VeldaBex.SEMObjectManagement
         /// <summary>
         /// Initializes a new instance of SEMObjectBatchCreateCommand class.
         /// </summary>
-        public SEMObjectBatchCreateCommand() : this((SEMObjectBase)null, null) { }
+        public SEMObjectBatchCreateCommand() : this(null, null) { }
 
         /// <summary>
         /// Initializes a new instance of SEMObjectBatchCreateCommand class.
@@ -334,7 +334,7 @@ namespace VeldaBex.SEMObjectManagement
         /// <summary>
         /// Initializes a new instance of SEMObjectQueryByIdsCommand class.
         /// </summary>
-        public SEMObjectQueryByIdsCommand() : this((SEMObjectBase)null) { }
+        public SEMObjectQueryByIdsCommand() : this(null) { }
 
         /// <summary>
         /// Initializes a new instance of SEMObjectQueryByIdsCommand class.
@@ -373,7 +373,7 @@ namespace VeldaBex.SEMObjectManagement
         /// <summary>
         /// Initializes a new instance of SEMObjectBatchQueryCommand class.
         /// </summary>
-        public SEMObjectBatchQueryCommand() : this((SEMObjectBase)null) { }
+        public SEMObjectBatchQueryCommand() : this(null) { }
 
         /// <summary>
         /// Initializes a new instance of SEMObjectBatchQueryCommand class.
