@@ -70,13 +70,13 @@ namespace VeldaBex.SEMObjects
         public static int GetConstantHashCode(string value)
         {
             int i = 0;
-            int hash1 = 0x1505;
-            int hash2 = hash1;
+            int evenHash = 0x1505;
+            int oddHash = evenHash;
 
             for (i = 0; i < value.Length; i += 2)
             {
                 char ch = value[i];
-                hash1 = (hash1 << 5) + hash1 ^ ch;
+                evenHash = (evenHash << 5) + evenHash ^ ch;
                 if (i == (value.Length - 1))
                 {
                     break;
@@ -86,9 +86,9 @@ namespace VeldaBex.SEMObjects
                 {
                     break;
                 }
-                hash2 = (hash2 << 5) + hash2 ^ ch;
+                oddHash = (oddHash << 5) + oddHash ^ ch;
             }
-            return (hash1 + (hash2 * 0x5d588b65));
+            return (evenHash + (oddHash * 0x5d588b65));
         }
 
         /// <summary>
