@@ -511,8 +511,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
             // ExecuteScalar is read through its string form, so whatever numeric type SQLite
             // returns for COUNT is parsed back into an int.
-            int count = int.Parse(SQLiteHelper.ExecuteScalar(connStr, sqlStr, false, null).ToString());
-            return count;
+            return int.Parse(SQLiteHelper.ExecuteScalar(connStr, sqlStr, false, null).ToString());
         }
 
         /// <summary>

@@ -78,8 +78,7 @@ namespace VeldaBex.Concert.Phoenix.OnlineProvider
             var webUtility = new HttpWebUtility(userId, requestedCookie);
             // Network and timeout failures are retried; any other exception surfaces on the first
             // attempt.
-            var result = DoRetryFunction(() => webUtility.SendHttpRequest(requestURl, postData));
-            return result;
+            return DoRetryFunction(() => webUtility.SendHttpRequest(requestURl, postData));
         }
 
         /// <summary>

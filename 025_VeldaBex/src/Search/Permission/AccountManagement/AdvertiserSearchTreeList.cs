@@ -452,8 +452,7 @@ namespace veldaBex.Search.Permission.AccountManagement {
                 // data refresh.
                 if (this.CurrentData == null || mainTreeList.Nodes.Count == 0)
                     return null;
-                var node = GetCurrentTreeNode(mainTreeList.Nodes, CurrentData);
-                return node;
+                return GetCurrentTreeNode(mainTreeList.Nodes, CurrentData);
             }
         }
 
