@@ -131,7 +131,7 @@ namespace VeldaBex.Concert.Core
                 return false;
             // This is reference equality on the attribute objects, so two apps are equal only when
             // the helper hands back the very same AppInfoAttribute instance for both.
-            return ((object)other.AppInfo == (object)this.AppInfo);
+            return (other.AppInfo == this.AppInfo);
         }
         /// <summary>
         /// Output the string value of the AppInfo.

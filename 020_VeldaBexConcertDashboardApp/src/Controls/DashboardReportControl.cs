@@ -125,9 +125,9 @@ namespace VeldaBex.Concert.DashboardApp.Controls
                 accountSummary.RefreshGridData();
                 foreach (var control in this.dashboardControls)
                 {
-                    // The object casts force a reference comparison, so the summary is never
-                    // refreshed twice if it was also registered as a panel.
-                    if((object)control != (object)accountSummary)
+                    // This is a reference comparison, so the summary is never refreshed twice if
+                    // it was also registered as a panel.
+                    if(control != accountSummary)
                     {
                        control.RefreshData();
                     } 
