@@ -139,14 +139,14 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 							if (failedAdGroups.Select(obj => obj.ID).Contains(errorObj.Id) == false &&
 								adGroups.Any(obj => obj.ID == errorObj.Id))
 							{
-								failedAdGroups.Add((SEMObjectBase)
+								failedAdGroups.Add(
 									adGroups.Where(
 										obj => obj.ID == errorObj.Id).First());
 							}
 							if (allowedAdGroups.Count != 0)
 							{
 								allowedAdGroups.Remove(
-									(SEMObjectBase)allowedAdGroups.Where(
+									allowedAdGroups.Where(
 										obj => obj.ID == errorObj.Id).FirstOrDefault());
 
 							}
@@ -362,8 +362,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 							// marked, or that failed, are not sent.
 							if (adGroup.LocalStatus == SEMObjectStatus.None)
 							{
-								ads.AddRange((IEnumerable<SEMObjectBase>)(adGroup as SEMAdGroupBase).Ads);
-								keywords.AddRange((IEnumerable<SEMObjectBase>)(adGroup as SEMAdGroupBase).Keywords);
+								ads.AddRange((adGroup as SEMAdGroupBase).Ads);
+								keywords.AddRange((adGroup as SEMAdGroupBase).Keywords);
 							}
 						}
 						UploadTextAds(ads, currentAccount);

@@ -426,7 +426,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                     group e by e.ValidateObject;
 
             foreach (var o in g)
-                OnValidationError((SEMObjectBase)(object)o.Key, o);
+                OnValidationError((SEMObjectBase)o.Key, o);
         }
 
         /// <summary>
