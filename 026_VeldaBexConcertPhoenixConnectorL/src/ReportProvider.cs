@@ -239,8 +239,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                                                  // so one entry is kept per object per day; a second
                                                  // row hashing to the same key makes Add throw.
                                                  long hashedId = SEMObjectUtils.GetLargeLongHashCode(pkId);
-                                                 StatsLite stats1 = ReadPerformanceObject(reader);
-                                                 statsMapping.Add(hashedId, stats1);
+                                                 StatsLite rowStats = ReadPerformanceObject(reader);
+                                                 statsMapping.Add(hashedId, rowStats);
                                              }
                                          }
 
@@ -486,7 +486,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             // is joined; it replaces every "date" in the filter text.
             dateFilter = dateFilter.Replace("date", "t1.date");
 
-            AFSCommandResultReader result1 = new AFSCommandResultReader();
+            AFSCommandResultReader mergedResult = new AFSCommandResultReader();
             StringBuilder commandBuilder = new StringBuilder("select date(t1.Date,'unixepoch') as date,");
             commandBuilder.Append(columns);
             bool existConversions = false;
@@ -551,15 +551,15 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                                          exec.Parameters["@Id"].Value = id;
                                          using (IDataReader reader = exec.ExecuteReader())
                                          {
-                                             AFSCommandResultReader result2 = new AFSCommandResultReader(reader);
-                                             result1 = ReportUtils.MergeReaders(result1, result2);
+                                             AFSCommandResultReader idResult = new AFSCommandResultReader(reader);
+                                             mergedResult = ReportUtils.MergeReaders(mergedResult, idResult);
                                          }
                                          }
                                      });
                 }
             }
-            CacheService.Instance.Insert(builder.ToString(), result1);
-            return result1;
+            CacheService.Instance.Insert(builder.ToString(), mergedResult);
+            return mergedResult;
         }
 
         private static AFSCommandResultReader GetBasicReport(long accountId, DateTime startDay, DateTime endDay, DateTimeGranularity timeGranularity, DateRangeInfoType dateRangeType, TrackingProviderType tracking, IEnumerable<long> parentAccountIds, IEnumerable<long> parentCampaignIds, IEnumerable<long> parentAdGroupIds, IEnumerable<long> leafObjectIds, SEMObjectDetailType detailType, ReportTypes reportType, string columns, string orderBy, string orderDirection, int topCount, IEnumerable<long> conversionIds)
@@ -776,8 +776,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 
                     if (conversionIds != null && conversionIds.Any())
                     {
-                        int totalCount1 = conversionIds.Count();
-                        if (totalCount1 == 1)
+                        int conversionCount = conversionIds.Count();
+                        if (conversionCount == 1)
                         {
                             conversionId = conversionIds.First();
                         }
@@ -832,8 +832,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                     strConvs.Append("date('").Append(Start_date).Append("') as date,t.id");
                     if (conversionIds != null && conversionIds.Any())
                     {
-                        int totalCount1 = conversionIds.Count();
-                        if (totalCount1 == 1)
+                        int conversionCount = conversionIds.Count();
+                        if (conversionCount == 1)
                         {
                             conversionId = conversionIds.First();
                         }
@@ -932,10 +932,10 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 statsMapping = null;
                 using (DataTableReader reader = dataTable.CreateDataReader())
                 {
-                    AFSCommandResultReader result2 = new AFSCommandResultReader(reader);
+                    AFSCommandResultReader tableResult = new AFSCommandResultReader(reader);
                     // Merging into an empty reader turns the table rows into the reader that is
                     // cached and returned.
-                    result = ReportUtils.MergeReaders(result, result2);
+                    result = ReportUtils.MergeReaders(result, tableResult);
                 }
 
                 // data caching
@@ -1186,7 +1186,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         /// </summary>
         private static StatsLite ReadPerformanceObject(IDataReader reader)
         {
-            StatsLite stats1 = new StatsLite();
+            StatsLite stats = new StatsLite();
             for (int field = 0; field < reader.FieldCount; field++)
             {
                 if (!reader.IsDBNull(field))
@@ -1194,47 +1194,47 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                     string name = reader.GetName(field);
                     if (string.Compare(name, "id", StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        stats1.Id = reader.GetInt64(field);
+                        stats.Id = reader.GetInt64(field);
                     }
                     else if (string.Compare(name, "name", StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        stats1.Name = reader.GetString(field);
+                        stats.Name = reader.GetString(field);
                     }
                     else if (string.Compare(name, "qualityscore", StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        stats1.QualityScore = reader.GetInt32(field);
+                        stats.QualityScore = reader.GetInt32(field);
                     }
                     else if (string.Compare(name, "date", StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        stats1.Date = reader.GetDateTime(field);
+                        stats.Date = reader.GetDateTime(field);
                     }
                     else if (string.Compare(name, "impressions", StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        stats1.Impressions = reader.GetInt64(field);
+                        stats.Impressions = reader.GetInt64(field);
                     }
                     else if (string.Compare(name, "clicks", StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        stats1.Clicks = reader.GetInt64(field);
+                        stats.Clicks = reader.GetInt64(field);
                     }
                     else if (string.Compare(name, "totalcost", StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        stats1.TotalCost = reader.GetDecimal(field);
+                        stats.TotalCost = reader.GetDecimal(field);
                     }
                     else if (string.Compare(name, "averageposition", StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        stats1.AveragePosition = reader.GetDecimal(field);
+                        stats.AveragePosition = reader.GetDecimal(field);
                     }
                     else if (string.Compare(name, "conversions", StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        stats1.Conversions = reader.GetInt32(field);
+                        stats.Conversions = reader.GetInt32(field);
                     }
                     else if (string.Compare(name, "revenue", StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        stats1.Revenue = reader.GetDecimal(field);
+                        stats.Revenue = reader.GetDecimal(field);
                     }
                 }
             }
-            return stats1;
+            return stats;
         }
 
         /// <summary>
