@@ -329,14 +329,14 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             // once.
             int poolFlag = 0;
             const int THREAD_LIMIT = 25;
-            Action<object> act = (obj1) =>
+            Action<object> act = (state) =>
             {
                 try
                 {
                     // The worker attaches ads and keywords before validating the ad group, because
                     // validating an ad group covers its children. Its leaves are validated only if
                     // the ad group itself passes.
-                    var adGroup = obj1 as PhoenixAdGroup;
+                    var adGroup = state as PhoenixAdGroup;
 
                     var keywords = uploadObject[SEMObjectDetailType.PhoenixKeyword].Where(obj => obj.ParentID == adGroup.ID);
                     var ads = uploadObject[SEMObjectDetailType.PhoenixAd].Where(obj => obj.ParentID == adGroup.ID);
