@@ -641,9 +641,9 @@ namespace VeldaBex.Concert.AutoPositionManagement
         /// 进入待处理队列
         /// </summary>
         /// <param name="times"></param>
-        private void IntoPendingQueue(int times, int flag = 1)
+        private void IntoPendingQueue(int times, int delayKind = 1)
         {
-            switch (flag)
+            switch (delayKind)
             {
                 case 1:
                     _keyword.NextRunTime = DateTime.Now.AddSeconds(ConfigInit.DelayTime * times);

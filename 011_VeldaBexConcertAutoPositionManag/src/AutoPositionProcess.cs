@@ -539,9 +539,9 @@ namespace VeldaBex.Concert.AutoPositionManagement
         /// 将关键词重新推入任务队列延时N分钟后再执行任务
         /// </summary>
         /// <param name="times"></param>
-        private void IntoPendingQueue(int times, int flag, AutoPositionKeyword keyword)
+        private void IntoPendingQueue(int times, int delayKind, AutoPositionKeyword keyword)
         {
-            switch (flag)
+            switch (delayKind)
             {
                 case 1:
                     // The delay is in seconds: ConfigInit.DelayTime × times, plus a surcharge
@@ -567,7 +567,7 @@ namespace VeldaBex.Concert.AutoPositionManagement
                     keyword.NextRunTime = System.DateTime.Now.AddSeconds(delayTime);
                     break;
                 case 2:
-                    // Flag 2 uses the no-impression interval instead of the backlog-based delay.
+                    // Kind 2 uses the no-impression interval instead of the backlog-based delay.
                     keyword.NextRunTime = System.DateTime.Now.AddSeconds(ConfigInit.NoImpressionTime * times);
                     break;
             }
