@@ -337,7 +337,7 @@ namespace VeldaBex.Concert.Handlers
                 // queryState 0 means a query is running and 1 means none, so true here means "a
                 // query is in progress". VolatileRead lets callers poll the flag without taking
                 // waitingQueryLock.
-                return Thread.VolatileRead(ref this.queryState) == 0;
+                return Thread.VolatileRead(ref this.queryState) == stateQuerying;
             }
 
             set
@@ -347,7 +347,7 @@ namespace VeldaBex.Concert.Handlers
                 lock(waitingQueryLock)
                 {
                  
-                    this.queryState = value ? 0 : 1;//0 is querying; 1 is others.
+                    this.queryState = value ? stateQuerying : stateQueryFinished;
                     if (!value)
                     {
                         // Waiters are woken only when the flag is cleared. Setting it to true
@@ -368,7 +368,7 @@ namespace VeldaBex.Concert.Handlers
                 // The state is checked again in a loop after every wake-up, so a waiter resumes
                 // only once no query is running, even if another query started between the pulse
                 // and the wake-up.
-                while (queryState == 0)
+                while (queryState == stateQuerying)
                 {
                     // Wait releases waitingQueryLock while it blocks. That lets the IsQuerying
                     // setter take the lock and pulse.
