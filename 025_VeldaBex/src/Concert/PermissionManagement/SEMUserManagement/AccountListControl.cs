@@ -233,7 +233,7 @@ namespace VeldaBex.Concert.PermissionManagement.SEMUserManagement
                 }
                 else
                 {
-                    if (account.SearchEngineId == 7)
+                    if (account.SearchEngineId == (int)SearchEngineType.Fenvitor)
                     {
                         VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.FenvitorAccount fenvitorAccount = acc as VeldaBex.Concert.Fenvitor.FenvitorManagementObjects.FenvitorAccount;
                         accountData.Balance = fenvitorAccount.Balance;
