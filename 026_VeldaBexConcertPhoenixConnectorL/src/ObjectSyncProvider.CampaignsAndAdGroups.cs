@@ -321,7 +321,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 			UploadChangedCampaigns(parentAccount, campaigns.Where(c => c.LocalStatus == SEMObjectStatus.Updated && !IsInvalidObject(c)));
 
 			//upload adgroups, ads and keywords of unchanged campaigns, a few campaigns at a time
-			int poolFlag = 0;
+			int runningWorkers = 0;
 			int maxWorkerCount = 5;
 			// Campaigns already handled above (any LocalStatus other than None) are skipped, so
 			// only unchanged campaigns get their adgroups, ads and keywords uploaded here.
@@ -335,16 +335,16 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 				{
 					continue;
 				}
-				// poolFlag can reach maxWorkerCount + 1 before this loop blocks, so up to six
+				// runningWorkers can reach maxWorkerCount + 1 before this loop blocks, so up to six
 				// campaign workers may run at once; the 100 ms pause below also spaces out how
 				// fast workers start.
-				while (poolFlag > maxWorkerCount)
+				while (runningWorkers > maxWorkerCount)
 				{
 					Thread.Sleep(200);
 				}
 				// The count is raised before the worker starts and lowered in its finally block,
 				// so a worker that throws still frees its slot and the wait loop below can end.
-				Interlocked.Increment(ref poolFlag);
+				Interlocked.Increment(ref runningWorkers);
 				// The campaign is copied into a local inside the loop so each lambda holds its own
 				// campaign and not the loop index i.
 				SEMCampaignBase campaign = campaigns.ElementAt(i);
@@ -371,7 +371,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 					}
 					finally
 					{
-						Interlocked.Decrement(ref poolFlag);
+						Interlocked.Decrement(ref runningWorkers);
 					}
 				}));
 				Thread.Sleep(100);
@@ -385,7 +385,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
 				{
 					return;
 				}
-			} while (poolFlag != 0);
+			} while (runningWorkers != 0);
 
 		}
 	}

@@ -317,7 +317,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         }
 
         /// <summary>
-        /// Runs one thread per non-deleted ad group. poolFlag counts running workers, and each
+        /// Runs one thread per non-deleted ad group. runningWorkers counts the live ones, and each
         /// worker decrements it in finally so a failing worker still releases its slot. The method
         /// returns only when all workers have finished, or early on cancel, which leaves any
         /// started workers running.
@@ -327,7 +327,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             DuplicateObjectsCache.ResetDuplicateCache();
             // The throttle waits while more than THREAD_LIMIT workers run, so up to 26 can run at
             // once.
-            int poolFlag = 0;
+            int runningWorkers = 0;
             const int THREAD_LIMIT = 25;
             Action<object> act = (state) =>
             {
@@ -374,7 +374,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 }
                 finally
                 {
-                    Interlocked.Decrement(ref poolFlag);
+                    Interlocked.Decrement(ref runningWorkers);
                 }
             };
 
@@ -387,7 +387,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 {
                     lock (adgLock) 
                     {
-                        while (poolFlag > THREAD_LIMIT)
+                        while (runningWorkers > THREAD_LIMIT)
                             Thread.Sleep(200);
                     }
 
@@ -395,7 +395,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                     t.Name = "(" + i + ") " + phoenixAdGroups.ElementAt(i).Name;
                     // The count is raised before Start so the wait loop below cannot see zero
                     // while this thread is still pending.
-                    Interlocked.Increment(ref poolFlag);
+                    Interlocked.Increment(ref runningWorkers);
                     t.Start(phoenixAdGroups.ElementAt(i));
                 }
             }
@@ -406,7 +406,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 Thread.Sleep(200);
                 lock (adgLock)
                 {
-                    if (poolFlag == 0)
+                    if (runningWorkers == 0)
                         break;
                 }
             }
