@@ -419,14 +419,14 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         private void ValidateAndSaveInvalidObjects(long accountId, IEnumerable<SEMObjectBase> leafObjects)
         {
             DuplicateObjectsCache.ResetDuplicateCache();
-            var ov = leafObjects.Where(o => o.LocalStatus != SEMObjectStatus.Deleted && o.LocalStatus != SEMObjectStatus.None);
+            var changedObjects = leafObjects.Where(o => o.LocalStatus != SEMObjectStatus.Deleted && o.LocalStatus != SEMObjectStatus.None);
             IEnumerable<SEMObjectValidationResult> errors;
-            ((IValidationProvider)ValidationProvider.Default).TryValidate(accountId, ov.Cast<SEMObjectComponent>(), out errors, true);
-            var g = from e in errors
-                    group e by e.ValidateObject;
+            ((IValidationProvider)ValidationProvider.Default).TryValidate(accountId, changedObjects.Cast<SEMObjectComponent>(), out errors, true);
+            var groups = from e in errors
+                         group e by e.ValidateObject;
 
-            foreach (var o in g)
-                OnValidationError((SEMObjectBase)o.Key, o);
+            foreach (var group in groups)
+                OnValidationError((SEMObjectBase)group.Key, group);
         }
 
         /// <summary>
