@@ -272,25 +272,25 @@ namespace VeldaBex.Concert.Design
         /// </summary>
         private void CheckCellCheckedState()
         {
-            var b = false;
-            var i = 0;
+            var anyChecked = false;
+            var sum = 0;
             for (var m = 0; m < 7; m++)
             {
                 for (var n = 0; n < 24; n++)
                 {
                     // Stops summing the row at the first nonzero cell. The outer loop keeps
-                    // running, but b cannot turn back to false.
-                    i += int.Parse(gridView.GetRowCellValue(m, gridView.Columns[n]).ToString());//数值求和
+                    // running, but anyChecked cannot turn back to false.
+                    sum += int.Parse(gridView.GetRowCellValue(m, gridView.Columns[n]).ToString());//数值求和
 
-                    if (i >= 1)
+                    if (sum >= 1)
                     {
-                        b = true;
+                        anyChecked = true;
                         break;
                     }
                 }
             }
 
-            HasCellChecked = b;
+            HasCellChecked = anyChecked;
         }
 
         
