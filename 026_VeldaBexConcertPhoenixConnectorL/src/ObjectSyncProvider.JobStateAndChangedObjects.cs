@@ -123,10 +123,8 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
                 // ad groups are not validated.
                 foreach (var group in campaignResults.GroupBy(r => r.ValidateObject))
                 {
-                    var cache = group;
-                    // The group key is copied to a local before the lambda captures it. The match
-                    // is by ID, not by reference.
-                    int index = validCampaigns.FindIndex(c => c.ID == ((SEMObjectBase)cache.Key).ID);
+                    // The match is by ID, not by reference.
+                    int index = validCampaigns.FindIndex(c => c.ID == ((SEMObjectBase)group.Key).ID);
                     if (index >= 0)
                     {
 
