@@ -326,9 +326,7 @@ namespace VeldaBex.Concert.DashboardApp.Controls
         /// <returns>the display name for the search engine type</returns>
         private static string GetSearchEngineDisplayText(SearchEngineType searchEngineType)
         {
-            SearchEngineType type = searchEngineType;
-
-            switch (type)
+            switch (searchEngineType)
             {
                 case SearchEngineType.Phoenix:
                     return VeldaBex.Concert.StringManagement.Common.SR.GetString("Phoenix");
