@@ -887,7 +887,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Editors
         /// first character, so a separator stays between the parameters around it. Any other match
         /// is removed outright. For example, "?a=1&amp;" becomes "?", and "&amp;a=1" becomes "".
         /// </summary>
-        private static MatchEvaluator ep = new System.Text.RegularExpressions.MatchEvaluator(p =>
+        private static MatchEvaluator deleteParamEvaluator = new System.Text.RegularExpressions.MatchEvaluator(p =>
                 {
                     string parameterStr = p.Value;
                     if (parameterStr.EndsWith("&"))
@@ -929,8 +929,8 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Editors
                     case UrlChangeType.DeleteParam:
                         if (!String.IsNullOrEmpty(url))
                         {
-                            // At most two matches are rewritten per URL, each through ep.
-                            url = regex.Replace(url, ep, 2);
+                            // At most two matches are rewritten per URL, each through deleteParamEvaluator.
+                            url = regex.Replace(url, deleteParamEvaluator, 2);
 
                             // If the removed part carried the "?", the first remaining "&" is
                             // promoted to "?". For example, removing "?a=1" from "x.com/p?a=1&b=2"
