@@ -437,7 +437,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
 
             // The progress callback is raised before the first poll, so listeners see Compiling
             // for the whole wait.
-            er(this, ObjectDownloadFileStatus.Compiling);
+            updateDownloadStatus(this, ObjectDownloadFileStatus.Compiling);
 
             while (fileState != 3)
             {
@@ -534,7 +534,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
 
             // Decompressing is reported once all five downloads have finished, just before
             // DecompressObjectFiles is expected to run.
-            er(this, ObjectDownloadFileStatus.Decompressing);
+            updateDownloadStatus(this, ObjectDownloadFileStatus.Decompressing);
 
             return;
         }
@@ -664,7 +664,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
             allfilePath.KeywordFilePath += ".decom";
 
             // Parsing is reported after decompression, before FormatterObjectFiles runs.
-            er(this, ObjectDownloadFileStatus.Parsing);
+            updateDownloadStatus(this, ObjectDownloadFileStatus.Parsing);
 
         }
         /// <summary>
@@ -768,7 +768,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                 File.Delete(keywordfilePath);
             }
             // This is reached only when every formatter succeeded.
-            er(this, ObjectDownloadFileStatus.UnCompressed);
+            updateDownloadStatus(this, ObjectDownloadFileStatus.UnCompressed);
         }
         private void FormatterObjectFiles(SEMObjectDownloaderFilePath allfilePath)
         {

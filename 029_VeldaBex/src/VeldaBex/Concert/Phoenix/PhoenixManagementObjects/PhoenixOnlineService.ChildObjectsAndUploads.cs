@@ -343,14 +343,14 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
             // don't overwrite each other.
             string keywordFile = workingFolder + GenerateGzFileName("PhoenixKeyword", account.ID.ToString(), "v2", fileGuid);
             ActualDownloadObjectFiles(allfilePath.KeywordFilePath, keywordFile);
-            er(this, ObjectDownloadFileStatus.Downloaded);
+            updateDownloadStatus(this, ObjectDownloadFileStatus.Downloaded);
             // After each step KeywordFilePath points to the newest local file: the downloaded
             // archive first, then the formatted output that is returned.
             allfilePath.KeywordFilePath = keywordFile;
             DecompressKeywordQualityFile(keywordFile);
-            er(this, ObjectDownloadFileStatus.Decompressed);
+            updateDownloadStatus(this, ObjectDownloadFileStatus.Decompressed);
             allfilePath.KeywordFilePath = PhoenixKeywordFormatterFile.FormatterKeywrodQualityAndStatusFiles(allfilePath.KeywordFilePath);
-            er(this, ObjectDownloadFileStatus.Formatted);
+            updateDownloadStatus(this, ObjectDownloadFileStatus.Formatted);
             return allfilePath.KeywordFilePath;
         }
 

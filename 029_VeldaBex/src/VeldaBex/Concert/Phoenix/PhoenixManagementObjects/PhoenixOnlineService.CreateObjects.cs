@@ -29,8 +29,8 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
         /// </summary>
         public event EventHandler<SEMManagementProgressEventArgs> ProgressEventHandler
         {
-            add { et += value; }
-            remove { et -= value; }
+            add { progressEvent += value; }
+            remove { progressEvent -= value; }
         }
 
         /// <summary>

@@ -28,10 +28,10 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
         private BulkJobService bulkJobService;
         private SEMObjectDownloaderFilePath allfilePath;
 
-        private UpdateObjDownloaderStatusHandler er;
-        private EventHandler<SEMManagementProgressEventArgs> et;
+        private UpdateObjDownloaderStatusHandler updateDownloadStatus;
+        private EventHandler<SEMManagementProgressEventArgs> progressEvent;
 
-        public event UpdateObjDownloaderStatusHandler UpdateDownloadStatusEvent { add { er += value; } remove { er -= value; } }
+        public event UpdateObjDownloaderStatusHandler UpdateDownloadStatusEvent { add { updateDownloadStatus += value; } remove { updateDownloadStatus -= value; } }
         public event EventHandler<RetryTimeEventArgs> RetryApiConnection;
 
         public static PhoenixOnlineService OnlineService
