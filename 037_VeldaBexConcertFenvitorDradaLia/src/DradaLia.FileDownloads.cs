@@ -238,7 +238,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                     keywordQualitys.AddRange(returnValue);
                 }
             }
-            this.an(this, ObjectDownloadFileStatus.KeywordFilePath);
+            this.OnUpdateDownloadStatus(this, ObjectDownloadFileStatus.KeywordFilePath);
             this.allfilePath.KeywordFilePath = Path.Combine(this.PerformanceWorkingFolder, GenerateGzFileName("FenvitorKeywordQuality", user.ID.ToString(), "v1", Guid.NewGuid().ToString()));
             StringBuilder resultBuilder = new StringBuilder();
             resultBuilder.AppendLine("CampaignId\tAdgroupId\tId\tQualityScore\tStatus");
@@ -285,7 +285,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
             {
                 throw;
             }
-            this.an(this, ObjectDownloadFileStatus.CampaignFilePath);
+            this.OnUpdateDownloadStatus(this, ObjectDownloadFileStatus.CampaignFilePath);
         }
 
         /// <summary>
@@ -293,7 +293,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
         /// </summary>
         private void FormatterObjectFiles()
         {
-            this.an(this, ObjectDownloadFileStatus.CampaignLineFilePath);
+            this.OnUpdateDownloadStatus(this, ObjectDownloadFileStatus.CampaignLineFilePath);
         }
 
         private static string GenerateGzFileName(string objectDetialName, string accountId, string version, string guid)

@@ -125,7 +125,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
         /// <summary>
         /// Raises UpdateDownloadStatusEvent.
         /// </summary>
-        private void an(object sender, ObjectDownloadFileStatus status)
+        private void OnUpdateDownloadStatus(object sender, ObjectDownloadFileStatus status)
         {
             var handler = UpdateDownloadStatusEvent;
             if (handler != null)

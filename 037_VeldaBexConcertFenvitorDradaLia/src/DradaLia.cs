@@ -226,7 +226,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
             StringBuilder errorMessage = new StringBuilder();
             var exception = new SearchEngineException();
 
-            this.an(this, ObjectDownloadFileStatus.CSVFileNotReady);
+            this.OnUpdateDownloadStatus(this, ObjectDownloadFileStatus.CSVFileNotReady);
 
             FenvitorFileDownloadStatus st = FenvitorFileDownloadStatus.PENDING;
 
@@ -260,7 +260,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                 GenerateGzFileName("FenvitorMaterial", accountId, "v1", Guid.NewGuid().ToString()));
             ActualDownloadFile(fileUrl, fileName);
             this.allfilePath.CampaignFilePath = fileName;
-            this.an(this, ObjectDownloadFileStatus.CSVFileReady);
+            this.OnUpdateDownloadStatus(this, ObjectDownloadFileStatus.CSVFileReady);
         }
 
         public void ActualDownloadFile(String reportUrl, String fullFilePath)
