@@ -65,11 +65,11 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         // unchanged.
                         if (!ex.Code.IsEmpty && int.TryParse(ex.Code.Name, out errorCode))
                         {
-                            SearchEngineException ex2 = new SearchEngineException();
+                            SearchEngineException searchEngineException = new SearchEngineException();
 
-                            ex2.AddError(new SearchEngineError() { ErrorCode = errorCode }, null);
+                            searchEngineException.AddError(new SearchEngineError() { ErrorCode = errorCode }, null);
 
-                            throw new SEMObjectOnlineServiceDownloadException(new SEMObjectBase[] { }, ex2);
+                            throw new SEMObjectOnlineServiceDownloadException(new SEMObjectBase[] { }, searchEngineException);
                         }
 
                         throw;

@@ -490,12 +490,12 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
         {
             //接收路径
             string perFolder = PerformanceWorkingFolder + "\\";
-            string flag = Guid.NewGuid().ToString();
+            string guid = Guid.NewGuid().ToString();
             string refilePath;
 
             #region 处理AccountFilePath
 
-            refilePath = perFolder + GenerateGzFileName("PhoenixAccount", accountId, "v3", flag);
+            refilePath = perFolder + GenerateGzFileName("PhoenixAccount", accountId, "v3", guid);
             ActualDownloadObjectFiles(allfilePath.AccountFilePath, refilePath);
             allfilePath.AccountFilePath = refilePath;
 
@@ -503,7 +503,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
 
             #region 处理CampaignFilePath
 
-            refilePath= perFolder + GenerateGzFileName("PhoenixCampaign", accountId,"v3",flag);
+            refilePath= perFolder + GenerateGzFileName("PhoenixCampaign", accountId,"v3",guid);
             ActualDownloadObjectFiles(allfilePath.CampaignFilePath, refilePath);
             allfilePath.CampaignFilePath = refilePath;
 
@@ -511,7 +511,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
 
             #region 处理AdgroupFilePath
 
-            refilePath= perFolder + GenerateGzFileName("PhoenixAdGroup", accountId, "v3", flag);
+            refilePath= perFolder + GenerateGzFileName("PhoenixAdGroup", accountId, "v3", guid);
             ActualDownloadObjectFiles(allfilePath.AdgroupFilePath, refilePath);
             allfilePath.AdgroupFilePath = refilePath;
 
@@ -519,7 +519,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
 
             #region 处理CreativeFilePath
 
-            refilePath= perFolder + GenerateGzFileName("PhoenixAd", accountId, "v3", flag);
+            refilePath= perFolder + GenerateGzFileName("PhoenixAd", accountId, "v3", guid);
             ActualDownloadObjectFiles(allfilePath.CreativeFilePath, refilePath);
             allfilePath.CreativeFilePath = refilePath;
 
@@ -527,7 +527,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
 
             #region 处理KeywordFilePath
 
-            refilePath= perFolder + GenerateGzFileName("PhoenixKeyword", accountId, "v3", flag);
+            refilePath= perFolder + GenerateGzFileName("PhoenixKeyword", accountId, "v3", guid);
             ActualDownloadObjectFiles(allfilePath.KeywordFilePath, refilePath);
             allfilePath.KeywordFilePath = refilePath;
             #endregion

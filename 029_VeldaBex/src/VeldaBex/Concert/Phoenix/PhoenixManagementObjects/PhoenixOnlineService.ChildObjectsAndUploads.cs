@@ -315,9 +315,9 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     }
 
                     // Ids are sent one per request, so n ids mean n service calls.
-                    foreach (var item1 in item.Value)
+                    foreach (var id in item.Value)
                     {
-                        long[] idArray = new[] { item1 };                   
+                        long[] idArray = new[] { id };                   
 
                         list.AddRange(func(idArray, idArrayType));
                     }

@@ -230,14 +230,14 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
         /// <returns></returns>
         public SEMObjectBase GetChildObject(SEMAccountBase account, SEMObjectBase parent, SEMObjectDetailType childObjectType, long childObjectId)
         {
-            var enumerator = GetChildObjects(account, parent, childObjectType, new long[] { childObjectId });
+            var children = GetChildObjects(account, parent, childObjectType, new long[] { childObjectId });
             // Count() on the returned sequence enumerates it once, and FirstOrDefault below
             // enumerates it again. With a single id, at most one object is expected.
-            if (enumerator == null || enumerator.Count() == 0)
+            if (children == null || children.Count() == 0)
             {
                 return null;
             }
-            return enumerator.FirstOrDefault();
+            return children.FirstOrDefault();
         }
 
         /// <summary>

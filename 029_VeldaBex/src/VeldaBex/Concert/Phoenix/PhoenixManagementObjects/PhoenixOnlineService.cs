@@ -334,8 +334,8 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     // Convert.ToInt32 throw, and an index past the end of operatedObject throws as
                     // well.
                     var regexpatten = "[0-9a-zA-Z._]+\\[|\\][0-9a-zA-Z.\\[\\]]*";
-                    var num = Convert.ToInt32(Regex.Replace(f.position, regexpatten, string.Empty));
-                    toAddObj = operatedObject[num];
+                    var index = Convert.ToInt32(Regex.Replace(f.position, regexpatten, string.Empty));
+                    toAddObj = operatedObject[index];
                     erroObj = new SearchEngineErrorObject
                     {
                         Name = toAddObj.Name,
