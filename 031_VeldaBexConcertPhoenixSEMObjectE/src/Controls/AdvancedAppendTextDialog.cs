@@ -79,8 +79,8 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls
                             }
                             else
                             {
-                                string str3 = str.GetHttpPrefix();
-                                objValue = str.Insert(str3.Length, this.AppendText);
+                                string httpPrefix = str.GetHttpPrefix();
+                                objValue = str.Insert(httpPrefix.Length, this.AppendText);
                             }
                         }
                         else
@@ -261,8 +261,8 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls
         private void LoadUserSettings()
         {
             this.txtAppendText.Text = UserSettings.Instance.Get<string>("Phoenix_AdvancedEdit_AppendText", string.Empty);
-            bool flag = UserSettings.Instance.Get<bool>("Phoenix_AdvancedEdit_AppendText_IsFront", false);
-            if (flag)
+            bool isFront = UserSettings.Instance.Get<bool>("Phoenix_AdvancedEdit_AppendText_IsFront", false);
+            if (isFront)
             {
                 this.radioButton1.Checked = true;
             }

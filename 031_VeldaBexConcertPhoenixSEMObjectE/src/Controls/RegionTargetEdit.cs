@@ -104,10 +104,10 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls
         protected virtual void OnValueChanged(EventArgs e)
         {
             SetText();
-            var value1 = Events[EventValueChanged];
-            if (value1 != null)
+            var handler = Events[EventValueChanged];
+            if (handler != null)
             {
-                ((EventHandler) value1).Invoke(this, e);
+                ((EventHandler) handler).Invoke(this, e);
             }
         }
         /// <summary>
@@ -202,10 +202,10 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls
 
         protected virtual void OnValueInheritableChanged(EventArgs e)
         {
-            var value1 = Events[EventValueInheritableChanged];
-            if (value1 != null)
+            var handler = Events[EventValueInheritableChanged];
+            if (handler != null)
             {
-                ((EventHandler)value1).Invoke(this, e);
+                ((EventHandler)handler).Invoke(this, e);
             }
         }
         [Category("Appearance")]
@@ -236,10 +236,10 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls
         }
         protected virtual void OnInheritedValueDisplayTextChanged(EventArgs e)
         {
-            var value1 = Events[EventInheritedValueDisplayTextChanged];
-            if (value1 != null)
+            var handler = Events[EventInheritedValueDisplayTextChanged];
+            if (handler != null)
             {
-                ((EventHandler)value1).Invoke(this, e);
+                ((EventHandler)handler).Invoke(this, e);
             }
         }
         [Category("Action")]
@@ -251,10 +251,10 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls
         }
         protected virtual void OnInheritedValueRequired(RegionTargetEditInheritedValueRequiredEventArgs e)
         {
-            var value1 = Events[EventInheritedValueRequired];
-            if (value1 != null)
+            var handler = Events[EventInheritedValueRequired];
+            if (handler != null)
             {
-                ((RegionTargetEditInheritedValueRequiredEventHandler)value1).Invoke(this, e);
+                ((RegionTargetEditInheritedValueRequiredEventHandler)handler).Invoke(this, e);
             }
         }
     }

@@ -142,35 +142,35 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Editors
         private void numBudget_ValueChanged(object arg1, string arg2, object arg3)
         {
             string arg = PhoenixCampaignProperty.Budget.ToString();
-            double? num;
+            double? budget;
             if (!string.IsNullOrEmpty(this.numBudget.Text))
             {
                 // Any non-empty text must parse as a double under the current culture; otherwise
                 // double.Parse throws here. Empty text writes null, which the control shows as the
                 // "Unlimited" default text.
-                num = new double?(double.Parse(this.numBudget.Text));
+                budget = new double?(double.Parse(this.numBudget.Text));
             }
             else
             {
-                num = null;
+                budget = null;
             }
-            base.SetObjectProperty(arg, num);
+            base.SetObjectProperty(arg, budget);
         }
         private void numPriceRatio_ValueChanged(object arg1, string arg2, object arg3)
         {
             string arg = PhoenixCampaignProperty.PCCPriceRatio.ToString();
-            double? num;
+            double? priceRatio;
             if (!string.IsNullOrEmpty(this.numPriceRatio.Text))
             {
                 // The ratio is stored rounded to two decimals with midpoints away from zero, so
                 // 0.125 is written as 0.13 rather than 0.12. Empty text writes null, not zero.
-                num = new double?(Math.Round(double.Parse(this.numPriceRatio.Text), 2, MidpointRounding.AwayFromZero));
+                priceRatio = new double?(Math.Round(double.Parse(this.numPriceRatio.Text), 2, MidpointRounding.AwayFromZero));
             }
             else
             {
-                num = null;
+                priceRatio = null;
             }
-            base.SetObjectProperty(arg, num);
+            base.SetObjectProperty(arg, priceRatio);
         }
 
         private void scheduleEditor_ValueChanged(object sender, EventArgs e)
