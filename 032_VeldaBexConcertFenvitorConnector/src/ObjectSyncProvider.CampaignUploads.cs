@@ -92,9 +92,9 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 
             Int32 poolFlag = 0;
             Int32 maxthread = 5;
-            Action<object> uploadAction = obj1 =>
+            Action<object> uploadAction = item =>
             {
-                var campaign = obj1 as SEMCampaignBase;
+                var campaign = item as SEMCampaignBase;
                 UploadAdGroups(campaign, campaign.AdGroups.Cast<SEMAdGroupBase>());
                 
                 List<SEMObjectBase> ads = new List<SEMObjectBase>();

@@ -200,11 +200,11 @@ using VeldaBex.Hosting.JobModel;
             int poolFlag = 0;
             int maxThreads = 25;
 
-            Action<object> validateAdGroup = obj1 =>
+            Action<object> validateAdGroup = item =>
             {
                 try
                 {
-                    FenvitorAdGroup adGroup = obj1 as FenvitorAdGroup;
+                    FenvitorAdGroup adGroup = item as FenvitorAdGroup;
 
                     IEnumerable<SEMObjectBase> keywords = uploadObject[SEMObjectDetailType.FenvitorKeyword].Where(obj => obj.ParentID == adGroup.ID);
                     IEnumerable<SEMObjectBase> creatives = uploadObject[SEMObjectDetailType.FenvitorCreative].Where(obj => obj.ParentID == adGroup.ID);

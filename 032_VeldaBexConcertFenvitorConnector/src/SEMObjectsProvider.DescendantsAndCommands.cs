@@ -305,15 +305,15 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 				new Dictionary<DateTime, double> {
 					{ Convert.ToDateTime(reader["Date"]), Convert.ToDouble(reader["TotalCost"])}
 					};
-			var accountList = SQLiteHelper.ReadValues(connStr, strSql, read);
-			Dictionary<DateTime, double> dictionary = new Dictionary<DateTime, double>();
-			foreach (var account in accountList)
+			var rows = SQLiteHelper.ReadValues(connStr, strSql, read);
+			Dictionary<DateTime, double> dailyCosts = new Dictionary<DateTime, double>();
+			foreach (var row in rows)
 			{
 				// Each row yields a one-entry dictionary. Add throws if two rows share a date, so
 				// the daily table must hold at most one row per date in the range.
-				dictionary.Add(account.First().Key, account.First().Value);
+				dailyCosts.Add(row.First().Key, row.First().Value);
 			}
-			return dictionary;
+			return dailyCosts;
 
 		}
 
