@@ -824,7 +824,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                     List<SEMObjectBase> subKws = new List<SEMObjectBase>();
                     List<NativeSublinkAd> pauseSublinkAds = new List<NativeSublinkAd>();
                     ICollection<long> success = null;
-                    bool flag = false;
+                    bool contentChanged = false;
                     while (batchIndex < objectsToUpload.Count)
                     {
                         int batchUpperBound = Math.Min(batchIndex + MaxNumberOfAdsInBatch, objectsToUpload.Count);
@@ -841,18 +841,18 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                             if (originalAd.ID < 0 || originalAd.Sublink != sublinkAdToUpload.Sublink)
                             {
                                 sublinkAd.Sublink = sublinkAdToUpload.Sublink;
-                                flag = true;
+                                contentChanged = true;
                             }
                             // A changed URL likewise flags the object for the content update.
                             if (originalAd.ID < 0 || originalAd.SublinkURL != sublinkAdToUpload.SublinkURL)
                             {
                                 sublinkAd.SublinkURL = sublinkAdToUpload.SublinkURL;
-                                flag = true;
+                                contentChanged = true;
                             }
                             // A sublink ad goes into the content update only when its text or URL
                             // changed, or when it is new. Pause changes travel in a separate list
                             // and a separate call.
-                            if(flag)
+                            if(contentChanged)
                             {
                                 ads1.Add(sublinkAd.NativeSublinkAd);
                             }
@@ -863,7 +863,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                             }
                             // Reset for each object, so a change on one sublink ad does not pull
                             // the next one into ads1.
-                            flag = false;
+                            contentChanged = false;
                         }
 
                         try
