@@ -44,7 +44,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.ObjectUtils
                     // The ad group bid is copied as is, with no change amount or limit applied; if
                     // the ad group has no max price, the keyword's own price (or 0.01) is returned
                     // unchanged.
-                    bid = (decimal)(float)keyword.ParentAdGroup.MaxPrice.Value;
+                    bid = (decimal)keyword.ParentAdGroup.MaxPrice.Value;
                 }
             }
             else

@@ -95,7 +95,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         // Reached only when every earlier check has passed, so propertyValue is
                         // non-null here.
                         if (result == null)
-                            result = PhoenixObjectValidationUtility.ValidationEnterChar(semComponent, (int)((SEMObjectBase)ad).ObjectDetailType, propertyName, propertyValue.ToString(), (int)SEMObjectModeType.特殊表情);
+                            result = PhoenixObjectValidationUtility.ValidationEnterChar(semComponent, (int)ad.ObjectDetailType, propertyName, propertyValue.ToString(), (int)SEMObjectModeType.特殊表情);
 
                         break;
                     }
@@ -124,7 +124,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         }
 
                         if (result == null)
-                            result = PhoenixObjectValidationUtility.ValidationEnterChar(semComponent, (int)((SEMObjectBase)ad).ObjectDetailType, propertyName, propertyValue.ToString(), (int)SEMObjectModeType.特殊表情);
+                            result = PhoenixObjectValidationUtility.ValidationEnterChar(semComponent, (int)ad.ObjectDetailType, propertyName, propertyValue.ToString(), (int)SEMObjectModeType.特殊表情);
 
                         break;
                     }

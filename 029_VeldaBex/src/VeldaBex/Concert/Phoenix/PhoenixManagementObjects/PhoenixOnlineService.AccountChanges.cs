@@ -113,7 +113,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                 
                 // Both services are bound to the account's parent user before any call is made,
                 // and later checks read their response headers.
-                this.accountService = GetAccountService(((PhoenixAccount)account).Parent as PhoenixUser);
+                this.accountService = GetAccountService(account.Parent as PhoenixUser);
                 this.bulkJobService = GetBulkJobService(account.Parent as PhoenixUser);
                 
                 // get account info                

@@ -44,11 +44,11 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
             }
             // Keyword and LinkUrl are always written, even when null, unlike MobileLinkUrl, which
             // is written only when non-empty.
-            writer.AddAttribute("Keyword", ((string)keyword.Keyword).GetDBXml());
-            writer.AddAttribute("LinkUrl", ((string)keyword.PcLinkUrl).GetDBXml());
+            writer.AddAttribute("Keyword", keyword.Keyword.GetDBXml());
+            writer.AddAttribute("LinkUrl", keyword.PcLinkUrl.GetDBXml());
             if (!string.IsNullOrEmpty(keyword.MobileLinkUrl))
             {
-                writer.AddAttribute("MobileLinkUrl", ((string)keyword.MobileLinkUrl).GetDBXml());
+                writer.AddAttribute("MobileLinkUrl", keyword.MobileLinkUrl.GetDBXml());
             }
             if (keyword.Pause != null)
             {
