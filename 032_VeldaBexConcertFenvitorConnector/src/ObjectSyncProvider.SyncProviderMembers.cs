@@ -427,8 +427,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
             // maps to DownloadingPerformanceData + 1, and a status of 2 maps to
             // DownloadingPerformanceData + 3. Both enums must keep these relative orders, or the
             // mapping lands on the wrong progress type.
-            var progressType = (SEMObjectProgressType)((int)SEMObjectProgressType.DownloadingPerformanceData + (int)status + 1);
-            return progressType;
+            return (SEMObjectProgressType)((int)SEMObjectProgressType.DownloadingPerformanceData + (int)status + 1);
         }
 
         private void OnJobCompleted()

@@ -98,8 +98,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 
             string connectionString = ConnectionStringsCache.Get_Fenvitor(accountId);
             Func<IDataReader, SEMAdGroupBase> mapper = delegate(IDataReader reader) { return SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.FenvitorAdGroup, reader) as SEMAdGroupBase; };
-            var returnValue = SQLiteHelper.ReadValues(connectionString, systemFilter.GetQueryString(), mapper);
-            return returnValue;
+            return SQLiteHelper.ReadValues(connectionString, systemFilter.GetQueryString(), mapper);
         }
 
         public IEnumerable<SEMAdGroupBase> GetAdGroups(long accountId, IEnumerable<long> idFilter, SEMObjectType objTypeFilter, SEMObjectFilter filter)

@@ -105,8 +105,7 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
                 if (!IsErrorResponse(result))
                 {
                     var data = HttpWebUtility.DeserializeJSONObject<Dictionary<string, List<T>>>(result);
-                    var dataValues = new NativeMultiValuesResponse<T>(data).Values;
-                    return dataValues;
+                    return new NativeMultiValuesResponse<T>(data).Values;
                 }
             }
             catch (Exception ex)
