@@ -110,10 +110,10 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         if (campaignChanged != null)
                         {
                             long[] adGKeywords = null;
-                            List<long> n = null;
-                            if (campaignChanged.AdGroupKeywordIds.TryGetValue(parent.ID, out n))
+                            List<long> changedKeywordIds = null;
+                            if (campaignChanged.AdGroupKeywordIds.TryGetValue(parent.ID, out changedKeywordIds))
                             {
-                                adGKeywords = n.ToArray();
+                                adGKeywords = changedKeywordIds.ToArray();
                             }
                             else
                             {
@@ -174,10 +174,10 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         if (campaignChanged != null)
                         {
                             long[] adGAds = null;
-                            List<long> n = null;
-                            if (campaignChanged.AdGroupAdIds.TryGetValue(parent.ID, out n))
+                            List<long> changedAdIds = null;
+                            if (campaignChanged.AdGroupAdIds.TryGetValue(parent.ID, out changedAdIds))
                             {
-                                adGAds = n.ToArray();
+                                adGAds = changedAdIds.ToArray();
                             }
                             else
                             {
