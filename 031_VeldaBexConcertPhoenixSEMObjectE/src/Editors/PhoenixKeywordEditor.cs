@@ -271,10 +271,10 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Editors
         void txtName_ValueChanged(object arg1, string arg2, object arg3)
         {
             
-            string aa = arg3.ToString();
+            string text = arg3.ToString();
             // Trims the text and collapses each run of whitespace to one space: "  red   shoes "
             // becomes "red shoes".
-            arg3 = System.Text.RegularExpressions.Regex.Replace(aa.Trim(), @"\s+", " ");
+            arg3 = System.Text.RegularExpressions.Regex.Replace(text.Trim(), @"\s+", " ");
             // The normalized text is pushed back into the box so the display matches the stored
             // value.
             PhoenixObjectEditingUtils.SetTextBoxValue(this.txtName, arg3.ToString());
