@@ -33,7 +33,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
         /// record.
         /// </summary>
         private readonly Dictionary<int, DateTime[]> _runningTasks = new Dictionary<int, DateTime[]>();
-        private Action<int, TaskRunStatus> pm;
+        private Action<int, TaskRunStatus> _taskStatusChanged;
         public static Dictionary<int, DateTime> startimes = new Dictionary<int, DateTime>();
         private static TaskManagement _instance;
         private static object lockObj = new object();
@@ -43,29 +43,30 @@ namespace VeldaBex.Concert.AutoPosition.UI
             add
             {
                 Action<int, TaskRunStatus> action2;
-                Action<int, TaskRunStatus> taskStatusChanged = this.pm;
-                // Lock-free add. The delegate is combined from a snapshot of pm and written back
-                // only if pm still holds that snapshot; otherwise the loop retries with the newer
-                // value. This keeps a handler from being lost when two threads subscribe at once.
+                Action<int, TaskRunStatus> taskStatusChanged = this._taskStatusChanged;
+                // Lock-free add. The delegate is combined from a snapshot of _taskStatusChanged and
+                // written back only if _taskStatusChanged still holds that snapshot; otherwise the
+                // loop retries with the newer value. This keeps a handler from being lost when two
+                // threads subscribe at once.
                 do
                 {
                     action2 = taskStatusChanged;
                     Action<int, TaskRunStatus> action3 = (Action<int, TaskRunStatus>) Delegate.Combine(action2, value);
-                    taskStatusChanged = Interlocked.CompareExchange<Action<int, TaskRunStatus>>(ref this.pm, action3, action2);
+                    taskStatusChanged = Interlocked.CompareExchange<Action<int, TaskRunStatus>>(ref this._taskStatusChanged, action3, action2);
                 }
                 while (taskStatusChanged != action2);
             }
             remove
             {
                 Action<int, TaskRunStatus> action2;
-                Action<int, TaskRunStatus> taskStatusChanged = this.pm;
+                Action<int, TaskRunStatus> taskStatusChanged = this._taskStatusChanged;
                 // Same compare-and-retry loop as add, so a concurrent add or remove is not
                 // overwritten.
                 do
                 {
                     action2 = taskStatusChanged;
                     Action<int, TaskRunStatus> action3 = (Action<int, TaskRunStatus>) Delegate.Remove(action2, value);
-                    taskStatusChanged = Interlocked.CompareExchange<Action<int, TaskRunStatus>>(ref this.pm, action3, action2);
+                    taskStatusChanged = Interlocked.CompareExchange<Action<int, TaskRunStatus>>(ref this._taskStatusChanged, action3, action2);
                 }
                 while (taskStatusChanged != action2);
             }
@@ -98,10 +99,10 @@ namespace VeldaBex.Concert.AutoPosition.UI
                 // The stored status and the next scheduled run are updated only when someone
                 // subscribes to TaskStatusChanged. Without a subscriber, only the summary and
                 // keywords are saved.
-                if (this.pm != null)
+                if (this._taskStatusChanged != null)
                 {
                     HandleMessage.Add(taskId, HandleMessage.GetMessage(30807008));
-                    this.pm(taskId, TaskRunStatus.Finished);
+                    this._taskStatusChanged(taskId, TaskRunStatus.Finished);
                     AutoPositionBusiness business = new AutoPositionBusiness();
                     business.UpdateTaskRunStatus(taskId, TaskRunStatus.Finished);
                     if (business.GetTaskById(taskId).AutoRunTime != null)
@@ -136,9 +137,9 @@ namespace VeldaBex.Concert.AutoPosition.UI
                 this.RemoveRunningTask(taskId);
                 this.ClearTaskKeywords(taskId);
                 this.SaveTask(taskId, TaskRunResult.Canceled);
-                if (this.pm != null)
+                if (this._taskStatusChanged != null)
                 {
-                    this.pm(taskId, TaskRunStatus.Waiting);
+                    this._taskStatusChanged(taskId, TaskRunStatus.Waiting);
                     AutoPositionBusiness business = new AutoPositionBusiness();
                     business.UpdateTaskRunStatus(taskId, TaskRunStatus.Waiting);
                     AutoPositionTask taskById = business.GetTaskById(taskId);
@@ -185,9 +186,9 @@ namespace VeldaBex.Concert.AutoPosition.UI
                 this.RemoveRunningTask(taskId);
                 this.ClearTaskKeywords(taskId);
                 this.SaveTask(taskId, TaskRunResult.Failed);
-                if (this.pm != null)
+                if (this._taskStatusChanged != null)
                 {
-                    this.pm(taskId, TaskRunStatus.FinishedWithException);
+                    this._taskStatusChanged(taskId, TaskRunStatus.FinishedWithException);
                     AutoPositionBusiness business = new AutoPositionBusiness();
                     business.UpdateTaskRunStatus(taskId, TaskRunStatus.FinishedWithException);
                     if (business.GetTaskById(taskId).AutoRunTime != null)
@@ -212,12 +213,12 @@ namespace VeldaBex.Concert.AutoPosition.UI
         {
             this.RemoveRunningTask(taskId);
             this.SaveTask(taskId, TaskRunResult.CookieInvalid);
-            if (this.pm != null)
+            if (this._taskStatusChanged != null)
             {
                 // Subscribers get FinishedWithException and then Waiting, in that order, so the
                 // error shows before the task returns to the idle state.
-                this.pm(taskId, TaskRunStatus.FinishedWithException);
-                this.pm(taskId, TaskRunStatus.Waiting);
+                this._taskStatusChanged(taskId, TaskRunStatus.FinishedWithException);
+                this._taskStatusChanged(taskId, TaskRunStatus.Waiting);
             }
         }
 
@@ -226,10 +227,10 @@ namespace VeldaBex.Concert.AutoPosition.UI
             HandleMessage.Add(taskId, SR.RunTask_Canceled);
             this.RemoveRunningTask(taskId);
             this.SaveTask(taskId, TaskRunResult.SyncCanceled);
-            if (this.pm != null)
+            if (this._taskStatusChanged != null)
             {
-                this.pm(taskId, TaskRunStatus.FinishedWithException);
-                this.pm(taskId, TaskRunStatus.Waiting);
+                this._taskStatusChanged(taskId, TaskRunStatus.FinishedWithException);
+                this._taskStatusChanged(taskId, TaskRunStatus.Waiting);
                 AutoPositionBusiness business = new AutoPositionBusiness();
                 // The stored status is changed only for scheduled tasks. A manual task keeps
                 // whatever status was stored before.
@@ -244,10 +245,10 @@ namespace VeldaBex.Concert.AutoPosition.UI
         {
             this.RemoveRunningTask(taskId);
             this.SaveTask(taskId, TaskRunResult.SyncFailed);
-            if (this.pm != null)
+            if (this._taskStatusChanged != null)
             {
-                this.pm(taskId, TaskRunStatus.FinishedWithException);
-                this.pm(taskId, TaskRunStatus.Waiting);
+                this._taskStatusChanged(taskId, TaskRunStatus.FinishedWithException);
+                this._taskStatusChanged(taskId, TaskRunStatus.Waiting);
                 AutoPositionBusiness business = new AutoPositionBusiness();
                 if (business.GetTaskById(taskId).AutoRunTime != null)
                 {
@@ -340,13 +341,13 @@ namespace VeldaBex.Concert.AutoPosition.UI
             errorMsg = string.Empty;
             // This loop never repeats; it returns on its first pass. A task already running is
             // reported back to subscribers as Running, and the call returns false with a message
-            // naming the task. pm is invoked without a null check, so at least one
-            // TaskStatusChanged subscriber must exist before this point.
+            // naming the task. _taskStatusChanged is invoked without a null check, so at least
+            // one TaskStatusChanged subscriber must exist before this point.
             while (this.IsTaskRunning(task.ID))
             {
                 errorMsg = task.Name + "正在运行中";
                 task.RunStatus = TaskRunStatus.Running;
-                this.pm(task.ID, TaskRunStatus.Running);
+                this._taskStatusChanged(task.ID, TaskRunStatus.Running);
                 return false;
             }
             // The calling thread blocks, polling once a second, while any running task is still in
@@ -415,7 +416,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
             // as true, and this method never sets it to anything else.
             ICancelableThreadWorker worker = ThreadWorker.Start(() => 
             {
-                this.pm(task.ID, TaskRunStatus.Syncing);
+                this._taskStatusChanged(task.ID, TaskRunStatus.Syncing);
                 syncSuccess = this.SynchSEMObjectsFromServer(task, keywords);
             }, delegate (ThreadWorkerCompletedEventArg args) 
             {
@@ -512,7 +513,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
                             HandleMessage.Add(task.ID, HandleMessage.GetMessage(30806007));
                             HandleMessage.Add(task.ID, HandleMessage.GetMessage(30807008));
                             task.RunStatus = TaskRunStatus.Finished;
-                            this.pm(task.ID, TaskRunStatus.Finished);
+                            this._taskStatusChanged(task.ID, TaskRunStatus.Finished);
                             business = new AutoPositionBusiness();
                             if (business.GetTaskById(task.ID).AutoRunTime != null)
                             {
@@ -570,7 +571,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
                             business2 = new AutoPositionBusiness();
                             business2.UpdateTaskRunStatus(task.ID, TaskRunStatus.Running);
                             task.RunStatus = TaskRunStatus.Running;
-                            this.pm(task.ID, TaskRunStatus.Running);
+                            this._taskStatusChanged(task.ID, TaskRunStatus.Running);
                         }
                     }
                 }
