@@ -36,7 +36,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
         /// <summary>
         /// 立即刷新任务树
         /// </summary>
-        private void fm()
+        private void RefreshTaskTreeNow()
         {
             this.taskTree.RefreshTaskTree();
         }
