@@ -149,7 +149,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
                         {
                             GetNextRunTime(taskById, TiggerType.Auto);
                         }
-                        string taskdes = "账户:" + taskById.AccountId.ToString() + ",账户下运行任务数:" + this.Strmes(taskById.AccountId) + ",任务名:" + taskById.Name + ",任务词数:" + ((task.runingKeywordIds == null) ? 0 : task.runingKeywordIds.Count<long>());
+                        string taskdes = "账户:" + taskById.AccountId.ToString() + ",账户下运行任务数:" + this.GetRunningTaskCount(taskById.AccountId) + ",任务名:" + taskById.Name + ",任务词数:" + ((task.runingKeywordIds == null) ? 0 : task.runingKeywordIds.Count<long>());
                         // startimes[taskId] throws KeyNotFoundException when no RunTask overload
                         // recorded a start for this task.
                         UsageTracking.AddTracking(taskById.AccountId, UsageTrackingUtility.TrackingProduct.ConLocalTaskRunEnd, ProgramInfo.GetAppVersion(), "10004", UsageTrackingUtility.UsageTrackingActionType.Runing, taskdes, "", startimes[taskId], DateTime.Now);
@@ -158,7 +158,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
             }
         }
 
-        public int Strmes(long accid)
+        public int GetRunningTaskCount(long accid)
         {
             AutoPositionBusiness business = new AutoPositionBusiness();
             IEnumerable<AutoPositionTask> source = business.GetAllTasksByLocal(accid);
@@ -1042,7 +1042,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
             Instance.CancelSyncSEMObjects(taskId);
             AutoPositionTaskManager.Instance.Cancel((long) taskId, false);
             AutoPositionTask taskById = business.GetTaskById(taskId);
-            string taskdes = "账户:" + taskById.AccountId.ToString() + ",账户下运行任务数:" + this.Strmes(taskById.AccountId) + ",任务名:" + taskById.Name + ",任务词数:" + Enumerable.Count<AutoPositionKeyword>(taskById.Keywords);
+            string taskdes = "账户:" + taskById.AccountId.ToString() + ",账户下运行任务数:" + this.GetRunningTaskCount(taskById.AccountId) + ",任务名:" + taskById.Name + ",任务词数:" + Enumerable.Count<AutoPositionKeyword>(taskById.Keywords);
             UsageTracking.AddTracking(taskById.AccountId, UsageTrackingUtility.TrackingProduct.ConLocalTaskQuit, ProgramInfo.GetAppVersion(), "10004", UsageTrackingUtility.UsageTrackingActionType.Runing, taskdes, "", startimes[taskId], DateTime.Now);
         }
 

@@ -1019,7 +1019,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 {
                     AutoPositionTaskManager.Instance.Cancel(task.ID, false);
                     business.DeleteTask(task.ID);
-                    string json = $"账户:{task.AccountId},账户下运行任务数:{TaskManagement.Instance.Strmes(task.AccountId)},任务名:{task.Name},任务词数:{task.Keywords.Count()}";
+                    string json = $"账户:{task.AccountId},账户下运行任务数:{TaskManagement.Instance.GetRunningTaskCount(task.AccountId)},任务名:{task.Name},任务词数:{task.Keywords.Count()}";
                     WordTracking.AddTracking(task.AccountId, veldaBex.UsageTracking.UsageTrackingUtility.TrackingProduct.BOE,
                     ProgramInfo.GetAppVersion(),
                     "10004", veldaBex.UsageTracking.UsageTrackingUtility.UsageTrackingActionType.AutoBidCreate, json, string.Empty, TaskManagement.startimes[task.ID], DateTime.Now);
@@ -1219,7 +1219,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
         {
             var starttimess = TaskManagement.startimes;
             string json = string.Empty;
-            string json1 = $"账户:{task.AccountId},账户下运行任务数:{TaskManagement.Instance.Strmes(task.AccountId)},任务名:{task.Name},任务词数:{(task.runingKeywordIds == null ? 0 : task.runingKeywordIds.Count())}";
+            string json1 = $"账户:{task.AccountId},账户下运行任务数:{TaskManagement.Instance.GetRunningTaskCount(task.AccountId)},任务名:{task.Name},任务词数:{(task.runingKeywordIds == null ? 0 : task.runingKeywordIds.Count())}";
             // Only Finished and Aborted produce a usage record and a notice. Other statuses return
             // here.
             if (task.RunStatus == TaskRunStatus.Finished)
