@@ -394,7 +394,7 @@ namespace VeldaBex.Concert.AutoPosition.UI {
                     // touched the same account.
                     foreach (var accountId in objs.Select(p => p.AccountId).Distinct()) {
                         UsageTracking.AddTracking(accountId, UsageTrackingUtility.TrackingProduct.FenvitorAutoBid, ProgramInfo.GetAppVersion(), "10003", UsageTrackingUtility.UsageTrackingActionType.Download,
-                            Strmes(accountId, 1), "", startTime, endTime);
+                            GetDownloadTrackingMessage(accountId, 1), "", startTime, endTime);
                     }
                     // Daily report caches and apps are refreshed once per distinct search engine
                     // among the downloaded objects.
@@ -449,7 +449,7 @@ namespace VeldaBex.Concert.AutoPosition.UI {
                         if (acts != null && acts.Any()) {
                             foreach (var accountId in acts.Select(p => p.AccountId).Distinct()) {
                                 UsageTracking.AddTracking(accountId, UsageTrackingUtility.TrackingProduct.FenvitorAutoBid, ProgramInfo.GetAppVersion(), "10003", UsageTrackingUtility.UsageTrackingActionType.Download,
-                                    Strmes(accountId, 2), "", startTime, endTime);
+                                    GetDownloadTrackingMessage(accountId, 2), "", startTime, endTime);
                             }
 
                             SynchronizationUtils.ResetPerformanceNotifier(acts);
@@ -470,7 +470,7 @@ namespace VeldaBex.Concert.AutoPosition.UI {
             }, AutoBidManagement.BaseForm.taskMainControl);
         }
 
-        private string Strmes(long id, int type) {
+        private string GetDownloadTrackingMessage(long id, int type) {
             string mes = null;
             // Type 1 labels an account-material download, and any other value labels a performance
             // download.
