@@ -42,7 +42,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
         {
             add
             {
-                Action<int, TaskRunStatus> action2;
+                Action<int, TaskRunStatus> snapshot;
                 Action<int, TaskRunStatus> taskStatusChanged = this._taskStatusChanged;
                 // Lock-free add. The delegate is combined from a snapshot of _taskStatusChanged and
                 // written back only if _taskStatusChanged still holds that snapshot; otherwise the
@@ -50,25 +50,25 @@ namespace VeldaBex.Concert.AutoPosition.UI
                 // threads subscribe at once.
                 do
                 {
-                    action2 = taskStatusChanged;
-                    Action<int, TaskRunStatus> action3 = (Action<int, TaskRunStatus>) Delegate.Combine(action2, value);
-                    taskStatusChanged = Interlocked.CompareExchange<Action<int, TaskRunStatus>>(ref this._taskStatusChanged, action3, action2);
+                    snapshot = taskStatusChanged;
+                    Action<int, TaskRunStatus> combined = (Action<int, TaskRunStatus>) Delegate.Combine(snapshot, value);
+                    taskStatusChanged = Interlocked.CompareExchange<Action<int, TaskRunStatus>>(ref this._taskStatusChanged, combined, snapshot);
                 }
-                while (taskStatusChanged != action2);
+                while (taskStatusChanged != snapshot);
             }
             remove
             {
-                Action<int, TaskRunStatus> action2;
+                Action<int, TaskRunStatus> snapshot;
                 Action<int, TaskRunStatus> taskStatusChanged = this._taskStatusChanged;
                 // Same compare-and-retry loop as add, so a concurrent add or remove is not
                 // overwritten.
                 do
                 {
-                    action2 = taskStatusChanged;
-                    Action<int, TaskRunStatus> action3 = (Action<int, TaskRunStatus>) Delegate.Remove(action2, value);
-                    taskStatusChanged = Interlocked.CompareExchange<Action<int, TaskRunStatus>>(ref this._taskStatusChanged, action3, action2);
+                    snapshot = taskStatusChanged;
+                    Action<int, TaskRunStatus> remaining = (Action<int, TaskRunStatus>) Delegate.Remove(snapshot, value);
+                    taskStatusChanged = Interlocked.CompareExchange<Action<int, TaskRunStatus>>(ref this._taskStatusChanged, remaining, snapshot);
                 }
-                while (taskStatusChanged != action2);
+                while (taskStatusChanged != snapshot);
             }
         }
 
@@ -165,10 +165,10 @@ namespace VeldaBex.Concert.AutoPosition.UI
             // Counts this account's tasks whose entries are still running. For example, with three
             // local tasks, of which one is running and one has finished, the result is 1.
             IEnumerable<int> taskIds = from id in source select id.ID;
-            IEnumerable<KeyValuePair<int, DateTime[]>> local1 = from pair in this._runningTasks
+            IEnumerable<KeyValuePair<int, DateTime[]>> runningEntries = from pair in this._runningTasks
                 where taskIds.Contains<int>(pair.Key) && (pair.Value[1] == DateTime.MinValue)
                 select pair;
-            return Enumerable.Count<KeyValuePair<int, DateTime[]>>(local1);
+            return Enumerable.Count<KeyValuePair<int, DateTime[]>>(runningEntries);
         }
 
         public void OnTaskFailed(int taskId, string errorCode)
@@ -285,19 +285,19 @@ namespace VeldaBex.Concert.AutoPosition.UI
             {
                 startimes.Add(task.ID, DateTime.Now);
             }
-            bool flag = false;
+            bool started = false;
             // With null or empty keywords, nothing starts and false is returned without a message.
             if ((keywords != null) && Enumerable.Any<AutoPositionKeyword>(keywords))
             {
-                string str;
-                flag = this.RunTask(task, TiggerType.Manual, keywords, TaskType.Auto, out str);
-                if (!flag && !string.IsNullOrEmpty(str))
+                string errorMsg;
+                started = this.RunTask(task, TiggerType.Manual, keywords, TaskType.Auto, out errorMsg);
+                if (!started && !string.IsNullOrEmpty(errorMsg))
                 {
-                    VeldaBex.Concert.AutoPosition.UI.Common.AutoPositionUIHelper.ShowInfomationMessage(AutoBidManagement.BaseForm, str);
+                    VeldaBex.Concert.AutoPosition.UI.Common.AutoPositionUIHelper.ShowInfomationMessage(AutoBidManagement.BaseForm, errorMsg);
                     return false;
                 }
             }
-            return flag;
+            return started;
         }
 
         public bool RunTask(AutoPositionTask task, TiggerType tiggerType)
@@ -311,7 +311,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
             {
                 startimes.Add(task.ID, DateTime.Now);
             }
-            IEnumerable<AutoPositionKeyword> enumerable = null;
+            IEnumerable<AutoPositionKeyword> keywords = null;
             // A manual trigger takes its keywords from the form in sorted order and refuses to
             // start when the grid is empty. An automatic trigger passes null, so the whole task is
             // executed.
@@ -322,18 +322,18 @@ namespace VeldaBex.Concert.AutoPosition.UI
                     VeldaBex.Concert.AutoPosition.UI.Common.AutoPositionUIHelper.ShowInfomationMessage(AutoBidManagement.BaseForm, SR.Error_RunTask_NoKeywords);
                     return false;
                 }
-                enumerable = AutoBidManagement.BaseForm.GetSortedKeywords();
+                keywords = AutoBidManagement.BaseForm.GetSortedKeywords();
             }
-            string str;
-            bool flag = this.RunTask(task, tiggerType, enumerable, TaskType.Manual, out str);
+            string errorMsg;
+            bool started = this.RunTask(task, tiggerType, keywords, TaskType.Manual, out errorMsg);
             // Messages are shown only for manual triggers, so a scheduled run that fails stays
             // silent.
-            if (((tiggerType == TiggerType.Manual) && !flag) && !string.IsNullOrEmpty(str))
+            if (((tiggerType == TiggerType.Manual) && !started) && !string.IsNullOrEmpty(errorMsg))
             {
-                VeldaBex.Concert.AutoPosition.UI.Common.AutoPositionUIHelper.ShowInfomationMessage(AutoBidManagement.BaseForm, str);
+                VeldaBex.Concert.AutoPosition.UI.Common.AutoPositionUIHelper.ShowInfomationMessage(AutoBidManagement.BaseForm, errorMsg);
                 return false;
             }
-            return flag;
+            return started;
         }
 
         private bool RunTask(AutoPositionTask task, TiggerType tiggerType, IEnumerable<AutoPositionKeyword> keywords, TaskType type, out string errorMsg)
@@ -387,8 +387,8 @@ namespace VeldaBex.Concert.AutoPosition.UI
             // A new log file is named after the task and the current time, down to the second. Two
             // starts within the same second map to the same path; the file is then not created
             // again, and SetTaskFile is not called a second time.
-            string str2 = string.Format("竞价任务_{0}_{1}.{2}", task.Name, DateTime.Now.ToString("yyyyMMddHHmmss"), "txt");
-            string path = Path.Combine(autoBidBackupPath, str2);
+            string fileName = string.Format("竞价任务_{0}_{1}.{2}", task.Name, DateTime.Now.ToString("yyyyMMddHHmmss"), "txt");
+            string path = Path.Combine(autoBidBackupPath, fileName);
             if (!System.IO.File.Exists(path))
             {
                 using (FileStream stream = System.IO.File.Create(path))
@@ -445,23 +445,23 @@ namespace VeldaBex.Concert.AutoPosition.UI
                         // and the run ends as SyncFailed.
                         if (!syncSuccess)
                         {
-                            bool flag2;
+                            bool continueWithLocalData;
                             try
                             {
                                 if (AutoBidManagement.BaseForm != null)
                                 {
-                                    flag2 = AutoBidManagement.BaseForm.ShowSyncFailedDialog(task, tiggerType) == DialogResult.Yes;
+                                    continueWithLocalData = AutoBidManagement.BaseForm.ShowSyncFailedDialog(task, tiggerType) == DialogResult.Yes;
                                 }
                                 else
                                 {
-                                    flag2 = false;
+                                    continueWithLocalData = false;
                                 }
                             }
                             catch
                             {
-                                flag2 = false;
+                                continueWithLocalData = false;
                             }
-                            if (!flag2)
+                            if (!continueWithLocalData)
                             {
                                 this.OnSyncFailed(task.ID);
                                 return;
@@ -535,18 +535,18 @@ namespace VeldaBex.Concert.AutoPosition.UI
                                     keywordsByTask = from k in allKeywords
                                         where k.Paused || this.IsNegativeKeyword(task, k.KeywordName)
                                         select k;
-                                    List<GridBindKeyword> list3 = new List<GridBindKeyword>();
+                                    List<GridBindKeyword> positionKeywords = new List<GridBindKeyword>();
                                     keywordsByTask.ToList<GridBindKeyword>().ForEach(delegate (GridBindKeyword autoPositionKeyword) 
                                     {
                                         if ((autoPositionKeyword.Keyword.Task == null) || (task.ID == autoPositionKeyword.Keyword.Task.ID) || ((autoPositionKeyword.Keyword.Task.RunStatus != TaskRunStatus.Running) && (autoPositionKeyword.Keyword.Task.RunStatus != TaskRunStatus.Syncing)))
                                         {
                                             autoPositionKeyword.Keyword.Task = task;
-                                            list3.Add(autoPositionKeyword);
+                                            positionKeywords.Add(autoPositionKeyword);
                                         }
                                     });
-                                    if (Enumerable.Count<GridBindKeyword>(list3) != 0)
+                                    if (Enumerable.Count<GridBindKeyword>(positionKeywords) != 0)
                                     {
-                                        AutoBidManagement.BaseForm.RefreshNegativeKeyworsPosition(task, list3);
+                                        AutoBidManagement.BaseForm.RefreshNegativeKeyworsPosition(task, positionKeywords);
                                     }
                                     business2 = new AutoPositionBusiness();
                                     AutoPositionTaskManager.Instance.Execute((long) task.ID, ids);
@@ -599,8 +599,8 @@ namespace VeldaBex.Concert.AutoPosition.UI
 
         public bool IsAnyTaskSync()
         {
-            object obj;
-            Monitor.Enter(obj = _taskCountLockObj);
+            object lockTarget;
+            Monitor.Enter(lockTarget = _taskCountLockObj);
             try
             {
                 foreach (KeyValuePair<int, DateTime[]> pair in this._runningTasks)
@@ -615,7 +615,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
             }
             finally
             {
-                Monitor.Exit(obj);
+                Monitor.Exit(lockTarget);
             }
             return false;
         }
@@ -636,21 +636,21 @@ namespace VeldaBex.Concert.AutoPosition.UI
             {
                 return false;
             }
-            foreach (string str in task.NegativeKeywordFilter)
+            foreach (string filter in task.NegativeKeywordFilter)
             {
                 // An entry wrapped in brackets matches as a case-insensitive substring. For
                 // example, "[shoe]" matches "Red Shoes". Any entry, bracketed or not, also matches
                 // as an exact case-insensitive string.
-                if (!string.IsNullOrEmpty(str) && (str.StartsWith("[") && str.EndsWith("]")))
+                if (!string.IsNullOrEmpty(filter) && (filter.StartsWith("[") && filter.EndsWith("]")))
                 {
-                    string str2 = keyword.ToLower();
-                    string str3 = str.TrimStart(new char[] { '[' });
-                    if (str2.Contains(str3.TrimEnd(new char[] { ']' }).ToLower()))
+                    string lowerKeyword = keyword.ToLower();
+                    string openTrimmed = filter.TrimStart(new char[] { '[' });
+                    if (lowerKeyword.Contains(openTrimmed.TrimEnd(new char[] { ']' }).ToLower()))
                     {
                         return true;
                     }
                 }
-                if (string.Compare(keyword, str, StringComparison.OrdinalIgnoreCase) == 0)
+                if (string.Compare(keyword, filter, StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     return true;
                 }
@@ -816,8 +816,8 @@ namespace VeldaBex.Concert.AutoPosition.UI
         public DateTime[] GetTaskRunTime(int taskId)
         {
             DateTime[] timeArray;
-            object obj2;
-            Monitor.Enter(obj2 = _taskCountLockObj);
+            object lockTarget;
+            Monitor.Enter(lockTarget = _taskCountLockObj);
             try
             {
                 if (!this._runningTasks.TryGetValue(taskId, out timeArray))
@@ -829,15 +829,15 @@ namespace VeldaBex.Concert.AutoPosition.UI
             }
             finally
             {
-                Monitor.Exit(obj2);
+                Monitor.Exit(lockTarget);
             }
             return timeArray;
         }
 
         public void RemoveRunningTask(int taskId)
         {
-            object obj2;
-            Monitor.Enter(obj2 = _taskCountLockObj);
+            object lockTarget;
+            Monitor.Enter(lockTarget = _taskCountLockObj);
             try
             {
                 if (this._runningTasks.ContainsKey(taskId))
@@ -850,14 +850,14 @@ namespace VeldaBex.Concert.AutoPosition.UI
             }
             finally
             {
-                Monitor.Exit(obj2);
+                Monitor.Exit(lockTarget);
             }
         }
 
         public bool RunningTask(int taskId)
         {
-            object obj2;
-            Monitor.Enter(obj2 = _taskCountLockObj);
+            object lockTarget;
+            Monitor.Enter(lockTarget = _taskCountLockObj);
             try
             {
                 if (AutoPositionBusiness.Default.isLimit)
@@ -876,15 +876,15 @@ namespace VeldaBex.Concert.AutoPosition.UI
             }
             finally
             {
-                Monitor.Exit(obj2);
+                Monitor.Exit(lockTarget);
             }
             return true;
         }
 
         public bool AddRunningTask(int taskId)
         {
-            object obj2;
-            Monitor.Enter(obj2 = _taskCountLockObj);
+            object lockTarget;
+            Monitor.Enter(lockTarget = _taskCountLockObj);
             try
             {
                 if (this._runningTasks.ContainsKey(taskId))
@@ -902,7 +902,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
             }
             finally
             {
-                Monitor.Exit(obj2);
+                Monitor.Exit(lockTarget);
             }
             return true;
         }
@@ -910,8 +910,8 @@ namespace VeldaBex.Concert.AutoPosition.UI
         public bool IsTaskRunning(int taskId)
         {
             DateTime[] timeArray = null;
-            object obj2;
-            Monitor.Enter(obj2 = _taskCountLockObj);
+            object lockTarget;
+            Monitor.Enter(lockTarget = _taskCountLockObj);
             try
             {
                 if (this._runningTasks.TryGetValue(taskId, out timeArray))
@@ -925,33 +925,33 @@ namespace VeldaBex.Concert.AutoPosition.UI
             }
             finally
             {
-                Monitor.Exit(obj2);
+                Monitor.Exit(lockTarget);
             }
         }
 
         public int GetRunningTaskCount()
         {
-            int num;
-            object obj2;
-            Monitor.Enter(obj2 = _taskCountLockObj);
+            int count;
+            object lockTarget;
+            Monitor.Enter(lockTarget = _taskCountLockObj);
             try
             {
-                num = Enumerable.Count<KeyValuePair<int, DateTime[]>>(this._runningTasks, delegate (KeyValuePair<int, DateTime[]> pair) {
+                count = Enumerable.Count<KeyValuePair<int, DateTime[]>>(this._runningTasks, delegate (KeyValuePair<int, DateTime[]> pair) {
                     return pair.Value[1] == DateTime.MinValue;
                 });
             }
             finally
             {
-                Monitor.Exit(obj2);
+                Monitor.Exit(lockTarget);
             }
-            return num;
+            return count;
         }
 
         public void QuitAllTasks()
         {
             int[] runningTasks;
-            object obj2;
-            Monitor.Enter(obj2 = _taskCountLockObj);
+            object lockTarget;
+            Monitor.Enter(lockTarget = _taskCountLockObj);
             try
             {
                 // IDs are copied under the lock. Cancelling then happens outside it, since the
@@ -962,7 +962,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
             }
             finally
             {
-                Monitor.Exit(obj2);
+                Monitor.Exit(lockTarget);
             }
             VeldaBex.Shared.TaskRunner.TaskRunnerInstance.RunAction(delegate {
                 if (Enumerable.Any<int>(runningTasks))
@@ -975,14 +975,14 @@ namespace VeldaBex.Concert.AutoPosition.UI
                     for (int i = 0; i < runningTasks.Length; i++)
                     {
                         int taskId = runningTasks[i];
-                        AutoResetEvent event2 = new AutoResetEvent(false);
-                        events.Add(event2);
+                        AutoResetEvent quitEvent = new AutoResetEvent(false);
+                        events.Add(quitEvent);
                         ThreadPool.QueueUserWorkItem(delegate (object obj) {
                             // The event is set only after QuitTask returns. If QuitTask throws,
                             // the event is never set and WaitAll keeps waiting.
                             this.QuitTask(taskId);
                             ((AutoResetEvent) obj).Set();
-                        }, event2);
+                        }, quitEvent);
                     }
                     WaitHandle.WaitAll(events.ToArray());
                 }
@@ -993,9 +993,9 @@ namespace VeldaBex.Concert.AutoPosition.UI
         {
             IEnumerable<AutoPositionTask> source;
             int[] runningTasks;
-            object obj2;
+            object lockTarget;
             List<int> allRefTasks = new List<int>();
-            Monitor.Enter(obj2 = _taskCountLockObj);
+            Monitor.Enter(lockTarget = _taskCountLockObj);
             try
             {
                 foreach (SEMAccountInfo info in accounts)
@@ -1012,7 +1012,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
             }
             finally
             {
-                Monitor.Exit(obj2);
+                Monitor.Exit(lockTarget);
             }
             VeldaBex.Shared.TaskRunner.TaskRunnerInstance.RunAction(() => {
                 if (Enumerable.Any<int>(runningTasks))
@@ -1023,12 +1023,12 @@ namespace VeldaBex.Concert.AutoPosition.UI
                     for (int i = 0; i < runningTasks.Length; i++)
                     {
                         int taskId = runningTasks[i];
-                        AutoResetEvent event2 = new AutoResetEvent(false);
-                        events.Add(event2);
+                        AutoResetEvent quitEvent = new AutoResetEvent(false);
+                        events.Add(quitEvent);
                         ThreadPool.QueueUserWorkItem(delegate (object obj) {
                             ((AutoResetEvent) obj).Set();
                             this.QuitTask(taskId);
-                        }, event2);
+                        }, quitEvent);
                     }
                     WaitHandle.WaitAll(events.ToArray());
                 }
@@ -1055,8 +1055,8 @@ namespace VeldaBex.Concert.AutoPosition.UI
                 // Double-checked creation under lockObj gives one shared instance.
                 if (_instance == null)
                 {
-                    object obj2;
-                    Monitor.Enter(obj2 = lockObj);
+                    object lockTarget;
+                    Monitor.Enter(lockTarget = lockObj);
                     try
                     {
                         if (_instance == null)
@@ -1066,7 +1066,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
                     }
                     finally
                     {
-                        Monitor.Exit(obj2);
+                        Monitor.Exit(lockTarget);
                     }
                 }
                 return _instance;
