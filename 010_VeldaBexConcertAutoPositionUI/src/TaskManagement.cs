@@ -780,7 +780,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
                 row[BidStatusDetails.EndTime.ToString()] = endTime.ToString("s");
                 // Both duration columns hold the same whole-run tick count. For example, a
                 // 90-second run stores 900,000,000 ticks.
-                TimeSpan span = (TimeSpan) (endTime - startTime);
+                TimeSpan span = endTime - startTime;
                 row[BidStatusDetails.TimeSpan.ToString()] = span.Ticks;
                 row[BidStatusDetails.AverageTimeSpan.ToString()] = span.Ticks;
             }
