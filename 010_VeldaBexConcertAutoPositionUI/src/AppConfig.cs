@@ -560,8 +560,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
                 {
                     // An absent entry yields Pools, but an exception yields Simple, so the two
                     // fallbacks differ.
-                    var mode = UserSettings.Instance.Get<BaiduCrawlMode>("CurrentCrawlerMode", BaiduCrawlMode.Pools);
-                    return mode;
+                    return UserSettings.Instance.Get<BaiduCrawlMode>("CurrentCrawlerMode", BaiduCrawlMode.Pools);
                 }
                 catch 
                 {
@@ -589,8 +588,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
                     // Defaults are a 100-second first extension with a swing of 20, and a
                     // 25-second second extension with a swing of 10. Each key falls back on its
                     // own, so a partial configuration mixes stored and default values.
-                    var value = Helper.GetConfigValue<int>("CPCDelayedSecondsLevel1");
-                    return value;
+                    return Helper.GetConfigValue<int>("CPCDelayedSecondsLevel1");
                 }
                 catch
                 {
@@ -610,8 +608,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
             {
                 try
                 {
-                    var value = Helper.GetConfigValue<int>("CPCDelayedSecondsVariable1");
-                    return value;
+                    return Helper.GetConfigValue<int>("CPCDelayedSecondsVariable1");
                 }
                 catch
                 {
@@ -630,8 +627,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
             {
                 try
                 {
-                    var value = Helper.GetConfigValue<int>("CPCDelayedSecondsLevel2");
-                    return value;
+                    return Helper.GetConfigValue<int>("CPCDelayedSecondsLevel2");
                 }
                 catch
                 {
@@ -650,8 +646,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
             {
                 try
                 {
-                    var value = Helper.GetConfigValue<int>("CPCDelayedSecondsVariable2");
-                    return value;
+                    return Helper.GetConfigValue<int>("CPCDelayedSecondsVariable2");
                 }
                 catch
                 {

@@ -918,21 +918,17 @@ namespace VeldaBex.Concert.AutoPosition.UI
         #region IAutoBidOperationService Members
         public bool ManualLogin()
         {
-            bool loginOK = false;
-            return loginOK;
+            return false;
         }
 
         public bool ManualLogin(BaiduLoginAccount user)
         {
-            bool loginOK = false;
-            return loginOK;
+            return false;
         }
 
         public bool ManualLogin(BaiduLoginAccount user, bool isAccelerateAccount, bool isBanned)
         {
-            bool loginOK = false;
-
-            return loginOK;
+            return false;
         }
 
         #endregion

@@ -852,8 +852,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
         {
             // The list holds the nine characters Windows forbids in file names, plus the single
             // quote.
-            string[] str = { @"\", "/", ":", "*", "?", "<", ">", "|", @"""", "'" };
-            return str;
+            return new string[] { @"\", "/", ":", "*", "?", "<", ">", "|", @"""", "'" };
         }
 
         /// <summary>

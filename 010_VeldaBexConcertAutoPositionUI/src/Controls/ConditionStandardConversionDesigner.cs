@@ -104,8 +104,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 value = this.txtValue.Value / 100;
             }
 
-            var filters = new List<FilterBase>();
-            return filters;
+            return new List<FilterBase>();
         }
 
         public override void SetValue(object obj)

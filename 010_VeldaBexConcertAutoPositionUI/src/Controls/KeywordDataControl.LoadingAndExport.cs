@@ -563,8 +563,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
         #region 旧的刷排名功能
         bool CheckIfGetPositionAvailable()
         {
-            bool retVal = true;
-            return retVal;
+            return true;
         }
         #endregion
 
