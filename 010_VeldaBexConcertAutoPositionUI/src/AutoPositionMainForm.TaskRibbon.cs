@@ -152,10 +152,10 @@ namespace VeldaBex.Concert.AutoPosition.UI
             }
         }
 
-        private void UpdateRibbonItemValue(AutoPositionTask obj)
+        private void UpdateRibbonItemValue(AutoPositionTask task)
         {
             Action act = null;
-            if (obj.BaseEntity != null)
+            if (task.BaseEntity != null)
             {
                 if (act == null)
                     act = () =>
@@ -168,19 +168,19 @@ namespace VeldaBex.Concert.AutoPosition.UI
                                 // back to the database.
                                 BindingRibbonEditItemsEvent(false);
                                 //左侧推广结果-最高出价
-                                barEditMaxBidLeft.EditValue = obj.BaseEntity.PromotionMaxBid;
+                                barEditMaxBidLeft.EditValue = task.BaseEntity.PromotionMaxBid;
                                 //左侧推广结果-最高位置
-                                barEditDesiredPositionLeft.EditValue = GetBarItemByValue(barEditCmbPositionLeft, obj.BaseEntity.PromotionDesiredPosition);
+                                barEditDesiredPositionLeft.EditValue = GetBarItemByValue(barEditCmbPositionLeft, task.BaseEntity.PromotionDesiredPosition);
                                 //页首推广结果-最高出价
-                                barEditMaxBidTop.EditValue = obj.BaseEntity.TopMaxBid;
+                                barEditMaxBidTop.EditValue = task.BaseEntity.TopMaxBid;
                                 //页首推广结果-最高位置 
-                                barEditDesiredPositionTop.EditValue = GetBarItemByValue(barEditCmbDesiredPositionTop, obj.BaseEntity.TopDesiredPosition);
+                                barEditDesiredPositionTop.EditValue = GetBarItemByValue(barEditCmbDesiredPositionTop, task.BaseEntity.TopDesiredPosition);
                                 //搜索结果页右侧推广-最高出价
-                                barEditMaxBidRight.EditValue = obj.BaseEntity.RightMaxBid;
+                                barEditMaxBidRight.EditValue = task.BaseEntity.RightMaxBid;
                                 //搜索结果页右侧推广-最高位置
-                                barEditDesiredPositionRight.EditValue = GetBarItemByValue(barEditCmbDesiredPositionRight, obj.BaseEntity.RightDesiredPosition);
+                                barEditDesiredPositionRight.EditValue = GetBarItemByValue(barEditCmbDesiredPositionRight, task.BaseEntity.RightDesiredPosition);
                                 //关键词最低价
-                                barEditMinBid.EditValue = obj.BaseEntity.MinBid;
+                                barEditMinBid.EditValue = task.BaseEntity.MinBid;
                                 //任务名称
                                 barEditBidName.EditValue = currentTask.Name;
                                 //竞价地域
@@ -195,7 +195,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
                                         // selected. The city must be selected after the rebuild,
                                         // because GetBarItemByValue only searches the items that
                                         // are currently in the list.
-                                        if (obj.BaseEntity.AreaId == int.Parse(kv.Value.ToString()))
+                                        if (task.BaseEntity.AreaId == int.Parse(kv.Value.ToString()))
                                         {
                                             barEditRegion.EditValue = GetBarItemByValue(barEditCmbRegion, p.Key);
                                             repositoryItemComboBox1.Items.Clear();
@@ -203,19 +203,19 @@ namespace VeldaBex.Concert.AutoPosition.UI
                                             {
                                                 repositoryItemComboBox1.Items.Add(kv1);
                                             }
-                                            barEditRegionCity.EditValue = GetBarItemByValue(repositoryItemComboBox1, obj.BaseEntity.AreaId);
+                                            barEditRegionCity.EditValue = GetBarItemByValue(repositoryItemComboBox1, task.BaseEntity.AreaId);
                                         }
                                     }
                                 }
 
                                 //"调价模式"
-                                barEditSpillMode.EditValue = GetBarItemByValue(barEditCmbSpillMode, obj.SpillModel);
+                                barEditSpillMode.EditValue = GetBarItemByValue(barEditCmbSpillMode, task.SpillModel);
                                 //"精准度"
-                                barEditAdjustMode.EditValue = obj.Epsilon;
+                                barEditAdjustMode.EditValue = task.Epsilon;
                                 //"忽略排名达标的关键词"
-                                barEditIgnoreSetting.EditValue = GetBarItemByValue(barEditCmbIgnoreSetting, obj.ReachedPositionHandleType);
+                                barEditIgnoreSetting.EditValue = GetBarItemByValue(barEditCmbIgnoreSetting, task.ReachedPositionHandleType);
                                 //本机调价
-                                barEditLocalBidEnabled.EditValue = GetBarItemByValue(barEditCmbLocalBidEnabled, obj.IsLocalBid);
+                                barEditLocalBidEnabled.EditValue = GetBarItemByValue(barEditCmbLocalBidEnabled, task.IsLocalBid);
                                 //审查设置
                                 RefreshReviewSetting();
 
@@ -244,10 +244,10 @@ namespace VeldaBex.Concert.AutoPosition.UI
         /// <summary>
         /// 在任务设置变化时,更新界面
         /// </summary>
-        /// <param name="obj"></param>
-        private void OnSelectedTaskChanged(AutoPositionTask obj)
+        /// <param name="task"></param>
+        private void OnSelectedTaskChanged(AutoPositionTask task)
         {
-            if (obj == null)
+            if (task == null)
                 return;
 
             // The keyword control loads under the loading mask. The information bar and ribbon are
@@ -255,20 +255,20 @@ namespace VeldaBex.Concert.AutoPosition.UI
             TaskRunnerMask.TaskRunnerInstance.DisplayMessage = "正在加载数据...";
             TaskRunnerMask.TaskRunnerInstance.RunAction(() =>
             {
-                taskMainControl.ChangeTask(obj);
+                taskMainControl.ChangeTask(task);
             });
 
             taskMainControl.RefreshInformationBar(taskTree.CurrentAccount);
 
             // currentTask is only replaced after the keyword control has been given the new task.
             // Everything below it reads currentTask.
-            currentTask = obj;
+            currentTask = task;
 
             UpdateRibbonItemValue(currentTask);
             SetControlByTaskStatus(currentTask.RunStatus);
             taskMainControl.RefreshTreeNodes();
 
-            if (obj.RunStatus == TaskRunStatus.OneClickTask)
+            if (task.RunStatus == TaskRunStatus.OneClickTask)
             {
                 // BeginInvoke defers the collapse until the messages already queued have been
                 // handled.
