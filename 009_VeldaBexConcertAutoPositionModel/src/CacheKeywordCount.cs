@@ -55,17 +55,17 @@ namespace VeldaBex.Concert.AutoPosition.Model
         }
 
         /// <summary>
-        /// Overwrites the failure count at index 2 with num instead of adding to it; an unknown
-        /// task id is ignored.
+        /// Overwrites the failure count at index 2 with failedCount instead of adding to it; an
+        /// unknown task id is ignored.
         /// </summary>
-        public static void SetBaseFailedCount(int taskId, int num)
+        public static void SetBaseFailedCount(int taskId, int failedCount)
         {
             lock (syncCount)
             {
                 IList<int> cacheCountValue;
                 if (_cacheCount.TryGetValue(taskId, out cacheCountValue))
                 {
-                   _cacheCount[taskId][2]=num;
+                   _cacheCount[taskId][2]=failedCount;
                 }
             }
         }
