@@ -31,8 +31,8 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 do
                 {
                     comparand = handler;
-                    Action<DateRange> value2 = (Action<DateRange>)Delegate.Combine(comparand, value);
-                    handler = Interlocked.CompareExchange<Action<DateRange>>(ref this.onDateRangeChanged, value2, comparand);
+                    Action<DateRange> combined = (Action<DateRange>)Delegate.Combine(comparand, value);
+                    handler = Interlocked.CompareExchange<Action<DateRange>>(ref this.onDateRangeChanged, combined, comparand);
                 }
                 while (handler != comparand);
             }
@@ -43,8 +43,8 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 do
                 {
                     comparand = handler;
-                    Action<DateRange> value2 = (Action<DateRange>)Delegate.Remove(comparand, value);
-                    handler = Interlocked.CompareExchange<Action<DateRange>>(ref this.onDateRangeChanged, value2, comparand);
+                    Action<DateRange> remaining = (Action<DateRange>)Delegate.Remove(comparand, value);
+                    handler = Interlocked.CompareExchange<Action<DateRange>>(ref this.onDateRangeChanged, remaining, comparand);
                 }
                 while (handler != comparand);
             }

@@ -34,8 +34,8 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 do
                 {
                     comparand = handler;
-                    Action<string> value2 = (Action<string>)Delegate.Combine(comparand, value);
-                    handler = Interlocked.CompareExchange<Action<string>>(ref this.onSearchButtonClicked, value2, comparand);
+                    Action<string> combined = (Action<string>)Delegate.Combine(comparand, value);
+                    handler = Interlocked.CompareExchange<Action<string>>(ref this.onSearchButtonClicked, combined, comparand);
                 }
                 while (handler != comparand);
             }
@@ -46,8 +46,8 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 do
                 {
                     comparand = handler;
-                    Action<string> value2 = (Action<string>)Delegate.Remove(comparand, value);
-                    handler = Interlocked.CompareExchange<Action<string>>(ref this.onSearchButtonClicked, value2, comparand);
+                    Action<string> remaining = (Action<string>)Delegate.Remove(comparand, value);
+                    handler = Interlocked.CompareExchange<Action<string>>(ref this.onSearchButtonClicked, remaining, comparand);
                 }
                 while (handler != comparand);
             }
@@ -65,8 +65,8 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 do
                 {
                     comparand = handler;
-                    Action value2 = (Action)Delegate.Combine(comparand, value);
-                    handler = Interlocked.CompareExchange<Action>(ref this.onClearButtonClicked, value2, comparand);
+                    Action combined = (Action)Delegate.Combine(comparand, value);
+                    handler = Interlocked.CompareExchange<Action>(ref this.onClearButtonClicked, combined, comparand);
                 } while (handler != comparand);
             }
             remove
@@ -76,8 +76,8 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 do
                 {
                     comparand = handler;
-                    Action value2 = (Action)Delegate.Remove(comparand, value);
-                    handler = Interlocked.CompareExchange<Action>(ref this.onClearButtonClicked, value2, comparand);
+                    Action remaining = (Action)Delegate.Remove(comparand, value);
+                    handler = Interlocked.CompareExchange<Action>(ref this.onClearButtonClicked, remaining, comparand);
                 }
                 while (handler != comparand);
             }
