@@ -494,9 +494,9 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 {
                     if (e.Value != null)
                     {
-                        double obj = Convert.ToDouble(e.Value);
+                        double originalPrice = Convert.ToDouble(e.Value);
                         // An original price of zero or less shows as "--" rather than a number.
-                        if (obj <= 0)
+                        if (originalPrice <= 0)
                         {
                             e.DisplayText = "--";
                         }
