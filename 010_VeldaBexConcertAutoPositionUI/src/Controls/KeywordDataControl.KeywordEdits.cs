@@ -139,13 +139,13 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                             var ids = result.failKeywordIds.ToList() ;
                             // This list holds the keywords whose ids appear in failKeywordIds.
                             // Those are the ones rolled back and named in the message.
-                            var successList = datalist.Where(key => ids.Contains(key.KeywordId)).ToList() ;
+                            var failkeywords = datalist.Where(key => ids.Contains(key.KeywordId)).ToList() ;
                             //=====================================
                             //修改 部分信息回退，本地数据备份
-                            successList.ForEach(s => s.NewBid = dataBackUp[s.KeywordId]);
+                            failkeywords.ForEach(s => s.NewBid = dataBackUp[s.KeywordId]);
                             stb.Append("以下关键词修改失败:");
                             stb.AppendLine();
-                            foreach (var keyword in successList)
+                            foreach (var keyword in failkeywords)
                             {
                                 stb.Append(str1 + keyword.KeywordName + str2);
                                 stb.AppendLine();
@@ -153,9 +153,9 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                             AutoPositionUIHelper.ShowErrorMessage(this, stb.ToString());
                             //====================================
                             //修改成功的本地数据修改，存储等待入库参数构建
-                            var failkeywords = datalist.Where(s => !ids.Contains(s.KeywordId)).ToList();
-                            failkeywords.ForEach(s => s.CurrentBid = s.NewBid);
-                            tempList.AddRange(failkeywords);
+                            var successkeywords = datalist.Where(s => !ids.Contains(s.KeywordId)).ToList();
+                            successkeywords.ForEach(s => s.CurrentBid = s.NewBid);
+                            tempList.AddRange(successkeywords);
                         }
                         // Any exception from the two local saves is caught and discarded. The grid
                         // keeps showing the uploaded values either way.
