@@ -104,9 +104,9 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
 
                 List<long> UploadBackUp = new List<long>(autoPositionKeywordCount);
                 StringBuilder sb = new StringBuilder();
-                string strStr1 = "关键词：";
-                string strStr2 = ",匹配修改上传失败!";
-                string strStr3 = "关键词匹配修改上传失败!";
+                string keywordLabel = "关键词：";
+                string failedSuffix = ",匹配修改上传失败!";
+                string allFailedMessage = "关键词匹配修改上传失败!";
                 #region 上传关键词
                 // A null response or zero affected records means nothing was applied. Every
                 // keyword is rolled back and the local database is left untouched.
@@ -122,13 +122,13 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                     {
                         foreach (var item in autoPositionKeywords)
                         {
-                            sb.Append(strStr1 + item.KeywordName + strStr2);
+                            sb.Append(keywordLabel + item.KeywordName + failedSuffix);
                             sb.AppendLine();
                         }
                     }
                     else
                     {
-                        sb.Append(strStr3);
+                        sb.Append(allFailedMessage);
                         sb.AppendLine();
                     }
                     AutoPositionUIHelper.ShowErrorMessage(this, sb.ToString());
@@ -166,7 +166,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                         sb.AppendLine();
                         foreach (var item in listKeyword)
                         {
-                            sb.Append(strStr1 + item.KeywordName + strStr2);
+                            sb.Append(keywordLabel + item.KeywordName + failedSuffix);
                             sb.AppendLine();
                         }
                         AutoPositionUIHelper.ShowErrorMessage(this, sb.ToString());

@@ -91,9 +91,9 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                     #endregion
                     var tempList = new List<AutoPositionKeyword>(count);
                     var stb = new StringBuilder();                  
-                    const string str1 = "关键词：";
-                    const string str2 = ",出价修改上传失败!";
-                    const string str3 = "关键词出价修改上传失败!";
+                    const string keywordLabel = "关键词：";
+                    const string failedSuffix = ",出价修改上传失败!";
+                    const string allFailedMessage = "关键词出价修改上传失败!";
                     // A null result or zero affected records means nothing was applied, so every
                     // keyword gets its backed-up bid back.
                     if (result == null || result.affectedRecords == 0)
@@ -110,13 +110,13 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                         {
                             foreach (var keyword in datalist)
                             {
-                                stb.Append(str1 + keyword.KeywordName + str2);
+                                stb.Append(keywordLabel + keyword.KeywordName + failedSuffix);
                                 stb.AppendLine();                         
                             }
                         }
                         else
                         {
-                            stb.Append(str3);
+                            stb.Append(allFailedMessage);
                             stb.AppendLine();
                         }
                         AutoPositionUIHelper.ShowErrorMessage(this, stb.ToString());
@@ -147,7 +147,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                             stb.AppendLine();
                             foreach (var keyword in failkeywords)
                             {
-                                stb.Append(str1 + keyword.KeywordName + str2);
+                                stb.Append(keywordLabel + keyword.KeywordName + failedSuffix);
                                 stb.AppendLine();
                             }
                             AutoPositionUIHelper.ShowErrorMessage(this, stb.ToString());
@@ -298,9 +298,9 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 TaskRunnerMask.TaskRunnerInstance.RunAction(() => { result = service.UpdateKeywords(uploadList); });
                 var tempList = new List<long>(length);                
                 var stb = new StringBuilder();
-                const string str1 = "关键词：";
-                const string str2 = ",启用/暂停修改上传失败!";
-                const string str3 = "关键词启用/暂停修改上传失败!";
+                const string keywordLabel = "关键词：";
+                const string failedSuffix = ",启用/暂停修改上传失败!";
+                const string allFailedMessage = "关键词启用/暂停修改上传失败!";
 
                 // A null result or zero affected records restores every row, using the same
                 // five-name limit as the bid message.
@@ -318,13 +318,13 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                         //全部失败
                         foreach (var keyword in datalist)
                         {
-                            stb.Append( str1 + keyword.KeywordName + str2 );
+                            stb.Append( keywordLabel + keyword.KeywordName + failedSuffix );
                             stb.AppendLine();
                         }
                     }
                     else
                     {
-                        stb.Append( str3 );
+                        stb.Append( allFailedMessage );
                         stb.AppendLine();
                     }
                     AutoPositionUIHelper.ShowErrorMessage( this, stb.ToString() );
@@ -355,7 +355,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                         stb.AppendLine();
                         foreach (var keyword in failkeywords)
                         {
-                            stb.Append(str1 + keyword.KeywordName + str2);
+                            stb.Append(keywordLabel + keyword.KeywordName + failedSuffix);
                             stb.AppendLine();
                         }
                         AutoPositionUIHelper.ShowErrorMessage(this, stb.ToString());
