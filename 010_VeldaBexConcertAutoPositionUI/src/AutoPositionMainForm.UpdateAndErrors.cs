@@ -41,7 +41,7 @@ namespace VeldaBex.Concert.AutoPosition.UI
                 return;
             }
             var fenvitorService = new DradaLia();
-            string AppId, nativeupgrade, asp;
+            string currentAppId, newAppId, updatingUrl;
             Fenvitor.FenvitorManagementObjects.FenvitorUser user = null;
             foreach (var userInfo in SecurityService.Default.SupportedAdvertisers.First().SEMUserInfos)
             {
@@ -75,15 +75,15 @@ namespace VeldaBex.Concert.AutoPosition.UI
             }
             try
             {
-                AppId = ConfigurationManager.AppSettings["AppId"];
-                fenvitorService.GetUpgradeUrl(user, AppId, out nativeupgrade, out asp);
+                currentAppId = ConfigurationManager.AppSettings["AppId"];
+                fenvitorService.GetUpgradeUrl(user, currentAppId, out newAppId, out updatingUrl);
                 System.Configuration.Configuration cfa = ConfigurationManager.OpenExeConfiguration(Path.Combine(new FileInfo(Assembly.GetExecutingAssembly().Location).Directory.FullName, @"..\VeldaBex.Concert.Launch.exe"));
-                KeyValueConfigurationElement AppId2 = cfa.AppSettings.Settings["AppId"];
-                KeyValueConfigurationElement nativeupgrade2 = cfa.AppSettings.Settings["UpdatingUrl"];
-                if (string.Compare(AppId, nativeupgrade, true) != 0)
+                KeyValueConfigurationElement appIdSetting = cfa.AppSettings.Settings["AppId"];
+                KeyValueConfigurationElement updatingUrlSetting = cfa.AppSettings.Settings["UpdatingUrl"];
+                if (string.Compare(currentAppId, newAppId, true) != 0)
                 {
-                    AppId2.Value = nativeupgrade;
-                    nativeupgrade2.Value = asp;
+                    appIdSetting.Value = newAppId;
+                    updatingUrlSetting.Value = updatingUrl;
                     cfa.Save();
                     if (SimpleMessageBox.Show(this, "有可用的新版本，是否立即升级？", "询问", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
