@@ -218,7 +218,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                     bool paused = !(bool)grvKeywords.FocusedValue;
                     // Status 1 marks a paused keyword and 0 an enabled one. The same mapping is
                     // written to the local store below.
-                    int status = paused ? 1 : 0;
+                    int status = paused ? (int)KeywordStatus.OnHold : (int)KeywordStatus.Active;
                     IEnumerable<AutoPositionKeyword> keywords = value.Select(kw => kw.Keyword);
                     int keywordcount = keywords.Count();
                     // Each keyword's Pause value is saved by KeywordId so it can be put back if
@@ -263,7 +263,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                         {
                             // Pause is restored here, and KeywordStatus is set to match it.
                             oldInfo.Pause = oldKws[oldInfo.KeywordId];
-                            oldInfo.KeywordStatus = oldInfo.Pause ? 1 : 0;
+                            oldInfo.KeywordStatus = oldInfo.Pause ? (int)KeywordStatus.OnHold : (int)KeywordStatus.Active;
                         }
                         StringBuilder errors = new StringBuilder();
                         string str1 = "关键词：";
@@ -750,7 +750,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 {
                     GridBindKeyword kw = grvKeywords.GetRow(index) as GridBindKeyword;                   
                     // Only keywords with KeywordStatus 0, meaning enabled, are returned.
-                    if (kw.KeywordStatus == 0)
+                    if (kw.KeywordStatus == (int)KeywordStatus.Active)
                     {
                         gridKeywords.Add(kw);
                     }

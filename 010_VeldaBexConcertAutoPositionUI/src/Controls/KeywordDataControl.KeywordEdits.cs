@@ -264,7 +264,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
 
                 // The same mapping, 1 for paused and 0 for enabled, is written to KeywordStatus
                 // below and to the local Status column.
-                int mode = paused ? 1 : 0;
+                int mode = paused ? (int)KeywordStatus.OnHold : (int)KeywordStatus.Active;
                 var uploadList = new List<NativeKeyword>();
 
                 var service = ServiceFactory.GetKeywordService(_task.AccountId);
@@ -340,7 +340,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                         tempList.AddRange( datalist.Select( keyword => keyword.KeywordId ) );
                         // KeywordStatus is updated only after the upload succeeds, while Pause was
                         // changed beforehand.
-                        datalist.ToList().ForEach(s => s.KeywordStatus = paused ? 1 : 0);
+                        datalist.ToList().ForEach(s => s.KeywordStatus = paused ? (int)KeywordStatus.OnHold : (int)KeywordStatus.Active);
                     }
                     else
                     {
@@ -365,7 +365,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                         // Only the ids that succeeded reach the local Status update. The failed
                         // ones keep their backed-up Pause value.
                         tempList.AddRange(successkeywords.Select(keyword => keyword.KeywordId));
-                        successkeywords.ForEach(s => s.KeywordStatus = paused ? 1 : 0);
+                        successkeywords.ForEach(s => s.KeywordStatus = paused ? (int)KeywordStatus.OnHold : (int)KeywordStatus.Active);
                     }
                     //====================
                     //数据库的读取过程
@@ -406,7 +406,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
 
                 // Only keywords with status 0 or 1 can be switched by hand. Every other status is
                 // counted as invalid.
-                if (temp.KeywordStatus == 0 || temp.KeywordStatus == 1)
+                if (temp.KeywordStatus == (int)KeywordStatus.Active || temp.KeywordStatus == (int)KeywordStatus.OnHold)
                 {
                     enable.Add( temp );
                 }

@@ -107,9 +107,9 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls {
 
             // Match type codes are 0 exact, 1 phrase and 2 broad; the same codes are set on the
             // select menu items.
-            bciRemoveMatchExact.Tag = 0;
-            bciRemoveMatchPhrase.Tag = 1;
-            bciRemoveMatchBroad.Tag = 2;
+            bciRemoveMatchExact.Tag = (int)MatchType.Exact;
+            bciRemoveMatchPhrase.Tag = (int)MatchType.Phrase;
+            bciRemoveMatchBroad.Tag = (int)MatchType.Broad;
 
             ddbRemoveKwd.DropDownControl = popupMenu;
 
@@ -223,9 +223,9 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls {
             bciSelectQuality3.Caption = EnumerationDisplayText.GetQuailtyScoreDisplayText(QualityScore.QualityScore3);
             bciSelectQuality3.Appearance.ForeColor = EnumerationDisplayText.GetQuailtyScoreColor(QualityScore.QualityScore3);
 
-            bciSelectMatchExact.Tag = 0;
-            bciSelectMatchPhrase.Tag = 1;
-            bciSelectMatchBroad.Tag = 2;
+            bciSelectMatchExact.Tag = (int)MatchType.Exact;
+            bciSelectMatchPhrase.Tag = (int)MatchType.Phrase;
+            bciSelectMatchBroad.Tag = (int)MatchType.Broad;
 
             ddbSelectKwd.DropDownControl = popupMenu;
 

@@ -463,7 +463,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 if (!selectNegativeKeyword && keyword.IsNegativeKeyword)
                     continue;
                 // Only keywords with KeywordStatus 0 are returned.
-                if(keyword.KeywordStatus==0)
+                if(keyword.KeywordStatus==(int)KeywordStatus.Active)
                     keywordList.Add(keyword);
             }
             return keywordList;
