@@ -16,11 +16,11 @@ namespace VeldaBex.Concert.AutoPosition.Management
 
         public IList<IKeywordModel> Update(IEnumerable<IKeywordModel> keywordModel)
         {
-            foreach (var i in keywordModel)
+            foreach (var model in keywordModel)
             {
                 // Throws InvalidCastException if an element is not an AutoPositionKeyword.
-                var ii = (Model.AutoPositionKeyword)i;
-                ii.CurrentBid = ii.NewBid;
+                var keyword = (Model.AutoPositionKeyword)model;
+                keyword.CurrentBid = keyword.NewBid;
             }
             // Always returns null.
             return null;
