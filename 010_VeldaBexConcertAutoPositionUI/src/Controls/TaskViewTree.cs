@@ -1069,8 +1069,8 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 try
                 {
                     long id = currentNode.ParentID;
-                    var aa = sourceNodes.First(item => item.ParentID == id);
-                    TreeListNode node = treeListTasks.FindNodeByKeyID(aa.ID);
+                    var firstSibling = sourceNodes.First(item => item.ParentID == id);
+                    TreeListNode node = treeListTasks.FindNodeByKeyID(firstSibling.ID);
 
                     treeListTasks.FocusedNode = node;
                     // Focus landing on the same node index raises no change event, so the data
@@ -1085,8 +1085,8 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 {
                     // Fallback target is the first non-root row in name order, which may belong to
                     // another account.
-                    var aa = sourceNodes.First(item => item.ParentID != -1);
-                    treeListTasks.FocusedNode = treeListTasks.FindNodeByKeyID(aa.ID);
+                    var firstTaskNode = sourceNodes.First(item => item.ParentID != -1);
+                    treeListTasks.FocusedNode = treeListTasks.FindNodeByKeyID(firstTaskNode.ID);
                 }
             }
 
