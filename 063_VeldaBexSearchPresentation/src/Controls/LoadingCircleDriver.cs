@@ -7,7 +7,7 @@ namespace VeldaBex.Search.Presentation.Controls
 	public class LoadingCircleDriver
 	{
 		private	Control			control = null;
-		private MaskControl		cp	= null;
+		private MaskControl		mask	= null;
 
 		public static LoadingCircleDriver GetLoadingCircle(Control c)
 		{
@@ -21,20 +21,20 @@ namespace VeldaBex.Search.Presentation.Controls
 			// only a child of the host while loading is shown.
 			control.Disposed+=new EventHandler(control_Disposed);
 
-			cp				= new MaskControl();
+			mask				= new MaskControl();
 		}
 
 		private void control_Disposed(object sender,EventArgs e)
 		{
-			if(cp!=null)
+			if(mask!=null)
 			{
-				cp.Dispose();
-				cp=null;
+				mask.Dispose();
+				mask=null;
 			}
 			if(control!=null)
 			{
 				// Unhooking and dropping references lets both objects be collected. After this
-				// point the setters would throw, because cp is null.
+				// point the setters would throw, because mask is null.
 				control.Disposed-=new EventHandler(control_Disposed);
 				control=null;
 			}
@@ -42,27 +42,27 @@ namespace VeldaBex.Search.Presentation.Controls
 
 		public void SetLoadingText(string loadingText)
 		{
-			cp.LoadingString=loadingText;
+			mask.LoadingString=loadingText;
 		}
 
 		public void SetMaskColor(System.Drawing.Color maskColor)
 		{
-			cp.MaskColor=maskColor;
+			mask.MaskColor=maskColor;
 		}
 
 		public void SetWaitType(MaskControl.LoadingWaitType waitType)
 		{
-			cp.WaitType	=	waitType;
+			mask.WaitType	=	waitType;
 		}
 
 		public void SetCircleColor(System.Drawing.Color circleColor)
 		{
-			cp.CircleColor	=	circleColor;
+			mask.CircleColor	=	circleColor;
 		}
 
 		public void SetStylePreset(MaskControl.StylePresets stylePresets)
 		{
-			cp.StylePreset	=	stylePresets;
+			mask.StylePreset	=	stylePresets;
 		}
 
 		public void ShowLoading()
@@ -70,11 +70,11 @@ namespace VeldaBex.Search.Presentation.Controls
 			// The host is disabled before the fill-docked mask is added and brought to the front,
 			// so input is blocked underneath the overlay.
 			control.Enabled=false;
-			control.Controls.Add(cp);
-			cp.Dock=System.Windows.Forms.DockStyle.Fill;
+			control.Controls.Add(mask);
+			mask.Dock=System.Windows.Forms.DockStyle.Fill;
 
-			cp.BringToFront();
-			cp.ShowLoading();
+			mask.BringToFront();
+			mask.ShowLoading();
 		}
 
 		public void HideLoading()
@@ -82,11 +82,11 @@ namespace VeldaBex.Search.Presentation.Controls
 			if(control!=null)
 			{
 				control.Enabled=true;
-				if(cp!=null)
+				if(mask!=null)
 				{
 					// The mask is removed but not disposed, so it can be shown again, and
 					// control_Disposed still owns its disposal.
-					control.Controls.Remove(cp);
+					control.Controls.Remove(mask);
 				}
 			}
 		}

@@ -14,9 +14,9 @@ namespace veldaBex.Search.RankHelper.UI.Comm
         /// <summary>
         /// Resets all state for a new link, so results from an earlier link are not carried over.
         /// </summary>
-        private void h(string a)
+        private void Reset(string link)
         {
-            url = a;
+            url = link;
             decodeUrl = filterUrl = string.Empty;
         }
 
