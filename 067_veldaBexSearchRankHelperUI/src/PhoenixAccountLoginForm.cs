@@ -26,7 +26,7 @@ namespace veldaBex.Search.RankHelper.UI
         public const int WM_CLOSE = 0x10;
 
         private bool _savePassword = true;
-        private System.Timers.Timer t = new System.Timers.Timer(30000);   //实例化Timer类，设置间隔时间为30000毫秒，并到30秒时间触发Elapsed事件
+        private System.Timers.Timer idleTimer = new System.Timers.Timer(30000);   //实例化Timer类，设置间隔时间为30000毫秒，并到30秒时间触发Elapsed事件
 
         #region Components and readonly-fields.
 
@@ -315,10 +315,10 @@ namespace veldaBex.Search.RankHelper.UI
 
         //定时器
         private void tiemr() {
-            t.Elapsed += new ElapsedEventHandler(theout); //设置要触发的事件
+            idleTimer.Elapsed += new ElapsedEventHandler(theout); //设置要触发的事件
             //+=是C#运算符，用于把特定事件挂接到特定的事件处理程序上，该处理程序当事件触发时被调用
-            t.AutoReset = true;  //设置为一直执行
-            t.Enabled = true;    //开始执行
+            idleTimer.AutoReset = true;  //设置为一直执行
+            idleTimer.Enabled = true;    //开始执行
         }
 
         //执行事件
@@ -338,8 +338,8 @@ namespace veldaBex.Search.RankHelper.UI
                     delay = 0;
                 }
                 else {
-                    t.Close();
-                    t.Dispose();
+                    idleTimer.Close();
+                    idleTimer.Dispose();
                     this.DialogResult = DialogResult.Cancel;
                     this.Close();             
                 }
