@@ -253,8 +253,7 @@ namespace veldaBex.Search.RankHelper.UI.Controls
         /// </summary>
         private void SetSortedKeywordIds(long taskId, Dictionary<long, int> ids)
         {
-            object obj2 = this.locker;
-            lock (obj2)
+            lock (this.locker)
             {
                 if (this.sortedKeywordIds.ContainsKey(taskId))
                 {
