@@ -620,11 +620,11 @@ namespace veldaBex.Search.RankHelper.UI.Controls
             _task.Device = device;
             Device = (DisplayDevice)device;
         }
-        public void ChangeDload(bool flag)
+        public void ChangeDload(bool isAutoSave)
         {
             // The auto-save setting cannot change while the task is running.
             if (_task.RunStatus != TaskRunStatus.Running)
-                _task.IsAutoSave = flag;
+                _task.IsAutoSave = isAutoSave;
 
         }
         public void ChangeLocal(int local)

@@ -523,11 +523,11 @@ namespace veldaBex.Search.RankHelper.UI.Controls.PopupControls
             foreach (DuplicateFilterTypeInfo info in CurrentUserSettings)
             {
                 int preferData = 0;
-                int flag = (info.CheckState ? 0x10 : 0);
+                int checkedFlag = (info.CheckState ? 0x10 : 0);
                 int modeFlag = (info.DuplicateRemoveMode == DuplicateRemoveMode.RemoveHigherValue ? 0x20 : 0);
                 // Packs the same layout that GetFilterSettings unpacks. Example: type 2,
                 // unchecked, remove lower is stored as 2.
-                preferData = (int)info.FilterType | flag | modeFlag;
+                preferData = (int)info.FilterType | checkedFlag | modeFlag;
                 filterInfos.Add(preferData);
             }
             UserSettings.Instance.Set<int[]>(DefaultFilterTypeSettingKey, filterInfos.ToArray());

@@ -125,9 +125,9 @@ namespace veldaBex.Search.RankHelper.UI.Controls.TimingSetting
             }
         }
         // 通用处理过程
-        private void BatchPerformClick(bool flag, int pointIndex = -1)
+        private void BatchPerformClick(bool isChecked, int pointIndex = -1)
         {
-            // A negative pointIndex applies flag to all 24 hours. An index past the end is
+            // A negative pointIndex applies isChecked to all 24 hours. An index past the end is
             // ignored.
             if (pointIndex < 0)
             {
@@ -136,11 +136,11 @@ namespace veldaBex.Search.RankHelper.UI.Controls.TimingSetting
                     // Only hours whose state differs are toggled, so DatePointCheckChange fires
                     // once per changed hour. Hours already selected are only repainted in the
                     // selected look, which also clears any hover look.
-                    if (IsCheckPoint(p) != flag)
+                    if (IsCheckPoint(p) != isChecked)
                     {
                         DatePointButtonPerformClick(p);
                     }
-                    else if (flag)
+                    else if (isChecked)
                     {
                         p.ForeColor = NormalFontColor;
                         p.BackColor = ClickedBackColor;
@@ -158,11 +158,11 @@ namespace veldaBex.Search.RankHelper.UI.Controls.TimingSetting
                 }
                 if (button != null)
                 {
-                    if (IsCheckPoint(button) != flag)
+                    if (IsCheckPoint(button) != isChecked)
                     {
                         DatePointButtonPerformClick(button);
                     }
-                    else if (flag)
+                    else if (isChecked)
                     {
                         button.ForeColor = NormalFontColor;
                         button.BackColor = ClickedBackColor;
