@@ -15,24 +15,24 @@ namespace VeldaBex.Concert.StringManager
 
 		#region attribute
 
-		private static StringManager obj;
+		private static StringManager current;
 		private static StringManager @default;
 		public static StringManager Current
 		{
 			get
 			{
-				if (obj == null)
+				if (current == null)
 				{
 					// Double-checked lock so that only one Current instance is created.
 					lock (typeof(StringManager))
 					{
-						if (obj == null)
+						if (current == null)
 						{
-							obj = new StringManager();
+							current = new StringManager();
 						}
 					}
 				}
-				return obj;
+				return current;
 			}
 		}
 
