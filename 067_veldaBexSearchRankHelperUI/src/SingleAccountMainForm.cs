@@ -52,7 +52,7 @@ namespace veldaBex.Search.RankHelper.UI
         /// </summary>
         private static bool _isCheckDb = false;
         private static bool _isLoadAllTask = false;
-        private OpenFileDialog fbd = new OpenFileDialog();
+        private OpenFileDialog openFileDialog = new OpenFileDialog();
         public TaskMainControl TaskMainControl => this.taskMainControl;
         public TaskViewTree TaskTree => this.taskTree;
 
@@ -85,7 +85,7 @@ namespace veldaBex.Search.RankHelper.UI
             // The right panel's minimum width is fixed at half the form width at construction
             // time.
             splitContainerCtrl.Panel2.MinSize = this.Size.Width / 2;
-            fbd.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+            openFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
 
 
             // The crawler calls this when it needs a new promotion cookie.
@@ -588,10 +588,10 @@ namespace veldaBex.Search.RankHelper.UI
 
             var task = this.CurrentTask;
 
-            fbd.Filter = "文本文档|*.txt|Excel 工作薄|*.xlsx|CSV文件|*.csv";
-            if (DialogResult.OK == fbd.ShowDialog())
+            openFileDialog.Filter = "文本文档|*.txt|Excel 工作薄|*.xlsx|CSV文件|*.csv";
+            if (DialogResult.OK == openFileDialog.ShowDialog())
             {
-                string fileNameAndPoath = fbd.FileName;
+                string fileNameAndPoath = openFileDialog.FileName;
                 // Files not ending in .txt or .xlsx are read as CSV.
                 if (fileNameAndPoath.EndsWith(".txt"))
                 {
@@ -767,9 +767,9 @@ namespace veldaBex.Search.RankHelper.UI
             if (listStrs.Count() > 20000)
             {
                 MessageBox.Show("导入关键词的最大数目是2万，您导入的关键词过多，请重新导入", "提示");
-                if (DialogResult.OK == fbd.ShowDialog())
+                if (DialogResult.OK == openFileDialog.ShowDialog())
                 {
-                    string fileNameAndPoath = fbd.FileName;
+                    string fileNameAndPoath = openFileDialog.FileName;
                 if (fileNameAndPoath.EndsWith(".txt"))
                 {
                     this.HandleTextData(fileNameAndPoath);
