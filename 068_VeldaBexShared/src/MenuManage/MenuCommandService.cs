@@ -234,8 +234,7 @@ namespace VeldaBex.Shared.MenuManage
         public void RemoveUICommand(ToolBarButton button, CommandID commandId)
         {
             //find associated menu command            
-            object o = toolbarButtonLookupMenuComand[button];
-            MenuCommand command = o as MenuCommand;
+            MenuCommand command = toolbarButtonLookupMenuComand[button] as MenuCommand;
             if (command != null)
             {
                 if (toolbarButtonLookup.Contains(command))
@@ -258,8 +257,7 @@ namespace VeldaBex.Shared.MenuManage
             button.Click -= new EventHandler(OnToolStripButtonClick);
 
             //find associated menu command            
-            object o = toolstripButtonLookupMenuComand[button];
-            MenuCommand command = o as MenuCommand;
+            MenuCommand command = toolstripButtonLookupMenuComand[button] as MenuCommand;
             if (command != null)
             {
                 if (toolstripButtonLookup.Contains(command))
