@@ -644,25 +644,25 @@ namespace veldaBex.Search.RankHelper.UI.Comm
                 //更新关键词
                 task.Keywords.Where(key => needUpdateKeywords.Exists(w => w.ID == key.ID)).ToList<KeywordEntity>().ForEach(word =>
                 {
-                    var result2 = needUpdateKeywords.Find(d => d.ID == word.ID);
-                    if (result2 != null)
+                    var storedKeyword = needUpdateKeywords.Find(d => d.ID == word.ID);
+                    if (storedKeyword != null)
                     {
-                        word.AccountId = result2.AccountId;
-                        word.AccountName = result2.AccountName;
-                        word.CampaignId = result2.CampaignId;
-                        word.CampaignName = result2.CampaignName;
-                        word.CampaignStatus = result2.CampaignStatus;
-                        word.AdGroupId = result2.AdGroupId;
-                        word.AdGroupName = result2.AdGroupName;
-                        word.AdgroupStatus = result2.AdgroupStatus;
-                        word.CurrentBid = result2.CurrentBid;
-                        word.Status = result2.Status;
-                        word.Pause = result2.Pause;
-                        word.MatchType = result2.MatchType;
-                        word.QualityScore = result2.QualityScore;
-                        word.IsExactMatch = result2.IsExactMatch;
-                        word.MQualityScore = result2.MQualityScore;
-                        word.MPriceFactor = result2.MPriceFactor;
+                        word.AccountId = storedKeyword.AccountId;
+                        word.AccountName = storedKeyword.AccountName;
+                        word.CampaignId = storedKeyword.CampaignId;
+                        word.CampaignName = storedKeyword.CampaignName;
+                        word.CampaignStatus = storedKeyword.CampaignStatus;
+                        word.AdGroupId = storedKeyword.AdGroupId;
+                        word.AdGroupName = storedKeyword.AdGroupName;
+                        word.AdgroupStatus = storedKeyword.AdgroupStatus;
+                        word.CurrentBid = storedKeyword.CurrentBid;
+                        word.Status = storedKeyword.Status;
+                        word.Pause = storedKeyword.Pause;
+                        word.MatchType = storedKeyword.MatchType;
+                        word.QualityScore = storedKeyword.QualityScore;
+                        word.IsExactMatch = storedKeyword.IsExactMatch;
+                        word.MQualityScore = storedKeyword.MQualityScore;
+                        word.MPriceFactor = storedKeyword.MPriceFactor;
                         
 
                     }

@@ -484,19 +484,19 @@ namespace veldaBex.Search.RankHelper.UI.Controls
         #region 词组关键词同步
         private void ddbSyncKeyword_Click(object sender, EventArgs e)
         {
-            TaskEntity t = new TaskEntity();
-            bool b = false;
+            TaskEntity syncedTask = new TaskEntity();
+            bool synced = false;
 
             TaskRunnerMask.TaskRunnerInstance.DisplayMessage = "正在同步数据...";
 
             TaskRunnerMask.TaskRunnerInstance.RunAction(() =>
             {
-                // t is the task returned by the sync. It is looked up in DataTempQueue by both ID
-                // and AccountID, because IDs alone are not matched across accounts. If there is no
-                // match, taskEntity is null and the next line throws.
-                b = RankTaskManagement.Instance.SyncMaterials(_task.AccountID, (int)_task.ID, _task.Keywords, PhoenixAccountCookie.Collection[_task.AccountID].Cookie, out t);
+                // syncedTask is the task returned by the sync. It is looked up in DataTempQueue by
+                // both ID and AccountID, because IDs alone are not matched across accounts. If
+                // there is no match, taskEntity is null and the next line throws.
+                synced = RankTaskManagement.Instance.SyncMaterials(_task.AccountID, (int)_task.ID, _task.Keywords, PhoenixAccountCookie.Collection[_task.AccountID].Cookie, out syncedTask);
 
-                TaskEntity taskEntity = DataTempQueue.TaskList.Find(tt => tt.ID == t.ID && tt.AccountID == t.AccountID);
+                TaskEntity taskEntity = DataTempQueue.TaskList.Find(tt => tt.ID == syncedTask.ID && tt.AccountID == syncedTask.AccountID);
 
                 taskEntity.RunStatus = TaskRunStatus.Ready;
                 DoWithControlEnable(taskEntity);
@@ -507,7 +507,7 @@ namespace veldaBex.Search.RankHelper.UI.Controls
 
                 // The rebind only happens if the sync reported a change and the synced task is
                 // still the one this control shows.
-                if (b && taskEntity.ID == _task.ID && taskEntity.AccountID == _task.AccountID)
+                if (synced && taskEntity.ID == _task.ID && taskEntity.AccountID == _task.AccountID)
                 {
                     _task.Keywords = taskEntity.Keywords;//有更改才执行
                     RefreshKeywordsSource(_task);//数据重新绑定

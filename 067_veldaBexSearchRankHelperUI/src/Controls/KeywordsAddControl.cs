@@ -1028,19 +1028,19 @@ namespace veldaBex.Search.RankHelper.UI.Controls
         {
             if (node.ParentNode != null)
             {
-                var b = false;
+                var hasDifferentSibling = false;
                 for (var i = 0; i < node.ParentNode.Nodes.Count; i++)
                 {
                     var state = node.ParentNode.Nodes[i].CheckState;
                     if (!check.Equals(state))
                     {
-                        // The loop breaks right after the flip, so b only goes from false to true,
-                        // meaning a differing sibling was found.
-                        b = !b;
+                        // The loop breaks right after the flip, so hasDifferentSibling only goes from false
+                        // to true, meaning a differing sibling was found.
+                        hasDifferentSibling = !hasDifferentSibling;
                         break;
                     }
                 }
-                node.ParentNode.CheckState = b ? CheckState.Indeterminate : check;
+                node.ParentNode.CheckState = hasDifferentSibling ? CheckState.Indeterminate : check;
                 SetCheckedParentNodes(node.ParentNode, check);
             }
         }
