@@ -142,8 +142,7 @@ namespace veldaBex.Search.RankHelper.Data
 			using (SQLiteConnection conn = GetSQLiteConnection())
 			{
 				PrepareCommand(cmd, conn, cmdText, p);
-				int val = cmd.ExecuteNonQuery();
-				return val;
+				return cmd.ExecuteNonQuery();
 			}
 		}
 		/// <summary>       
@@ -160,8 +159,7 @@ namespace veldaBex.Search.RankHelper.Data
 				PrepareCommand(cmd, conn, cmdText, p);
 				// The reader owns the connection and closes it when disposed, so callers must
 				// dispose the reader.
-				SQLiteDataReader rdr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
-				return rdr;
+				return cmd.ExecuteReader(CommandBehavior.CloseConnection);
 			}
 			catch
 			{
@@ -184,8 +182,7 @@ namespace veldaBex.Search.RankHelper.Data
 				PrepareCommand(cmd, conn, cmdText, p);
 				// Null when the query returns no rows, and DBNull.Value when the first value is
 				// NULL.
-				object val = cmd.ExecuteScalar();
-				return val;
+				return cmd.ExecuteScalar();
 			}
 		}
 		/// <summary>

@@ -512,9 +512,7 @@ namespace veldaBex.Search.RankHelper.UI
                 {
                     // Read from per-user UserSettings with OnTimeReview as the default. The catch
                     // returns the same default, so both paths agree.
-                    Veldabex.Net.SharedService.CrawlerModel crawlerModel = UserSettings.Instance.Get<Veldabex.Net.SharedService.CrawlerModel>("CurrentCrawlerMode", Veldabex.Net.SharedService.CrawlerModel.OnTimeReview);
-
-                    return crawlerModel;
+                    return UserSettings.Instance.Get<Veldabex.Net.SharedService.CrawlerModel>("CurrentCrawlerMode", Veldabex.Net.SharedService.CrawlerModel.OnTimeReview);
                 }
                 catch
                 {
@@ -539,8 +537,7 @@ namespace veldaBex.Search.RankHelper.UI
             {
                 try
                 {
-                    int CPCDelayedSecondsValue = Helper.GetConfigValue<int>("CPCDelayedSecondsLevel1");
-                    return CPCDelayedSecondsValue;
+                    return Helper.GetConfigValue<int>("CPCDelayedSecondsLevel1");
                 }
                 catch
                 {
@@ -560,8 +557,7 @@ namespace veldaBex.Search.RankHelper.UI
             {
                 try
                 {
-                    int CPCDelayedSecondsValue = Helper.GetConfigValue<int>("CPCDelayedSecondsVariable1");
-                    return CPCDelayedSecondsValue;
+                    return Helper.GetConfigValue<int>("CPCDelayedSecondsVariable1");
                 }
                 catch
                 {
@@ -579,8 +575,7 @@ namespace veldaBex.Search.RankHelper.UI
             {
                 try
                 {
-                    int CPCDelayedSecondsValue = Helper.GetConfigValue<int>("CPCDelayedSecondsLevel2");
-                    return CPCDelayedSecondsValue;
+                    return Helper.GetConfigValue<int>("CPCDelayedSecondsLevel2");
                 }
                 catch
                 {
@@ -598,8 +593,7 @@ namespace veldaBex.Search.RankHelper.UI
             {
                 try
                 {
-                    int CPCDelayedSecondsValue = Helper.GetConfigValue<int>("CPCDelayedSecondsVariable2");
-                    return CPCDelayedSecondsValue;
+                    return Helper.GetConfigValue<int>("CPCDelayedSecondsVariable2");
                 }
                 catch
                 {
@@ -641,8 +635,7 @@ namespace veldaBex.Search.RankHelper.UI
             {
                 try
                 {
-                    int switchValue = Helper.GetConfigValue<int>("SwitchOfReviewMostLowPrice");
-                    return switchValue;
+                    return Helper.GetConfigValue<int>("SwitchOfReviewMostLowPrice");
                 }
                 catch
                 {
@@ -667,8 +660,7 @@ namespace veldaBex.Search.RankHelper.UI
             {
                 try
                 {
-                    int switchValue = Helper.GetConfigValue<int>("TheReverse");
-                    return switchValue;
+                    return Helper.GetConfigValue<int>("TheReverse");
                 }
                 catch
                 {
@@ -690,8 +682,7 @@ namespace veldaBex.Search.RankHelper.UI
             {
                 try
                 {
-                    int switchValue = Helper.GetConfigValue<int>("SwitchDynamicAccuracy");
-                    return switchValue;
+                    return Helper.GetConfigValue<int>("SwitchDynamicAccuracy");
                 }
                 catch
                 {
@@ -786,8 +777,7 @@ namespace veldaBex.Search.RankHelper.UI
             {
                 try
                 {
-                    int switchValue = Helper.GetConfigValue<int>("SwichTheHighestPriceStep");
-                    return switchValue;
+                    return Helper.GetConfigValue<int>("SwichTheHighestPriceStep");
                 }
                 catch
                 {

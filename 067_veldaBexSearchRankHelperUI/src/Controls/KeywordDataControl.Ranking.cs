@@ -367,8 +367,7 @@ namespace veldaBex.Search.RankHelper.UI.Controls
             // exists; the result is true only when the user confirms with OK.
             using (var form = new PhoenixAccountLoginForm(phoenixAccountCookie == null ? null : phoenixAccountCookie.BaiduAccount))
             {
-                bool isShowLogin = form.ShowDialog() == DialogResult.OK;
-                return isShowLogin;
+                return form.ShowDialog() == DialogResult.OK;
 
             }
         }

@@ -1601,8 +1601,7 @@ namespace veldaBex.Search.RankHelper.UI.Controls
             }
             if (isValiableCookie && Cookie != null)
             {
-                var cookie = Cookie.Cookie;
-                return cookie;
+                return Cookie.Cookie;
             }
             return null;
         }

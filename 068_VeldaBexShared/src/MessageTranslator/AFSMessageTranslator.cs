@@ -16,14 +16,12 @@ namespace VeldaBex.Shared.MessageTranslator
         /// </summary>
         public string Translate(int code)
         {
-            string msg = GetAFSMessage(0, code);            
-            return msg;
+            return GetAFSMessage(0, code);
         }
 
         public static string TranslateMessage(int engineCode, int code)
         {
-            string msg = GetAFSMessage(engineCode, code);
-            return msg;
+            return GetAFSMessage(engineCode, code);
         }
 
         /// <summary>

@@ -92,8 +92,7 @@ namespace VeldaBex.Shared.Update
         static bool IsConnectInternet()
         {
             int i = 0;
-            bool returnValue = InternetGetConnectedState(i, 0);
-            return returnValue;
+            return InternetGetConnectedState(i, 0);
         }
 
         /// <summary>

@@ -89,8 +89,7 @@ namespace veldaBex.Search.RankHelper.UI.Controls.PopupControls
         /// </summary>
         public static string GetToolTipByFilterType(DuplicateFilterType type)
         {
-            string toolTip = string.Empty;
-            return toolTip;
+            return string.Empty;
         }
 
         public DuplicateFilterType FilterType

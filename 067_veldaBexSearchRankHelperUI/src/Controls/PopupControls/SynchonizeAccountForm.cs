@@ -1091,8 +1091,7 @@ namespace veldaBex.Search.RankHelper.UI.Controls.PopupControls
         //判断同步账户是否在获取数据
         private bool CheckTaskRunningStatus()
         {
-            bool value = false;
-            return value;
+            return false;
         }
         //判断主界面是否需刷新
         private bool CheckTaskNeedRefresh()
