@@ -238,7 +238,7 @@ namespace VeldaBex.Search.Presentation
             foreach (object resource in resources)
             {
                 // Values that are null or not a Bitmap are skipped.
-                var value = ((Func<object, object>)resource.GetFastPropertyGetter(name))(resource);
+                var value = resource.GetFastPropertyGetter(name)(resource);
                 if (value == null || !(value is Bitmap))
                     continue;
 

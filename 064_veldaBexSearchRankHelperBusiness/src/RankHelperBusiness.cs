@@ -314,7 +314,7 @@ namespace veldaBex.Search.RankHelper.Business
         /// <returns></returns>
         public IEnumerable<KeywordEntity> GetAfsKeywords(long accountId, IEnumerable<long> parentIds, SEMObjectDetailType parentDetailType)
         {
-            return dal.GetAfsKeywords(accountId, parentIds, parentDetailType, (IEnumerable<string>)null);
+            return dal.GetAfsKeywords(accountId, parentIds, parentDetailType, null);
         }
         #endregion
         #region 系列2：直接从数据库中获取关键词
@@ -502,7 +502,7 @@ namespace veldaBex.Search.RankHelper.Business
             int newTaskId = CreateTask(task, keywordIds);
             // The new id is also written into task by CreateTask; it is set here again from the
             // returned value.
-            task.ID = (long)newTaskId;
+            task.ID = newTaskId;
             return task;
         }
 

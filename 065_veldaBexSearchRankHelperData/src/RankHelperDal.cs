@@ -414,8 +414,8 @@ namespace veldaBex.Search.RankHelper.Data
                     string trackingId = string.Empty;
                     string linkUrl = string.Empty;
                     string mobileUrl = string.Empty;
-                    string urlResult = ObjectExtensionUtils.ExtractDestinationURL(accountId, (int)SEMObjectDetailType.PhoenixKeyword, (int)SearchEngine.Phoenix, k.LinkUrl, out linkUrl);
-                    string mobileUlrResult = ObjectExtensionUtils.ExtractDestinationURL(accountId, (int)SEMObjectDetailType.PhoenixKeyword, (int)SearchEngine.Phoenix, k.MobileLinkUrl, out mobileUrl);
+                    string urlResult = ObjectExtensionUtils.ExtractDestinationURL(accountId, (int)SEMObjectDetailType.PhoenixKeyword, SearchEngine.Phoenix, k.LinkUrl, out linkUrl);
+                    string mobileUlrResult = ObjectExtensionUtils.ExtractDestinationURL(accountId, (int)SEMObjectDetailType.PhoenixKeyword, SearchEngine.Phoenix, k.MobileLinkUrl, out mobileUrl);
                     if (!string.IsNullOrEmpty(linkUrl))
                     {
                         trackingId = linkUrl;
@@ -475,8 +475,8 @@ namespace veldaBex.Search.RankHelper.Data
                         string trackingId = string.Empty;
                         string linkUrl = string.Empty;
                         string mobileUrl = string.Empty;
-                        string urlResult = ObjectExtensionUtils.ExtractDestinationURL(accountId, (int)SEMObjectDetailType.PhoenixKeyword, (int)SearchEngine.Phoenix, k.LinkUrl, out linkUrl);
-                        string mobileUlrResult = ObjectExtensionUtils.ExtractDestinationURL(accountId, (int)SEMObjectDetailType.PhoenixKeyword, (int)SearchEngine.Phoenix, k.MobileLinkUrl, out mobileUrl);
+                        string urlResult = ObjectExtensionUtils.ExtractDestinationURL(accountId, (int)SEMObjectDetailType.PhoenixKeyword, SearchEngine.Phoenix, k.LinkUrl, out linkUrl);
+                        string mobileUlrResult = ObjectExtensionUtils.ExtractDestinationURL(accountId, (int)SEMObjectDetailType.PhoenixKeyword, SearchEngine.Phoenix, k.MobileLinkUrl, out mobileUrl);
                         if (!string.IsNullOrEmpty(linkUrl))
                         {
                             trackingId = linkUrl;

@@ -97,7 +97,7 @@ namespace veldaBex.Search.RankHelper.UI
             // Empties the ribbon's right-click customization menu and cancels its display.
             this.ribbon.ShowCustomizationMenu += delegate(object s, RibbonCustomizationMenuEventArgs e)
             {
-                ((PopupMenu)e.CustomizationMenu).ItemLinks.Clear();
+                e.CustomizationMenu.ItemLinks.Clear();
                 e.ShowCustomizationMenu = false;
             };
 

@@ -277,7 +277,7 @@ namespace BidAnalyzer
                         // midpoint plus jitter, at least epsilon+0.01 over the last price;
                         // otherwise it jumps to upperLimit. E.g. limit 10, price 4, jitter 0.3:
                         // 7.30.
-                        reslut[res.Key].Price = (decimal)Math.Round(Math.Min(Math.Max(//始终基于第一个最大值
+                        reslut[res.Key].Price = Math.Round(Math.Min(Math.Max(//始终基于第一个最大值
                             latestItem.currentPrice>=latestItem.upperLimit?latestItem.upperLimit:
                             TaskPool2[res.Key].Count() <= 1 ?//保证至少两条才开始优化
                             Math.Max((latestItem.upperLimit + latestItem.currentPrice) / 2 + undecimal, latestItem.currentPrice + latestItem.epsilon + .01m)
@@ -308,7 +308,7 @@ namespace BidAnalyzer
                                     else
                                     {
                                         reslut[res.Key].Type = ResultType.Succeed;
-                                        reslut[res.Key].Price = (decimal)Math.Round(may.currentPrice, 2, MidpointRounding.AwayFromZero);
+                                        reslut[res.Key].Price = Math.Round(may.currentPrice, 2, MidpointRounding.AwayFromZero);
                                         // The rank reported is the last one logged at the chosen
                                         // price.
                                         reslut[res.Key].Rank = TaskPool2[res.Key].Last(i => i.currentPrice == may.currentPrice).CurrentPosition;
@@ -341,8 +341,8 @@ namespace BidAnalyzer
                                         // to the lesser of 90% of the price plus jitter or price
                                         // minus epsilon, never below lowerLimit.
                                         reslut[res.Key].Price = TaskPool2[res.Key].Count() > 1 ?
-                                                (decimal)Math.Round(Math.Min(Math.Max((may.currentPrice + disPrice.Value) / 2, latestItem.lowerLimit), latestItem.upperLimit), 2, MidpointRounding.AwayFromZero) :
-                                                (decimal)Math.Round(Math.Min(Math.Max(Math.Min(latestItem.currentPrice * 0.9m + undecimal, latestItem.currentPrice - latestItem.epsilon), latestItem.lowerLimit), latestItem.upperLimit), 2, MidpointRounding.AwayFromZero);
+                                                Math.Round(Math.Min(Math.Max((may.currentPrice + disPrice.Value) / 2, latestItem.lowerLimit), latestItem.upperLimit), 2, MidpointRounding.AwayFromZero) :
+                                                Math.Round(Math.Min(Math.Max(Math.Min(latestItem.currentPrice * 0.9m + undecimal, latestItem.currentPrice - latestItem.epsilon), latestItem.lowerLimit), latestItem.upperLimit), 2, MidpointRounding.AwayFromZero);
                                         reslut[res.Key].Logs = TaskPool2[res.Key];
                                     }
                                 }

@@ -530,7 +530,7 @@ namespace VeldaBex.Search.Presentation.Controls
 
                         TreeViewStyle v = this.TreeViewStyle;
 
-                        RoundStyleColor selectionStyle = (RoundStyleColor)v.SelectionStyle;
+                        RoundStyleColor selectionStyle = v.SelectionStyle;
                         if (!selectionStyle.IsEmpty)
                         {
 
@@ -540,7 +540,7 @@ namespace VeldaBex.Search.Presentation.Controls
                             GraphicsUtils.RenderStyledRectangle(g, backRect, this.TreeViewStyle.SelectionStyle);
                             if (foreColor.IsEmpty)
                             {
-                                StyleColor sc = (StyleColor)selectionStyle.StyleColor;
+                                StyleColor sc = selectionStyle.StyleColor;
                                 foreColor = sc.TextColor;
                             }
                         }
@@ -548,7 +548,7 @@ namespace VeldaBex.Search.Presentation.Controls
                     else if (node == hoveringNode)
                     {
                         TreeViewStyle v = this.TreeViewStyle;
-                        RoundStyleColor style = (RoundStyleColor)v.HoveringSelectionStyle;
+                        RoundStyleColor style = v.HoveringSelectionStyle;
                         if (!style.IsEmpty)
                         {
 

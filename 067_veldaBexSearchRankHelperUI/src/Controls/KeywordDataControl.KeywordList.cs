@@ -54,25 +54,25 @@ namespace veldaBex.Search.RankHelper.UI.Controls
                 return true;
             }
             long[] existKeywordIds = (from item in this._datasource
-                where item.KeywordId > (long) 0L
+                where item.KeywordId > 0L
                 select item.KeywordId).ToArray<long>();
             List<KeywordEntity> validItems = new List<KeywordEntity>(keywords.Count<KeywordEntity>());
             // Saved keywords (ID > 0) are kept only if no grid row already has that KeywordId.
-            foreach (KeywordEntity i in items.ToList<KeywordEntity>().FindAll(i => i.ID > (long) 0L))
+            foreach (KeywordEntity i in items.ToList<KeywordEntity>().FindAll(i => i.ID > 0L))
             {
-                if (!(((IEnumerable<long>) existKeywordIds).Contains<long>(i.ID)))
+                if (!(existKeywordIds.Contains<long>(i.ID)))
                 {
                     validItems.Add(i);
                 }
             }
-            List<GridBindKeyword> tempDatasource = this._datasource.FindAll(item => item.KeywordId <= (long) 0L);
+            List<GridBindKeyword> tempDatasource = this._datasource.FindAll(item => item.KeywordId <= 0L);
             List<string> tempKeywords = (from item in this._datasource
-                where item.KeywordId <= (long) 0L
+                where item.KeywordId <= 0L
                 select item.Keyword).ToList<string>();
             // Unsaved keywords are matched by text, ignoring case, against unsaved grid rows and
             // earlier keywords in this batch. A repeat is still kept when an unsaved grid row with
             // exactly the same text belongs to a different ad group.
-            foreach (KeywordEntity item2 in items.ToList<KeywordEntity>().FindAll(i => i.ID <= (long) 0L))
+            foreach (KeywordEntity item2 in items.ToList<KeywordEntity>().FindAll(i => i.ID <= 0L))
             {
                 if (tempKeywords.Exists(k => k.ToLower() == item2.Keyword.ToLower()))
                 {
@@ -310,15 +310,15 @@ namespace veldaBex.Search.RankHelper.UI.Controls
             string[] invalidRankStrCategory = new string[] { "-", "获取排名失败", "无展示" };
             // When both values are in invalidRankStrCategory, the result is their index
             // difference. For example, old "-" (0) and current "无展示" (2) give 2.
-            if ((((IEnumerable<string>) invalidRankStrCategory).Contains<string>(oldRankStr)) && ((IEnumerable<string>) invalidRankStrCategory).Contains<string>(curRankStr))
+            if ((invalidRankStrCategory.Contains<string>(oldRankStr)) && invalidRankStrCategory.Contains<string>(curRankStr))
             {
-                return (Enumerable.ToList<string>((IEnumerable<string>)invalidRankStrCategory).IndexOf(curRankStr) - Enumerable.ToList<string>((IEnumerable<string>)invalidRankStrCategory).IndexOf(oldRankStr));
+                return (Enumerable.ToList<string>(invalidRankStrCategory).IndexOf(curRankStr) - Enumerable.ToList<string>(invalidRankStrCategory).IndexOf(oldRankStr));
             }
             if (oldRankStr == curRankStr)
             {
                 return 0;
             }
-            if ((((IEnumerable<string>) invalidRankStrCategory).Contains<string>(oldRankStr)) && !(((IEnumerable<string>) invalidRankStrCategory).Contains<string>(curRankStr)))
+            if ((invalidRankStrCategory.Contains<string>(oldRankStr)) && !(invalidRankStrCategory.Contains<string>(curRankStr)))
             {
                 return 1;
             }
@@ -339,7 +339,7 @@ namespace veldaBex.Search.RankHelper.UI.Controls
             {
                 return 1;
             }
-            if (!(((IEnumerable<string>) invalidRankStrCategory).Contains<string>(oldRankStr)) && ((IEnumerable<string>) invalidRankStrCategory).Contains<string>(curRankStr))
+            if (!(invalidRankStrCategory.Contains<string>(oldRankStr)) && invalidRankStrCategory.Contains<string>(curRankStr))
             {
                 return -1;
             }

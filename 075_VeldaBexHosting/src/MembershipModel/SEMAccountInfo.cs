@@ -206,7 +206,7 @@ namespace VeldaBex.Hosting.MembershipModel
 
                 index += 2;
             }
-            return hash1 + ((int)hash2 * 1566083941);
+            return hash1 + (hash2 * 1566083941);
         }
 
         private static string Mapping(string key)
