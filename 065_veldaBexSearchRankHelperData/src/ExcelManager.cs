@@ -157,12 +157,12 @@ namespace veldaBex.Search.RankHelper.Data
         /// <summary>
         /// DataTable列名称类型转为Excel对应列类型
         /// </summary>
-        /// <param name="i"></param>
+        /// <param name="columnType"></param>
         /// <returns></returns>
-        private static string GetDataType(Type i)
+        private static string GetDataType(Type columnType)
         {
             String TypeStr;
-            switch (i.Name)
+            switch (columnType.Name)
             {
                 case "String":
                     TypeStr = "Char";
@@ -193,36 +193,36 @@ namespace veldaBex.Search.RankHelper.Data
         /// <summary>
         /// DataTable列名称类型转为OleDb对应列类型
         /// </summary>
-        /// <param name="i"></param>
+        /// <param name="columnType"></param>
         /// <returns></returns>
-        private static OleDbType StringToOleDbType(Type i)
+        private static OleDbType StringToOleDbType(Type columnType)
         {
-            OleDbType TypeStr;
-            switch (i.Name)
+            OleDbType oleDbType;
+            switch (columnType.Name)
             {
                 case "String":
-                    TypeStr = OleDbType.Char;
+                    oleDbType = OleDbType.Char;
                     break;
                 case "Int32":
-                    TypeStr = OleDbType.Integer;
+                    oleDbType = OleDbType.Integer;
                     break;
                 case "Int64":
-                    TypeStr = OleDbType.Integer;
+                    oleDbType = OleDbType.Integer;
                     break;
                 case "Int16":
-                    TypeStr = OleDbType.Integer;
+                    oleDbType = OleDbType.Integer;
                     break;
                 case "Double":
-                    TypeStr = OleDbType.Double;
+                    oleDbType = OleDbType.Double;
                     break;
                 case "Decimal":
-                    TypeStr = OleDbType.Decimal;
+                    oleDbType = OleDbType.Decimal;
                     break;
                 default:
-                    TypeStr = OleDbType.Char;
+                    oleDbType = OleDbType.Char;
                     break;
             }
-            return TypeStr;
+            return oleDbType;
         }
 
         private static string SqlCreate(DataTable dt, string SheetName)
