@@ -72,20 +72,20 @@ namespace veldaBex.Search.RankHelper.UI.Controls
             // Unsaved keywords are matched by text, ignoring case, against unsaved grid rows and
             // earlier keywords in this batch. A repeat is still kept when an unsaved grid row with
             // exactly the same text belongs to a different ad group.
-            foreach (KeywordEntity item2 in items.ToList<KeywordEntity>().FindAll(i => i.ID <= 0L))
+            foreach (KeywordEntity unsavedKeyword in items.ToList<KeywordEntity>().FindAll(i => i.ID <= 0L))
             {
-                if (tempKeywords.Exists(k => k.ToLower() == item2.Keyword.ToLower()))
+                if (tempKeywords.Exists(k => k.ToLower() == unsavedKeyword.Keyword.ToLower()))
                 {
-                    if (tempDatasource.Any<GridBindKeyword>(k => (k.Keyword == item2.Keyword) && (k.AdGroupId != item2.AdGroupId)))
+                    if (tempDatasource.Any<GridBindKeyword>(k => (k.Keyword == unsavedKeyword.Keyword) && (k.AdGroupId != unsavedKeyword.AdGroupId)))
                     {
-                        validItems.Add(item2);
-                        tempKeywords.Add(item2.Keyword);
+                        validItems.Add(unsavedKeyword);
+                        tempKeywords.Add(unsavedKeyword.Keyword);
                     }
                 }
                 else
                 {
-                    validItems.Add(item2);
-                    tempKeywords.Add(item2.Keyword);
+                    validItems.Add(unsavedKeyword);
+                    tempKeywords.Add(unsavedKeyword.Keyword);
                 }
             }
             // Returns true after telling the user that every input keyword was a repeat.
