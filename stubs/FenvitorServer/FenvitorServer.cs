@@ -1,4 +1,4 @@
-// Stands in for the Fenvitor ad platform's API: an HTTP server on 127.0.0.1 answering the paths the client (036) posts to.
+// Stands in for the Fenvitor ad platform's API: an HTTP server on 127.0.0.1 answering the paths the client (VeldaBex.Concert.Fenvitor.EvriTo) posts to.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stands in for the tools permission service (the licence/trial server that 037's ToolsPermissionServiceClient calls over WCF basicHttp).
+// Stands in for the tools permission service (the licence/trial server that VeldaBex.Concert.Fenvitor.DradaLia's ToolsPermissionServiceClient calls over WCF basicHttp).
 // It always refuses: no permission, and every account's first login lies past the 15-day trial.
 using System;
 using System.Collections.Generic;

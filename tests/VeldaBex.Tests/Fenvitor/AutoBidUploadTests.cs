@@ -12,8 +12,8 @@ using Xunit;
 namespace VeldaBex.Tests.Fenvitor
 {
     /// <summary>
-    /// Auto-bid against the Fenvitor stand-in: a bid goes up through FenvitorUploadAPI (034), and
-    /// the rank crawled through the crawl engine (089) follows it.
+    /// Auto-bid against the Fenvitor stand-in: a bid goes up through FenvitorUploadAPI (VeldaBex.Concert.Fenvitor.PlatformAPI), and
+    /// the rank crawled through the crawl engine (VeldaBex.Concert.CrawlEngine) follows it.
     /// </summary>
     [Collection("Fenvitor")]
     public class AutoBidUploadTests

@@ -14,7 +14,7 @@ using Xunit;
 namespace VeldaBex.Tests.Fenvitor
 {
     /// <summary>
-    /// The online service (037) against the Fenvitor stand-in: login, online edits, reports and
+    /// The online service (VeldaBex.Concert.Fenvitor.DradaLia) against the Fenvitor stand-in: login, online edits, reports and
     /// the error a refused token raises.
     /// </summary>
     [Collection("Fenvitor")]

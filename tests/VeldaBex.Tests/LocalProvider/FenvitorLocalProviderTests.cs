@@ -17,7 +17,7 @@ using Xunit;
 namespace VeldaBex.Tests.LocalProvider
 {
     /// <summary>
-    /// The local Fenvitor provider (032) against the Fenvitor stand-in. Each test runs in an
+    /// The local Fenvitor provider (VeldaBex.Concert.Fenvitor.Connector.LocalProvider) against the Fenvitor stand-in. Each test runs in an
     /// application domain of its own whose configuration puts the local databases in a fresh
     /// "db" folder, as the program's configuration file does.
     /// </summary>

@@ -14,7 +14,7 @@ using Xunit;
 namespace VeldaBex.Tests.LocalProvider
 {
     /// <summary>
-    /// The local Phoenix provider (026) on a local database only, no Phoenix server. The test runs in an application domain of its own whose
+    /// The local Phoenix provider (VeldaBex.Concert.Phoenix.Connector.LocalProvider) on a local database only, no Phoenix server. The test runs in an application domain of its own whose
     /// configuration puts the databases in a fresh "db" folder.
     /// </summary>
     public class PhoenixLocalProviderTests

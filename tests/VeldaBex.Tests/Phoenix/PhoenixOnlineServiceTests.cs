@@ -13,7 +13,7 @@ using Xunit;
 namespace VeldaBex.Tests.Phoenix
 {
     /// <summary>
-    /// How PhoenixOnlineService (029) turns the failures of a SOAP response header into the
+    /// How PhoenixOnlineService (VeldaBex.Concert.Phoenix.PhoenixManagementObjects) turns the failures of a SOAP response header into the
     /// errors it raises. Both helpers are private; every service call of the class ends in one.
     /// </summary>
     public class PhoenixOnlineServiceTests

@@ -16,9 +16,9 @@ namespace VeldaBex.Tests.Presentation
         [Fact]
         public void LaidOutTableGivesEachKeyItsOwnName()
         {
-            // tests/VeldaBex.Tests/bin/<Configuration>/ -> 076_VeldaBexConcert/bin/<Configuration>/
+            // tests/VeldaBex.Tests/bin/<Configuration>/ -> VeldaBex.Concert.Launch/bin/<Configuration>/
             string bin = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
-            Manager.Current.Load(Path.Combine(bin, "..", "..", "..", "..", "076_VeldaBexConcert", "bin", Path.GetFileName(bin), "DefaultSR.dat"));
+            Manager.Current.Load(Path.Combine(bin, "..", "..", "..", "..", "VeldaBex.Concert.Launch", "bin", Path.GetFileName(bin), "DefaultSR.dat"));
 
             Assert.Equal("YesButtonText", Concert.StringManagement.BaseSR.GetString("YesButtonText"));
             Assert.Equal("AdGroupCommon_Eligible", Concert.StringManagement.Fenvitor.SR.GetString(Concert.StringManagement.Fenvitor.SR.Common.AdGroupCommon.Eligible));

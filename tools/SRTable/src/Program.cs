@@ -8,7 +8,7 @@ using VeldaBex.Concert.StringManager;
 namespace VeldaBex.Tools.SRTable
 {
     /// <summary>
-    /// Writes the string table DefaultSR.dat (the path given as the only argument) from 047's SR
+    /// Writes the string table DefaultSR.dat (the path given as the only argument) from VeldaBex.Concert.StringManagement's SR
     /// classes: each class's keys go into the section its GetPath names, each key's text being the
     /// key itself.
     /// </summary>
