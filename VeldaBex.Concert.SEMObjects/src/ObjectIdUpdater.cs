@@ -1,4 +1,4 @@
-// Base of the connectors' id updaters (026/032 ObjectIdsUpdater): after an upload the platform's
+// Base of the connectors' id updaters (the ObjectIdsUpdater of the Phoenix and Fenvitor local providers): after an upload the platform's
 // new ids replace the local ids, first in the local database, then on the objects themselves.
 using System.Collections.Generic;
 using System.Linq;

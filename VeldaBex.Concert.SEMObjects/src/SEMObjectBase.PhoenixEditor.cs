@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-// Members the older Phoenix editor (folder 084) reads on objects and accounts.
+// Members the older Phoenix editor (VeldaBex.SEMObjects.Design) reads on objects and accounts.
 namespace VeldaBex.Concert.SEMObjects
 {
     public abstract partial class SEMObjectBase

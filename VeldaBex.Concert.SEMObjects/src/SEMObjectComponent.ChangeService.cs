@@ -1,4 +1,4 @@
-// Members of the older object model (folder 083) that its callers (081, 082) still use: the
+// Members of the older object model (VeldaBex.SEMObjects) that its callers (VeldaBex.PhoenixManagementObjects, VeldaBex.SEMObjectManagement) still use: the
 // change service notifications around property assignments, and the locked property lookup.
 namespace VeldaBex.Concert.SEMObjects
 {

@@ -1,4 +1,4 @@
-// Constructors of the older object model (folder 083) that its validators (VeldaBex.PhoenixManagementObjects) call: a message,
+// Constructors of the older object model (VeldaBex.SEMObjects) that its validators (VeldaBex.PhoenixManagementObjects) call: a message,
 // optionally with the object and the property it concerns.
 namespace VeldaBex.Concert.SEMObjects
 {

@@ -1,4 +1,4 @@
-// Validators of the older object model (folder 083) that its Phoenix validators (VeldaBex.PhoenixManagementObjects) call; the
+// Validators of the older object model (VeldaBex.SEMObjects) that its Phoenix validators (VeldaBex.PhoenixManagementObjects) call; the
 // errors are built as this class builds them, from SEMObjectErrorType codes.
 namespace VeldaBex.Concert.SEMObjects
 {

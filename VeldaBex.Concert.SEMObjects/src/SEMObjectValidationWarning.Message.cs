@@ -1,4 +1,4 @@
-// The constructor the older editor (folder 084) calls: a warning with its message only.
+// The constructor the older editor (VeldaBex.SEMObjects.Design) calls: a warning with its message only.
 namespace VeldaBex.Concert.SEMObjects
 {
     public partial class SEMObjectValidationWarning

@@ -1,5 +1,5 @@
 // Stand-in for the vendor's service contracts (server side): only the operations the program calls,
-// under the names and namespaces its clients (078, 079) use.
+// under the names and namespaces its clients (VeldaBex.ApplicationServices, VeldaBex.Concert.License) use.
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;

@@ -8,7 +8,7 @@ using Xunit;
 namespace VeldaBex.Tests.Fenvitor
 {
     /// <summary>
-    /// The 15-day trial check the main window makes (PermissionChecker) through 037, against the
+    /// The 15-day trial check the main window makes (PermissionChecker) through VeldaBex.Concert.Fenvitor.DradaLia, against the
     /// permission stand-in started on the address of the client endpoint in the config. It runs in
     /// a domain of its own, as Mono's WCF client reads its endpoints once per domain.
     /// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 namespace VeldaBex.Tests.Phoenix
 {
     /// <summary>
-    /// The cookie-based Phoenix web API (VeldaBex.Concert.Phoenix.OnlineProvider) that the auto-bid jobs of 006 call: the codes its
+    /// The cookie-based Phoenix web API (VeldaBex.Concert.Phoenix.OnlineProvider) that the auto-bid jobs of VeldaBex.Concert.AutoPosition.Business call: the codes its
     /// failures carry are what AutoPositionBusiness turns into "invalid token" or "retry" messages.
     /// </summary>
     public class OnlineProviderTests
