@@ -270,24 +270,24 @@ namespace VeldaBex.Concert.PermissionManagement
         /// </summary>
         private bool CanAccept()
         {
-            string text = this.txtPassword.Text.Trim();
-            string str2 = this.txtNewPassword.Text.Trim();
-            string strB = this.txtConfirmPassword.Text.Trim(); 
-            if (string.Empty.Equals(text))
+            string currentPassword = this.txtPassword.Text.Trim();
+            string newPassword = this.txtNewPassword.Text.Trim();
+            string confirmPassword = this.txtConfirmPassword.Text.Trim(); 
+            if (string.Empty.Equals(currentPassword))
             {
                 this.ShowMessage(SR.GetString("ChangePassword_EmptyPasswordPrompt"));
                 this.txtPassword.SelectAll();
                 this.txtPassword.Focus();
                 return false;
             }
-            if (string.Empty.Equals(str2))
+            if (string.Empty.Equals(newPassword))
             {
                 this.ShowMessage(SR.GetString("ChangePassword_EmptyNewPasswordPrompt"));
                 this.txtNewPassword.SelectAll();
                 this.txtNewPassword.Focus();
                 return false;
             }
-            if (string.Empty.Equals(strB))
+            if (string.Empty.Equals(confirmPassword))
             {
                 this.ShowMessage(SR.GetString("ChangePassword_EmptyConfirmPasswordPrompt"));
                 this.txtConfirmPassword.SelectAll();
