@@ -599,10 +599,10 @@ namespace VeldaBex.Concert.Updating
 							this.downloading = false;
 							Monitor.PulseAll(this.downloadingLock);
 						}
-						WebClient webClient2 = obj as WebClient;
-						if (webClient2 != null)
+						WebClient senderClient = obj as WebClient;
+						if (senderClient != null)
 						{
-							webClient2.Dispose();
+							senderClient.Dispose();
 						}
 					};
 					startTime = DateTime.Now;
