@@ -55,23 +55,23 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                         for (int i = batchIndex; i < batchUpperBound; i++)
                         {
                             var originalAccount = originalObjects[i] as FenvitorAccount;
-                            var account2 = (FenvitorAccount)objectsToUpload[i];
+                            var accountToUpload = (FenvitorAccount)objectsToUpload[i];
                             var nativeAccount = new NativeAccount();
-                            if (originalAccount.ID < 0 || originalAccount.Budget != account2.Budget)
+                            if (originalAccount.ID < 0 || originalAccount.Budget != accountToUpload.Budget)
                             {
                                 // A null budget is sent as 0.
-                                nativeAccount.budget = account2.Budget ?? 0;
+                                nativeAccount.budget = accountToUpload.Budget ?? 0;
                             }                            
                             if (originalAccount.ID < 0)
                             {
-                                nativeAccount.excludeIpList = account2.ExcludeIpList;
+                                nativeAccount.excludeIpList = accountToUpload.ExcludeIpList;
                             }
                             else
                             {
                                 // When one side is null: an existing list that became null is sent
                                 // as an empty array, which clears it on the service. When both are
                                 // null, excludeIpList stays null and no call is made.
-                                if (originalAccount.ExcludeIpList == null || account2.ExcludeIpList == null)
+                                if (originalAccount.ExcludeIpList == null || accountToUpload.ExcludeIpList == null)
                                 {
                                     if (originalAccount.ExcludeIpList != null)
                                     {
@@ -79,7 +79,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                                     }
                                     else
                                     {
-                                        nativeAccount.excludeIpList = account2.ExcludeIpList;
+                                        nativeAccount.excludeIpList = accountToUpload.ExcludeIpList;
                                     }
                                 }
                                 else
@@ -88,17 +88,17 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                                     // counts, the list is sent only if some new entry is missing
                                     // from the original, so a pure reordering is not uploaded.
                                     if (originalAccount.ExcludeIpList.Count() !=
-                                        account2.ExcludeIpList.Count())
+                                        accountToUpload.ExcludeIpList.Count())
                                     {
-                                        nativeAccount.excludeIpList = account2.ExcludeIpList;
+                                        nativeAccount.excludeIpList = accountToUpload.ExcludeIpList;
                                     }
                                     else
                                     {
-                                        foreach (var item in account2.ExcludeIpList)
+                                        foreach (var item in accountToUpload.ExcludeIpList)
                                         {
                                             if (!originalAccount.ExcludeIpList.Contains(item))
                                             {
-                                                nativeAccount.excludeIpList = account2.ExcludeIpList;
+                                                nativeAccount.excludeIpList = accountToUpload.ExcludeIpList;
                                             }
                                         }
                                     }
