@@ -548,7 +548,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                         }
 
                         int count = 0;
-                        int count2 = 0;
+                        int completedCount = 0;
                         int uploadUpperBound = 0;
                         // The outer index jumps straight to the previous upper bound, and count
                         // follows it. If MaxNumberOfKeywordsInBatch were 1000, 2500 keywords would
@@ -567,10 +567,10 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                                 var response = ServiceFactory.KeywordService.UpdateKeywords(keywordsToUpdate);
                                 List<SEMObjectBase> failedObjects = new List<SEMObjectBase>();
 
-                                // count2 grows only after UpdateKeywords returns. Inside the catch
+                                // completedCount grows only after UpdateKeywords returns. Inside the catch
                                 // blocks it still holds the start index of the batch that threw,
                                 // which is where the error range begins.
-                                count2+=keywordsToUpdate.Count();
+                                completedCount+=keywordsToUpdate.Count();
                                 if (response != null && response.failKeywordIds.Count()>0)
                                 {
                                     // The service returns the ids of failed keywords. Only the
@@ -585,11 +585,11 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                             {
                                 int errorCode = -1;
                                 errorMessageBuilder.Append("\r\n").Append(e.Message);
-                                // The range starts at count2 and its length is uploadUpperBound -
+                                // The range starts at completedCount and its length is uploadUpperBound -
                                 // count. At this point count still holds the batch start. For the
                                 // 1000–2000 batch that is GetRange(1000, 1000), the same objects
                                 // that went into this call.
-                                foreach (SEMObjectBase obj in objectsToUpload.GetRange(count2, uploadUpperBound - count))
+                                foreach (SEMObjectBase obj in objectsToUpload.GetRange(completedCount, uploadUpperBound - count))
                                 {
                                     objectWithErrors.Add(obj, null);
                                     updateException.AddError(new SearchEngineError
@@ -610,7 +610,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                             catch (Exception e)
                             {
                                 errorMessageBuilder.Append("\r\n").Append(e.Message);
-                                foreach (SEMObjectBase obj in objectsToUpload.GetRange(count2, uploadUpperBound - count))
+                                foreach (SEMObjectBase obj in objectsToUpload.GetRange(completedCount, uploadUpperBound - count))
                                 {
                                     objectWithErrors.Add(obj, null);
                                     // Unlike the other branches, this AddError call passes no
@@ -628,9 +628,9 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                             if (this.IsCancel)
                             {
                                 errorMessageBuilder.Append("\r\n").Append("The user cancel upload.");
-                                // After a cancel, every object from count2 onward is marked as
+                                // After a cancel, every object from completedCount onward is marked as
                                 // cancelled. This includes the batch just sent if that call threw.
-                                foreach (SEMObjectBase obj in objectsToUpload.GetRange(count2, objectsToUpload.Count - count2))
+                                foreach (SEMObjectBase obj in objectsToUpload.GetRange(completedCount, objectsToUpload.Count - completedCount))
                                 {
                                     if (!objectWithErrors.ContainsKey(obj))
                                     {
