@@ -427,14 +427,14 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
             }
             try
             {
-                var rst2 = keywordsUpload.ToArray();
-                if (rst2.Length == 0)
+                var nativeKeywords = keywordsUpload.ToArray();
+                if (nativeKeywords.Length == 0)
                 {
                     return;
                 }
-                // updateKeyword takes the array by ref, so rst2 may hold the service's returned
+                // updateKeyword takes the array by ref, so nativeKeywords may hold the service's returned
                 // keywords afterwards; results and errors are read from ResHeaderValue.
-                svc.updateKeyword(ref rst2);
+                svc.updateKeyword(ref nativeKeywords);
                 CollectErrorMessage(svc.ResHeaderValue, errorInfo, error, errorMessage, objs);
             }
             catch (SoapException soapException)
@@ -527,14 +527,14 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                 // Unlike the optimization upload, these keywords are sent in chunks of 500, each
                 // with its own 60-second (60000 ms) timeout. For example, 1200 keywords become
                 // three calls of 500, 500 and 200.
-                var start1 = 0;
+                var chunkStart = 0;
                 const int max = 500;
                 int iTimeOut = 60000;
 
-                while(start1 < keywordsUpload.Count)
+                while(chunkStart < keywordsUpload.Count)
                 {
-                    var end = Math.Min(start1 + max, keywordsUpload.Count);
-                    var update = keywordsUpload.GetRange(start1, end - start1).ToArray();
+                    var end = Math.Min(chunkStart + max, keywordsUpload.Count);
+                    var update = keywordsUpload.GetRange(chunkStart, end - chunkStart).ToArray();
                     try
                     {
                         svc.Timeout = iTimeOut;
@@ -549,7 +549,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                         // Only the objects in the failed chunk are recorded. This index range
                         // lines up with keywordsUpload because both lists are filled in the same
                         // order, one entry per object.
-                        foreach (var phoenixOrderItem in objs.GetRange(start1, end - start1))
+                        foreach (var phoenixOrderItem in objs.GetRange(chunkStart, end - chunkStart))
                         {
                             int actionStatus = (Int32.TryParse(soapException.Code.Name, out value)) ? value : -1;
 
@@ -563,7 +563,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     catch (Exception ex)
                     {
                         errorMessage.Append("\r\n").Append(ex.Message);
-                        foreach (var phoenixOrderItem in objs.GetRange(start1, end - start1))
+                        foreach (var phoenixOrderItem in objs.GetRange(chunkStart, end - chunkStart))
                         {
                             error.AddError(new SearchEngineError()
                             {
@@ -574,7 +574,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
                     }
                     // Any failure in one chunk is recorded and the loop continues, so later chunks
                     // are still sent; all errors are raised together after the loop.
-                    start1 = end;
+                    chunkStart = end;
                 }
                 if (errorMessage.Length > 0)
                 {
