@@ -197,12 +197,12 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
                     break;
                 // KeywordBidEdit and AdGroupBidEdit both end in the same ChangeBid call.
                 case AdvanceEditingType.KeywordBidEdit:
-                    var bidChangeableControl2 = this.EditorControl as IBidChangeable;
-                    if (bidChangeableControl2 == null)
+                    var keywordBidChangeableControl = this.EditorControl as IBidChangeable;
+                    if (keywordBidChangeableControl == null)
                     {
                         throw new NotSupportedException();
                     }
-                    bidChangeableControl2.ChangeBid();
+                    keywordBidChangeableControl.ChangeBid();
                     break;
                 default:
                     throw new InvalidEnumArgumentException("type", (int) type, typeof (AdvanceEditingType));
