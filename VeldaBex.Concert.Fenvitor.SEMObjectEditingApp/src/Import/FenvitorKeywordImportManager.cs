@@ -96,7 +96,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Import
 
             StringBuilder sb = new StringBuilder();
             string message;
-            string success1;
+            string invalidValueMessage;
             int end = count + startColumn;
             var type = typeof (FenvitorKeywordProperty);
             var names = Enum.GetNames(type);
@@ -140,10 +140,10 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Import
                                 if (match == null || !match.HasValue)
                                 {
                                     success = false;
-                                    success1 = string.Format("{0}：'{1}' 不是一个有效的匹配模式。",
+                                    invalidValueMessage = string.Format("{0}：'{1}' 不是一个有效的匹配模式。",
                                          ImportManagerBase.FindKeyByValue(NeedColumns, FenvitorKeywordProperty.MatchType.ToString()), val
                                         );
-                                    sb.AppendLine(success1);
+                                    sb.AppendLine(invalidValueMessage);
                                 }
                                 else
                                 {
@@ -160,8 +160,8 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Import
                                 if (!SEMEditingUtils.ParseFloat(val, out price))
                                 {
                                     success = false;
-                                    success1 = string.Format("{0}：'{1}' 不是一个有效的出价。", ImportManagerBase.FindKeyByValue(NeedColumns, FenvitorKeywordProperty.Price.ToString()), val);
-                                    sb.AppendLine(success1);
+                                    invalidValueMessage = string.Format("{0}：'{1}' 不是一个有效的出价。", ImportManagerBase.FindKeyByValue(NeedColumns, FenvitorKeywordProperty.Price.ToString()), val);
+                                    sb.AppendLine(invalidValueMessage);
                                 }
                                 // A zero or missing price is never assigned, so the keyword keeps
                                 // the price from CreateKeyword. Example: "0" parses but leaves
