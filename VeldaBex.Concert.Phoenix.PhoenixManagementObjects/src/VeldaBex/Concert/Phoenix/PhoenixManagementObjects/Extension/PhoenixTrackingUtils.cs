@@ -237,32 +237,32 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
 
 			string encodedUrl = url.Substring(index + "lpg=".Length);
 
-			int index2 = encodedUrl.IndexOf('&');
-			if (index2 < 0)
+			int trackingUrlEnd = encodedUrl.IndexOf('&');
+			if (trackingUrlEnd < 0)
             {
 				return null;
             }
 
-			string trackingUrl = encodedUrl.Substring(0, index2);
+			string trackingUrl = encodedUrl.Substring(0, trackingUrlEnd);
 
-			int index3 = url.IndexOf("iid=");
-			if (index3 < 0)
+			int iidIndex = url.IndexOf("iid=");
+			if (iidIndex < 0)
             {
 				return null;
             }
 
-			encodedUrl = url.Substring(index3 + "iid=".Length);
+			encodedUrl = url.Substring(iidIndex + "iid=".Length);
 
 			long itemId = -1;
-			int index4 = encodedUrl.IndexOf('&');
-			if (index4 < 0)
+			int iidEnd = encodedUrl.IndexOf('&');
+			if (iidEnd < 0)
             {
 				return null;
             }
 
 			// If iid contains no '.', Split gives a single element and [1] throws rather than
 			// returning null.
-			if (long.TryParse(encodedUrl.Substring(0, index4).Split('.')[1], out itemId))
+			if (long.TryParse(encodedUrl.Substring(0, iidEnd).Split('.')[1], out itemId))
 			{
 				trackingUrl = HttpUtility.UrlDecode(trackingUrl);
 				return new TrackingInfo(itemId, trackingUrl);
