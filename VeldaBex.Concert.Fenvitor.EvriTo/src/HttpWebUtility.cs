@@ -243,9 +243,7 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo
 
             try
             {
-                var nativeObj = ServiceStack.Text.JsonSerializer.DeserializeFromString<T>(response);
-
-                return nativeObj;
+                return ServiceStack.Text.JsonSerializer.DeserializeFromString<T>(response);
             }
             catch (Exception)
             {

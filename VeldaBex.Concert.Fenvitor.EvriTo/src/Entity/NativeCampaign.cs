@@ -37,9 +37,7 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.Entity
         {
             if (!string.IsNullOrEmpty(schedule))
             {
-                var scheduleArr = HttpWebUtility.DeserializeJSONObject<List<Dictionary<string, object>>>(schedule);
-
-                return scheduleArr;
+                return HttpWebUtility.DeserializeJSONObject<List<Dictionary<string, object>>>(schedule);
             }
             else
             {

@@ -77,10 +77,7 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
                 if (!IsErrorResponse(result))
                 {
                     var data = HttpWebUtility.DeserializeJSONObject<Dictionary<string, T>>(result);
-                    var dataValue = new NativeSingleValueResponse<T>(data).Value;
-
-
-                    return dataValue;
+                    return new NativeSingleValueResponse<T>(data).Value;
                 }
             }
             catch (Exception ex)
