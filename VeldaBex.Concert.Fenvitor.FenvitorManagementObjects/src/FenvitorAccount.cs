@@ -228,8 +228,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
         {
             // AllowDomain is a comma-separated list, e.g. "a.com,b.com" gives two entries; null
             // gives null, and an empty string gives one empty entry. Spaces are kept.
-            string[] domains = this.AllowDomain == null ? null : this.AllowDomain.Split(',');
-            return domains;
+            return this.AllowDomain == null ? null : this.AllowDomain.Split(',');
         }
     }
 }
