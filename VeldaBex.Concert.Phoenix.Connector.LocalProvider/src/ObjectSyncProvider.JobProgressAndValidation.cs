@@ -72,9 +72,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
         public static SEMObjectProgressType ConvertToObjectDownloadStatus(ObjectDownloadFileStatus status)
         {
             // Example: a status whose integer value is 2 becomes progress type 42000003.
-            var objectProgressType = (SEMObjectProgressType)(DownloadProgressTypeBase + (int)status + 1);
-
-            return objectProgressType;
+            return (SEMObjectProgressType)(DownloadProgressTypeBase + (int)status + 1);
 
         }
 

@@ -327,9 +327,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             var sqliteConnectionString = ConnectionStringsCache.Get_Phoenix(accountId);
             Func<IDataReader, SEMCampaignBase> valueFunc = r => { return SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixCampaign, r) as SEMCampaignBase; };
 
-            var result = SQLiteManager.SQLiteHelper.ReadValues(sqliteConnectionString, sqlFilter.GetQueryString(), valueFunc);
-
-            return result;
+            return SQLiteManager.SQLiteHelper.ReadValues(sqliteConnectionString, sqlFilter.GetQueryString(), valueFunc);
         }
 
 
@@ -366,9 +364,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             var sqliteConnectionString = ConnectionStringsCache.Get_Phoenix(accountId);
             Func<IDataReader, SEMCampaignBase> valueFunc = r => { return SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixCampaign, r) as SEMCampaignBase; };
 
-            var result = SQLiteManager.SQLiteHelper.ReadValues(sqliteConnectionString, sqlFilter.GetQueryString(), valueFunc);
-
-            return result;
+            return SQLiteManager.SQLiteHelper.ReadValues(sqliteConnectionString, sqlFilter.GetQueryString(), valueFunc);
         }
 
         public void DeleteCampaigns(long accountId, IEnumerable<long> campaignIds)

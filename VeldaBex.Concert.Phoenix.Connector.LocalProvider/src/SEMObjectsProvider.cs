@@ -66,8 +66,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             string sql =
                 "select LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch'),UserName,Password,Token,Id,ParentId from tblPhoenixUser";
             Func<IDataReader, SEMUserBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixUser, r) as SEMUserBase;
-            IEnumerable<SEMUserBase> users = SQLiteHelper.ReadValues(CommonDbHelper.LoginDb, sql, func);
-            return users;
+            return SQLiteHelper.ReadValues(CommonDbHelper.LoginDb, sql, func);
         }
 
         public IEnumerable<SEMUserBase> GetUsers(IEnumerable<long> userIds)
@@ -75,8 +74,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             string sql =
                "select LocalStatus,LocalState,datetime(LastUpdateTime,'unixepoch'),UserName,Password,Token,Id,ParentId from tblPhoenixUser WHERE ID IN (" + CuteHelper.Concat(userIds) + ");";
             Func<IDataReader, SEMUserBase> func = r => SEMObjectBase.LoadFromDataReader(SEMObjectDetailType.PhoenixUser, r) as SEMUserBase;
-            IEnumerable<SEMUserBase> users = SQLiteHelper.ReadValues(CommonDbHelper.LoginDb, sql, func);
-            return users;
+            return SQLiteHelper.ReadValues(CommonDbHelper.LoginDb, sql, func);
         }
 
         public void DeleteUsers(IEnumerable<long> userIds)
