@@ -482,8 +482,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects
             ConvertTime(ref startTime, ref endTime, timeRange);
             OnlineCampaignProvider aCampaignsProvider = new OnlineCampaignProvider(cookie);
             // The third argument is passed as null.
-            List<CampaignProperty> campaigns = aCampaignsProvider.GetCampaignInfo(startTime, endTime, null);
-            return campaigns;
+            return aCampaignsProvider.GetCampaignInfo(startTime, endTime, null);
         }
     }
 }

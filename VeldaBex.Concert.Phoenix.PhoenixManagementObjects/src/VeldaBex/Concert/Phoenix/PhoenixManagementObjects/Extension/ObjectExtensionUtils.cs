@@ -278,8 +278,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
         /// </summary>
         public static com.phoenix.vLatest.ScheduleType[] SetSchedule(string value)
         {
-            com.phoenix.vLatest.ScheduleType[] scheduleType = XmlEncodingUtility.GetObjectFromString<com.phoenix.vLatest.ScheduleType[]>(value);
-            return scheduleType;
+            return XmlEncodingUtility.GetObjectFromString<com.phoenix.vLatest.ScheduleType[]>(value);
         }
 
         private static string GetSettingDescription(int? length)
@@ -658,8 +657,7 @@ namespace VeldaBex.Concert.Phoenix.PhoenixManagementObjects.Extension
             if (string.IsNullOrEmpty(value))
                 return null;
 
-            int[] extension = XmlEncodingUtility.GetObjectFromString<int[]>(value);
-            return extension;
+            return XmlEncodingUtility.GetObjectFromString<int[]>(value);
         }
 
         #endregion
