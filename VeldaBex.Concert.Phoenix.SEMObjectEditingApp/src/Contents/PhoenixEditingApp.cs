@@ -140,8 +140,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Contents
             {
                 // Filtering uses equality only, with the column typed as TEnum while the items
                 // hold Int32 values.
-                UnboundFilterColumn column = new UnboundFilterColumn(FilterCaption, FilterFieldName, typeof(TEnum), edit, FilterColumnClauseClass.EQ);
-                return column;
+                return new UnboundFilterColumn(FilterCaption, FilterFieldName, typeof(TEnum), edit, FilterColumnClauseClass.EQ);
             }
 
             private RepositoryItemImageComboBox CreateEdit(TEnum[] values)

@@ -30,8 +30,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.Controls
                     "<font size=-1 color=\"#008000\">{2}</font>"
                 };
 
-            string html = string.Join("<br>", htmlArr);
-            return html;
+            return string.Join("<br>", htmlArr);
         }
 
         public override bool ShowDescription2

@@ -319,9 +319,7 @@ namespace VeldaBex.Concert.Phoenix.SEMObjectEditingApp.ExternalData.Export
             result = Decimal.Truncate(result);
             result /= multiplier;
 
-            String resultString = String.Format(this.FormatString, result);
-
-            return resultString;
+            return String.Format(this.FormatString, result);
         }
     }
 
