@@ -248,19 +248,19 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
 
         void DevGridView_ShowFilterPopupListBox(object sender, FilterPopupListBoxEventArgs e)
         {
-            FilterItem item, item1;
+            FilterItem item, innerFilterItem;
 
             foreach (Object obj in e.ComboBox.Items)
             {
                 item = obj as FilterItem;
                 if (item != null)
                 {
-                    item1 = item.Value as FilterItem;
-                    if (item1 != null && item1.Value is Int32)
+                    innerFilterItem = item.Value as FilterItem;
+                    if (innerFilterItem != null && innerFilterItem.Value is Int32)
                     {
                         // The inner values 1, 2 and 3 get localized captions for Custom, Blanks
                         // and Non blanks. Any other value keeps the grid's own text.
-                        switch ((Int32)item1.Value)
+                        switch ((Int32)innerFilterItem.Value)
                         {
                             case 1:
                                 item.Text = VeldaBex.Concert.StringManagement.Common.SR.GetString("DevExpress_GridView_ColumnFilter_Custom");
