@@ -147,27 +147,27 @@ namespace VeldaBex.SEMObjects.Design
         /// </summary>
         public virtual void SetFocusColor()
         {
-            Dictionary<SEMObjectInputTypePropertyEditor, int> dictionary = new Dictionary<SEMObjectInputTypePropertyEditor, int>();
+            Dictionary<SEMObjectInputTypePropertyEditor, int> editorTabIndexes = new Dictionary<SEMObjectInputTypePropertyEditor, int>();
             foreach (Control item in Controls)
             {
                 if (item  is SEMObjectInputTypePropertyEditor)
                 {
-                    dictionary.Add(item as SEMObjectInputTypePropertyEditor, item.TabIndex);
+                    editorTabIndexes.Add(item as SEMObjectInputTypePropertyEditor, item.TabIndex);
                 }
                 else if (item is Panel)
                 {
-                    foreach (Control item2 in item.Controls)
+                    foreach (Control panelChild in item.Controls)
                     {
-                        if(item2 is SEMObjectInputTypePropertyEditor)
+                        if(panelChild is SEMObjectInputTypePropertyEditor)
                         {
-                            dictionary.Add(item2 as SEMObjectInputTypePropertyEditor, item2.TabIndex);
+                            editorTabIndexes.Add(panelChild as SEMObjectInputTypePropertyEditor, panelChild.TabIndex);
                         }
                     }
                 }
             }
 
             // Filters on Enabled, not Visible; the Visible check happens before focusing.
-            var visibleControl = dictionary.Where(c => c.Key.Enabled).OrderBy(c => c.Value);
+            var visibleControl = editorTabIndexes.Where(c => c.Key.Enabled).OrderBy(c => c.Value);
             if (visibleControl.Count() != 0)
             {
                 var visibleFirstControl = visibleControl.First().Key;
