@@ -378,12 +378,12 @@ namespace VeldaBex.SEMObjectManagement
                     // to follow it.
                     var newChunk = new T[chunk.Length - count];
                     this.InternalChunklList[chunkIndex] = newChunk;
-                    int index2 = 0;
+                    int newIndex = 0;
                     foreach (var item in chunk)
                     {
                         if (item != null)
                         {
-                            newChunk[index2++] = item;
+                            newChunk[newIndex++] = item;
                         }
                     }
 
@@ -407,9 +407,9 @@ namespace VeldaBex.SEMObjectManagement
                 }
                 else
                 {
-                    foreach (var item2 in chunk)
+                    foreach (var chunkItem in chunk)
                     {
-                        if (item == item2)
+                        if (item == chunkItem)
                         {
                             return index;
                         }
