@@ -1101,12 +1101,12 @@ namespace VeldaBex.SEMObjectManagement
             }
 
             List<SEMObjectBase> partialSuccessList = new List<SEMObjectBase>();
-            IEnumerator<SEMObjectBase> enumerator = failedObjects.GetEnumerator();
+            IEnumerator<SEMObjectBase> failedEnumerator = failedObjects.GetEnumerator();
 
             // The failed objects are walked in step with the input, which assumes they come back
             // in the same relative order as the input objects. With inputs A,B,C,D and failures
             // B,D the result is A,C.
-            SEMObjectBase current = enumerator.MoveNext() ? enumerator.Current : null;
+            SEMObjectBase current = failedEnumerator.MoveNext() ? failedEnumerator.Current : null;
 
             foreach (SEMObjectBase semObject in inputObjects)
             {
@@ -1115,7 +1115,7 @@ namespace VeldaBex.SEMObjectManagement
                 if (current != null &&
                     semObject == current)
                 {
-                    current = enumerator.MoveNext() ? enumerator.Current : null;
+                    current = failedEnumerator.MoveNext() ? failedEnumerator.Current : null;
                 }
                 else
                 {
