@@ -25,12 +25,12 @@ namespace VeldaBex.Concert.SQLiteManager
             }
 
             var builder = new StringBuilder(ids.Count());
-            var enumerator = ids.GetEnumerator();
-            enumerator.MoveNext();
+            var idEnumerator = ids.GetEnumerator();
+            idEnumerator.MoveNext();
             while(true) {
-                builder.Append(enumerator.Current);
+                builder.Append(idEnumerator.Current);
                 
-                if(!enumerator.MoveNext()) {
+                if(!idEnumerator.MoveNext()) {
                     break;
                 }
 
