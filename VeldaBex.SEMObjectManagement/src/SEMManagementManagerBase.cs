@@ -122,9 +122,7 @@ namespace VeldaBex.SEMObjectManagement
         {
             // The direct cast means a provider that registers the wrong type throws
             // InvalidCastException, while a missing service returns null.
-            T returnValue = (T)serviceProvider.GetService(typeof(T));
-
-            return returnValue;
+            return (T)serviceProvider.GetService(typeof(T));
         }
 
         #endregion

@@ -1378,9 +1378,7 @@ namespace VeldaBex.SEMObjectManagement
                     SEMObjectLockManager.RWLock.ReleaseWriterLock();
                 }
 
-                SEMObjectCommandResult result = new SEMObjectCommandResult(objects.Count(), objects.Cast<object>());
-
-                return result;
+                return new SEMObjectCommandResult(objects.Count(), objects.Cast<object>());
             }
             #endregion
 
