@@ -410,10 +410,9 @@ namespace VeldaBex.SEMObjects.Design
                 lstColumn.Add(col);
             }
 
-            var columns = from col in lstColumn
-                          orderby col.DisplayIndex
-                          select col;
-            return columns;
+            return from col in lstColumn
+                   orderby col.DisplayIndex
+                   select col;
         }
 
         /// <summary>
