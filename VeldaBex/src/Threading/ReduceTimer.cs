@@ -453,8 +453,8 @@ namespace VeldaBex.Threading
                     do
                     {
                         comparand = snapshot;
-                        Action value2 = (Action)Delegate.Combine(comparand, value);
-                        snapshot = Interlocked.CompareExchange<Action>(ref removeHandlers, value2, comparand);
+                        Action combined = (Action)Delegate.Combine(comparand, value);
+                        snapshot = Interlocked.CompareExchange<Action>(ref removeHandlers, combined, comparand);
                     }
                     while (snapshot != comparand);
                 }
@@ -465,8 +465,8 @@ namespace VeldaBex.Threading
                     do
                     {
                         comparand = snapshot;
-                        Action value2 = (Action)Delegate.Remove(comparand, value);
-                        snapshot = Interlocked.CompareExchange<Action>(ref removeHandlers, value2, comparand);
+                        Action remaining = (Action)Delegate.Remove(comparand, value);
+                        snapshot = Interlocked.CompareExchange<Action>(ref removeHandlers, remaining, comparand);
                     }
                     while (snapshot != comparand);
                 }
