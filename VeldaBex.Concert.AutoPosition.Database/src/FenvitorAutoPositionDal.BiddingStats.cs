@@ -286,17 +286,17 @@ namespace VeldaBex.Concert.AutoPosition.Database
                 //分类统计竞价上涨,下调,无变化
                 foreach (var item in bidKeywords)
                 {
-                    foreach (var item2 in mappedKeywords)
+                    foreach (var mappedKeyword in mappedKeywords)
                     {
-                        if (item.KeywordId == item2.Key)
+                        if (item.KeywordId == mappedKeyword.Key)
                         {
                             // Compares the resolved max price with the original bid, the same
                             // comparison whose difference went into bidIncreaseList.
-                            if (item2.Value > item.OriginalBid)
+                            if (mappedKeyword.Value > item.OriginalBid)
                             {
                                 raisedKeywordCount++;
                             }
-                            else if (item2.Value < item.OriginalBid)
+                            else if (mappedKeyword.Value < item.OriginalBid)
                             {
                                 lowerKeywordCount++;
                             }
@@ -557,15 +557,15 @@ namespace VeldaBex.Concert.AutoPosition.Database
                 //分类统计竞价上涨,下调,无变化
                 foreach (var item in bidKeywords)
                 {
-                    foreach (var item2 in mappedKeywords)
+                    foreach (var mappedKeyword in mappedKeywords)
                     {
-                        if (item.KeywordId == item2.Key)
+                        if (item.KeywordId == mappedKeyword.Key)
                         {
-                            if (item2.Value > item.OriginalBid)
+                            if (mappedKeyword.Value > item.OriginalBid)
                             {
                                 raisedKeywordCount++;
                             }
-                            else if (item2.Value < item.OriginalBid)
+                            else if (mappedKeyword.Value < item.OriginalBid)
                             {
                                 lowerKeywordCount++;
                             }
