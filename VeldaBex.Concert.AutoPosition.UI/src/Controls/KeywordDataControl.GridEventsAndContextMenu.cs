@@ -266,8 +266,8 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                             oldInfo.KeywordStatus = oldInfo.Pause ? (int)KeywordStatus.OnHold : (int)KeywordStatus.Active;
                         }
                         StringBuilder errors = new StringBuilder();
-                        string str1 = "关键词：";
-                        string str11 = ",启用/暂停修改上传失败!";
+                        string keywordLabel = "关键词：";
+                        string uploadFailedSuffix = ",启用/暂停修改上传失败!";
                         foreach (var keywordName in keywords)
                         {
                             // With more than 10 keywords, the message has no names and is just
@@ -282,7 +282,7 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                             }
                             else
                             {
-                                errors.Append(str1 + keywordName.KeywordName + str11);
+                                errors.Append(keywordLabel + keywordName.KeywordName + uploadFailedSuffix);
                                 errors.AppendLine();
                             }
                         }
