@@ -183,11 +183,11 @@ namespace VeldaBex.Concert.Common
                 {
                     errorMessage = ExceptionUtils.GetErrorMessage(ex);
                 }
-                catch (MessageSecurityException ex2)
+                catch (MessageSecurityException securityException)
                 {
-                    if (ex2.InnerException != null //内部异常对象不能为空
-                        && ex2.InnerException.Message != null //内部异常的Message不能为空
-                        && string.Equals(ex2.InnerException.Message, "invalid password.", StringComparison.InvariantCultureIgnoreCase))//判断内部异常是否为用户名密码错份
+                    if (securityException.InnerException != null //内部异常对象不能为空
+                        && securityException.InnerException.Message != null //内部异常的Message不能为空
+                        && string.Equals(securityException.InnerException.Message, "invalid password.", StringComparison.InvariantCultureIgnoreCase))//判断内部异常是否为用户名密码错份
                     {
                         errorMessage = SR.GetString("Login_IncorrectUserNameOrPassword");
                     }
