@@ -147,8 +147,7 @@ namespace VeldaBex.Concert.Common.DXTabContent
 
         protected override TabButtonsPanel CreateHeaderButtons()
         {
-            TabButtonsPanel pnl = new MyTabButtonsPanel(this.ViewInfo);
-            return pnl;
+            return new MyTabButtonsPanel(this.ViewInfo);
         }
 
         protected override System.Drawing.Size CalcButtonsSize(TabButtons btns)
