@@ -1184,21 +1184,21 @@ namespace VeldaBex.Search.AdManagement.Import
                 }
             }
 
-            IEnumerable<SEMObjectBase> array2;
+            IEnumerable<SEMObjectBase> existingParents;
             // These are the parents that existed before the import and are not among the newly
             // created campaigns or ad groups. Their campaigns are included as well, so that views
             // above them refresh.
-            array2 = ImportManager.ReadObject.ConvertObjects.Keys
+            existingParents = ImportManager.ReadObject.ConvertObjects.Keys
                 .Where(item => item.ID != 0)
                 .Except(importManager.NewCampaigns)
                 .Except(importManager.NewAdGroups);
 
-            if (array2.Count() > 0)
+            if (existingParents.Count() > 0)
             {
                 // ToDictionary throws if two of these parents share an ID. Campaign parents are
                 // added only when their ID is not already present.
-                var conparents = array2.ToDictionary(item => item.ID);
-                foreach (var obj in array2)
+                var conparents = existingParents.ToDictionary(item => item.ID);
+                foreach (var obj in existingParents)
                 {
                     if (obj.ParentObjectDetailType == SEMObjectDetailType.PhoenixCampaign)
                     {
