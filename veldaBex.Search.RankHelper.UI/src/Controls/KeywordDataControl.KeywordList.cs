@@ -372,10 +372,10 @@ namespace veldaBex.Search.RankHelper.UI.Controls
         {
             int sourceIndex = e.DropInfo.Index;
             int domainCount = 0;
-            IEnumerator enumerator = this.grvKeywords.Columns.GetEnumerator();
-            while (enumerator.MoveNext())
+            IEnumerator columnEnumerator = this.grvKeywords.Columns.GetEnumerator();
+            while (columnEnumerator.MoveNext())
             {
-                GridColumn gridColumn = enumerator.Current as GridColumn;
+                GridColumn gridColumn = columnEnumerator.Current as GridColumn;
                 if (gridColumn.Name.StartsWith("gcDomain"))
                 {
                     domainCount++;
