@@ -133,7 +133,7 @@ namespace Veldabex.Crawler.ParseEngine
             bottomAdRule.NextRules.Add(urlForTopAdAttribute);
             bottomAdRule.NextRules.Add(textForRed);
 
-            var rootRules = new ParserRule
+            return new ParserRule
             {
                 NextRules =
                 {
@@ -141,7 +141,6 @@ namespace Veldabex.Crawler.ParseEngine
                     bottomAdRule,
                 }
             };
-            return rootRules;
         }
 
         private ParserUtils parSerUtils = new ParserUtils();

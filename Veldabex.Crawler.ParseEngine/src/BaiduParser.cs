@@ -367,14 +367,13 @@ namespace Veldabex.Crawler.ParseEngine
             // Parsing fills arr with one string array per matched item. These arrays are the rows
             // ConvertToList expects.
             parSerUtils.Parsing(cleanHTML, baiduParserRule, ref arr, ref trace, ref outpais);
-            var parserResult = new ParserResult
+            return new ParserResult
             {
                 Keyword = parSerUtils.GetKeyword(html).Replace(Title_R, string.Empty).Trim(),
                 RelvantKeywords = GetRelateKeyword(cleanHTML),
                 SearchEngineType = CrawlSearchEngineTypes.Baidu,
                 SearchEngineItems = ConvertToList(arr.ToArray())
             };
-            return parserResult;
         }
     }
 }

@@ -138,7 +138,7 @@ namespace Veldabex.Crawler.ParseEngine
 
             // Child order is top, right, nature. ConvertToList restarts rank whenever the type
             // changes, so this order groups the ranks.
-            var rootRules = new ParserRule()
+            return new ParserRule()
             {
                 NextRules =
                 {
@@ -147,9 +147,6 @@ namespace Veldabex.Crawler.ParseEngine
                     natureOLItem,
                 }
             };
-
-            return rootRules;
-
         }
         private ParserUtils parserUtils = new ParserUtils();
 

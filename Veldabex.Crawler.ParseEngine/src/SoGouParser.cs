@@ -188,7 +188,7 @@ namespace Veldabex.Crawler.ParseEngine
             #endregion
 
             // Root children are right, top, brand, nature. Rank resets at each change of type.
-            var rootRules = new ParserRule
+            return new ParserRule
             {
                 NextRules =
                 {
@@ -198,7 +198,6 @@ namespace Veldabex.Crawler.ParseEngine
                     natureAdRule,
                 }
             };
-            return rootRules;
         }
 
         private ParserUtils parSerUtils = new ParserUtils();
