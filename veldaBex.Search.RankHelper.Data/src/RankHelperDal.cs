@@ -346,10 +346,8 @@ namespace veldaBex.Search.RankHelper.Data
                 }
             }
 
-            IEnumerable<SEMObjectBase> objects = SQLiteHelper.ReadValues<SEMObjectBase>(connString, sql, (reader) =>
+            return SQLiteHelper.ReadValues<SEMObjectBase>(connString, sql, (reader) =>
                 SEMObjectBase.LoadFromDataReader(childrenDetailType, reader));
-
-            return objects;
         }
         ///<summary>
         /// 同步关键词

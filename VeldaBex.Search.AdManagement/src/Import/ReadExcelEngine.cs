@@ -121,9 +121,7 @@ namespace VeldaBex.Search.AdManagement.Import
 
         public static Array GetRangeData(SheetParameter sheetPara, int limitedRowCount)
         {
-            Array result = null;
-
-            return result;
+            return null;
         }
 
         public static TitleObject InitTitleObject(SheetParameter sheetPara, out string message)

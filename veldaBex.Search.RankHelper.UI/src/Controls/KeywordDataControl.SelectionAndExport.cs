@@ -498,12 +498,11 @@ namespace veldaBex.Search.RankHelper.UI.Controls
 
         private DataColumn GetDataColumn(GridColumn gridColumn)
         {
-            DataColumn column = new DataColumn()
+            return new DataColumn()
             {
                 ColumnName = gridColumn.Name,
                 Caption = gridColumn.Name.Contains("gcDomain") ? string.Format("{0}[{1}]", gridColumn.Caption, gridColumn.Tag.ToString()) : gridColumn.Caption
             };
-            return column;
         }
 
         /// <summary>
