@@ -91,9 +91,9 @@ namespace VeldaBex.Concert.AutoPosition.Management
                     else
                     {
                         // When the executor stops without having been running, wait until every
-                        // keyword is counted as finished or failed before raising the completed
-                        // notice; this blocks the calling thread, polling every 500 ms, and never
-                        // returns if the counts never reach the total.
+                        // keyword is counted as finished or failed (skipped keywords and those
+                        // left open by a failed run count as failed) before raising the completed
+                        // notice; this blocks the calling thread, polling every 500 ms.
                         while (task.Statistics.FailedWordsCount + task.Statistics.FinishWordsCount <
                                task.Statistics.TotalWordsCount)
                         {
@@ -301,10 +301,11 @@ namespace VeldaBex.Concert.AutoPosition.Management
                         // or an empty history.
                         _dal.WriteLog(logList);
                         break;
-                    // Skipped keywords keep their statistics untouched and are only marked as
-                    // still needing adjustment.
+                    // Skipped keywords are marked as still needing adjustment and counted as
+                    // failed, so the stopped-state wait can reach the total.
                     case AutoBidKeywordState.Skipped:
                         keyword.Status = AutoPositionStatus.NeedAdjust;
+                        keyword.Task.Statistics.FailedWordsCount += 1;
                         break;
                     default:
                         break;
@@ -331,6 +332,9 @@ namespace VeldaBex.Concert.AutoPosition.Management
 
         private static void executor_Error(object sender, ErrorEventArgs e)
         {
+            // A run that failed reports no more keywords, so those not yet counted count as failed.
+            var statistics = AutoPositionTaskManager.Instance.GetTask(((AutoPositionExecutor)sender).ID).Statistics;
+            statistics.FailedWordsCount = statistics.TotalWordsCount - statistics.FinishWordsCount;
         }
     }
 }

@@ -67,6 +67,25 @@ namespace VeldaBex.Tests.AutoBid
             }
         }
 
+        /// <summary>
+        /// A run that leaves all its keywords out: it reports them skipped and ends.
+        /// </summary>
+        private sealed class SkippingRun : AutoPositionExecutor
+        {
+            private readonly List<IKeywordModel> skipped;
+
+            public SkippingRun(List<IKeywordModel> keywords)
+                : base(keywords, new AutoBidStrategyDispatcher(new NoUpload(), 25, 60), 1, 1)
+            {
+                skipped = keywords;
+            }
+
+            protected override void Run()
+            {
+                ReportProgress(new KeywordBidChangeCompleteEventArgs(skipped, AutoBidKeywordState.Skipped));
+            }
+        }
+
         private static AutoPositionExecutor StartRun(AutoPositionTask task, SearchingKeyword keyword)
         {
             keyword.KeywordName = "鲜花速递";
@@ -137,6 +156,33 @@ namespace VeldaBex.Tests.AutoBid
             Assert.Equal(2.5m, bidKeyword.CurrentBid);
             Assert.Equal(AutoPositionStatus.Wait, bidKeyword.Status);
             Assert.Equal(2.5, ServiceFactory.KeywordService.GetInfoById(4001).price);
+        }
+
+        /// <summary>
+        /// A run whose keyword was skipped still ends with the completed notice.
+        /// </summary>
+        [Fact]
+        public void RunThatSkipsItsKeywordsIsReportedCompleted()
+        {
+            var task = new AutoPositionTask { ID = 9104, AccountId = 1001 };
+            var keyword = new AutoPositionKeyword { KeywordId = 4001, KeywordName = "鲜花速递", Task = task, DebugInfo = new DebugInfo() };
+            task.Statistics.TotalWordsCount = 1;
+            var executor = new SkippingRun(new List<IKeywordModel> { keyword }) { ID = task.ID };
+            AutoPositionTaskManager.Instance.Add(task);
+            var completed = new ManualResetEvent(false);
+            LogEventHandler.TaskCompletedEvent onCompleted = id => { if (id == task.ID) completed.Set(); };
+            LogEventHandler.Task_Completed += onCompleted;
+            try
+            {
+                LogEventHandler.StartHandleEvent(executor);
+                BackgroundExecutionManager.Instance.Start(executor);
+                Assert.True(completed.WaitOne(10000));
+            }
+            finally
+            {
+                LogEventHandler.Task_Completed -= onCompleted;
+            }
+            Assert.Equal(AutoPositionStatus.NeedAdjust, keyword.Status);
         }
 
         /// <summary>
