@@ -1026,8 +1026,8 @@ namespace VeldaBex.Concert.AutoPosition.UI
                         AutoResetEvent quitEvent = new AutoResetEvent(false);
                         events.Add(quitEvent);
                         ThreadPool.QueueUserWorkItem(delegate (object obj) {
-                            ((AutoResetEvent) obj).Set();
                             this.QuitTask(taskId);
+                            ((AutoResetEvent) obj).Set();
                         }, quitEvent);
                     }
                     WaitHandle.WaitAll(events.ToArray());
