@@ -28,12 +28,12 @@ namespace VeldaBex.Concert.Design {
 		}
 
 		protected override void OnSelectionChanged(EventArgs e) {
-			if (ignoreEvent)
-				return;
 			// Dropping the caches makes the next GetSelectCode or GetSelectDisplayName rebuild
 			// them from the grid.
 			currentSelectedCodes = null;
 			currentSelectedDisplayTexts = null;
+			if (ignoreEvent)
+				return;
 			base.OnSelectionChanged(e);
 		}
 
@@ -115,7 +115,7 @@ namespace VeldaBex.Concert.Design {
 			if (ControlValidate() && codes != null && codes.Length != 0) {
 				this.ClearSelection();
 
-				// Suppressing the event keeps cached selections from being cleared during
+				// Suppressing the event keeps SelectionChanged from being raised during
 				// programmatic selection.
 				ignoreEvent = true;
 				for (int i = 0; i < codes.Length; i++)
