@@ -24,10 +24,10 @@ namespace VeldaBex.Concert.SEMObjects
 
         bool IEnumerator.MoveNext() {
             var result = from.MoveNext();
-            // On reaching the end the source is reset. Many enumerators, including those from
-            // iterator blocks, throw NotSupportedException on Reset.
+            // On reaching the end the source is reset. A source that cannot reset, such as one
+            // from an iterator block, throws NotSupportedException and is left at its end.
             if (!result) {
-                ((IEnumerator)this).Reset();
+                try { ((IEnumerator)this).Reset(); } catch (NotSupportedException) { }
             }
             return result;
         }
@@ -74,7 +74,7 @@ namespace VeldaBex.Concert.SEMObjects
         bool IEnumerator.MoveNext() {
             var result = from.MoveNext();
             if (!result) {
-                ((IEnumerator)this).Reset();
+                try { ((IEnumerator)this).Reset(); } catch (NotSupportedException) { }
             }
             return result; 
         }
