@@ -11,9 +11,9 @@ using VeldaBex.Concert.AutoPosition;
 namespace VeldaBex.Concert.AutoPosition.UI.Controls
 {
     /// <summary>
-    /// Dialog that writes bid limits onto the given keywords and flags each keyword whose settings
-    /// differ from its task's defaults. DialogResult is OK only after the values pass validation
-    /// and have been applied.
+    /// Dialog that writes bid limits and target ranks onto the given keywords and flags each
+    /// keyword whose settings differ from its task's defaults. DialogResult is OK only after the
+    /// values pass validation and have been applied.
     /// </summary>
     public class AutoBidKeywordSettingForm : Form
     {
@@ -114,8 +114,8 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
         }
 
         /// <summary>
-        /// Applies the entered bids to every keyword, then recomputes SettingIsChanged against the
-        /// task's base settings.
+        /// Applies the entered bids and chosen ranks to every keyword, then recomputes
+        /// SettingIsChanged against the task's base settings.
         /// </summary>
         private void UpdateAutoBidParas()
         {
@@ -158,14 +158,13 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
             int topTargetRank = (int)cmbTopTargetRank.SelectedValue;
             int rightTargetRank = (int)cmbRightTargetRank.SelectedValue;
 
-            if (promotionTargetRank < 0)
+            if (promotionTargetRank >= 0)
             {
                 change = true;
             }
 
 
-            // change ends up true only when at least one bid box has a value and the promotion
-            // rank is not -1 ("do not change").
+            // change ends up true only when the promotion rank is not -1 ("do not change").
             change = change && !(promotionTargetRank < 0);
 
 
@@ -187,6 +186,18 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
                 {
                     kw.RightMaxBid = rightMaxBid;
                 }
+                if (promotionTargetRank >= 0)
+                {
+                    kw.PromotionDesiredPosition = promotionTargetRank;
+                }
+                if (topTargetRank >= 0)
+                {
+                    kw.TopDesiredPosition = topTargetRank;
+                }
+                if (rightTargetRank >= 0)
+                {
+                    kw.RightDesiredPosition = rightTargetRank;
+                }
             }
 
             //修改关键词信息
@@ -194,9 +205,10 @@ namespace VeldaBex.Concert.AutoPosition.UI.Controls
             {
                 foreach (var item in _keywords)
                 {
-                    // Only PromotionMaxBid and MinBid are compared; top and right bids do not
-                    // affect the flag.
-                    if (item.PromotionMaxBid == _task.BaseEntity.PromotionMaxBid
+                    // Only the promotion rank, PromotionMaxBid and MinBid are compared; top and
+                    // right settings do not affect the flag.
+                    if (item.PromotionDesiredPosition == _task.BaseEntity.PromotionDesiredPosition
+                        && item.PromotionMaxBid == _task.BaseEntity.PromotionMaxBid
                         && item.MinBid == _task.BaseEntity.MinBid)
                     {
                         item.SettingIsChanged = false;

@@ -88,6 +88,19 @@ namespace VeldaBex.Tests.AutoBid
                 Assert.Equal("0.5|2", keyword.MinBid + "|" + keyword.PromotionMaxBid);
             }
         }
+
+        /// <summary>
+        /// A target rank chosen in the dialog lands on the keyword, which then keeps its own
+        /// settings when a run starts.
+        /// </summary>
+        [Fact]
+        public void KeywordSettingWritesTheChosenTargetRank()
+        {
+            using (var store = new TaskStoreDomain())
+            {
+                Assert.Equal("OK|3|True", store.Scenario.ChooseTargetRankInKeywordSetting());
+            }
+        }
     }
 
     public sealed partial class TaskStoreScenario
@@ -117,6 +130,23 @@ namespace VeldaBex.Tests.AutoBid
                 Thread.Sleep(20);
             }
             return grid;
+        }
+
+        /// <summary>
+        /// The keyword setting dialog on a stored keyword of a task (promotion target 1), with
+        /// promotion target 3 chosen and submitted.
+        /// </summary>
+        public string ChooseTargetRankInKeywordSetting()
+        {
+            var task = TaskWithDownloadedKeywords();
+            var keyword = AutoPositionBusiness.Default.GetKeywordsByTaskId(AccountId, task.ID).First();
+            using (var form = new AutoBidKeywordSettingForm(new[] { keyword }, task))
+            {
+                form.Show();
+                Field<ComboBox>(form, "cmbPromotionTargetRank").SelectedValue = 3;
+                Field<SimpleButton>(form, "btnSubmit").PerformClick();
+                return string.Join("|", form.DialogResult, keyword.PromotionDesiredPosition, keyword.SettingIsChanged);
+            }
         }
 
         /// <summary>
