@@ -15,7 +15,13 @@ namespace VeldaBex.SEMObjectManagement
 
         private static SEMObjectServicesContainer generalServiceContainer;
 
+        // Set once every service is added: until then other threads wait on syncObject, while the
+        // building thread, whose services reach back here, gets the container as it stands.
+        private static volatile bool generalServiceContainerBuilt;
+
         private static SEMObjectServicesContainer phoenixServiceContainer;
+
+        private static volatile bool phoenixServiceContainerBuilt;
 
         private SEMObjectServicesContainer()
         {
@@ -62,7 +68,7 @@ namespace VeldaBex.SEMObjectManagement
         {
             get
             {
-                if (generalServiceContainer == null)
+                if (!generalServiceContainerBuilt)
                 {
                     lock (syncObject)
                     {
@@ -99,6 +105,7 @@ namespace VeldaBex.SEMObjectManagement
 
                             generalServiceContainer.AddService(typeof(ISEMObjectConversion)
                                 , new SEMObjectConversionManager());
+                            generalServiceContainerBuilt = true;
                         }
                     }
                 }
@@ -110,7 +117,7 @@ namespace VeldaBex.SEMObjectManagement
         {
             get
             {
-                if (phoenixServiceContainer == null)
+                if (!phoenixServiceContainerBuilt)
                 {
                     lock (syncObject)
                     {
@@ -135,6 +142,7 @@ namespace VeldaBex.SEMObjectManagement
                             PhoenixOnlineService.OnlineService.HostUrl = PhoenixOnlineService.OnlineService.UseSandBox ?
                                                                             engineSandBoxConfig.AllMappings[0].SandBoxUrl :
                                                                             engineSandBoxConfig.AllMappings[0].Url;     //设置沙箱URL
+                            phoenixServiceContainerBuilt = true;
                         }
                     }
                 }
