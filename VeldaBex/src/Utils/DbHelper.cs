@@ -166,6 +166,7 @@ namespace VeldaBex.Utils
 				using (SqlConnection conn = new SqlConnection(connectionString))
 				{
 					using (SqlCommand command = MakeCommand(conn, type, commandText, timeout, parameters))
+					try
 					{
 						// A return-value parameter is appended after the caller's parameters, so
 						// callers must not add their own "@Ret".
@@ -179,6 +180,12 @@ namespace VeldaBex.Utils
 						// When the procedure returns no value, GetIntValue yields -256 rather than
 						// throwing.
 						return GetIntValue(retParam);
+					}
+					catch (SqlException)
+					{
+						// Frees the parameters, which a retry adds to its new command.
+						command.Parameters.Clear();
+						throw;
 					}
 				}
 			});
@@ -200,6 +207,7 @@ namespace VeldaBex.Utils
 			return RunSqlCommand<int>(() =>
 			{
 				using (SqlCommand command = MakeCommand(conn, type, commandText, timeout, parameters))
+				try
 				{
 					SqlParameter retParam = MakeReturnParam();
 					command.Parameters.Add(retParam);
@@ -209,6 +217,11 @@ namespace VeldaBex.Utils
 					}
 					command.ExecuteNonQuery();
 					return GetIntValue(retParam);
+				}
+				catch (SqlException)
+				{
+					command.Parameters.Clear();
+					throw;
 				}
 			});
 		}
@@ -233,6 +246,7 @@ namespace VeldaBex.Utils
 			return RunSqlCommand<DataTable>(() =>
 			{
 				using (SqlCommand command = MakeCommand(conn, CommandType.StoredProcedure, commandText, timeout, parameters))
+				try
 				{
 					DataTable dt = new DataTable("ResultTable");
 					if (conn.State != ConnectionState.Open)
@@ -244,6 +258,11 @@ namespace VeldaBex.Utils
 						dt.Load(reader);
 					}
 					return dt;
+				}
+				catch (SqlException)
+				{
+					command.Parameters.Clear();
+					throw;
 				}
 			});
 		}
@@ -269,6 +288,7 @@ namespace VeldaBex.Utils
 			return RunSqlCommand<SqlDataReader>(() =>
 			{
 				using (SqlCommand command = MakeCommand(conn, type, commandText, timeout, parameters))
+				try
 				{
 					if (conn.State != ConnectionState.Open)
 					{
@@ -276,6 +296,11 @@ namespace VeldaBex.Utils
 					}
 					// Callers must dispose the returned reader, or the connection stays open.
 					return command.ExecuteReader(CommandBehavior.CloseConnection);
+				}
+				catch (SqlException)
+				{
+					command.Parameters.Clear();
+					throw;
 				}
 			});
 		}
@@ -296,6 +321,7 @@ namespace VeldaBex.Utils
 				using (SqlConnection conn = new SqlConnection(connectionString))
 				{
 					using (SqlCommand command = MakeCommand(conn, type, commandText, timeout, parameters))
+					try
 					{
 						if (conn.State != ConnectionState.Open)
 						{
@@ -305,6 +331,11 @@ namespace VeldaBex.Utils
 						// Returns the first column of the first row, or null when the result set
 						// is empty.
 						return command.ExecuteScalar();
+					}
+					catch (SqlException)
+					{
+						command.Parameters.Clear();
+						throw;
 					}
 				}
 			});
