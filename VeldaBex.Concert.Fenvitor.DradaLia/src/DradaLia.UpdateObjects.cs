@@ -109,10 +109,10 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
 
                         try
                         {
-                            // Only the first native account is ever sent. nativeAccounts keeps
-                            // growing across batches, so FirstOrDefault returns the same entry on
-                            // every pass.
-                            var firstAccount = nativeAccounts.FirstOrDefault();
+                            // The account of this batch is sent with its own user's access key,
+                            // as each user holds one account.
+                            UpdateServiceFactoryAccessKey(objectsToUpload[batchIndex].Parent as FenvitorUser, false);
+                            var firstAccount = nativeAccounts[batchIndex];
                             // A field left unset on the native account means nothing to send. A
                             // budget call and an exclude-IP call are made only for the fields that
                             // were filled in.
@@ -120,15 +120,14 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                             {
                                 this.DoProcedureCall(() =>
                                     ServiceFactory.AccountService.UpdateBudget(firstAccount.budget));
-                                // The whole objectsToUpload list goes to CollectErrorMessage, so
-                                // any failure is matched against all accounts.
-                                this.CollectErrorMessage(ServiceFactory.AccountService.Failures, objectWithErrors, updateException, errorMessageBuilder, objectsToUpload);
+                                // A failure is matched against the account of this batch only.
+                                this.CollectErrorMessage(ServiceFactory.AccountService.Failures, objectWithErrors, updateException, errorMessageBuilder, objectsToUpload.GetRange(batchIndex, batchUpperBound - batchIndex));
                             }
                             if (firstAccount.excludeIpList != null)
                             {
                                 this.DoProcedureCall(() =>
                                     ServiceFactory.AccountService.UpdateExcludeIp(firstAccount.excludeIpList));
-                                this.CollectErrorMessage(ServiceFactory.AccountService.Failures, objectWithErrors, updateException, errorMessageBuilder, objectsToUpload);
+                                this.CollectErrorMessage(ServiceFactory.AccountService.Failures, objectWithErrors, updateException, errorMessageBuilder, objectsToUpload.GetRange(batchIndex, batchUpperBound - batchIndex));
                             }
 
                         }

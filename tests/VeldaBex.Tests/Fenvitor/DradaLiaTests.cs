@@ -93,6 +93,33 @@ namespace VeldaBex.Tests.Fenvitor
             Assert.DoesNotContain(4004L, left);
         }
 
+        /// <summary>Two accounts edited in one upload each get their own new budget.</summary>
+        [Fact]
+        public void EachAccountOfOneUploadGetsItsOwnBudget()
+        {
+            var flowers = new FenvitorUser(1) { UserName = "demo_flowers", Password = "flowers-123" };
+            var gifts = new FenvitorUser(2) { UserName = "demo_gifts", Password = "gifts-456" };
+            DradaLia.OnlineService.UpdateServiceFactoryAccessKey(flowers, true);
+            DradaLia.OnlineService.UpdateServiceFactoryAccessKey(gifts, true);
+            SEMObjectBase[] before = { new FenvitorAccount(1001) { ParentUser = flowers, Budget = 300 }, new FenvitorAccount(1002) { ParentUser = gifts, Budget = 150 } };
+            SEMObjectBase[] after = { new FenvitorAccount(1001) { ParentUser = flowers, Budget = 310 }, new FenvitorAccount(1002) { ParentUser = gifts, Budget = 160 } };
+            Func<FenvitorUser, double?> budgetOf = u => { DradaLia.OnlineService.UpdateServiceFactoryAccessKey(u, false); return ServiceFactory.AccountService.GetAccountInfo().budget; };
+            try
+            {
+                DradaLia.OnlineService.UpdateObjects((FenvitorAccount)after[0], null, after, before);
+
+                Assert.Equal(310, budgetOf(flowers));
+                Assert.Equal(160, budgetOf(gifts));
+            }
+            finally
+            {
+                DradaLia.OnlineService.UpdateServiceFactoryAccessKey(gifts, false);
+                ServiceFactory.AccountService.UpdateBudget(150);
+                DradaLia.OnlineService.UpdateServiceFactoryAccessKey(flowers, false);
+                ServiceFactory.AccountService.UpdateBudget(300);
+            }
+        }
+
         /// <summary>The keyword report of a day is written as CSV, one row per keyword of the account.</summary>
         [Fact]
         public void KeywordReportIsSavedAsCsv()
