@@ -410,9 +410,8 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                             {
                                 this.DoProcedureCall(() =>
                                     ServiceFactory.GroupService.Update(adGroup));
-                                // The full list goes to CollectErrorMessage here, not just the
-                                // object with this id.
-                                this.CollectErrorMessage(ServiceFactory.GroupService.Failures, objectWithErrors, updateException, errorMessageBuilder, objectsToUpload);
+                                // Failures are matched only to the ad group with this id.
+                                this.CollectErrorMessage(ServiceFactory.GroupService.Failures, objectWithErrors, updateException, errorMessageBuilder, objectsToUpload.Where(a => a.ID == adGroup.id).ToList());
                             }
                             catch (System.Web.Services.Protocols.SoapException e)
                             {

@@ -120,6 +120,20 @@ namespace VeldaBex.Tests.Fenvitor
             }
         }
 
+        /// <summary>An ad group gone from the platform fails alone; the other ad group of the upload is not reported.</summary>
+        [Fact]
+        public void MissingAdGroupFailsAlone()
+        {
+            var user = User("demo_flowers", "flowers-123");
+            DradaLia.OnlineService.UpdateServiceFactoryAccessKey(user, true);
+            var account = DradaLia.OnlineService.GetAccounts(user).Cast<FenvitorAccount>().Single();
+            SEMObjectBase[] groups = { new FenvitorAdGroup(3001), new FenvitorAdGroup(3009) };
+
+            var ex = Assert.Throws<SEMObjectOnlineServiceException>(() => DradaLia.OnlineService.UpdateObjects(account, null, groups, groups));
+
+            Assert.Equal(new long[] { 3009 }, ex.FailedObjects.Select(o => o.ID).ToArray());
+        }
+
         /// <summary>The keyword report of a day is written as CSV, one row per keyword of the account.</summary>
         [Fact]
         public void KeywordReportIsSavedAsCsv()
