@@ -60,8 +60,7 @@ namespace VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy
             this.addSubLinkRequestUrl = apiUri.AbsoluteUri + "2.0/sublink/add";
             this.updateSubLinkRequestUrl = apiUri.AbsoluteUri + "2.0/sublink/update";
             this.getInfoByIdListRequestUrl = apiUri.AbsoluteUri + "2.0/sublink/getInfoByIdList";
-            // Unlike the other endpoints, this path has no "sublink/" segment.
-            this.getIdListByGroupIdListRequestUrl = apiUri.AbsoluteUri + "2.0/getIdListByGroupIdList";
+            this.getIdListByGroupIdListRequestUrl = apiUri.AbsoluteUri + "2.0/sublink/getIdListByGroupIdList";
             this.deleteByIdListRequestUrl = apiUri.AbsoluteUri + "2.0/sublink/deleteByIdList";
         }
 
