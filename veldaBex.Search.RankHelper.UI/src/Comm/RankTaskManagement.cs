@@ -335,12 +335,13 @@ namespace veldaBex.Search.RankHelper.UI.Comm
 
         /// <summary>
         /// This is called after every keyword position event, and it does nothing until no keyword
-        /// is left in WaitPosition. It therefore finalizes the task only once, on the last keyword.
+        /// is left in WaitPosition. A late event for a task whose manager was already removed is
+        /// ignored, so the task is finalized only once, on the last keyword.
         /// </summary>
         public void CompleteTask(TaskEntity task)
         {
             task.EndTime = DateTime.Now;
-            if (task.Keywords.Find(d => d.KeywordStatus == KeywordRunStatus.WaitPosition) == null)
+            if (task.Keywords.Find(d => d.KeywordStatus == KeywordRunStatus.WaitPosition) == null && _positionManagers.ContainsKey(task))
             {
                 //完成计划任务（排名趋势小时级）--排名快照时间——时间点前一个小时
                 if (task.IsCount)
@@ -389,8 +390,7 @@ namespace veldaBex.Search.RankHelper.UI.Comm
                 int totalCount = _positionManagers[task].TotalKeywordCount;
                 _positionManagers.Remove(task);
                 SetTaskEntityStatus(task, TaskRunStatus.Completed, totalCount);
-                // The keywords are marked PositionEnd after the Completed event, which keeps the
-                // WaitPosition test from matching again.
+                // The keywords are marked PositionEnd after the Completed event.
                 task.Keywords.ForEach(word => word.KeywordStatus = KeywordRunStatus.PositionEnd);
             }
         }
