@@ -885,10 +885,11 @@ namespace veldaBex.Search.RankHelper.UI.Controls
                 accountModels = GetAccountTreeModels(accountId);
             }
             // RefreshAccountTree is reached both from worker threads and from ChangeTask, so the
-            // data-source swap is serialised.
-            lock (refreshTreeLocker)
-            {
-                RunMethod(() =>
+            // data-source swap is serialised. The lock is taken on the control's thread, so a
+            // worker waiting in Invoke never holds it while ChangeTask waits for it.
+            RunMethod(() =>
+                          {
+                              lock (refreshTreeLocker)
                               {
                                   treeListAccounts.DataSource = accountModels;
                                   treeListAccounts.RefreshDataSource();
@@ -896,8 +897,8 @@ namespace veldaBex.Search.RankHelper.UI.Controls
                                   {
                                       treeListAccounts.SetFocusedNode(treeListAccounts.Nodes[0]);
                                   }
-                              }, this);
-            }
+                              }
+                          }, this);
         }
 
         /// <summary>
@@ -1519,9 +1520,9 @@ namespace veldaBex.Search.RankHelper.UI.Controls
             {
                 monitorFolderData = GetMonitorFolderModels(accountId, isForceSync, out HasValidCookie);
             }
-            lock (refreshFolderTreeLocker)
+            RunMethod(() =>
             {
-                RunMethod(() =>
+                lock (refreshFolderTreeLocker)
                 {
                     if (HasValidCookie)
                     {
@@ -1538,8 +1539,8 @@ namespace veldaBex.Search.RankHelper.UI.Controls
                     {
                         labelNoFolder.Visible = true;
                     }
-                }, this);
-            }
+                }
+            }, this);
         }
 
         /// <summary>
