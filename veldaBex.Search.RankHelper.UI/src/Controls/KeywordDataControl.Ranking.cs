@@ -647,10 +647,11 @@ namespace veldaBex.Search.RankHelper.UI.Controls
         {
             SyncSource(task);
             // The lock serialises rebinding of the grid among callers of this method on different
-            // threads.
-            lock (refreshLockObj)
+            // threads. It is taken on the control's thread, so a caller waiting in Invoke never
+            // holds it while the UI thread waits for it.
+            RunMethod(() =>
             {
-                RunMethod(() =>
+                lock (refreshLockObj)
                 {
                     gridKeywordsInfo.BeginUpdate();
                     gridKeywordsInfo.DataSource = _datasource;
@@ -658,8 +659,8 @@ namespace veldaBex.Search.RankHelper.UI.Controls
 
                     ResetKeywordsRepeatStatus();
 
-                }, this);
-            }
+                }
+            }, this);
             RefreshGrid();
         }
 
