@@ -54,9 +54,13 @@ namespace VeldaBex.Concert.AccountNavigatorApp
 
             SearchEngine = objectContainer.Get<ISEMObjectsProvider>( Convert.ToString(targetObject.SearchEngineID));
 
-            // Only nodes that neither are an account nor have one above them are updated.
-            if (account == null)
-            { retVal = true; }
+            // Only nodes within an account are updated, and only while their descendants carry an
+            // error, a warning or a change.
+            if (account != null)
+            {
+                this.statusName = this.ConvertToStatusName(SearchEngine.HasErrorWarningChangedDescendants(account.ID, targetObject.ObjectDetailType, new long[] { targetObject.ID }, false)[targetObject.ID]);
+                retVal = this.statusName != null;
+            }
 
             return retVal;
         }
