@@ -211,6 +211,9 @@ namespace VeldaBex.Concert.SEMObjectEditing.Import
 
 		private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			// The engine is shared by every import, so the next import's events must not reach
+			// this dialog once it is done.
+			GenericImportEngine.Instance.OnImportStateChanged -= Instance_OnImportStateChanged;
 			if (e.Error == null)
 			{
 				try
