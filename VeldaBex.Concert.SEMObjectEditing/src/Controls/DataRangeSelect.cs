@@ -117,8 +117,8 @@ namespace VeldaBex.Concert.SEMObjectEditing.Controls
         {
             get
             {
-                // Reads the picker's DefaultValue, which the designer sets to Custom, not the
-                // current selection.
+                // The picker's DefaultValue reads its current selection; the designer only sets
+                // Custom as the first one.
                 return dateRangePicker.DefaultValue;
             }
         }
