@@ -10,13 +10,18 @@ namespace VeldaBex.SEMObjects
         #region Visibility
 
         /// <summary>
-        /// The first read is lock-free and a miss is rechecked under the lock. This creates one
+        /// The first read and the recheck after a miss both hold the lock. This creates one
         /// serializer per type, because XmlSerializer construction is expensive.
         /// </summary>
         public static XmlSerializer GetXmlSerializer(Type type)
         {
             XmlSerializer serializer;
-            if (!serializerLookup.TryGetValue(type, out serializer))
+            bool found;
+            lock (serializerLookup)
+            {
+                found = serializerLookup.TryGetValue(type, out serializer);
+            }
+            if (!found)
             {
                 lock (serializerLookup)
                 {
