@@ -1657,7 +1657,7 @@ namespace VeldaBex.SEMObjectManagement
 			else if (propertyValue != null)
 				ChangeService.OnComponentsChanged(changedObjects, property, propertyValue);
 			else
-				ChangeService.OnComponentsChanged(changedObjects, property, changeFactor);
+				ChangeService.OnComponentsChangedDelta(changedObjects, property, changeFactor);
 		}
 
 		

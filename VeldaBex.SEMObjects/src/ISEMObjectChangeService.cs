@@ -100,9 +100,10 @@ namespace VeldaBex.Concert.SEMObjects
         void OnComponentsChanged(IEnumerable components, MemberDescriptor member, object newValue);
 
         /// <summary>
-        /// Overload for a change given as a factor rather than a fixed new value.
+        /// For a change given as a factor rather than a fixed new value; named apart so a plain
+        /// double or int new value reaches the object overload.
         /// </summary>
-        void OnComponentsChanged(IEnumerable components, MemberDescriptor member, double changeFactor);
+        void OnComponentsChangedDelta(IEnumerable components, MemberDescriptor member, double changeFactor);
 
         /// <summary>
         /// newValues pairs with components, one value for each.

@@ -298,10 +298,10 @@ namespace VeldaBex.SEMObjects
         #region Method: OnComponentsChangedDelta
 
         /// <summary>
-        /// Overload carrying a relative change factor instead of a new value; raises the same
+        /// Carries a relative change factor instead of a new value; raises the same
         /// ComponentsChanged event.
         /// </summary>
-        public void OnComponentsChanged(IEnumerable components, MemberDescriptor member, double changeFactor)
+        public void OnComponentsChangedDelta(IEnumerable components, MemberDescriptor member, double changeFactor)
         {
             if (componentsChanged != null && !ChangeDisabled)
                 InvokeDelegate(componentsChanged, this, new ComponentsChangeEventArgs(components, member, changeFactor));

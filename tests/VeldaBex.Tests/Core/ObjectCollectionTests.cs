@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using VeldaBex.Concert.SEMObjects;
+using VeldaBex.SEMObjects;
 using Xunit;
 
 namespace VeldaBex.Tests.Core
@@ -16,6 +17,19 @@ namespace VeldaBex.Tests.Core
                 items.Add(converter.Current);
 
             Assert.Equal(new object[] { "red", "blue" }, items);
+        }
+
+        [Fact]
+        public void ChangedNotice_CarriesAPlainNumberAsTheNewValue()
+        {
+            var changeService = new SEMObjectChangeServiceImpl();
+            ComponentsChangeEventArgs received = null;
+            changeService.ComponentsChanged += (sender, e) => received = e;
+
+            changeService.OnComponentsChanged(new object[0], null, 2.5);
+
+            Assert.Equal(2.5, received.PropertyValue);
+            Assert.Equal(0, received.ChangeFactor);
         }
 
         private static IEnumerable<string> Words()
