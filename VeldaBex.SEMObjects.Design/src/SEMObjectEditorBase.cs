@@ -57,8 +57,7 @@ namespace VeldaBex.SEMObjects.Design
         /// </summary>
         protected SEMObjectEditorBase(object source, QuickEditorSourceObject parentSource):this()
         {
-            // Subscribes to the shared clipboard singleton; nothing shown here removes this
-            // handler.
+            // Subscribes to the shared clipboard singleton; Dispose removes this handler.
             ClipboardObject.SingletonInstance.ClipboardChanged += SingletonInstance_ClipboardChanged;
             // The designer creates the control without real data, so the source is only set at run
             // time.
@@ -395,6 +394,7 @@ namespace VeldaBex.SEMObjects.Design
             if (disposing)
             {
                 UnsubscribeCultureChangedEvent();
+                ClipboardObject.SingletonInstance.ClipboardChanged -= SingletonInstance_ClipboardChanged;
             }
             base.Dispose(disposing);
         }
