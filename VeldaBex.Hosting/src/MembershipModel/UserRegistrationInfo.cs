@@ -10,6 +10,6 @@ namespace VeldaBex.Hosting.MembershipModel
         /// sent.
         /// </summary>
         [DataMember]
-        public string Password { get; set; }
+        public new string Password { get { return base.Password; } set { base.Password = value; } }
     }
 }

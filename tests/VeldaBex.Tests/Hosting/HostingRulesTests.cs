@@ -4,6 +4,7 @@ using System.Runtime.Serialization;
 using VeldaBex.Hosting;
 using VeldaBex.Hosting.DateModel;
 using VeldaBex.Hosting.JobModel;
+using VeldaBex.Hosting.MembershipModel;
 using Xunit;
 
 namespace VeldaBex.Tests.Hosting
@@ -58,6 +59,14 @@ namespace VeldaBex.Tests.Hosting
             Assert.Equal("DBODBC_ERROR", MessageTranslator.TranslateMessage(15000146));
             Assert.Equal(unknown, MessageTranslator.TranslateMessage(99999999));
             Assert.Equal(unknown, MessageTranslator.TranslateMessage(1001, 7));
+        }
+
+        [Fact]
+        public void RegistrationPassword_IsTheSameThroughTheBaseType()
+        {
+            UserDefinition user = new UserRegistrationInfo { Password = "secret" };
+
+            Assert.Equal("secret", user.Password);
         }
     }
 }
