@@ -61,15 +61,21 @@ namespace VeldaBex.Concert.AccountNavigatorApp.Queue
                     if (!excuting)
                     {
                         excuting = true;
-                        // Dequeue is not under the queue lock that Enqueue takes.
-                        while (excuterQueue.Count > 0)
+                        try
                         {
-                            IQueueExcuterBase queueExcuter = excuterQueue.Dequeue();
-                            // If an executer throws, the flag is not reset, and Enqueue no longer
-                            // starts a drain.
-                            queueExcuter.Excute();
+                            // Dequeue is not under the queue lock that Enqueue takes.
+                            while (excuterQueue.Count > 0)
+                            {
+                                IQueueExcuterBase queueExcuter = excuterQueue.Dequeue();
+                                // If an executer throws, the flag is still reset, so the next
+                                // Enqueue starts a drain again.
+                                queueExcuter.Excute();
+                            }
                         }
-                        excuting = false;
+                        finally
+                        {
+                            excuting = false;
+                        }
                     }
                 }
             }
