@@ -63,10 +63,18 @@ namespace VeldaBex.Concert.AccountNavigatorApp.Queue
                         excuting = true;
                         try
                         {
-                            // Dequeue is not under the queue lock that Enqueue takes.
-                            while (excuterQueue.Count > 0)
+                            // Count and Dequeue are under the queue lock that Enqueue takes.
+                            while (true)
                             {
-                                IQueueExcuterBase queueExcuter = excuterQueue.Dequeue();
+                                IQueueExcuterBase queueExcuter;
+                                lock (excuterQueue)
+                                {
+                                    if (excuterQueue.Count == 0)
+                                    {
+                                        break;
+                                    }
+                                    queueExcuter = excuterQueue.Dequeue();
+                                }
                                 // If an executer throws, the flag is still reset, so the next
                                 // Enqueue starts a drain again.
                                 queueExcuter.Excute();

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Threading;
 using VeldaBex.Concert.AccountNavigatorApp;
 using Xunit;
 
@@ -23,6 +24,23 @@ namespace VeldaBex.Tests.Editing
             Enqueue(manager, () => ran = true);
 
             Assert.True(ran);
+        }
+
+        [Fact]
+        public void Queue_WorkerTakesAnActionOnlyUnderTheLockThatEnqueueTakes()
+        {
+            object manager = NewManager(true);
+            object queue = manager.GetType().GetField("excuterQueue").GetValue(manager);
+            using (var ran = new ManualResetEvent(false))
+            {
+                lock (queue)
+                {
+                    Enqueue(manager, () => ran.Set());
+                    Assert.False(ran.WaitOne(500));
+                }
+
+                Assert.True(ran.WaitOne(5000));
+            }
         }
 
         private static object NewManager(bool useThread)
