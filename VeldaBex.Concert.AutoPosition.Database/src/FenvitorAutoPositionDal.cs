@@ -345,7 +345,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
 						cmd.CommandText = "select datetime(RunTime,'unixepoch','localtime') from tblManualTaskRun;";
 						var obj = cmd.ExecuteScalar();
 						DateTime lastManualRunTime;
-						if (obj != null
+						if (task != null && obj != null
 						    && DateTime.TryParse(obj.ToString(), out lastManualRunTime)
 						    && task.LastRun < lastManualRunTime)
 						{

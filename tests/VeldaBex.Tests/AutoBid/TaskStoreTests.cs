@@ -84,6 +84,15 @@ namespace VeldaBex.Tests.AutoBid
         }
 
         [Fact]
+        public void TaskWithOnlyAManualRunInItsDatabaseReadsAsNone()
+        {
+            using (var store = new TaskStoreDomain())
+            {
+                Assert.Equal("True", store.Scenario.ReadTaskWithoutItsRow());
+            }
+        }
+
+        [Fact]
         public void GroupBiddingAndDomainsOfAnAccountReadBack()
         {
             using (var store = new TaskStoreDomain())
@@ -382,6 +391,22 @@ namespace VeldaBex.Tests.AutoBid
             bool specifiedOnly = false;
             var domains = business.GetDomains(AccountId, ref specifiedOnly);
             return string.Join("|", saved, business.GetGroupBidding(AccountId, 7) == null, string.Join("/", domains), specifiedOnly);
+        }
+
+        /// <summary>
+        /// A task run by hand, whose row is then gone from its own database; read by id.
+        /// </summary>
+        public string ReadTaskWithoutItsRow()
+        {
+            UpgradeDB();
+            var business = AutoPositionBusiness.Default;
+            var task = business.CreateDefaultTask("一", AccountId, new long[0]);
+            business.UpdateManualRunTime(task.ID);
+            string taskDb;
+            CommonDbHelper.TryGetTaskConnectionString(task.ID, out taskDb);
+            SQLiteHelper.ExecuteNonQuery(taskDb, "delete from tblTask");
+
+            return (business.GetTaskById(task.ID) == null).ToString();
         }
 
         /// <summary>
