@@ -5,6 +5,7 @@ using VeldaBex.Concert.Core;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.Concert.Connector.Providers;
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
+using VeldaBex.Concert.Phoenix.PhoenixManagementObjects;
 using VeldaBex.Hosting.Services;
 using VeldaBex.ApplicationServices;
 using VeldaBex.Hosting.MembershipModel;
@@ -51,9 +52,8 @@ namespace VeldaBex.Concert.Crossover.Connector.LocalProvider
                 SEMObjectBase user = ConvertSEMUser(semUserInfo);
                 foreach (var accountInfo in semUserInfo.AccountInfos)
                 {
-                    // The engine is taken from the converted user, not from the account info.
-                    // ConvertSEMUser only yields a Fenvitor user, so that value decides the branch.
-                    if (user.SearchEngineID == SearchEngineType.Phoenix)
+                    // The engine is taken from the user info's engine id, not from the account info.
+                    if (semUserInfo.SearchEngineId == (int)SearchEngineType.Phoenix)
                     {
                         SEMObjectBase phoenixaccount = ConvertSEMAccount((int)SearchEngineType.Phoenix, accountInfo);
                         string phoenixconnectionString = ConnectionStringsCache.Get_Phoenix(accountInfo.AccountId);
@@ -74,7 +74,7 @@ namespace VeldaBex.Concert.Crossover.Connector.LocalProvider
                             phoenixProvider.Value.UpdatedUser(user as SEMUserBase);
                         }
                     }
-                    else if (user.SearchEngineID == SearchEngineType.Sogou)
+                    else if (semUserInfo.SearchEngineId == (int)SearchEngineType.Sogou)
                     {
                         SEMObjectBase sogouaccount = ConvertSEMAccount((int)SearchEngineType.Sogou, accountInfo);
                         string sogouconnectionString = ConnectionStringsCache.Get_Sogou(accountInfo.AccountId);
@@ -89,7 +89,7 @@ namespace VeldaBex.Concert.Crossover.Connector.LocalProvider
                             sogouProvider.Value.UpdatedUser(user as SEMUserBase);
                         }
                     }
-                    else if (user.SearchEngineID == SearchEngineType.Fenvitor)
+                    else if (semUserInfo.SearchEngineId == (int)SearchEngineType.Fenvitor)
                     {
                         SEMObjectBase qihuaccount = ConvertSEMAccount((int)SearchEngineType.Fenvitor, accountInfo);
                         string qihuconnectionString = ConnectionStringsCache.Get_Fenvitor(accountInfo.AccountId);
@@ -186,8 +186,8 @@ namespace VeldaBex.Concert.Crossover.Connector.LocalProvider
         #endregion
 
         /// <summary>
-        /// Builds a Fenvitor user marked as Syncing. Any other engine id returns a default FenvitorUser
-        /// with none of these fields set.
+        /// Builds a Fenvitor or Phoenix user marked as Syncing. Any other engine id returns a default
+        /// FenvitorUser with none of these fields set.
         /// </summary>
         public static SEMObjectBase ConvertSEMUser(SEMUserInfo semUserInfo)
         {
@@ -220,12 +220,23 @@ namespace VeldaBex.Concert.Crossover.Connector.LocalProvider
                 return user;
             }
 
+            if (semUserInfo.SearchEngineId == (int)SearchEngineType.Phoenix)
+            {
+                PhoenixUser user = new PhoenixUser(semUserInfo.UserId);
+                user.UserName = semUserInfo.UserName;
+                user.Password = semUserInfo.Password;
+                user.Token = semUserInfo.Token;
+                user.LocalState = SEMObjectState.Syncing;
+                user.LocalStatus = SEMObjectStatus.Default;
+                return user;
+            }
+
             return new FenvitorUser();
         }
 
         /// <summary>
-        /// Only Fenvitor accounts are converted. Any other engine id throws NotSupportedException, with
-        /// the id as the message.
+        /// Only Fenvitor and Phoenix accounts are converted. Any other engine id throws
+        /// NotSupportedException, with the id as the message.
         /// </summary>
         public static SEMObjectBase ConvertSEMAccount(int searchEngineId, SEMAccountInfo accountInfo)
         {
@@ -240,6 +251,15 @@ namespace VeldaBex.Concert.Crossover.Connector.LocalProvider
                 account.LocalState = SEMObjectState.Syncing;
                 account.LocalStatus = SEMObjectStatus.Default;
 
+                return account;
+            }
+
+            if (searchEngineId == (int)SearchEngineType.Phoenix)
+            {
+                PhoenixAccount account = new PhoenixAccount(accountInfo.AccountId);
+                account.ParentID = accountInfo.ParentId;
+                account.LocalState = SEMObjectState.Syncing;
+                account.LocalStatus = SEMObjectStatus.Default;
                 return account;
             }
 
