@@ -406,7 +406,7 @@ namespace VeldaBex.Concert.AutoPosition.Database {
 
 
             script.Append(
-					@"SELECT t3.Id as FenvitorCampaignId,t3.name as FenvitorCampaignName,t2.Id as FenvitorAdGroupId,t2.Name as FenvitorAdGroupName,t1.id as FenvitorKeywordId,keyword, t1.price as price,t2.maxprice,Quality,MatchType,t1.Status as Status FROM tblFenvitorKeyword t1 inner join tblFenvitorAdGroup t2 on t1.parentid=t2.id inner join tblFenvitorCampaign t3 on t2.parentid=t3.id WHERE t1.LocalStatus!=1 and t2.LocalStatus!=1 and t3.LocalStatus!=1 ");
+					@"SELECT t3.Id as FenvitorCampaignId,t3.name as FenvitorCampaignName,t2.Id as FenvitorAdGroupId,t2.Name as FenvitorAdGroupName,t1.id as FenvitorKeywordId,keyword, t1.price as price,t2.maxprice,Quality,MatchType,t1.Status as Status,t1.Pause as Pause FROM tblFenvitorKeyword t1 inner join tblFenvitorAdGroup t2 on t1.parentid=t2.id inner join tblFenvitorCampaign t3 on t2.parentid=t3.id WHERE t1.LocalStatus!=1 and t2.LocalStatus!=1 and t3.LocalStatus!=1 ");
 			
 			script.Append(filterWordClause);
 			script.Append(filterKw);
@@ -487,7 +487,7 @@ namespace VeldaBex.Concert.AutoPosition.Database {
 									}
 									var keywordText = string.Join(",", keywordParamNames); 
 									command.CommandText =
-										string.Format(@"SELECT t3.Id as CampaignId,t3.Name as CampaignName,t2.id as AdGroupId,t2.Name as AdGroupName,t1.Id as KeywordId,t1.Keyword as keyword,t1.price as price,t2.maxPrice,Quality,MatchType,t1.Status as Status  FROM tblFenvitorKeyword t1 inner join tblFenvitorAdGroup t2 on t1.parentid=t2.id inner join tblFenvitorCampaign t3 on t2.parentid=t3.id WHERE t1.parentId=@AdGroupId AND t1.campaignId=@CampaignId AND t1.LocalStatus!=1 AND t2.LocalStatus!=1 and t3.LocalStatus!=1 AND keyword collate nocase in ({0})", keywordText);
+										string.Format(@"SELECT t3.Id as CampaignId,t3.Name as CampaignName,t2.id as AdGroupId,t2.Name as AdGroupName,t1.Id as KeywordId,t1.Keyword as keyword,t1.price as price,t2.maxPrice,Quality,MatchType,t1.Status as Status,t1.Pause as Pause  FROM tblFenvitorKeyword t1 inner join tblFenvitorAdGroup t2 on t1.parentid=t2.id inner join tblFenvitorCampaign t3 on t2.parentid=t3.id WHERE t1.parentId=@AdGroupId AND t1.campaignId=@CampaignId AND t1.LocalStatus!=1 AND t2.LocalStatus!=1 and t3.LocalStatus!=1 AND keyword collate nocase in ({0})", keywordText);
 									paramAdGroupId.Value = agId;
 									using (var reader = command.ExecuteReader())
 									{

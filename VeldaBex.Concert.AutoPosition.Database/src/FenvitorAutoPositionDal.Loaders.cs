@@ -591,7 +591,7 @@ namespace VeldaBex.Concert.AutoPosition.Database
             }
             keyword.MatchType = reader.GetInt32(9);
             keyword.OriginalBid = keyword.CurrentBid;
-            keyword.Pause = reader.GetBoolean(10);
+            keyword.Pause = reader.GetBoolean(11);
             keyword.KeywordStatus = reader.GetInt32(10);
             keyword.AccountId = accountId;
             return keyword;

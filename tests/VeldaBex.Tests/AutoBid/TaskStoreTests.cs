@@ -93,6 +93,15 @@ namespace VeldaBex.Tests.AutoBid
         }
 
         [Fact]
+        public void DownloadedKeywordKeepsItsStatusApartFromItsPause()
+        {
+            using (var store = new TaskStoreDomain())
+            {
+                Assert.Equal("False|41", store.Scenario.LoadKeywordWithStatus());
+            }
+        }
+
+        [Fact]
         public void GroupBiddingAndDomainsOfAnAccountReadBack()
         {
             using (var store = new TaskStoreDomain())
@@ -407,6 +416,18 @@ namespace VeldaBex.Tests.AutoBid
             SQLiteHelper.ExecuteNonQuery(taskDb, "delete from tblTask");
 
             return (business.GetTaskById(task.ID) == null).ToString();
+        }
+
+        /// <summary>
+        /// A downloaded keyword with a platform status and no pause, as the task's account tree
+        /// loads it when its ad group is ticked.
+        /// </summary>
+        public string LoadKeywordWithStatus()
+        {
+            TaskWithDownloadedKeywords();
+            SQLiteHelper.ExecuteNonQuery(ConnectionStringsCache.Get_Fenvitor(AccountId), "update tblFenvitorKeyword set Status=41");
+            var keyword = AutoPositionBusiness.Default.GetAfsKeywords(AccountId, new[] { 3001L }, SEMObjectDetailType.FenvitorAdGroup).First();
+            return keyword.Pause + "|" + keyword.KeywordStatus;
         }
 
         /// <summary>
