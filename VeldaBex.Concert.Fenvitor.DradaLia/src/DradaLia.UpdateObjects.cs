@@ -557,6 +557,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                             // Slices by count, which equals i here because both are set to
                             // uploadUpperBound at the end of each pass.
                             var keywordsToUpdate = keywords.GetRange(count, uploadUpperBound - count).ToArray();
+                            completedCount = count;
                             try
                             {
                                 // This call is made directly rather than through DoProcedureCall.
@@ -565,9 +566,10 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                                 var response = ServiceFactory.KeywordService.UpdateKeywords(keywordsToUpdate);
                                 List<SEMObjectBase> failedObjects = new List<SEMObjectBase>();
 
-                                // completedCount grows only after UpdateKeywords returns. Inside the catch
-                                // blocks it still holds the start index of the batch that threw,
-                                // which is where the error range begins.
+                                // completedCount starts each pass at the batch start, even after an
+                                // earlier batch threw, and grows only after UpdateKeywords returns.
+                                // Inside the catch blocks it still holds the start index of the
+                                // batch that threw, which is where the error range begins.
                                 completedCount+=keywordsToUpdate.Count();
                                 if (response != null && response.failKeywordIds.Count()>0)
                                 {

@@ -20,8 +20,11 @@ namespace VeldaBex.Tests.Fenvitor
     [Collection("Fenvitor")]
     public class DradaLiaTests
     {
+        private readonly FenvitorServerFixture fixture;
+
         public DradaLiaTests(FenvitorServerFixture fixture)
         {
+            this.fixture = fixture;
         }
 
         private static FenvitorUser User(string name, string password)
@@ -132,6 +135,28 @@ namespace VeldaBex.Tests.Fenvitor
             var ex = Assert.Throws<SEMObjectOnlineServiceException>(() => DradaLia.OnlineService.UpdateObjects(account, null, groups, groups));
 
             Assert.Equal(new long[] { 3009 }, ex.FailedObjects.Select(o => o.ID).ToArray());
+        }
+
+        /// <summary>Two keyword batches that both fail each report their own keywords.</summary>
+        [Fact]
+        public void EachFailedKeywordBatchReportsItsOwnKeywords()
+        {
+            SEMObjectBase[] before = { new FenvitorKeyword(4001) { Price = 2.5 }, new FenvitorKeyword(4002) { Price = 1.6 } };
+            SEMObjectBase[] after = { new FenvitorKeyword(4001) { Price = 2.6 }, new FenvitorKeyword(4002) { Price = 1.7 } };
+            int batchSize = DradaLia.OnlineService.MaxNumberOfKeywordsInBatch;
+            DradaLia.OnlineService.MaxNumberOfKeywordsInBatch = 1;
+            fixture.Server.Stop();
+            try
+            {
+                var ex = Assert.Throws<SEMObjectOnlineServiceException>(() => DradaLia.OnlineService.UpdateObjects(null, null, after, before));
+
+                Assert.Equal(new long[] { 4001, 4002 }, ex.FailedObjects.Select(o => o.ID).ToArray());
+            }
+            finally
+            {
+                fixture.Server.Start();
+                DradaLia.OnlineService.MaxNumberOfKeywordsInBatch = batchSize;
+            }
         }
 
         /// <summary>The keyword report of a day is written as CSV, one row per keyword of the account.</summary>
