@@ -828,6 +828,8 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                     while (batchIndex < objectsToUpload.Count)
                     {
                         int batchUpperBound = Math.Min(batchIndex + MaxNumberOfAdsInBatch, objectsToUpload.Count);
+                        ads1.Clear();
+                        pauseSublinkAds.Clear();
                         for (int i = batchIndex; i < batchUpperBound; i++)
                         {
                             FenvitorSublinkAd originalAd = originalObjects[i] as FenvitorSublinkAd;
@@ -868,9 +870,8 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
 
                         try
                         {
-                            // ads1 and pauseSublinkAds are never cleared between batches. Each
-                            // batch sends everything gathered so far, including entries already
-                            // sent in earlier batches.
+                            // ads1 and pauseSublinkAds are emptied at the start of each batch,
+                            // so each batch sends only its own entries.
                             if (ads1.Any())
                             {
                                 // The service returns the ids it accepted. subKws is filled from

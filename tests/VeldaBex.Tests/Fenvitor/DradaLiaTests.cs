@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
 using Stubs.Fenvitor;
 using VeldaBex.Concert.Fenvitor.DradaLia;
 using VeldaBex.Concert.Fenvitor.EvriTo;
@@ -156,6 +160,48 @@ namespace VeldaBex.Tests.Fenvitor
             {
                 fixture.Server.Start();
                 DradaLia.OnlineService.MaxNumberOfKeywordsInBatch = batchSize;
+            }
+        }
+
+        /// <summary>Sublink ads uploaded in two batches: each batch request carries only its own ad.</summary>
+        [Fact]
+        public void EachSublinkBatchSendsOnlyItsOwnAds()
+        {
+            SEMObjectBase[] before = { new FenvitorSublinkAd(6001) { Sublink = "a" }, new FenvitorSublinkAd(6002) { Sublink = "b" } };
+            SEMObjectBase[] after = { new FenvitorSublinkAd(6001) { Sublink = "a2" }, new FenvitorSublinkAd(6002) { Sublink = "b2" } };
+            var bodies = new List<string>();
+            // A longer prefix on the stand-in's port takes the sublink update calls, records them and answers "none failed".
+            var recorder = new HttpListener();
+            recorder.Prefixes.Add(fixture.Server.BaseUrl + "2.0/sublink/update/");
+            recorder.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var context = recorder.GetContext();
+                        using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8)) lock (bodies) bodies.Add(reader.ReadToEnd());
+                        var answer = Encoding.UTF8.GetBytes("{\"failSublinkIds\":[]}");
+                        context.Response.OutputStream.Write(answer, 0, answer.Length);
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            int batchSize = DradaLia.OnlineService.MaxNumberOfAdsInBatch;
+            DradaLia.OnlineService.MaxNumberOfAdsInBatch = 1;
+            try
+            {
+                DradaLia.OnlineService.UpdateObjects(null, null, after, before);
+
+                Assert.Equal(2, bodies.Count);
+                Assert.DoesNotContain("6001", bodies[1]);
+            }
+            finally
+            {
+                DradaLia.OnlineService.MaxNumberOfAdsInBatch = batchSize;
+                recorder.Close();
             }
         }
 
