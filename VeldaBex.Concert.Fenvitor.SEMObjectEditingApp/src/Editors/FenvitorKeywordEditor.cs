@@ -50,8 +50,7 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
         static List<SEMObjectPropertyDescription> DisplayTextPropertyMapping;
         /// <summary>
         /// SetMutiModelValue sets this to true when the selected keywords have differing
-        /// DestinationUrl values. It is reset to false only when they share a non-null URL and more
-        /// than one is selected, and otherwise keeps its previous value.
+        /// DestinationUrl values, and to false when they share one, null included.
         /// </summary>
         bool moreTxtSelect;
         /// <summary>
@@ -408,13 +407,10 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors
                 moreTxtSelect = true;
                 txtDestinationURL.SetSource(this.SelectedObject);
             }
-            else if (linkUrl != null)
+            else
             {
-                if (targetKeywords.ToArray().Length > 1)
-                {
-                    moreTxtSelect = false;
-                    txtDestinationURL.SetSource(this.SelectedObject);
-                }
+                moreTxtSelect = false;
+                txtDestinationURL.SetSource(this.SelectedObject);
             }
 
             var qualityScore = FenvitorObjectEditingUtils.GetPropertyValue("QualityScoreExtension", targetKeywords, out isFalg);

@@ -1,7 +1,10 @@
 using System.Linq;
+using System.Windows.Forms;
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
 using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp;
 using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls;
+using VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Editors;
+using VeldaBex.Concert.SEMObjectEditing;
 using VeldaBex.Concert.SEMObjects;
 using Xunit;
 
@@ -54,6 +57,29 @@ namespace VeldaBex.Tests.Editing
             Assert.True(FenvitorKeywordEditingUtils.IsPropertyEditable(created, "matchtype"));
             Assert.False(FenvitorKeywordEditingUtils.IsPropertyEditable(posted, FenvitorKeywordProperty.MatchType.ToString()));
             Assert.True(FenvitorKeywordEditingUtils.IsPropertyEditable(posted, FenvitorKeywordProperty.Word.ToString()));
+        }
+
+        [Fact]
+        public void KeywordEditor_ShowsTheSharedEmptyUrlOfANewSelection()
+        {
+            using (var editor = new FenvitorKeywordEditor())
+            {
+                var url = (TextBox)editor.Controls.Find("txtDestinationURL", true).Single();
+                editor.SelectedObject = new SelectedObject(new SEMObjectBase[]
+                {
+                    new FenvitorKeyword { Status = FenvitorKeywordStatus.Effective, DestinationUrl = "http://a.example.com/x" },
+                    new FenvitorKeyword { Status = FenvitorKeywordStatus.Effective, DestinationUrl = "http://a.example.com/x" }
+                });
+                editor.UpdateData();
+                editor.SelectedObject = new SelectedObject(new SEMObjectBase[]
+                {
+                    new FenvitorKeyword { Status = FenvitorKeywordStatus.Effective },
+                    new FenvitorKeyword { Status = FenvitorKeywordStatus.Effective }
+                });
+                editor.UpdateData();
+
+                Assert.NotEqual("http://a.example.com/x", url.Text);
+            }
         }
     }
 }
