@@ -97,9 +97,11 @@ namespace VeldaBex.Concert.SEMObjectEditing.Filter
                     }
                 }
             }
-            // Standard
+            // Standard: ID, a numeric property or a named text property
             else if (condition.Property.Equals(
-                "ID", StringComparison.OrdinalIgnoreCase))
+                "ID", StringComparison.OrdinalIgnoreCase)
+                || (f != null && (f.OperatorType == OperatorType.NumericProperty
+                    || f.OperatorType == OperatorType.TextProperty)))
             {
                 expression =
                     BuildFilterExpression(FilterLogicalOperator.And);

@@ -1,4 +1,7 @@
+using System.Reflection;
+using VeldaBex.Concert.SEMObjectEditing.Filter;
 using VeldaBex.Concert.SEMObjectEditing.Utils;
+using VeldaBex.Concert.SEMObjectManagement;
 using Xunit;
 
 namespace VeldaBex.Tests.Editing
@@ -56,6 +59,19 @@ namespace VeldaBex.Tests.Editing
             Assert.True(SEMEditingUtils.ParseDecimal(string.Empty, out value));
             Assert.Null(value);
             Assert.False(SEMEditingUtils.ParseDecimal("1,2x", out value));
+        }
+
+        [Fact]
+        public void FilterConverter_KeepsAConditionOnANumericProperty()
+        {
+            var filters = new[] { new FilterObject("Bid", "Price", AttributeType.Number, OperatorType.NumericProperty) };
+            var conditions = new[] { new FilterCondition { Property = "Price", Operater = FilterComparer.Bigger, Value = 3 } };
+            // The converter is internal; only the editing grid's query calls it.
+            var convert = typeof(FilterConverter).GetMethod("ConvertFilterExpression", BindingFlags.NonPublic | BindingFlags.Static);
+
+            var expression = (FilterExpression)convert.Invoke(null, new object[] { conditions, filters });
+
+            Assert.Contains("[Price]>3", expression.ToString());
         }
     }
 }
