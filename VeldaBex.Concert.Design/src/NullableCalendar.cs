@@ -333,8 +333,12 @@ namespace VeldaBex.Concert.Design
             if (ShowNullControl)
             {
                 // Same no-end-date rule as the Datetime setter; without the null button, picking a
-                // date leaves the cleared flag as it was.
+                // date always sets the field.
                 cleared = monthCalendarNullable.monthCalendar1.SelectionStart.Date > this.NoEndDate.Date;
+            }
+            else
+            {
+                cleared = false;
             }
             OnValueChanged(EventArgs.Empty);
             // Closing the drop-down runs ShowText through the Closed handler, so the text updates
