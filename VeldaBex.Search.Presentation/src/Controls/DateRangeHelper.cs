@@ -52,7 +52,7 @@ namespace VeldaBex.Search.Presentation.Controls
         /// </summary>
         public static DateTime GetDateAfter(DateTime refDate, int days)
         {
-            return refDate.Subtract(new TimeSpan(0, refDate.Hour, refDate.Minute, refDate.Second, refDate.Millisecond)).Add(new TimeSpan(days, 0, 0, 0));
+            return refDate.Date.Add(new TimeSpan(days, 0, 0, 0));
         }
     }
 }

@@ -36,5 +36,13 @@ namespace VeldaBex.Tests.Presentation
             Assert.Equal(new DateTime(2020, 2, 3), range.StartDate);
             Assert.Equal(new DateTime(2020, 2, 9), range.EndDate);
         }
+
+        [Fact]
+        public void DateAfterIsMidnightEvenWithSubMillisecondTicks()
+        {
+            DateTime refDate = new DateTime(2024, 3, 10, 15, 30, 0).AddTicks(1234567);
+
+            Assert.Equal(new DateTime(2024, 3, 11), DateRangeHelper.GetDateAfter(refDate, 1));
+        }
     }
 }
