@@ -48,7 +48,7 @@ namespace VeldaBex.Search.Presentation.Controls
         {
             get
             {
-                // Reads are clamped as well, because the static limits can change after the value
+                // Reads are clamped as well, because the limits can change after the value
                 // was stored.
                 return _startDateTime > minDateTime ? _startDateTime : minDateTime;
             }
@@ -78,11 +78,11 @@ namespace VeldaBex.Search.Presentation.Controls
         }
  
         /// <summary>
-        /// Static, so every picker shares these limits. Each new instance resets them to 2000-01-01
-        /// and DateTime.MaxValue.
+        /// Each picker has its own limits. A new instance starts with 2000-01-01 and
+        /// DateTime.MaxValue.
         /// </summary>
-        public static DateTime minDateTime;
-        public static DateTime maxDateTime;  
+        public DateTime minDateTime;
+        public DateTime maxDateTime;  
         public bool ShowDoday
         {
             get { return mCalenderPicker.ShowToday; }
@@ -460,8 +460,8 @@ namespace VeldaBex.Search.Presentation.Controls
         #region Desinger
         public void SetLimitedDate(DateTime minTime, DateTime maxTime)
         {
-            // Static limits, so this affects every picker. Stored values are not re-clamped, but
-            // the getters clamp on read.
+            // Affects only this picker. Stored values are not re-clamped, but the getters clamp on
+            // read.
             minDateTime = minTime;
             maxDateTime = maxTime;
             mCalenderPicker.SetLimitedDate(minTime, maxTime);

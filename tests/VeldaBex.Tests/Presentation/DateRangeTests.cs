@@ -44,5 +44,20 @@ namespace VeldaBex.Tests.Presentation
 
             Assert.Equal(new DateTime(2024, 3, 11), DateRangeHelper.GetDateAfter(refDate, 1));
         }
+
+        [Fact]
+        public void PickerKeepsItsLimitsWhenAnotherPickerIsCreated()
+        {
+            using (var picker = new DateTimerPicker())
+            {
+                picker.SetLimitedDate(new DateTime(2010, 1, 1), DateTime.Today);
+                using (new DateTimerPicker())
+                {
+                    picker.StartDateTime = new DateTime(2005, 1, 1);
+
+                    Assert.Equal(new DateTime(2010, 1, 1), picker.StartDateTime);
+                }
+            }
+        }
     }
 }
