@@ -490,6 +490,7 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             StringBuilder commandBuilder = new StringBuilder("select date(t1.Date,'unixepoch') as date,");
             commandBuilder.Append(columns);
             bool existConversions = false;
+            StringBuilder convColumns = new StringBuilder();
 
             if (timeGranularity == DateTimeGranularity.Daily)
             {
@@ -504,8 +505,9 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             {
                 foreach (long conversionId in conversionIds)
                 {
-                    commandBuilder.Append(",").Append(ProviderHelper.GetConversionFormula(conversionId));
-                    commandBuilder.Append(",").Append(ProviderHelper.GetRevenueFormula(conversionId));
+                    convColumns.Append(",").Append(ProviderHelper.GetConversionFormula(conversionId));
+                    convColumns.Append(",").Append(ProviderHelper.GetRevenueFormula(conversionId));
+                    commandBuilder.AppendFormat(",ifnull(sum(t2.c_{0}),0) as c_{0},ifnull(sum(t2.r_{0}),0) as r_{0}", conversionId);
                 }
                 existConversions = true;
             }
@@ -513,9 +515,9 @@ namespace VeldaBex.Concert.Phoenix.Connector.LocalProvider
             commandBuilder.Append(" from tblPerfPhoenixAccount_daily t1 ");
             if (existConversions)
             {
-                // Conversion rows are joined on date alone, so each performance day is matched
-                // with every conversion row of that day.
-                commandBuilder.Append("left join tblConvPhoenixAccount_daily t2 on t1.date=t2.date");
+                // Conversion rows are summed per day first, so each performance day is matched
+                // with one conversion row and its performance is counted once.
+                commandBuilder.Append("left join (select date").Append(convColumns).Append(" from tblConvPhoenixAccount_daily group by date) t2 on t1.date=t2.date");
             }
             commandBuilder.Append(" where ").Append(dateFilter);
             // Summary has no group by, so its sum() columns collapse the range into one row.

@@ -83,6 +83,19 @@ namespace VeldaBex.Tests.LocalProvider
                 Assert.Equal("2|8001,8002", domain.Scenario.DailyAccountReport("Id"));
             }
         }
+
+        /// <summary>
+        /// In the summary account report a day with two conversion steps counts its performance
+        /// once.
+        /// </summary>
+        [Fact]
+        public void SummaryAccountReportCountsADayWithSeveralConversionStepsOnce()
+        {
+            using (var domain = new PhoenixProviderDomain())
+            {
+                Assert.Equal("50|3|4", domain.Scenario.SummaryAccountReportWithConversions());
+            }
+        }
         /// <summary>
         /// A user and an account stored through the provider are read back as Phoenix objects
         /// with their fields.
@@ -330,6 +343,30 @@ namespace VeldaBex.Tests.LocalProvider
                     read.Add(Convert.ToInt64(reader[column]));
                 }
                 return read.Count + "|" + string.Join(",", read.OrderBy(c => c));
+            }
+        }
+
+        /// <summary>
+        /// One account with one day of performance and two conversion steps that day; answers
+        /// "clicks|conversions of step 1|conversions of step 2" of the summary report.
+        /// </summary>
+        public string SummaryAccountReportWithConversions()
+        {
+            new DbUpgrader(60).CheckForUpgrade(CommonDbHelper.CommonDb);
+            var account = new PhoenixAccount(8601) { ParentUser = new PhoenixUser(7601) };
+            new SEMObjectsProvider().CreateAccounts(account.ParentUser, new SEMAccountBase[] { account }).ToList();
+            SQLiteHelper.ExecuteNonQuery(ConnectionStringsCache.Get_Phoenix(account.ID),
+                "insert into tblPerfPhoenixAccount_daily values(strftime('%s','2026-11-02'),1000,50,12.5,3000,3,0.05,0.25,0,0,0);"
+                + "insert into tblConvPhoenixAccount_daily values(strftime('%s','2026-11-02'),1,3,30.0);"
+                + "insert into tblConvPhoenixAccount_daily values(strftime('%s','2026-11-02'),2,4,40.0)");
+
+            IReportsProvider reports = new ReportProvider();
+            var day = new DateTime(2026, 11, 2);
+            using (var reader = reports.GetBasicAccountReport(day.AddDays(-1), day, DateTimeGranularity.Summary, DateRangeInfoType.CUSTOM_DATE,
+                TrackingProviderType.Phoenix, new[] { account.ID }, new[] { 1L, 2L }))
+            {
+                reader.Read();
+                return Convert.ToInt64(reader["Clicks"]) + "|" + Convert.ToInt64(reader["c_1"]) + "|" + Convert.ToInt64(reader["c_2"]);
             }
         }
     }
