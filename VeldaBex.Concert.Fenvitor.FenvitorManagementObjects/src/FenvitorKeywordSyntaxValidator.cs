@@ -131,12 +131,13 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
                     } 
                     break;
 
-                // This branch reads the keyword's own DestinationUrl, not the value passed in, so
-                // checking a proposed value before assigning it tests the old one.
+                // This branch checks the value passed in, so a proposed value can be checked
+                // before it is assigned.
                 case "DestinationUrl":
                 {
+                    string destinationUrl = propertyValue as string;
                     // 对外网站URL检验
-                    if (resultList.Count == 0 && !string.IsNullOrEmpty(keyword.DestinationUrl) && !SEMObjectExtensionUtils.CheckUrls(keyword.DestinationUrl))
+                    if (resultList.Count == 0 && !string.IsNullOrEmpty(destinationUrl) && !SEMObjectExtensionUtils.CheckUrls(destinationUrl))
                     {
                         // URL不正确,URL请用http://开头,支持大小写字母，数字，以及数字，字母和中日韩汉字组成的域名，推荐使用ICP备案过的域名
                         resultList.Add(SEMObjectValidationUtility.GenerateValidationError(keyword, propertyName, SEMObjectErrorType.ERR_VALIDATION_URL));
@@ -144,7 +145,7 @@ namespace VeldaBex.Concert.Fenvitor.FenvitorManagementObjects
 
                     // The length check runs only when the format check passed, so a bad URL
                     // reports only the format error; an empty URL skips both checks.
-                    if (resultList.Count == 0 && !string.IsNullOrEmpty(keyword.DestinationUrl) && !SEMObjectValidationUtility.CheckTextFieldLengthContainsCN(keyword.DestinationUrl, 1, 1024))
+                    if (resultList.Count == 0 && !string.IsNullOrEmpty(destinationUrl) && !SEMObjectValidationUtility.CheckTextFieldLengthContainsCN(destinationUrl, 1, 1024))
                     {
                         // URL长度不能超过1024个字符
                         resultList.Add(SEMObjectValidationUtility.GenerateValidationError(keyword, propertyName, SEMObjectErrorType.ERR_URL_OUTOF_MAXLIMIT));
