@@ -39,8 +39,7 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 List<SEMObjectBase> successSublinkAds = new List<SEMObjectBase>(sublinkAds);
 
                 // Only a service exception that wraps a SearchEngineException carries per-object
-                // errors. For any other failure the error list stays empty, and the whole batch is
-                // treated as accepted locally.
+                // errors. A failure that names no ad, such as a timeout, leaves every ad undeleted.
                 SEMObjectOnlineServiceException ose = ex as SEMObjectOnlineServiceException;
                 if (ose != null
                     && ose.InnerException != null
@@ -62,6 +61,12 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                                 successSublinkAds.Remove(successSublinkAds.Where(obj => obj.ID == errorObj.Id).FirstOrDefault());
                         }
                     }
+                }
+
+                if (errorSublinkAds.Count <= 0)
+                {
+                    errorSublinkAds = successSublinkAds.ToList();
+                    successSublinkAds.Clear();
                 }
 
                 OnJobException(account.ID, ex, SEMObject.SEMObjectDetailType_DeleteSublinkAd, errorSublinkAds);

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using VeldaBex.Concert.Connector.Providers;
 using VeldaBex.Concert.Core;
 using VeldaBex.Concert.Fenvitor.Connector.LocalProvider;
@@ -90,6 +91,21 @@ namespace VeldaBex.Tests.LocalProvider
                 domain.Scenario.DownloadAndReadBack(fixture.Server.BaseUrl);
 
                 Assert.Equal("FenvitorAdGroup|组名重复,FenvitorCampaign|计划名重复", domain.Scenario.StoreAndReadValidationErrors(2001, 3001));
+            }
+        }
+
+        /// <summary>
+        /// A sublink ad whose delete fails online with no per-object error, as when the platform
+        /// cannot be reached, stays in the local store for the next upload.
+        /// </summary>
+        [Fact]
+        public void SublinkAdNotDeletedOnlineStaysLocal()
+        {
+            using (var domain = new LocalProviderDomain())
+            {
+                domain.Scenario.DownloadAndReadBack(fixture.Server.BaseUrl);
+
+                Assert.Equal(1L, domain.Scenario.DeleteSublinkAdOffline(6001, "http://127.0.0.1:1/"));
             }
         }
     }
@@ -235,6 +251,24 @@ namespace VeldaBex.Tests.LocalProvider
             sync.UploadCampaigns((SEMAccountBase)account, (IEnumerable<SEMCampaignBase>)new SEMCampaignBase[] { campaign });
 
             return ServiceFactory.CampaignService.GetInfoByIdList(new[] { campaignId }).Single().budget.ToString();
+        }
+
+        /// <summary>
+        /// Marks a downloaded sublink ad deleted and sends the delete, as the upload job's delete
+        /// step does, to a platform address nothing answers at; answers the rows the local store
+        /// still holds for the ad.
+        /// </summary>
+        public long DeleteSublinkAdOffline(long sublinkId, string unreachableUrl)
+        {
+            var sublink = new FenvitorSublinkAd(sublinkId) { LocalStatus = SEMObjectStatus.Deleted };
+            ServiceFactory.Initialize(unreachableUrl);
+
+            object sync = SingleObjectContainer.Instance.Get<IObjectsSyncProvider>("Fenvitor");
+            sync.GetType().GetMethod("UploadDeletedSublinkAds", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(sync, new object[] { new SEMObjectBase[] { sublink }, account });
+
+            string cs = ConnectionStringsCache.Get_Fenvitor(account.ID);
+            return Convert.ToInt64(SQLiteHelper.ExecuteScalar(cs, "select count(*) from tblFenvitorSublinkAd where Id=?", false, sublinkId));
         }
 
         /// <summary>
