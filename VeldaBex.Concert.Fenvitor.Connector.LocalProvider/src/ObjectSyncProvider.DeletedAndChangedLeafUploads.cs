@@ -135,6 +135,11 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                         }
                     }
                 }
+                if (errorOrderItems.Count <= 0)
+                {
+                    errorOrderItems = successOrderItems.ToList();
+                    successOrderItems.Clear();
+                }
                 // Keywords the service accepted are marked as server copies before the failure is
                 // reported. This way a partial failure does not leave them flagged as locally
                 // changed.

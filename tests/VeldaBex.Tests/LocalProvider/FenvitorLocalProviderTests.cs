@@ -108,6 +108,21 @@ namespace VeldaBex.Tests.LocalProvider
                 Assert.Equal(1L, domain.Scenario.DeleteSublinkAdOffline(6001, "http://127.0.0.1:1/"));
             }
         }
+
+        /// <summary>
+        /// A keyword change that fails online with no per-object error, as when the login is
+        /// refused, stays marked changed locally for the next upload.
+        /// </summary>
+        [Fact]
+        public void KeywordChangeNotUploadedStaysChanged()
+        {
+            using (var domain = new LocalProviderDomain())
+            {
+                domain.Scenario.DownloadAndReadBack(fixture.Server.BaseUrl);
+
+                Assert.Equal((int)SEMObjectStatus.Changed, domain.Scenario.UploadChangeWithRefusedLogin("UploadChangedKeyword", SEMObjectDetailType.FenvitorKeyword, "tblFenvitorKeyword", 4001));
+            }
+        }
     }
 
     [Serializable]
@@ -269,6 +284,26 @@ namespace VeldaBex.Tests.LocalProvider
 
             string cs = ConnectionStringsCache.Get_Fenvitor(account.ID);
             return Convert.ToInt64(SQLiteHelper.ExecuteScalar(cs, "select count(*) from tblFenvitorSublinkAd where Id=?", false, sublinkId));
+        }
+
+        /// <summary>
+        /// Marks a downloaded keyword or ad changed and sends the change with the upload job's
+        /// change step (the named private method), while the account's user no longer logs in;
+        /// answers the object's local status afterwards.
+        /// </summary>
+        public int UploadChangeWithRefusedLogin(string uploadMethod, SEMObjectDetailType type, string table, long id)
+        {
+            string cs = ConnectionStringsCache.Get_Fenvitor(account.ID);
+            SQLiteHelper.ExecuteNonQuery(cs, "update " + table + " set LocalStatus=? where Id=?", (int)SEMObjectStatus.Changed, id);
+            var changed = new SEMObjectsProvider().GetObject(account.ID, id, type);
+            account.Parent = new FenvitorUser { ID = 77, UserName = "demo_flowers", Password = "changed-elsewhere" };
+
+            object sync = SingleObjectContainer.Instance.Get<IObjectsSyncProvider>("Fenvitor");
+            sync.GetType().GetField("currentAccount", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(sync, account);
+            sync.GetType().GetMethod(uploadMethod, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(sync, new object[] { new SEMObjectBase[] { changed }, account });
+
+            return Convert.ToInt32(SQLiteHelper.ExecuteScalar(cs, "select LocalStatus from " + table + " where Id=?", false, id));
         }
 
         /// <summary>
