@@ -197,8 +197,8 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 List<SEMObjectBase> errorAds = new List<SEMObjectBase>();
                 List<SEMObjectBase> successAds = new List<SEMObjectBase>(ads);
 
-                // If the exception has no per-object details, errorAds stays empty. Every ad is
-                // then marked as accepted, and the error progress reports zero.
+                // If the exception has no per-object details, no ad is known to be accepted, so
+                // every ad is counted as rejected.
                 SEMObjectOnlineServiceException ose = ex as SEMObjectOnlineServiceException;
                 if (ose != null
                     && ose.InnerException != null
@@ -216,6 +216,12 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                             }
                         }
                     }
+                }
+
+                if (errorAds.Count <= 0)
+                {
+                    errorAds = successAds.ToList();
+                    successAds.Clear();
                 }
 
                 // Accepted ads are committed before the error is reported. Each path reports the

@@ -123,6 +123,20 @@ namespace VeldaBex.Tests.LocalProvider
                 Assert.Equal((int)SEMObjectStatus.Changed, domain.Scenario.UploadChangeWithRefusedLogin("UploadChangedKeyword", SEMObjectDetailType.FenvitorKeyword, "tblFenvitorKeyword", 4001));
             }
         }
+
+        /// <summary>
+        /// An ad change that fails online with no per-object error stays marked changed locally.
+        /// </summary>
+        [Fact]
+        public void AdChangeNotUploadedStaysChanged()
+        {
+            using (var domain = new LocalProviderDomain())
+            {
+                domain.Scenario.DownloadAndReadBack(fixture.Server.BaseUrl);
+
+                Assert.Equal((int)SEMObjectStatus.Changed, domain.Scenario.UploadChangeWithRefusedLogin("UploadChangedAds", SEMObjectDetailType.FenvitorAd, "tblFenvitorAd", 5001));
+            }
+        }
     }
 
     [Serializable]
