@@ -206,8 +206,9 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 }
 
 
-                // An exception of another type names no keyword, so none counts as deleted.
-                if (oe == null)
+                // An exception that names no keyword, such as a timeout, leaves none counted as
+                // deleted.
+                if (errorList.Count <= 0)
                 {
                     errorList = noErrorList.ToList();
                     noErrorList.Clear();

@@ -137,6 +137,20 @@ namespace VeldaBex.Tests.LocalProvider
                 Assert.Equal((int)SEMObjectStatus.Changed, domain.Scenario.UploadChangeWithRefusedLogin("UploadChangedAds", SEMObjectDetailType.FenvitorAd, "tblFenvitorAd", 5001));
             }
         }
+
+        /// <summary>
+        /// A keyword whose delete fails online with no per-object error stays in the local store.
+        /// </summary>
+        [Fact]
+        public void KeywordNotDeletedOnlineStaysLocal()
+        {
+            using (var domain = new LocalProviderDomain())
+            {
+                domain.Scenario.DownloadAndReadBack(fixture.Server.BaseUrl);
+
+                Assert.Equal((int)SEMObjectStatus.Deleted, domain.Scenario.UploadChangeWithRefusedLogin("UploadDeletedKeyword", SEMObjectDetailType.FenvitorKeyword, "tblFenvitorKeyword", 4001, SEMObjectStatus.Deleted));
+            }
+        }
     }
 
     [Serializable]
@@ -301,14 +315,14 @@ namespace VeldaBex.Tests.LocalProvider
         }
 
         /// <summary>
-        /// Marks a downloaded keyword or ad changed and sends the change with the upload job's
-        /// change step (the named private method), while the account's user no longer logs in;
-        /// answers the object's local status afterwards.
+        /// Marks a downloaded keyword or ad changed (or with the status given) and sends it with
+        /// the upload job's step (the named private method), while the account's user no longer
+        /// logs in; answers the object's local status afterwards.
         /// </summary>
-        public int UploadChangeWithRefusedLogin(string uploadMethod, SEMObjectDetailType type, string table, long id)
+        public int UploadChangeWithRefusedLogin(string uploadMethod, SEMObjectDetailType type, string table, long id, SEMObjectStatus status = SEMObjectStatus.Changed)
         {
             string cs = ConnectionStringsCache.Get_Fenvitor(account.ID);
-            SQLiteHelper.ExecuteNonQuery(cs, "update " + table + " set LocalStatus=? where Id=?", (int)SEMObjectStatus.Changed, id);
+            SQLiteHelper.ExecuteNonQuery(cs, "update " + table + " set LocalStatus=? where Id=?", (int)status, id);
             var changed = new SEMObjectsProvider().GetObject(account.ID, id, type);
             account.Parent = new FenvitorUser { ID = 77, UserName = "demo_flowers", Password = "changed-elsewhere" };
 
