@@ -270,8 +270,8 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
 
                 }
 
-                // An exception of another type names no ad, so none counts as deleted.
-                if (oe == null)
+                // An exception that names no ad, such as a timeout, leaves none counted as deleted.
+                if (errorList.Count <= 0)
                 {
                     errorList = noErrorList.ToList();
                     noErrorList.Clear();

@@ -151,6 +151,20 @@ namespace VeldaBex.Tests.LocalProvider
                 Assert.Equal((int)SEMObjectStatus.Deleted, domain.Scenario.UploadChangeWithRefusedLogin("UploadDeletedKeyword", SEMObjectDetailType.FenvitorKeyword, "tblFenvitorKeyword", 4001, SEMObjectStatus.Deleted));
             }
         }
+
+        /// <summary>
+        /// An ad whose delete fails online with no per-object error stays in the local store.
+        /// </summary>
+        [Fact]
+        public void AdNotDeletedOnlineStaysLocal()
+        {
+            using (var domain = new LocalProviderDomain())
+            {
+                domain.Scenario.DownloadAndReadBack(fixture.Server.BaseUrl);
+
+                Assert.Equal((int)SEMObjectStatus.Deleted, domain.Scenario.UploadChangeWithRefusedLogin("UploadDeletedAds", SEMObjectDetailType.FenvitorAd, "tblFenvitorAd", 5001, SEMObjectStatus.Deleted));
+            }
+        }
     }
 
     [Serializable]
