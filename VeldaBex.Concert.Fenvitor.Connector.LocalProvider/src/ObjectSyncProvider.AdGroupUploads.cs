@@ -62,10 +62,10 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                     }
                 }
 
-                // A login failure, or an exception of another type, that names no individual ad group
+                // Any failure that names no individual ad group, such as a login failure or a timeout,
                 // is treated as a failure of the whole batch: everything still counted as uploaded
                 // moves to the error list and nothing is deleted locally.
-                if (adGroupsWithError.Count <= 0 && (ex is SEMObjectOnlineServiceLoginException || exception == null))
+                if (adGroupsWithError.Count <= 0)
                 {
                     adGroupsWithError = uploadedAdGroups.ToList();
                     uploadedAdGroups.Clear();

@@ -165,6 +165,20 @@ namespace VeldaBex.Tests.LocalProvider
                 Assert.Equal((int)SEMObjectStatus.Deleted, domain.Scenario.UploadChangeWithRefusedLogin("UploadDeletedAds", SEMObjectDetailType.FenvitorAd, "tblFenvitorAd", 5001, SEMObjectStatus.Deleted));
             }
         }
+
+        /// <summary>
+        /// An ad group whose delete fails online with no per-object error stays in the local store.
+        /// </summary>
+        [Fact]
+        public void AdGroupNotDeletedOnlineStaysLocal()
+        {
+            using (var domain = new LocalProviderDomain())
+            {
+                domain.Scenario.DownloadAndReadBack(fixture.Server.BaseUrl);
+
+                Assert.Equal(1L, domain.Scenario.DeleteAdGroupWithRefusedLogin(2001, 3001));
+            }
+        }
     }
 
     [Serializable]
@@ -346,6 +360,28 @@ namespace VeldaBex.Tests.LocalProvider
                 .Invoke(sync, new object[] { new SEMObjectBase[] { changed }, account });
 
             return Convert.ToInt32(SQLiteHelper.ExecuteScalar(cs, "select LocalStatus from " + table + " where Id=?", false, id));
+        }
+
+        /// <summary>
+        /// Sends the delete of a downloaded ad group, as the upload job's delete step does, while
+        /// the account's user no longer logs in; answers the rows the local store still holds for
+        /// the ad group.
+        /// </summary>
+        public long DeleteAdGroupWithRefusedLogin(long campaignId, long adGroupId)
+        {
+            var provider = new SEMObjectsProvider();
+            var campaign = provider.GetObject(account.ID, campaignId, SEMObjectDetailType.FenvitorCampaign);
+            var adGroup = (SEMAdGroupBase)provider.GetObject(account.ID, adGroupId, SEMObjectDetailType.FenvitorAdGroup);
+            adGroup.LocalStatus = SEMObjectStatus.Deleted;
+            account.Parent = new FenvitorUser { ID = 77, UserName = "demo_flowers", Password = "changed-elsewhere" };
+            campaign.Parent = account;
+
+            object sync = SingleObjectContainer.Instance.Get<IObjectsSyncProvider>("Fenvitor");
+            sync.GetType().GetMethod("UploadDeletedAdGroups", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(sync, new object[] { campaign, new[] { adGroup } });
+
+            string cs = ConnectionStringsCache.Get_Fenvitor(account.ID);
+            return Convert.ToInt64(SQLiteHelper.ExecuteScalar(cs, "select count(*) from tblFenvitorAdGroup where Id=?", false, adGroupId));
         }
 
         /// <summary>
