@@ -194,10 +194,10 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                         }
                     }
                 }
-                // A login failure, or any failure that is not a search-engine error, names no
-                // single object and counts every remaining campaign as failed. Then nothing is
-                // removed from the local store.
-                if (errorCampaigns.Count <= 0 && (e is SEMObjectOnlineServiceLoginException || !(onlineException != null && onlineException.InnerException is SearchEngineException)))
+                // Any failure that names no single object, such as a login failure or a timeout,
+                // counts every remaining campaign as failed. Then nothing is removed from the
+                // local store.
+                if (errorCampaigns.Count <= 0)
                 {
                     errorCampaigns = tmpCampaigns.ToList();
                     tmpCampaigns.Clear();

@@ -179,6 +179,20 @@ namespace VeldaBex.Tests.LocalProvider
                 Assert.Equal(1L, domain.Scenario.DeleteAdGroupWithRefusedLogin(2001, 3001));
             }
         }
+
+        /// <summary>
+        /// A campaign whose delete fails online with no per-object error stays in the local store.
+        /// </summary>
+        [Fact]
+        public void CampaignNotDeletedOnlineStaysLocal()
+        {
+            using (var domain = new LocalProviderDomain())
+            {
+                domain.Scenario.DownloadAndReadBack(fixture.Server.BaseUrl);
+
+                Assert.Equal(1L, domain.Scenario.DeleteCampaignWithRefusedLogin(2002));
+            }
+        }
     }
 
     [Serializable]
@@ -382,6 +396,25 @@ namespace VeldaBex.Tests.LocalProvider
 
             string cs = ConnectionStringsCache.Get_Fenvitor(account.ID);
             return Convert.ToInt64(SQLiteHelper.ExecuteScalar(cs, "select count(*) from tblFenvitorAdGroup where Id=?", false, adGroupId));
+        }
+
+        /// <summary>
+        /// Sends the delete of a downloaded campaign, as the upload job's delete step does, while
+        /// the account's user no longer logs in; answers the rows the local store still holds for
+        /// the campaign.
+        /// </summary>
+        public long DeleteCampaignWithRefusedLogin(long campaignId)
+        {
+            var campaign = (SEMCampaignBase)new SEMObjectsProvider().GetObject(account.ID, campaignId, SEMObjectDetailType.FenvitorCampaign);
+            campaign.LocalStatus = SEMObjectStatus.Deleted;
+            account.Parent = new FenvitorUser { ID = 77, UserName = "demo_flowers", Password = "changed-elsewhere" };
+
+            object sync = SingleObjectContainer.Instance.Get<IObjectsSyncProvider>("Fenvitor");
+            sync.GetType().GetMethod("UploadDeletedCampaigns", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(sync, new object[] { account, new[] { campaign } });
+
+            string cs = ConnectionStringsCache.Get_Fenvitor(account.ID);
+            return Convert.ToInt64(SQLiteHelper.ExecuteScalar(cs, "select count(*) from tblFenvitorCampaign where Id=?", false, campaignId));
         }
 
         /// <summary>
