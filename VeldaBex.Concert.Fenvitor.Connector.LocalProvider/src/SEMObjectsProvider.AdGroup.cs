@@ -41,13 +41,17 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 else if (objTypeFilter == SEMObjectType.Campaign && idFilter != null && idFilter.Any())
                 {
                     // A campaign filter is intersected with the permitted campaigns. The Where is
-                    // deferred and runs again each time idFilter is enumerated.
+                    // deferred and runs again each time idFilter is enumerated. When none of the
+                    // requested campaigns is permitted, the result is empty.
                     idFilter = idFilter.Where(id => campaignIds.Any(cid => cid == id));
+                    if (!idFilter.Any())
+                    {
+                        return new SEMAdGroupBase[0];
+                    }
                 }
 
-                // If no filter is left, whether it was absent, never set or emptied by the
-                // intersection, the query falls back to all permitted campaigns. It does not
-                // return an empty result.
+                // If no filter was given, whether it was absent or never set, the query falls
+                // back to all permitted campaigns. It does not return an empty result.
                 if (idFilter == null || !idFilter.Any())
                 {
                     objTypeFilter = SEMObjectType.Campaign;

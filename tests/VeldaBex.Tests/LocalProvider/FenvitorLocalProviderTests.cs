@@ -11,7 +11,9 @@ using VeldaBex.Concert.Fenvitor.DradaLia;
 using VeldaBex.Concert.Fenvitor.EvriTo.ServiceProxy;
 using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
 using VeldaBex.Concert.SEMObjects;
+using VeldaBex.Concert.Security;
 using VeldaBex.Concert.SQLiteManager;
+using VeldaBex.Hosting.MembershipModel;
 using VeldaBex.Tests.Fenvitor;
 using Xunit;
 
@@ -191,6 +193,20 @@ namespace VeldaBex.Tests.LocalProvider
                 domain.Scenario.DownloadAndReadBack(fixture.Server.BaseUrl);
 
                 Assert.Equal(1L, domain.Scenario.DeleteCampaignWithRefusedLogin(2002));
+            }
+        }
+        /// <summary>
+        /// A user allowed only some campaigns who asks for the ad groups of a campaign not among
+        /// them gets no ad groups.
+        /// </summary>
+        [Fact]
+        public void RestrictedUserGetsNoAdGroupsOfAnUnpermittedCampaign()
+        {
+            using (var domain = new LocalProviderDomain())
+            {
+                domain.Scenario.DownloadAndReadBack(fixture.Server.BaseUrl);
+
+                Assert.Empty(domain.Scenario.AdGroupsOfCampaignWithPermittedCampaign(2002, 2001));
             }
         }
     }
@@ -415,6 +431,32 @@ namespace VeldaBex.Tests.LocalProvider
 
             string cs = ConnectionStringsCache.Get_Fenvitor(account.ID);
             return Convert.ToInt64(SQLiteHelper.ExecuteScalar(cs, "select count(*) from tblFenvitorCampaign where Id=?", false, campaignId));
+        }
+
+        /// <summary>
+        /// Reads the ad groups of a campaign while the current user has only the permitted campaign
+        /// on the account (not full control); answers the ids of the ad groups read.
+        /// </summary>
+        public long[] AdGroupsOfCampaignWithPermittedCampaign(long campaignId, long permittedCampaignId)
+        {
+            var accountInfo = new SEMAccountInfo { AccountId = account.ID, SearchEngineId = 7, IsEntirely = false, Campaigns = new[] { new SEMCampaignInfo { CampaignId = permittedCampaignId, AccountId = account.ID } } };
+            var advertiser = new AdvertiserDefinition { SEMUserInfos = new[] { new SEMUserInfo { SearchEngineId = 7, AccountInfos = new[] { accountInfo } } } };
+            var security = SecurityService.Default;
+            FieldInfo current = typeof(SecurityService).GetField("_currentAdvertiser", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo storage = typeof(SecurityService).GetField("campaignPermissionStorage", BindingFlags.NonPublic | BindingFlags.Instance);
+            object oldCurrent = current.GetValue(security);
+            object oldStorage = storage.GetValue(security);
+            current.SetValue(security, advertiser);
+            storage.SetValue(security, new[] { accountInfo });
+            try
+            {
+                return new SEMObjectsProvider().GetAdGroups(account.ID, new[] { campaignId }, SEMObjectType.Campaign, null, null).Select(g => g.ID).ToArray();
+            }
+            finally
+            {
+                current.SetValue(security, oldCurrent);
+                storage.SetValue(security, oldStorage);
+            }
         }
 
         /// <summary>
