@@ -361,7 +361,8 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
         public IEnumerable<SEMAdBase> GetAds(long accountId, IEnumerable<long> idFilter, SEMObjectType objTypeFilter, SEMObjectFilter objectFilter, PerformanceRange performanceRange)
         {
             // The same permission narrowing as in GetAdGroups: empty when no campaign is
-            // permitted, and all permitted campaigns when the filter ends up empty.
+            // permitted or none of the requested campaigns is, and all permitted campaigns when
+            // no filter is given.
             IEnumerable<long> permittedCampaignIds = null;
             if (!SecurityService.Default.IsFullControl(7, accountId))
             {
@@ -380,6 +381,10 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                 else if (objTypeFilter == SEMObjectType.Campaign && idFilter != null && idFilter.Any())
                 {
                     idFilter = idFilter.Where(id => campaignIds.Any(cid => cid == id));
+                    if (!idFilter.Any())
+                    {
+                        return new SEMAdBase[0];
+                    }
                 }
 
                 if (idFilter == null || !idFilter.Any())
