@@ -386,13 +386,18 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                     if (idFilter != null && idFilter.Any())
                     {
                         // The requested campaigns are intersected with the permitted ones.
-                        // Campaigns that are not permitted are dropped silently.
+                        // Campaigns that are not permitted are dropped silently; when none is
+                        // left, the result is empty.
                         idFilter = idFilter.Where(id => campaignIds.Any(cid => cid == id));
+                        if (!idFilter.Any())
+                        {
+                            return new SEMOrderItemBase[0];
+                        }
                     }//if (idFilter != null && idFilter.Any())
                 }
 
-                // If nothing is left, either from the start or after intersecting, the query falls
-                // back to all permitted campaigns, not to an empty result. An AdGroup or Keyword
+                // If no filter was given, the query falls back to all permitted campaigns, not
+                // to an empty result. An AdGroup or Keyword
                 // id filter is kept as it is and the query is limited to the permitted campaigns.
                 if (idFilter == null || !idFilter.Any())
                 {
