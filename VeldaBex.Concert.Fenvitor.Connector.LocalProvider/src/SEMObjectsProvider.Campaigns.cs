@@ -217,6 +217,10 @@ namespace VeldaBex.Concert.Fenvitor.Connector.LocalProvider
                         else if (objTypeFilter == SEMObjectType.SEMCampaign && idFilter != null && idFilter.Any())
                         {
                             idFilter = idFilter.Where(id => cIds.Any(cid => cid == id));
+                            if (!idFilter.Any())
+                            {
+                                return new List<SEMCampaignBase>(0).ToArray();
+                            }
                         }
 
                         if (idFilter == null || !idFilter.Any())
