@@ -89,8 +89,8 @@ namespace VeldaBex.Concert.Fenvitor.SEMObjectEditingApp.Controls
         //标题长度控制
         protected override void OnTitleChanged(EventArgs e)
         {
-            // Title is not null-checked here, unlike Description1, so a null Title throws on
-            // Replace.
+            // Title needs no null check here, unlike Description1: its setter stores null as an
+            // empty string.
             string a = this.Title;
             a = a.Replace("^", "");
             // "^" is stripped before the length cut, so the 50 limit applies to the text without
