@@ -17,6 +17,10 @@ namespace VeldaBex.Tests.Editing
         [Fact]
         public void AClosedDialogDoesNotBreakTheNextImport()
         {
+            // The dialog's worker reports its completion through this thread's context, as on the
+            // program's UI thread, so the loop below sees it before the dialog closes.
+            var testContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             using (var dialog = new ImportProgressDialog(new string[0, 3], null))
             {
                 dialog.Show();
@@ -28,6 +32,7 @@ namespace VeldaBex.Tests.Editing
                 while (IsImporting(dialog) && watch.Elapsed < TimeSpan.FromSeconds(20));
                 dialog.Close();
             }
+            SynchronizationContext.SetSynchronizationContext(testContext);
 
             // The next import runs the engine on a worker thread, as the next dialog would.
             Type engineType = typeof(ImportProgressDialog).Assembly.GetType("VeldaBex.Concert.SEMObjectEditing.Import.GenericImportEngine");
