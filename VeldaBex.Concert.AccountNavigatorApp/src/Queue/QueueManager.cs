@@ -63,7 +63,9 @@ namespace VeldaBex.Concert.AccountNavigatorApp.Queue
                         excuting = true;
                         try
                         {
-                            // Count and Dequeue are under the queue lock that Enqueue takes.
+                            // Count and Dequeue are under the queue lock that Enqueue takes. The flag
+                            // is cleared under it too when the queue is empty, so an item enqueued
+                            // after that starts a drain of its own.
                             while (true)
                             {
                                 IQueueExcuterBase queueExcuter;
@@ -71,6 +73,7 @@ namespace VeldaBex.Concert.AccountNavigatorApp.Queue
                                 {
                                     if (excuterQueue.Count == 0)
                                     {
+                                        excuting = false;
                                         break;
                                     }
                                     queueExcuter = excuterQueue.Dequeue();
