@@ -456,9 +456,9 @@ namespace VeldaBex.Concert.AccountNavigatorApp.Controls
                                     this.OnNavigated(new NavigatedEventArgs(this.tvwAccount.SelectedNode as NavigatorNode));
                             };
                         }
-
-                        this.SafeInvoke(removeObjectAction);
                     }
+
+                    this.SafeInvoke(removeObjectAction);
                 }
             }
         }
@@ -893,9 +893,9 @@ namespace VeldaBex.Concert.AccountNavigatorApp.Controls
             get { return this.SelectedNode as NavigatorNode; }
             set
             {
-                lock (SyncRoot)
+                this.SafeInvoke(() =>
                 {
-                    this.SafeInvoke(() =>
+                    lock (SyncRoot)
                     {
 
                         // A node belonging to another tree view, or to none, is treated as null,
@@ -910,8 +910,8 @@ namespace VeldaBex.Concert.AccountNavigatorApp.Controls
                         {
                             this.tvwAccount.SelectedNode = treeNode;
                         }
-                    });
-                }
+                    }
+                });
             }
         }
 

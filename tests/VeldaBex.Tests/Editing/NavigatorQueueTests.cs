@@ -1,7 +1,10 @@
 using System;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using VeldaBex.Concert.AccountNavigatorApp;
+using VeldaBex.Concert.AccountNavigatorApp.Controls;
+using VeldaBex.Concert.Fenvitor.FenvitorManagementObjects;
 using Xunit;
 
 namespace VeldaBex.Tests.Editing
@@ -41,6 +44,45 @@ namespace VeldaBex.Tests.Editing
 
                 Assert.True(ran.WaitOne(5000));
             }
+        }
+
+        [Fact]
+        public void Tree_RemovesANodeFromAWorkerWhileTheWindowThreadSetsTheSelection()
+        {
+            Exception failure = null;
+            var window = new Thread(() =>
+            {
+                try
+                {
+                    var account = new FenvitorAccount(7);
+                    using (var control = (AccountNavigatorControl)Activator.CreateInstance(typeof(AccountNavigatorControl), true))
+                    {
+                        control.CreateControl();
+                        control.RootNode.Nodes.Add(NavigatorNode.Create(account));
+
+                        // The worker's removal waits for this thread, which sets the selection
+                        // before it takes its messages again.
+                        var worker = new Thread(() => control.Remove(account)) { IsBackground = true };
+                        worker.Start();
+                        while ((worker.ThreadState & ThreadState.WaitSleepJoin) == 0)
+                            Thread.Sleep(10);
+                        control.SelectedNavigatorNode = null;
+                        while (worker.IsAlive)
+                            Application.DoEvents();
+
+                        Assert.Equal(0, control.RootNode.Nodes.Count);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+            }) { IsBackground = true };
+            window.SetApartmentState(ApartmentState.STA);
+            window.Start();
+
+            Assert.True(window.Join(TimeSpan.FromSeconds(20)));
+            Assert.Null(failure);
         }
 
         private static object NewManager(bool useThread)
