@@ -246,10 +246,8 @@ namespace VeldaBex.Concert.AutoPosition.Management
                                     {
                                         keyword.Task.Statistics.FailWordsCount += 1;
                                     }
+                                    keyword.Task.Statistics.FinishWordsCount += 1;
                                 }
-                                // FinishWordsCount is incremented outside the lock, unlike the
-                                // other counters.
-                                keyword.Task.Statistics.FinishWordsCount += 1;
                                 break;
                             // Errors count as failed words; together with FinishWordsCount this is
                             // the total the stopped-state wait compares against.
