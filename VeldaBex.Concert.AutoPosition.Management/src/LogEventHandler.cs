@@ -253,7 +253,10 @@ namespace VeldaBex.Concert.AutoPosition.Management
                             // the total the stopped-state wait compares against.
                             case ResultType.Error:
                                 keyword.Status = AutoPositionStatus.FinishAdjustError;
-                                keyword.Task.Statistics.FailedWordsCount += 1;
+                                lock (_locker)
+                                {
+                                    keyword.Task.Statistics.FailedWordsCount += 1;
+                                }
                                 break;
                         }
                         var logList =
@@ -303,7 +306,10 @@ namespace VeldaBex.Concert.AutoPosition.Management
                     // failed, so the stopped-state wait can reach the total.
                     case AutoBidKeywordState.Skipped:
                         keyword.Status = AutoPositionStatus.NeedAdjust;
-                        keyword.Task.Statistics.FailedWordsCount += 1;
+                        lock (_locker)
+                        {
+                            keyword.Task.Statistics.FailedWordsCount += 1;
+                        }
                         break;
                     default:
                         break;
