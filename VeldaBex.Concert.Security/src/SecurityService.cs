@@ -722,9 +722,8 @@ namespace VeldaBex.Concert.Security
 
                 ThreadWorker worker = null;
                 int syncVersion = System.Threading.Interlocked.Increment(ref this.syncAccountsVersion);
-                // The event starts signalled, so WaitOne below can return at once, even before the
-                // worker has finished.
-                System.Threading.AutoResetEvent waitHandle = new System.Threading.AutoResetEvent(true);
+                // The event is set, and waitHandle cleared, only once the completion below has run.
+                System.Threading.AutoResetEvent waitHandle = new System.Threading.AutoResetEvent(false);
                 worker = 
                     ThreadWorker.Start(
                         () =>
@@ -742,44 +741,58 @@ namespace VeldaBex.Concert.Security
                         },
                         (ThreadWorkerCompletedEventArg args) =>
                         {
-                            // Only the most recently started sync may publish its result; a
-                            // completion that arrives before the assignment to worker has run
-                            // (worker still null) passes the worker check as well.
-                            if ((worker == null || worker.Id == args.ThreadId)
-                                && syncVersion == System.Threading.Thread.VolatileRead(ref this.syncAccountsVersion))
+                            try
                             {
-                                if (!args.IsCancelled)
+                                // Only the most recently started sync may publish its result; a
+                                // completion that arrives before the assignment to worker has run
+                                // (worker still null) passes the worker check as well.
+                                if ((worker == null || worker.Id == args.ThreadId)
+                                    && syncVersion == System.Threading.Thread.VolatileRead(ref this.syncAccountsVersion))
                                 {
-                                    if (args.Error == null)
+                                    if (!args.IsCancelled)
                                     {
-                                        // Campaign permissions are refreshed from the new map
-                                        // before CurrentAccountInfos is set, so
-                                        // CurrentAccountInfosChanged handlers already see the
-                                        // matching campaign storage.
-                                        this.RefreshCampaignPermissionStorage(result);
-                                        this.CurrentAccountInfos = result;
-                                    }
-                                    else
-                                    {
-                                        MessageBox.Show("存在同步失败的账户，请联系管理员处理。" + Environment.NewLine + args.Error.Message,
-                                            "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                        if (args.Error == null)
+                                        {
+                                            // Campaign permissions are refreshed from the new map
+                                            // before CurrentAccountInfos is set, so
+                                            // CurrentAccountInfosChanged handlers already see the
+                                            // matching campaign storage.
+                                            this.RefreshCampaignPermissionStorage(result);
+                                            this.CurrentAccountInfos = result;
+                                        }
+                                        else
+                                        {
+                                            MessageBox.Show("存在同步失败的账户，请联系管理员处理。" + Environment.NewLine + args.Error.Message,
+                                                "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                        }
                                     }
                                 }
-                            }
 
-                            // AfterSyncAccounts is raised on every completion, including
-                            // cancelled, failed or outdated runs, so the loading indicator shown
-                            // in OnBeforeSyncAccounts is always hidden again.
-                            this.OnAfterSyncAccounts(new AsyncCompletedEventArgs(args.Error, args.IsCancelled, result));
-                            waitHandle.Set();
-                            waitHandle.Close();
-                            waitHandle = null;
+                                // AfterSyncAccounts is raised on every completion, including
+                                // cancelled, failed or outdated runs, so the loading indicator shown
+                                // in OnBeforeSyncAccounts is always hidden again.
+                                this.OnAfterSyncAccounts(new AsyncCompletedEventArgs(args.Error, args.IsCancelled, result));
+                            }
+                            finally
+                            {
+                                // Cleared even when publishing throws, so a caller waiting below
+                                // does not wait forever.
+                                waitHandle.Set();
+                                waitHandle.Close();
+                                waitHandle = null;
+                            }
                         }
                 );
 
                 if (waitComplete)
                 {
-                    waitHandle.WaitOne();
+                    // The completion is posted back to this thread when it has a window context,
+                    // as the UI thread has, so messages are pumped until it has run.
+                    while (waitHandle != null)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
                 }
 			}
 		}

@@ -56,6 +56,16 @@ namespace VeldaBex.Tests.Security
                 Assert.Equal("1|0|0", domain.Create<AccountDialogScenario>().RemoveAccount());
             }
         }
+
+        /// <summary>
+        /// A sync that is waited for, as the main window's sign-in and the dialog's add and remove
+        /// wait for it on the UI thread, has published the accounts when it returns.
+        /// </summary>
+        [Fact]
+        public void SyncAccounts_WhenWaitedFor_ReturnsWithTheAccountsPublished()
+        {
+            Assert.Equal("7:1001", scenario.SyncAccountsAndWait());
+        }
     }
 
     public class AccountDialogScenario : MarshalByRefObject
@@ -138,6 +148,37 @@ namespace VeldaBex.Tests.Security
                 timer.Stop();
 
                 return string.Join("|", messages, view.RowCount, SecurityService.Default.CurrentAdvertiser.SEMAccountInfos.Count());
+            }
+        }
+
+        /// <summary>
+        /// Sync the signed-in advertiser through a provider that takes a moment, waiting for it
+        /// from a thread with a window context, as the UI thread has.
+        /// </summary>
+        public string SyncAccountsAndWait()
+        {
+            SignIn();
+            var testContext = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            SecurityService.Default.SyncAccountProvider = new SlowSyncAccountProvider();
+            try
+            {
+                SecurityService.Default.SyncAccounts(SecurityService.Default.CurrentAdvertiser, true);
+                return string.Join(";", SecurityService.Default.CurrentAccountInfos.Select(p => p.Key + ":" + string.Join(",", p.Value)));
+            }
+            finally
+            {
+                SecurityService.Default.SyncAccountProvider = null;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(testContext);
+            }
+        }
+
+        private class SlowSyncAccountProvider : ISyncAccountProvider
+        {
+            public System.Collections.Generic.IDictionary<int, System.Collections.Generic.IEnumerable<long>> SyncAccounts(AdvertiserDefinition advertiser)
+            {
+                System.Threading.Thread.Sleep(300);
+                return new System.Collections.Generic.Dictionary<int, System.Collections.Generic.IEnumerable<long>> { { 7, new[] { 1001L } } };
             }
         }
 
