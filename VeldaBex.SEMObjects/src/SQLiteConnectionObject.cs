@@ -245,6 +245,11 @@ namespace VeldaBex.SEMObjects
         /// are unused; only key presence matters.
         /// </summary>
         static Dictionary<string, object> retryableConnectionErrors = new Dictionary<string, object>(10);
+        /// <summary>
+        /// As in SaveLocalChanges, a call is tried again at most three times; then the error is
+        /// rethrown.
+        /// </summary>
+        const int retryNumber = 3;
 
         static SQLiteConnectionObject()
         {
@@ -291,12 +296,13 @@ namespace VeldaBex.SEMObjects
         }
 
         /// <summary>
-        /// The procedure is retried with no limit as long as it throws a matching
+        /// The procedure is retried, up to retryNumber times, as long as it throws a matching
         /// System.Data.SQLite InvalidOperationException. The procedure must read connObj.Connection
         /// each time, not a captured copy.
         /// </summary>
         public static void DoProcedureCall(SQLiteConnectionObject connObj, Action procedure)
         {
+            int alreadyRetryNumber = 0;
             while (true)
             {
                 try
@@ -307,7 +313,7 @@ namespace VeldaBex.SEMObjects
                 {
                     object ignored;
                     // ex.Source can be null, and ToLower would then throw NullReferenceException.
-                    if (ex.Source.ToLower() == "system.data.sqlite" && retryableConnectionErrors.TryGetValue(ex.Message.ToLower(), out ignored))
+                    if (ex.Source.ToLower() == "system.data.sqlite" && retryableConnectionErrors.TryGetValue(ex.Message.ToLower(), out ignored) && alreadyRetryNumber++ < retryNumber)
                     {
                         connObj.RenewConnection();
                     }
@@ -331,6 +337,7 @@ namespace VeldaBex.SEMObjects
         public static T DoFunctionCall<T>(SQLiteConnectionObject connObj, Func<T> function)
         {
             T result;
+            int alreadyRetryNumber = 0;
 
             while (true)
             {
@@ -341,7 +348,7 @@ namespace VeldaBex.SEMObjects
                 catch (InvalidOperationException ex)
                 {
                     object ignored;
-                    if (ex.Source.ToLower() == "system.data.sqlite" && retryableConnectionErrors.TryGetValue(ex.Message.ToLower(), out ignored))
+                    if (ex.Source.ToLower() == "system.data.sqlite" && retryableConnectionErrors.TryGetValue(ex.Message.ToLower(), out ignored) && alreadyRetryNumber++ < retryNumber)
                     {
                         connObj.RenewConnection();
                     }

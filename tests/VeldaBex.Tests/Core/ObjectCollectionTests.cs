@@ -1,5 +1,9 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Threading.Tasks;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.SEMObjects;
 using Xunit;
@@ -17,6 +21,29 @@ namespace VeldaBex.Tests.Core
                 items.Add(converter.Current);
 
             Assert.Equal(new object[] { "red", "blue" }, items);
+        }
+
+        [Fact]
+        public void DoProcedureCall_StopsRetryingWhenRenewingDoesNotHelp()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "pool-" + Guid.NewGuid().ToString("N") + ".db");
+            string connectionString = "Data Source=" + file;
+            using (SQLiteConnectionObject connObj = SQLiteConnectionPoolManager.GetSQLiteConnection(connectionString))
+            using (var notOpened = new SQLiteConnection(connectionString))
+            {
+                // The transaction is begun on a connection that was never opened, which no renewal
+                // of the pooled one changes.
+                Task call = Task.Run(() => Assert.Throws<InvalidOperationException>(() => SQLiteConnectionObject.DoProcedureCall(connObj, () =>
+                {
+                    using (notOpened.BeginTransaction())
+                    {
+                    }
+                })));
+
+                Assert.True(call.Wait(TimeSpan.FromSeconds(30)));
+            }
+            SQLiteConnectionPoolManager.CloseConnection(connectionString);
+            File.Delete(file);
         }
 
         [Fact]
