@@ -298,8 +298,6 @@ namespace VeldaBex.SEMObjects.Design
         /// </summary>
         protected object SetProperty(object e)
         {
-            ignoreEvent = true;
-            // ignoreEvent is set before this early check, so a false return leaves it true.
             object[] os = e as object[];
             if (os == null || os.Length < 3)
             {
@@ -310,6 +308,7 @@ namespace VeldaBex.SEMObjects.Design
             object currentValue = os[1];
             object selectObj = os[2];
             MethodInvoker method = new MethodInvoker(() => SetProperty(selectObj, propertyName, currentValue));
+            ignoreEvent = true;
             try
             {
                 // DynamicInvoke wraps exceptions in TargetInvocationException; the inner one is
@@ -325,7 +324,10 @@ namespace VeldaBex.SEMObjects.Design
                 }
                 throw;
             }
-            ignoreEvent = false;
+            finally
+            {
+                ignoreEvent = false;
+            }
             return true;
         }
 

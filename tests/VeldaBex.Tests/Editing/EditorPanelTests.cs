@@ -1,3 +1,4 @@
+using System;
 using VeldaBex.OptionConfig;
 using VeldaBex.SEMObjects.Design;
 using VeldaBex.Shared.ConfigManage;
@@ -23,6 +24,18 @@ namespace VeldaBex.Tests.Editing
             Assert.Equal(0, editor.ClipboardChanges);
         }
 
+        [Fact]
+        public void AnEditThatFailsLeavesTheEditorTakingUserEdits()
+        {
+            DefaultConfigService.GetConfigService().GetUserConfig<EngineSandBoxSection>().AllMappings.Add(new EngineSandBoxElement { Type = "Phoenix" });
+            using (var editor = new RefusingEditor())
+            {
+                Assert.Throws<InvalidOperationException>(() => editor.SetName("Shoes"));
+
+                Assert.False(editor.IgnoresEvents);
+            }
+        }
+
         private sealed class CountingEditor : SEMObjectEditorBase
         {
             public int ClipboardChanges;
@@ -34,6 +47,28 @@ namespace VeldaBex.Tests.Editing
             protected override void ChangedClipboard()
             {
                 ClipboardChanges++;
+            }
+        }
+
+        private sealed class RefusingEditor : SEMObjectEditorBase
+        {
+            public RefusingEditor() : base(null, null)
+            {
+            }
+
+            public bool IgnoresEvents
+            {
+                get { return ignoreEvent; }
+            }
+
+            public object SetName(string name)
+            {
+                return SetProperty(new object[] { "Name", name, new SelectedObject() });
+            }
+
+            protected override void SetProperty(object selectObject, string propertyName, object currentValue)
+            {
+                throw new InvalidOperationException("The parent is locked.");
             }
         }
     }
