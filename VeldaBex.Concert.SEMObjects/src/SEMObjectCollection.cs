@@ -163,11 +163,11 @@ namespace VeldaBex.Concert.SEMObjects
         public virtual SEMObjectCollection<T> Clone(bool deepClone)
         {
             Type thisType = this.GetType();
-            // The concrete type must have a public parameterless constructor, or ci is null and
-            // Invoke throws.
+            // A concrete type without a public parameterless constructor, such as the collection
+            // converter, is cloned into a plain collection.
             ConstructorInfo ci = thisType.GetConstructor(SEMObjectComponent.EmptyConstructorArgument);
 
-            SEMObjectCollection<T> clonedList = (SEMObjectCollection<T>)ci.Invoke(SEMObjectComponent.EmptyConstructorArgument);
+            SEMObjectCollection<T> clonedList = ci == null ? new SEMObjectCollection<T>() : (SEMObjectCollection<T>)ci.Invoke(SEMObjectComponent.EmptyConstructorArgument);
 
             // The clone has no parent of its own; only its elements get this collection's parent.
             return this.CopyTo(clonedList, deepClone);

@@ -24,6 +24,19 @@ namespace VeldaBex.Tests.Core
         }
 
         [Fact]
+        public void ClonedCollectionConverterHoldsCopiesOfTheWrappedItems()
+        {
+            var campaigns = SEMObjectCollection<TestCampaign>.GetEmptyCollection(null);
+            var shoes = new TestCampaign { ID = 2, Name = "Shoes" };
+            campaigns.Add(shoes);
+
+            SEMObjectCollection<SEMObjectBase> clone = new SEMObjectCollectionConverter<TestCampaign, SEMObjectBase>(campaigns).Clone();
+
+            var copy = Assert.IsType<TestCampaign>(Assert.Single(clone));
+            Assert.NotSame(shoes, copy);
+        }
+
+        [Fact]
         public void DoProcedureCall_StopsRetryingWhenRenewingDoesNotHelp()
         {
             string file = Path.Combine(Path.GetTempPath(), "pool-" + Guid.NewGuid().ToString("N") + ".db");
