@@ -117,10 +117,15 @@ namespace VeldaBex.Concert.SEMObjects
         }
 
         /// <summary>
-        /// Unlike the other converters, this one does not reset at the end.
+        /// Like the other converters, this one resets the source at the end, so it can be
+        /// enumerated again.
         /// </summary>
         bool IEnumerator.MoveNext() {
-            return from.MoveNext();
+            var result = from.MoveNext();
+            if (!result) {
+                try { ((IEnumerator)this).Reset(); } catch (NotSupportedException) { }
+            }
+            return result;
         }
 
         void IEnumerator.Reset() {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using VeldaBex.Concert.SEMObjects;
 using VeldaBex.SEMObjects;
@@ -21,6 +22,15 @@ namespace VeldaBex.Tests.Core
                 items.Add(converter.Current);
 
             Assert.Equal(new object[] { "red", "blue" }, items);
+        }
+
+        [Fact]
+        public void UpConvertedItemsCanBeReadTwice()
+        {
+            IEnumerable<string> converter = new EnumerableUpConverter<object, string>(new List<object> { "red", "blue" });
+
+            Assert.Equal(2, converter.Count());
+            Assert.Equal(new[] { "red", "blue" }, converter.ToList());
         }
 
         [Fact]
