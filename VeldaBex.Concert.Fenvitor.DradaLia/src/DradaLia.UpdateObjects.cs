@@ -875,8 +875,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                             if (ads1.Any())
                             {
                                 // The service returns the ids it accepted. subKws is filled from
-                                // them, and that list is what CollectKeywordErrorMessage and the
-                                // catch blocks below report on.
+                                // them, and that list is what CollectKeywordErrorMessage reports on.
                                 success = ServiceFactory.SublinkService.Update(ads1);
                                 foreach (var id in success)
                                 {
@@ -902,9 +901,8 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                     {
                         int errorCode = -1;
                         errorMessageBuilder.Append("\r\n").Append(e.Message);
-                        // Only objects already in subKws are marked. If the first service call
-                        // throws, subKws holds whatever earlier batches left in it.
-                        foreach (var obj in subKws)
+                        // Every object of the batch whose call threw is marked.
+                        foreach (var obj in objectsToUpload.GetRange(batchIndex, batchUpperBound - batchIndex))
                         {
                             if (!objectWithErrors.ContainsKey(obj))
                             {
@@ -928,7 +926,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                     catch (Exception e)
                     {
                         errorMessageBuilder.Append("\r\n").Append(e.Message);
-                        foreach (var obj in subKws)
+                        foreach (var obj in objectsToUpload.GetRange(batchIndex, batchUpperBound - batchIndex))
                         {
                             if (!objectWithErrors.ContainsKey(obj))
                             {

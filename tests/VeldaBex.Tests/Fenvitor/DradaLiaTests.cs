@@ -205,6 +205,25 @@ namespace VeldaBex.Tests.Fenvitor
             }
         }
 
+        /// <summary>A sublink update call that fails reports the sublink ads it carried.</summary>
+        [Fact]
+        public void FailedSublinkCallReportsItsOwnAds()
+        {
+            SEMObjectBase[] before = { new FenvitorSublinkAd(6001) { Sublink = "a" }, new FenvitorSublinkAd(6002) { Sublink = "b" } };
+            SEMObjectBase[] after = { new FenvitorSublinkAd(6001) { Sublink = "a2" }, new FenvitorSublinkAd(6002) { Sublink = "b2" } };
+            fixture.Server.Stop();
+            try
+            {
+                var ex = Assert.Throws<SEMObjectOnlineServiceException>(() => DradaLia.OnlineService.UpdateObjects(null, null, after, before));
+
+                Assert.Equal(new long[] { 6001, 6002 }, ex.FailedObjects.Select(o => o.ID).ToArray());
+            }
+            finally
+            {
+                fixture.Server.Start();
+            }
+        }
+
         /// <summary>The keyword report of a day is written as CSV, one row per keyword of the account.</summary>
         [Fact]
         public void KeywordReportIsSavedAsCsv()
