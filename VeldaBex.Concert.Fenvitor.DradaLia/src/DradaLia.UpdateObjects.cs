@@ -950,9 +950,8 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                             if (this.IsCancel)
                             {
                                 errorMessageBuilder.Append("\r\n").Append("The user cancel upload.");
-                                // On cancel only the objects in subKws are marked, not the rest of
-                                // objectsToUpload.
-                                foreach (SEMObjectBase obj in subKws)
+                                // Every object after this batch is marked as never sent.
+                                foreach (SEMObjectBase obj in objectsToUpload.GetRange(batchUpperBound, objectsToUpload.Count - batchUpperBound))
                                 {
                                     if (!objectWithErrors.ContainsKey(obj))
                                     {

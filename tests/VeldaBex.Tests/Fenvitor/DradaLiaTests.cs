@@ -224,6 +224,47 @@ namespace VeldaBex.Tests.Fenvitor
             }
         }
 
+        /// <summary>Cancelled while the first of three sublink batches goes up: the two batches never sent are reported.</summary>
+        [Fact]
+        public void CancelledSublinkUploadReportsTheAdsNeverSent()
+        {
+            SEMObjectBase[] before = { new FenvitorSublinkAd(6001) { Sublink = "a" }, new FenvitorSublinkAd(6002) { Sublink = "b" }, new FenvitorSublinkAd(6003) { Sublink = "c" } };
+            SEMObjectBase[] after = { new FenvitorSublinkAd(6001) { Sublink = "a2" }, new FenvitorSublinkAd(6002) { Sublink = "b2" }, new FenvitorSublinkAd(6003) { Sublink = "c2" } };
+            // A longer prefix on the stand-in's port takes the sublink update calls; the user cancels during the first one.
+            var recorder = new HttpListener();
+            recorder.Prefixes.Add(fixture.Server.BaseUrl + "2.0/sublink/update/");
+            recorder.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var context = recorder.GetContext();
+                        DradaLia.OnlineService.Cancel();
+                        var answer = Encoding.UTF8.GetBytes("{\"failSublinkIds\":[]}");
+                        context.Response.OutputStream.Write(answer, 0, answer.Length);
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            int batchSize = DradaLia.OnlineService.MaxNumberOfAdsInBatch;
+            DradaLia.OnlineService.MaxNumberOfAdsInBatch = 1;
+            try
+            {
+                var ex = Assert.Throws<SEMObjectOnlineServiceException>(() => DradaLia.OnlineService.UpdateObjects(null, null, after, before));
+
+                Assert.Equal(new long[] { 6002, 6003 }, ex.FailedObjects.Select(o => o.ID).ToArray());
+            }
+            finally
+            {
+                DradaLia.OnlineService.IsCancel = false;
+                DradaLia.OnlineService.MaxNumberOfAdsInBatch = batchSize;
+                recorder.Close();
+            }
+        }
+
         /// <summary>The keyword report of a day is written as CSV, one row per keyword of the account.</summary>
         [Fact]
         public void KeywordReportIsSavedAsCsv()
