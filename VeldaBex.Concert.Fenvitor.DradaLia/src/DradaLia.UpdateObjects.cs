@@ -225,13 +225,13 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                                 // The budget is set in both branches, and the two values differ
                                 // only when it changed. So the current budget is always sent.
                                 campaign.Budget = (originalCampaign.ID < 0 || originalCampaign.Budget != campaignToUpload.Budget) ? campaignToUpload.Budget : originalCampaign.Budget;
-                                // Regions are compared only when both lists exist. If either is
-                                // null, no regions are sent, even for a new campaign.
-                                if (originalCampaign.Regions != null && campaignToUpload.Regions != null)
+                                // Regions are sent only when the new list exists: for a new
+                                // campaign, when the original had none, or when the two differ.
+                                if (campaignToUpload.Regions != null)
                                 {
                                     // The comparison is order-sensitive, so a reordered region
                                     // list counts as a change.
-                                    if (originalCampaign.ID < 0 || !ObjectListUtility.CompareIntArrayWithOrder(originalCampaign.Regions.ToArray(), campaignToUpload.Regions.ToArray()))
+                                    if (originalCampaign.ID < 0 || originalCampaign.Regions == null || !ObjectListUtility.CompareIntArrayWithOrder(originalCampaign.Regions.ToArray(), campaignToUpload.Regions.ToArray()))
                                     {
                                         campaign.Regions = campaignToUpload.Regions ?? null;
                                     }

@@ -100,6 +100,27 @@ namespace VeldaBex.Tests.Fenvitor
             Assert.DoesNotContain(4004L, left);
         }
 
+        /// <summary>A campaign that had no regions and gets some sends them online.</summary>
+        [Fact]
+        public void RegionsSetOnACampaignWithoutRegionsReachThePlatform()
+        {
+            var user = User("demo_flowers", "flowers-123");
+            DradaLia.OnlineService.UpdateServiceFactoryAccessKey(user, true);
+            var account = DradaLia.OnlineService.GetAccounts(user).Cast<FenvitorAccount>().Single();
+            SEMObjectBase[] before = { new FenvitorCampaign(2002) };
+            SEMObjectBase[] after = { new FenvitorCampaign(2002) { Regions = new[] { 1, 2 } } };
+            try
+            {
+                DradaLia.OnlineService.UpdateObjects(account, null, after, before);
+
+                Assert.Equal("[1,2]", ServiceFactory.CampaignService.GetInfoById(2002).region);
+            }
+            finally
+            {
+                ServiceFactory.CampaignService.Update(new NativeCampaign { id = 2002, region = "[]" });
+            }
+        }
+
         /// <summary>Two accounts edited in one upload each get their own new budget.</summary>
         [Fact]
         public void EachAccountOfOneUploadGetsItsOwnBudget()
