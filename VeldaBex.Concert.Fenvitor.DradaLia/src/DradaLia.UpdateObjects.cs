@@ -830,6 +830,7 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
                         int batchUpperBound = Math.Min(batchIndex + MaxNumberOfAdsInBatch, objectsToUpload.Count);
                         ads1.Clear();
                         pauseSublinkAds.Clear();
+                        subKws.Clear();
                         for (int i = batchIndex; i < batchUpperBound; i++)
                         {
                             FenvitorSublinkAd originalAd = originalObjects[i] as FenvitorSublinkAd;
@@ -870,8 +871,8 @@ namespace VeldaBex.Concert.Fenvitor.DradaLia
 
                         try
                         {
-                            // ads1 and pauseSublinkAds are emptied at the start of each batch,
-                            // so each batch sends only its own entries.
+                            // ads1, pauseSublinkAds and subKws are emptied at the start of each
+                            // batch, so each batch sends and reports on only its own entries.
                             if (ads1.Any())
                             {
                                 // The service returns the ids it accepted. subKws is filled from

@@ -286,6 +286,45 @@ namespace VeldaBex.Tests.Fenvitor
             }
         }
 
+        /// <summary>Two sublink batches whose ad is each refused online each report their own ad.</summary>
+        [Fact]
+        public void EachRefusedSublinkBatchReportsItsOwnAd()
+        {
+            SEMObjectBase[] before = { new FenvitorSublinkAd(6001) { Sublink = "a" }, new FenvitorSublinkAd(6002) { Sublink = "b" } };
+            SEMObjectBase[] after = { new FenvitorSublinkAd(6001) { Sublink = "a2" }, new FenvitorSublinkAd(6002) { Sublink = "b2" } };
+            // A longer prefix on the stand-in's port takes the sublink update calls and refuses the one ad of each call.
+            var recorder = new HttpListener();
+            recorder.Prefixes.Add(fixture.Server.BaseUrl + "2.0/sublink/update/");
+            recorder.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    for (long id = 6001; ; id++)
+                    {
+                        var context = recorder.GetContext();
+                        var answer = Encoding.UTF8.GetBytes("{\"failures\":[{\"code\":90001,\"message\":\"refused\"}],\"failSublinkIds\":[" + id + "]}");
+                        context.Response.OutputStream.Write(answer, 0, answer.Length);
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            int batchSize = DradaLia.OnlineService.MaxNumberOfAdsInBatch;
+            DradaLia.OnlineService.MaxNumberOfAdsInBatch = 1;
+            try
+            {
+                var ex = Assert.Throws<SEMObjectOnlineServiceException>(() => DradaLia.OnlineService.UpdateObjects(null, null, after, before));
+
+                Assert.Equal(new long[] { 6001, 6002 }, ex.FailedObjects.Select(o => o.ID).ToArray());
+            }
+            finally
+            {
+                DradaLia.OnlineService.MaxNumberOfAdsInBatch = batchSize;
+                recorder.Close();
+            }
+        }
+
         /// <summary>The keyword report of a day is written as CSV, one row per keyword of the account.</summary>
         [Fact]
         public void KeywordReportIsSavedAsCsv()
